@@ -1,0 +1,6 @@
+namespace LanbeLia.Controls.Common
+{
+    class BTabControl
+    {
+    }
+}

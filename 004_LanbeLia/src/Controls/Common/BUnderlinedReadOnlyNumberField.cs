@@ -1,0 +1,45 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using LanbeLia.Controls.Base;
+using LanbeLia.Interfaces;
+
+namespace LanbeLia.Controls.Common
+{
+    /// <summary>
+    /// Use the Underline property on BReadOnly fields.  This class if for backwards compatibilty only.
+    /// </summary>
+    public partial class BUnderlinedReadOnlyNumberField : UserControl
+    {
+        #region Constructors
+
+        /// <summary>
+        /// Create a new instance of BUnderlinedReadOnlyNumberField.
+        /// </summary>
+        [Obsolete("You should use the Underline property of BReadOnly fields now.")]
+        public BUnderlinedReadOnlyNumberField()
+        {
+            // The underline is a one-pixel silver label docked to the panel's bottom, below the
+            // number field that fills the rest.
+            InitializeComponent();
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Gets a reference to the underlying BReadOnlyNumberField.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        [Category("ReadOnlyLabel")]
+        public BReadOnlyNumberField ReadOnlyLabel
+        {
+            // Serialized as content, so designer edits to the inner number field's properties are
+            // saved with the hosting form.
+            get { return this.bReadOnlyNumber; }
+        }
+
+        #endregion
+    }
+}

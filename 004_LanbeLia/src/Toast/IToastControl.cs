@@ -1,0 +1,10 @@
+namespace LanbeLia.Toast
+{
+    /// <summary>
+    /// Contract for controls hosted in a toast form.
+    /// </summary>
+    public interface IToastControl
+    {
+        ToastFormBase ParentToastForm { get; set; }
+    }
+}

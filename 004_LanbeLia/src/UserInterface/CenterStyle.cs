@@ -1,0 +1,7 @@
+namespace LanbeLia.UserInterface
+{
+    /// <summary>
+    /// Axis on which to center.
+    /// </summary>
+    public enum CenterStyle { Horizontal, Vertical, Both }
+}

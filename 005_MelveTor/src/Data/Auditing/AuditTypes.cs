@@ -1,0 +1,20 @@
+using BRALANOR.CoreProcessLib;
+
+namespace MelveTor.Data.Auditing
+{
+    /// <summary>
+    /// Numeric values double as indexes into AuditTypesStrings.Values; renumbering breaks that
+    /// lookup.
+    /// </summary>
+    public enum AuditTypes
+    {
+        [Description("Record Inserted")]
+        InsertRecord = 0,
+        [Description("Record Updated")]
+        UpdateRecord = 1,
+        [Description("Record Deleted")]
+        DeleteRecord = 2,
+        [Description("Other")]
+        Other=3,
+    }
+}

@@ -1,0 +1,11 @@
+namespace MelveTor.GetSatisfaction
+{
+    /// <summary>
+    /// Whether a topic rating was positive or negative.
+    /// </summary>
+    public enum BralanorTopicRank
+    {
+        FavorableResult,
+        UnFavorableResult
+    }
+}

@@ -1,0 +1,16 @@
+using MelveTor.Utility;
+
+namespace MelveTor.GetSatisfaction
+{
+    /// <summary>
+    /// Kinds of feedback topic a user can post.
+    /// </summary>
+    public enum TopicStyle
+    {
+        Question,
+        Problem,
+        Praise,
+        Idea,
+        Update
+    }
+}

@@ -1,0 +1,10 @@
+namespace MelveTor.Interfaces
+{
+    public interface ICommand
+    {
+        /// <summary>
+        /// The return value reports whether the command succeeded.
+        /// </summary>
+        bool Run();
+    }
+}

@@ -1,0 +1,11 @@
+namespace MelveTor.Interfaces
+{
+    public interface ICopyable<T>
+    {
+        /// <summary>
+        /// The two methods let callers choose between a shallow copy and a deep copy.
+        /// </summary>
+        T Copy();
+        T DeepCopy();
+    }
+}

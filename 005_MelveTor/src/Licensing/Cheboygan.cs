@@ -1,0 +1,12 @@
+namespace MelveTor.Licensing
+{
+    public partial class UnitList
+    {
+        public partial class Michigan
+        {
+            public partial class Cheboygan
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MelveTor.Licensing
+{
+    public partial class UnitList
+    {
+        public partial class Michigan : StateObject
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace MelveTor.RecordManagement
+{
+    /// <summary>
+    /// Whether the audit follows a table record or a business object.
+    /// </summary>
+    public enum AuditTrailType
+    {
+        RecordTrail,
+        ObjectTrail
+    }
+}

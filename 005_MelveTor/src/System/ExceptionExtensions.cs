@@ -1,0 +1,28 @@
+using System;
+
+namespace System
+{
+    public static class ExceptionExtensions
+    {
+        /// <summary>
+        /// By default include stack trace.
+        /// </summary>
+        public static MelveTor.ErrorCode CreateErrorCode(this Exception exception)
+        {
+            return exception.CreateErrorCode(true);
+        }
+
+        public static MelveTor.ErrorCode CreateErrorCode(this Exception exception, bool includeStackTrace)
+        {
+            return MelveTor.Tools.ExceptionTools.GetErrorCode(exception, includeStackTrace);
+        }
+
+        /// <summary>
+        /// Uses the license overload of GetErrorCode; no stack trace flag is passed.
+        /// </summary>
+        public static MelveTor.ErrorCode CreateErrorCode(this Exception exception, MelveTor.Licensing.ProgramLicense license)
+        {
+            return MelveTor.Tools.ExceptionTools.GetErrorCode(exception, license);
+        }
+    }
+}

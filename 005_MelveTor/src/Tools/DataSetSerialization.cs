@@ -1,0 +1,26 @@
+namespace MelveTor.Tools
+{
+    /// <summary>
+    /// Each option picks whether the schema is written and whether pending row changes go with it.
+    /// </summary>
+    public enum DataSetSerializationOption
+    {
+        NoSchema,
+        IncludeSchema,
+        NoSchemaWithChanges,
+        IncludeSchemaWithChanges,
+        XMLSerializationWithSchema,
+    }
+
+    /// <summary>
+    /// The DiffGram kinds carry row changes; the other kinds carry current values only.
+    /// </summary>
+    public enum DataSetSerializeContentType
+    {
+        NoSchema,
+        WithSchema,
+        DiffGramNoSchema,
+        DiffGramWithSchema,
+        XMLSerializationWithSchema,
+    }
+}

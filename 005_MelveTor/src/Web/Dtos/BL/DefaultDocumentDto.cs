@@ -1,0 +1,13 @@
+using MelveTor.Web.Repository.Paging;
+
+namespace MelveTor.Web.Dtos.BL
+{
+  /// <summary>
+  /// Document expected for a license, and whether attaching it is mandatory.
+  /// </summary>
+  public class DefaultDocumentDto
+  {
+    public bool AttachmentRequired {get; set;}
+    public string FiledAs {get;set;}
+  }
+}

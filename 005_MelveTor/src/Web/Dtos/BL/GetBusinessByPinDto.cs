@@ -1,0 +1,14 @@
+using System;
+using MelveTor.Web.Repository.Paging;
+
+namespace MelveTor.Web.Dtos.BL
+{
+  /// <summary>
+  /// Looks up a business by its PIN.
+  /// </summary>
+  [Serializable]
+  public class GetBusinessByPinDto
+  {
+    public string Pin { get; set; }
+  }
+}

@@ -1,0 +1,14 @@
+using System;
+using MelveTor.Web.Repository.Paging;
+
+namespace MelveTor.Web.Dtos.BL
+{
+  /// <summary>
+  /// Business whose information is shown for verification.
+  /// </summary>
+  [Serializable]
+  public class GetVerifyBusinessInformationDto
+  {
+    public long IdBusiness { get; set; }
+  }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using MelveTor.Web.Repository.Paging;
+
+namespace MelveTor.Web.Dtos.BL.Repository.Applications
+{
+  /// <summary>
+  /// Fee items for a license type; the list is not pre-created and may be null.
+  /// </summary>
+  [Serializable]
+  public class InitializeFeeItemsResultDto
+  {
+    ///<summary>
+    ///Fee Items
+    ///</summary>
+    public List<ApplicationFeeItemDto> ApplicationFeeItemDtos { get; set; }
+  }
+}

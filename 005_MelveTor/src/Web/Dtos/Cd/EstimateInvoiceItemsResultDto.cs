@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+
+namespace MelveTor.Web.Dtos.Cd
+{
+	[Serializable]
+	public class EstimateInvoiceItemsResultDto
+	{
+
+		#region Properties
+
+		public List<AdministrationApplicationInvoiceItemDto> AdministrationApplicationInvoiceItemDtos { get; set; }
+
+		public List<ApplicationInvoiceItemDto> ApplicationInvoiceItemDtos { get; set; }
+
+    #endregion
+
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace MelveTor.Web.Dtos.Cd
+{
+	/// <summary>
+	/// Request for the names linked to the record given by LinkFromGuid.
+	/// </summary>
+	[Serializable]
+	public class GetApplicationNameModelsDto
+	{
+		public Guid LinkFromGuid { get; set; }
+	}
+}

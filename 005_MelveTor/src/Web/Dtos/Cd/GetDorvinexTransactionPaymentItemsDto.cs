@@ -1,0 +1,16 @@
+using System;
+
+namespace MelveTor.Web.Dtos.Cd
+{
+	[Serializable]
+	public class GetDorvinexTransactionPaymentItemsDto
+	{
+		#region Properties
+
+		public DateTime PaymentDateFrom { get; set; }
+
+		public DateTime PaymentDateTo { get; set; }
+
+		#endregion
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+using MelveTor.Web.Repository.Paging;
+
+namespace MelveTor.Web.Dtos.Cd.Selectron
+{
+  /// <summary>
+  /// Input for fetching a single permit by its number.
+  /// </summary>
+  [Serializable]
+  public class SelectronGetPermitInputDto
+  {
+    public string PermitNumber { get; set; }
+  }
+}

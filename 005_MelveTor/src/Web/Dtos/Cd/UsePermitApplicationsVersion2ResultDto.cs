@@ -1,0 +1,14 @@
+using System;
+
+namespace MelveTor.Web.Dtos.Cd
+{
+	[Serializable]
+	public class UsePermitApplicationsVersion2ResultDto
+	{
+		#region Properties
+
+		public bool UsePermitApplicationsVersion2 { get; set; }
+
+		#endregion
+	}
+}

@@ -1,0 +1,10 @@
+namespace MelveTor.Web.Dtos.EqDotNetToFalcon
+{
+    /// <summary>
+    /// Journal result for an invoice receipt.
+    /// </summary>
+    public class FalconCdJournalizeReceiptOutputModel : IFalconJournalizeReceiptOutputModel
+    {
+        public bool JournalizeSuccessful { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+
+namespace MelveTor.Web.Dtos.EqDotNetToFalcon
+{
+    /// <summary>
+    /// Void request for a utility-parcel receipt; parcel number and tax year together pick the
+    /// account.
+    /// </summary>
+    public class FalconUbVoidPaymentInputModel : IFalconVoidPaymentInputModel
+    {
+        public string Batch { get; set; }
+        public long ReceiptId { get; set; }
+        public string ParcelNumber { get; set; }
+        public decimal AmountPaid { get; set; }
+        public int TaxYear { get; set; }
+        public DateTime? PostDate { get; set; }
+        public DateTime? InterestDate { get; set; }
+        public string ReceivedOfName { get; set; }
+        public string ReceivedOfName2 { get; set; }
+        public string ReceivedOfAddress { get; set; }
+        public string ReceivedOfCity { get; set; }
+        public string ReceivedOfState { get; set; }
+        public string ReceivedOfZip { get; set; }
+    }
+}

@@ -1,0 +1,59 @@
+namespace MelveTor.Web
+{
+    using System;
+    using System.IO.Compression;
+    using System.Text;
+
+    using MelveTor.Tools;
+
+    using ProductListService;
+
+    public static class WebExtensions
+    {
+        public static byte[] ToBytes(this IsCommandHandlerResponse commandHandlerResponse)
+        {
+            byte[] buffer = null;
+            Boolean success = commandHandlerResponse.Error.Success;
+
+            if (success)
+            {
+                buffer = commandHandlerResponse.ResponseData;
+            }
+            else
+            {
+                buffer = Encoding.ASCII.GetBytes(commandHandlerResponse.Error.GetCombinedErrorString());
+            }
+
+            return BuildReturnWebBuffer(false, success, buffer);
+        }
+
+        ///<summary>
+        /// [1 byte - success/failure] [1 byte - compression on/off] [4 bytes - data size] [0-N bytes - data]
+        ///</summary>
+        internal static byte[] BuildReturnWebBuffer(bool compress, bool success, byte[] resultBuffer)
+        {
+            if (resultBuffer == null)
+            {
+                resultBuffer = new byte[0];
+            }
+
+            int len_size = sizeof(byte) * 2 + sizeof(int);
+
+            int len_data = resultBuffer.Length;
+
+            byte[] compressedBuffer = new byte[len_size + len_data];
+
+            compressedBuffer[0] = (byte)(success ? 0 : 1);
+            compressedBuffer[1] = (byte)(compress ? 1 : 0);
+
+            Array.Copy(BitConverter.GetBytes(len_data), 0, compressedBuffer, 2, 4);
+
+            if (len_data > 0)
+            {
+                Array.Copy(resultBuffer, 0, compressedBuffer, len_size, len_data);
+            }
+
+            return compressedBuffer;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+namespace MelveTor.Web
+{
+    using System.IO.Compression;
+
+    using MelveTor.Tools;
+
+    using ProductListService;
+
+    public class WebFAShared
+    {
+        public enum FA_HighLevelOperationType
+        {
+            FA_RunFunctionPO = 1,
+            FA_RunFunctionWO,
+            FA_RunFunctionGL,
+            FA_RunFunctionAP,
+            FA_RunFunctionBankingObjects
+        };
+    }
+}

@@ -1,0 +1,50 @@
+namespace MelveTor.Web
+{
+    using System.Data;
+    using System.IO.Compression;
+
+    using ProductListService;
+
+    public class WebStreamResponseAsDataSet
+    {
+        private DataSet _DataSet;
+
+        public DataSet DataSet
+        {
+            get
+            {
+                return _DataSet;
+            }
+        }
+
+        public ErrorCode ErrorCode
+        {
+            get
+            {
+                return _ErrorCode;
+            }
+        }
+        private ErrorCode _ErrorCode = new ErrorCode();
+
+
+        public WebStreamResponseAsDataSet(WebStreamResponse response)
+        {
+            _ErrorCode = response.ErrorCode;
+
+            if (!this.ErrorCode.Success)
+            {
+                return;
+            }
+
+            DataSet dsResult = null;
+
+            _ErrorCode = response.Result.Deserialize(out dsResult);
+
+            if (_ErrorCode.Success)
+            {
+                _DataSet = dsResult;
+                _DataSet.AcceptChanges();
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Telsavel.Objects.Tools
+{
+    /// <summary>
+    /// Names the sources this program writes under in the system event log.
+    /// </summary>
+    public enum EventLogSource
+    {
+        TelsavelService,
+		DllWatcher,
+        ServiceManager,
+    };
+}
