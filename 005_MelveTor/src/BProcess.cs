@@ -2,7 +2,6 @@ using System.Threading;
 using System.Diagnostics;
 using MelveTor;
 using MelveTor.Interfaces;
-using MelveTor.Security.Permissions;
 
 
 namespace MelveTor

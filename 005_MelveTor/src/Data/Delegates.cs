@@ -169,11 +169,3 @@ namespace MelveTor.Data
     public delegate bool RecordSearchAfterSearchEvent(RecordManagerBase recordManager, IRecordView recordView, object selectedKey, object sortColumnValue);
 }
 
-namespace MelveTor
-{
-    public delegate void ProcessCompletedEventHandler(object sender, ProcessCompletedEventArgs e);
-
-    public delegate void ProcessProgressEventHandler(object sender, ProcessProgressEventArgs e);
-
-    public delegate void ProcessProgressUpdateMessage(string message);
-}

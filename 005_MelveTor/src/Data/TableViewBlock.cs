@@ -4,7 +4,6 @@ using System.Text;
 using MelveTor.Tools;
 using MelveTor.Data.SqlClient;
 using System.Data;
-using MelveTor.Reports.Objects;
 using System.Data.SqlClient;
 using System.ComponentModel;
 using IDbTransaction=System.Data.IDbTransaction;

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using MelveTor.RecordManagement;
 using MelveTor.Tools;
 using MelveTor.Data.SqlClient;
-using MelveTor.Infrastructure.DataOperations;
 using MelveTor.Infrastructure.DataValidation;
 using MelveTor.Infrastructure.Utilities;
 using MelveTor.Data;

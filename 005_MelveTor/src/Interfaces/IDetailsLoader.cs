@@ -1,8 +1,6 @@
 using System.Data;
-using MelveTor.Presentation;
 using MelveTor.RecordManagement;
 using MelveTor.Threading;
-using MelveTor.Utility;
 using MelveTor.Interfaces;
 
 namespace MelveTor.Interfaces

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using MelveTor.Tools;
-using MelveTor.Helper;
 using MelveTor.Interfaces.ControlInterfaces;
 using MelveTor.Infrastructure.DataValidation;
 using MelveTor.Data;

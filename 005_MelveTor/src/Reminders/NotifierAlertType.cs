@@ -1,4 +1,3 @@
-using MelveTor.Reminders.Data;
 
 namespace MelveTor.Reminders
 {

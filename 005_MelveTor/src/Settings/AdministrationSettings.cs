@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using MelveTor;
 using MelveTor.Collections;
 using MelveTor.Data;
-using MelveTor.Enumerations;
 using MelveTor.Tools;
 
 namespace MelveTor.Settings

@@ -1,5 +1,4 @@
 using System;
-using MelveTor.Lookup;
 
 namespace MelveTor.Settings
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
-using MelveTor.Data.DBTypeConnections;
 using MelveTor.Data.SqlClient;
 using MelveTor.Reporting;
 using MelveTor.Tools;

@@ -5,8 +5,6 @@ using System.Data;
 using MelveTor.Data;
 using MelveTor.Tools;
 using MelveTor.Data.SqlClient;
-using MelveTor.Tools.DataLocks;
-using MelveTor.Tools.Errors;
 using MelveTor.Data.Auditing;
 #endregion
 

@@ -1,5 +1,4 @@
-using MelveTor.Exceptions.DataSetSerializerExceptions;
-using BRALANORDataSetSurrogate;
+using static MelveTor.Exceptions.DataSetSerializerExceptions;
 using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;

@@ -1,7 +1,6 @@
 using System;
 using MelveTor.Data.SqlClient;
 using MelveTor.Data;
-using MelveTor.Data.SchemaTools;
 
 namespace MelveTor.Tools
 {

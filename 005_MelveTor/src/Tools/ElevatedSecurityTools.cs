@@ -1,5 +1,4 @@
 using System;
-using MelveTor.Security.Cryptography;
 using MelveTor.Data;
 using System.Data;
 using System.Security;

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using MelveTor.Api;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;
 using MelveTor.Tools.SchemaTools;

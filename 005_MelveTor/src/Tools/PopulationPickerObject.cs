@@ -1,6 +1,5 @@
 using System;
 using MelveTor.Data;
-using MelveTor.Tools.HTMLTools;
 using MelveTor.Data.SqlClient;
 
 namespace MelveTor.Tools

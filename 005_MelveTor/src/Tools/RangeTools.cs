@@ -1,4 +1,3 @@
-using MelveTor.Api;
 using System;
 
 namespace MelveTor.Tools

@@ -1,4 +1,4 @@
-using BRALANOR.CoreProcessLib;
+using System.ComponentModel;
 
 namespace MelveTor.Data.Auditing
 {

@@ -1,7 +1,6 @@
 namespace System.Linq
 {
     using System.Linq.Expressions;
-    using MelveTor.Tools.Linq;
 
     public static class IQueryableExtensions
     {

@@ -10,7 +10,6 @@ namespace MelveTor.Tools.Email
     using MelveTor.Data;
 
     using System.Runtime.InteropServices;
-    using MelveTor.BralanorSystem.ApplicationServer;
     using MelveTor.Security.User;
     using MelveTor.Data.SqlClient;
     using MelveTor.Licensing;

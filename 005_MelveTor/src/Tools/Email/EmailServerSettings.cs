@@ -11,7 +11,6 @@ using System.Reflection;
 using MelveTor.Interfaces;
 using MelveTor.Collections;
 
-using MelveTor.PlugIns;
 using System.Runtime.Serialization;
 using MelveTor.Data;
 using Newtonsoft.Json;

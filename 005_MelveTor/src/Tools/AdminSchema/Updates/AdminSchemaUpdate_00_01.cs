@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MelveTor.FileSystem;
-using MelveTor.CommandLineTools;
 using MelveTor.Settings;
 using System.Security.Cryptography.X509Certificates;
 using System.Web.UI;

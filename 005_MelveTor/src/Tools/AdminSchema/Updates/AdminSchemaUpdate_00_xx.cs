@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using MelveTor.Data.SqlClient.Providers;
-using MelveTor.Data.UnManaged;
 using MelveTor.Tools.SchemaTools;
-using BusinessObjectDatabaseTools;
-using MelveTor.Data.Filters;
 using System.Data;
-using SecurityManager;
 using System.Security.Cryptography;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;

@@ -1,6 +1,5 @@
 using MelveTor.Tools.SchemaTools;
 using MelveTor.DataBase;
-using BatchEmailTools;
 
 //Create the EmailQueue table
 namespace MelveTor.Tools.Email.DatabaseUpdates

@@ -1,0 +1,106 @@
+using System.Globalization;
+
+namespace System
+{
+    /// <summary>
+    /// Null-safe string tests and edits.
+    /// </summary>
+    public static class StringExtensions
+    {
+        public static bool IsNullOrEmpty(this string value)
+        {
+            return string.IsNullOrEmpty(value);
+        }
+
+        public static bool IsNullOrWhiteSpace(this string value)
+        {
+            return string.IsNullOrWhiteSpace(value);
+        }
+
+        public static bool HasValue(this string value)
+        {
+            return !string.IsNullOrEmpty(value);
+        }
+
+        public static bool HasNonWhiteSpaceValue(this string value)
+        {
+            return !string.IsNullOrWhiteSpace(value);
+        }
+
+        public static bool EqualsIgnoreCase(this string value, string other)
+        {
+            return string.Equals(value, other, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// False when either string is null.
+        /// </summary>
+        public static bool ContainsCaseInsensitive(this string value, string part)
+        {
+            return value != null && part != null && value.IndexOf(part, StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
+        /// <summary>
+        /// Trims, giving null for null.
+        /// </summary>
+        public static string SafeTrim(this string value)
+        {
+            return value == null ? null : value.Trim();
+        }
+
+        /// <summary>
+        /// The first length characters, or the whole string when it is shorter.
+        /// </summary>
+        public static string SafeSubstring(this string value, int length)
+        {
+            return value.SafeSubstring(0, length);
+        }
+
+        /// <summary>
+        /// Substring that clips start and length to the string instead of throwing.
+        /// </summary>
+        public static string SafeSubstring(this string value, int startIndex, int length)
+        {
+            if (value == null)
+            {
+                return null;
+            }
+            startIndex = Math.Max(0, Math.Min(startIndex, value.Length));
+            length = Math.Max(0, Math.Min(length, value.Length - startIndex));
+            return value.Substring(startIndex, length);
+        }
+
+        public static string ToTitleCase(this string value)
+        {
+            return MelveTor.Tools.StringTools.ToTitleCase(value);
+        }
+
+        /// <summary>
+        /// The number of single-character inserts, deletes and substitutions that turn source into target.
+        /// </summary>
+        public static int LevenshteinDistance(this string source, string target)
+        {
+            source = source ?? string.Empty;
+            target = target ?? string.Empty;
+            int[] previous = new int[target.Length + 1];
+            int[] current = new int[target.Length + 1];
+            for (int j = 0; j <= target.Length; j++)
+            {
+                previous[j] = j;
+            }
+            for (int i = 1; i <= source.Length; i++)
+            {
+                current[0] = i;
+                for (int j = 1; j <= target.Length; j++)
+                {
+                    int cost = source[i - 1] == target[j - 1] ? 0 : 1;
+                    current[j] = Math.Min(Math.Min(current[j - 1] + 1, previous[j] + 1), previous[j - 1] + cost);
+                }
+                int[] swap = previous;
+                previous = current;
+                current = swap;
+            }
+            return previous[target.Length];
+        }
+    }
+}
