@@ -2,6 +2,7 @@ using MelveTor.Data;
 using MelveTor.Data.Auditing;
 using MelveTor.Data.SqlClient;
 using MelveTor.Interfaces;
+using MelveTor.PersistentManagement;
 
 namespace MelveTor.Interfaces
 {

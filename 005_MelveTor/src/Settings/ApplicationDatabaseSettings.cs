@@ -21,6 +21,7 @@ using System.Reflection;
 using System.Drawing;
 using MelveTor.Falcon;
 using MelveTor.Licensing;
+using MelveTor.SharedDataBaseGroups;
 using System.Data.SqlTypes;
 using System.Xml.Serialization;
 using MelveTor.DataSets.SharedDBGroupsDataSetTableAdapters;
