@@ -1,10 +1,8 @@
 using System;
 using System.Security.AccessControl;
-using SecurityManager;
 using MelveTor.Licensing;
 using Renci.SshNet.Sftp;
 using Renci.SshNet;
-using MelveTor.Tools.SFTP;
 using ICSharpCode.SharpZipLib.Tar;
 using ICSharpCode.SharpZipLib.Zip;
 using Renci.SshNet.Common;
