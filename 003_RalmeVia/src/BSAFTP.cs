@@ -120,7 +120,7 @@ namespace RalmeVia
 			{
 				key = Microsoft.Win32.Registry.LocalMachine;
 				key1 = key.OpenSubKey( "Software", true );
-				key2 = key1.OpenSubKey( "BS&A Software", true );
+				key2 = key1.OpenSubKey( "JALTARO Software", true );
 				key3 = key2.OpenSubKey( "FTP Client", true );
 				clientPath = key3.GetValue( "ClientPath" ).ToString();
 				if( !this.clientPath.EndsWith( @"\" ) )
