@@ -1,0 +1,16 @@
+// Typed DataSet SiteSearchResultDataSet: the tables, columns and relations the code reads (its .xsd was not part of the first commit).
+using System;
+using System.Data;
+
+namespace MelveTor.Web.DataSets
+{
+    [Serializable]
+    public partial class SiteSearchResultDataSet : DataSet
+    {
+        public SiteSearchResultDataSet()
+        {
+            DataSetName = "SiteSearchResultDataSet";
+        }
+
+    }
+}
