@@ -9,7 +9,6 @@ using System.Linq;
 
 using MelveTor.Data;
 using MelveTor.Security.User;
-using MelveTor.Tools.HTMLTools;
 using MelveTor.Data.SqlClient;
 using MelveTor.Tools;
 

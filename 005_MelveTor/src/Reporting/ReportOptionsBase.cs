@@ -14,8 +14,6 @@ using MelveTor.Data.SqlClient;
 using MelveTor.Exceptions;
 using MelveTor.Settings;
 using MelveTor.Tools;
-using MelveTor.Tools.HTMLTools;
-using MelveTor.Xml.Conversion;
 
 #endregion
 

@@ -5,18 +5,9 @@ using System.Linq;
 using System.Text;
 using MelveTor.Data;
 using System.IO;
-using MelveTor.BRALANORDataPipe.ProviderAdapter.DataProviders;
-using MelveTor.BRALANORDataPipe.ProviderAdapter;
-using MelveTor.BRALANORDataPipe;
-using MelveTor.BRALANORDataPipe.DataPipe;
 
 namespace MelveTor.Tools
 {
-   public enum ExportFieldsType
-   {
-      Inclusive,
-      Exclusive
-   }
    public class AsciiExporter : IDisposable
    {
       string _AsciiDelimiter = ",";

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 
 using MelveTor;
-using MelveTor.Webservices.Linx;
-using MelveTor.Webservices.Linx.DataObjects;
 using MelveTor.Licensing;
 using MelveTor.Properties;
-using MelveTor.Reporting.DataSets.ListReportDataSet;
+using static MelveTor.Reporting.DataSets.ListReportDataSet;
 using MelveTor.Settings;
 using MelveTor.Tools;
 
@@ -552,7 +550,7 @@ namespace MelveTor.Processes.ACH
 		/// An empty ID is accepted. A UserDefined type, or any type not listed, is accepted without
 		/// any check.
 		/// </summary>
-		public static MelveTor.ErrorCode ValidateACHIDNumber(string achID, MelveTor.Webservices.Linx.DataObjects.ACHIDType idType)
+		public static MelveTor.ErrorCode ValidateACHIDNumber(string achID, ACHIDType idType)
 		{ 
 			if (achID.Length == 0)
 			{
@@ -575,23 +573,23 @@ namespace MelveTor.Processes.ACH
 
 			switch (idType)
 			{ 
-				case Webservices.Linx.DataObjects.ACHIDType.FederalTaxIDNumber:
+				case ACHIDType.FederalTaxIDNumber:
 					if (!isDigit) { message = "FEIN may only contain numbers."; }
 					else if (achID.Length != 9) { message = "FEIN must contain exactly 9 digits."; }
 					break;
-				case Webservices.Linx.DataObjects.ACHIDType.DUNSNumber:
+				case ACHIDType.DUNSNumber:
 					if (!isDigit) { message = "DUNS Number may only contain numbers."; }
 					else if (achID.Length != 9) { message = "DUNS Number must contain exactly 9 digits."; }
 					break;
-				case Webservices.Linx.DataObjects.ACHIDType.DUNS4Number:
+				case ACHIDType.DUNS4Number:
 					if (!isDigit) { message = "DUNS+ Number may only contain numbers."; }
 					else if (achID.Length != 13) { message = "DUNS+ Number must contain exactly 13 digits."; }
 					break;
-				case Webservices.Linx.DataObjects.ACHIDType.BankRoutingNumber:
+				case ACHIDType.BankRoutingNumber:
 					if (!isDigit) { message = "Bank Routing Number may only contain numbers."; }
 					else if (!ValidateRoutingNumber(achID)) { message = "Bank Routing Number is invalid."; }
 					break;
-				case Webservices.Linx.DataObjects.ACHIDType.UserDefined:
+				case ACHIDType.UserDefined:
 					break;
 				default:
 					break;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using MelveTor.Data;
 using MelveTor.Reporting;
-using MelveTor.Data.Reporting.BDataTable;
 using MelveTor.Data.SqlClient;
 
 namespace MelveTor.Processes.ACH
