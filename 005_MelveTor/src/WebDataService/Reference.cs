@@ -14,7 +14,7 @@ namespace MelveTor.WebDataService {
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private MelveTor.WebDataService.PaymentProcessorType BillPaymentProcessorField;
+        private MelveTor.Web.PaymentProcessorType BillPaymentProcessorField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private string BillPaymentProcessorNameField;
@@ -45,7 +45,7 @@ namespace MelveTor.WebDataService {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public MelveTor.WebDataService.PaymentProcessorType BillPaymentProcessor {
+        public MelveTor.Web.PaymentProcessorType BillPaymentProcessor {
             get {
                 return this.BillPaymentProcessorField;
             }
@@ -670,7 +670,7 @@ namespace MelveTor.WebDataService {
         private bool AllowOnlinePaymentsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private MelveTor.WebDataService.PaymentProcessorType BillPaymentProcessorField;
+        private MelveTor.Web.PaymentProcessorType BillPaymentProcessorField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private string BillPaymentProcessorNameField;
@@ -736,7 +736,7 @@ namespace MelveTor.WebDataService {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public MelveTor.WebDataService.PaymentProcessorType BillPaymentProcessor {
+        public MelveTor.Web.PaymentProcessorType BillPaymentProcessor {
             get {
                 return this.BillPaymentProcessorField;
             }

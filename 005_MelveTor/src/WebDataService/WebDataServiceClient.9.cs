@@ -1,8 +1,6 @@
 namespace MelveTor.WebDataService {
     using System;
 
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class WebDataServiceClient : System.ServiceModel.ClientBase<IWebDataService>, IWebDataService {
         public void ClearCachesAsync(UserCredentials credentials, ulong cacheTypes, int? unitId, object userState) {
             if ((this.onBeginClearCachesDelegate == null)) {
