@@ -6,7 +6,7 @@ namespace MelveTor.Licensing
     {
         public partial class Michigan : StateObject
         {
-            public partial class Bay : MelveTor.CountyObject
+            public partial class Bay : MelveTor.Licensing.CountyObject
             {
                 /// <summary>
                 /// The county itself also exposes a license, so a county can be licensed as a unit
@@ -63,7 +63,7 @@ UnitObject[]
                 }
                 public static partial class Units
                 {
-                    public partial class AuburnCity : MelveTor.UnitObject
+                    public partial class AuburnCity : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -83,7 +83,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.City; }
 
                     }
-                    public partial class BayCityCity : MelveTor.UnitObject
+                    public partial class BayCityCity : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -103,7 +103,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.City; }
 
                     }
-                    public partial class EssexvilleCity : MelveTor.UnitObject
+                    public partial class EssexvilleCity : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -118,7 +118,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.City; }
 
                     }
-                    public partial class BangorTownship : MelveTor.UnitObject
+                    public partial class BangorTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -140,7 +140,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class BangorCharterTownshipTownship : MelveTor.UnitObject
+                    public partial class BangorCharterTownshipTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -160,7 +160,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class BangorCharterTownship : MelveTor.UnitObject
+                    public partial class BangorCharterTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -179,7 +179,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class FrankenlustTownship : MelveTor.UnitObject
+                    public partial class FrankenlustTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -194,7 +194,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class HamptonTownship : MelveTor.UnitObject
+                    public partial class HamptonTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -209,7 +209,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class KawkawlinTownship : MelveTor.UnitObject
+                    public partial class KawkawlinTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -224,7 +224,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class MerrittTownship : MelveTor.UnitObject
+                    public partial class MerrittTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -239,7 +239,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class MonitorTownship : MelveTor.UnitObject
+                    public partial class MonitorTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -254,7 +254,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class PinconningTownship : MelveTor.UnitObject
+                    public partial class PinconningTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -273,7 +273,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class WilliamsTownship : MelveTor.UnitObject
+                    public partial class WilliamsTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()

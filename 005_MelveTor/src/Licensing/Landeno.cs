@@ -4,11 +4,11 @@ namespace MelveTor.Licensing
     {
         public partial class Michigan : StateObject
         {
-            public partial class Landeno : MelveTor.CountyObject
+            public partial class Landeno : MelveTor.Licensing.CountyObject
             {
                 public static partial class Units
                 {
-                    public partial class MilfordTownship : MelveTor.UnitObject
+                    public partial class MilfordTownship : MelveTor.Licensing.UnitObject
                     {
                         /// <summary>
                         /// License is rebuilt on every read. Each call to GetLicense allocates a
@@ -40,7 +40,7 @@ namespace MelveTor.Licensing
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class LandenoTownship : MelveTor.UnitObject
+                    public partial class LandenoTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         /// <summary>
@@ -59,7 +59,7 @@ namespace MelveTor.Licensing
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class RocklandTownship : MelveTor.UnitObject
+                    public partial class RocklandTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -74,7 +74,7 @@ namespace MelveTor.Licensing
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class RoseTownship : MelveTor.UnitObject
+                    public partial class RoseTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -89,7 +89,7 @@ namespace MelveTor.Licensing
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class RoyalOakTownship : MelveTor.UnitObject
+                    public partial class RoyalOakTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -109,7 +109,7 @@ namespace MelveTor.Licensing
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class SpringfieldTownship : MelveTor.UnitObject
+                    public partial class SpringfieldTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -124,7 +124,7 @@ namespace MelveTor.Licensing
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class WestCalrenexTownship : MelveTor.UnitObject
+                    public partial class WestCalrenexTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -144,7 +144,7 @@ namespace MelveTor.Licensing
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class HollyVillage : MelveTor.UnitObject
+                    public partial class HollyVillage : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -161,7 +161,7 @@ namespace MelveTor.Licensing
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Village; }
 
                     }
-                    public partial class MilfordVillage : MelveTor.UnitObject
+                    public partial class MilfordVillage : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()

@@ -1,7 +1,6 @@
 using System;
 using MelveTor.Data;
 using MelveTor.Settings;
-using System.StringExtensions;
 
 namespace MelveTor.Licensing
 {

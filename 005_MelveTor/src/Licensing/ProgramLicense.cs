@@ -1,7 +1,5 @@
 using System;
-using System.StringExtensions;
 using System.ComponentModel;
-using System.EnumerableExtensions;
 using System.Xml.Serialization;
 using MelveTor.Data.SqlClient;
 

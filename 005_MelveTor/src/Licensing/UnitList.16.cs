@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.ServiceModel;
-using MelveTor.BRALANORClientServices;
 using Newtonsoft.Json;
 
 namespace MelveTor.Licensing

@@ -65,18 +65,18 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // The county name is taken from Michigan.Some.GetName by full path,
                             // because inside this class the short name GetName means the unit's
                             // own method.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Some.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
+                                    MelveTor.Licensing.UnitedStates.MI);
                             // GetName() here is SomeCity's own method, not the county's, because
                             // the nested class member hides the outer one. Both happen to return
                             // "Some", so the licence is ("Some", MI, "Some", City).
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.City);
+                            var result = new LicenseInformation(server, GetName(), UnitType.City);
                             return result;
                         }
                         /// <summary>
@@ -149,18 +149,18 @@ namespace MelveTor.Licensing
                 /// Gets county information
                 /// </summary>
                 /// <returns></returns>
-                public static UnitList.LicenseInformation GetLicense()
+                public static LicenseInformation GetLicense()
                 {
                     // Unqualified GetName() here is the county's own, since there is no nested
                     // method in scope to hide it. Both the county part and the name of the licence
                     // come from the same string.
-                    var server = new UnitList.CountyLicenseInformation(
+                    var server = new CountyLicenseInformation(
                             GetName(),
-                            MelveTor.Licensing.UnitList.UnitedStates.MI);
+                            MelveTor.Licensing.UnitedStates.MI);
                     // A county licence pairs the county with itself: for this class the county
                     // part is "Menominee", state MI, and the name is also "Menominee", with type
                     // County.
-                    var result = new UnitList.LicenseInformation(server, GetName(), UnitType.County);
+                    var result = new LicenseInformation(server, GetName(), UnitType.County);
                     return result;
                 }
                 /// <summary>
@@ -244,20 +244,20 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // The county is named through its full path to Menominee.GetName.
                             // Changing that string changes the county part of every unit licence
                             // in Menominee, so it has to stay equal to the county's own licence
                             // name.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Menominee.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
+                                    MelveTor.Licensing.UnitedStates.MI);
                             // Inside this nested class an unqualified GetName() binds to the
                             // unit's own static GetName, which hides the county's method of the
                             // same name. That is why the county name above is reached through its
                             // full path and the unit name here is not.
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.City);
+                            var result = new LicenseInformation(server, GetName(), UnitType.City);
                             return result;
                         }
                         /// <summary>
@@ -326,16 +326,16 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Menominee county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Menominee.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
+                                    MelveTor.Licensing.UnitedStates.MI);
                             // The literal Township here and the value returned by GetUnitType
                             // below are written separately. The licence type and the UnitType
                             // property agree only as long as both are edited together.
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -400,14 +400,14 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the same county path as DaggettVillage, which is why the two
                             // licences match in everything but type.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Menominee.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -475,13 +475,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // The county part is "Menominee", by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Menominee.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -544,13 +544,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Menominee county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Menominee.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -613,13 +613,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Menominee county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Menominee.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -682,13 +682,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Menominee county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Menominee.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -751,13 +751,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Menominee county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Menominee.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -820,14 +820,14 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // The county part and the unit name are both "Menominee" for this
                             // unit.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Menominee.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -897,13 +897,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Menominee county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Menominee.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -966,13 +966,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Menominee county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Menominee.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -1035,13 +1035,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Menominee county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Menominee.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -1104,14 +1104,14 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Same county path as StephensonCity, so only the type differs between
                             // them.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Menominee.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -1179,16 +1179,16 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Same county path as DaggettTownship.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Menominee.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
+                                    MelveTor.Licensing.UnitedStates.MI);
                             // Village is written here and again in GetUnitType. A change to one
                             // has to be repeated in the other, or the licence type and the
                             // dropdown type will differ.
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Village);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Village);
                             return result;
                         }
                         /// <summary>
@@ -1258,15 +1258,15 @@ namespace MelveTor.Licensing
                 /// Gets county information
                 /// </summary>
                 /// <returns></returns>
-                public static UnitList.LicenseInformation GetLicense()
+                public static LicenseInformation GetLicense()
                 {
-                    var server = new UnitList.CountyLicenseInformation(
+                    var server = new CountyLicenseInformation(
                             GetName(),
-                            MelveTor.Licensing.UnitList.UnitedStates.MI);
+                            MelveTor.Licensing.UnitedStates.MI);
                     // The county licence uses the same string twice, giving ("Test", MI, "Test",
                     // County). TestCity builds ("Test", MI, "Test", City), so only the type
                     // distinguishes the two.
-                    var result = new UnitList.LicenseInformation(server, GetName(), UnitType.County);
+                    var result = new LicenseInformation(server, GetName(), UnitType.County);
                     return result;
                 }
                 /// <summary>
@@ -1334,17 +1334,17 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // The county name comes from Test.GetName by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Test.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
+                                    MelveTor.Licensing.UnitedStates.MI);
                             // UnitType here names the enum even though this class also has a
                             // property called UnitType. When a simple name is both a property and
                             // that property's type, C# lets static member access such as
                             // UnitType.City resolve to the type.
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.City);
+                            var result = new LicenseInformation(server, GetName(), UnitType.City);
                             return result;
                         }
                         /// <summary>
@@ -1411,14 +1411,14 @@ namespace MelveTor.Licensing
                 /// Gets county information
                 /// </summary>
                 /// <returns></returns>
-                public static UnitList.LicenseInformation GetLicense()
+                public static LicenseInformation GetLicense()
                 {
-                    var server = new UnitList.CountyLicenseInformation(
+                    var server = new CountyLicenseInformation(
                             GetName(),
-                            MelveTor.Licensing.UnitList.UnitedStates.MI);
+                            MelveTor.Licensing.UnitedStates.MI);
                     // Produces ("test4user", MI, "test4user", County). The only city in this
                     // county produces the same values with type City.
-                    var result = new UnitList.LicenseInformation(server, GetName(), UnitType.County);
+                    var result = new LicenseInformation(server, GetName(), UnitType.County);
                     return result;
                 }
                 /// <summary>
@@ -1485,17 +1485,17 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // The county class is reached as Test4chirs while the unit class is
                             // Test4chrisCity. These are two different identifiers, and the county
                             // name comes from Test4chirs.GetName, which returns "test4user".
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.Test4chirs.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
+                                    MelveTor.Licensing.UnitedStates.MI);
                             // GetName() here is the unit's own method and also returns
                             // "test4user".
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.City);
+                            var result = new LicenseInformation(server, GetName(), UnitType.City);
                             return result;
                         }
                         /// <summary>
@@ -1565,14 +1565,14 @@ namespace MelveTor.Licensing
                 /// Gets county information
                 /// </summary>
                 /// <returns></returns>
-                public static UnitList.LicenseInformation GetLicense()
+                public static LicenseInformation GetLicense()
                 {
-                    var server = new UnitList.CountyLicenseInformation(
+                    var server = new CountyLicenseInformation(
                             GetName(),
-                            MelveTor.Licensing.UnitList.UnitedStates.MI);
+                            MelveTor.Licensing.UnitedStates.MI);
                     // Produces ("Grand Traverse", MI, "Grand Traverse", County). Every unit in
                     // this county uses the same county string through GrandTraverse.GetName.
-                    var result = new UnitList.LicenseInformation(server, GetName(), UnitType.County);
+                    var result = new LicenseInformation(server, GetName(), UnitType.County);
                     return result;
                 }
                 /// <summary>
@@ -1656,16 +1656,16 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // The county name is taken by full path from GrandTraverse.GetName.
                             // Renaming that county string changes the county part of all fifteen
                             // unit licences listed in UnitList.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.GrandTraverse.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
+                                    MelveTor.Licensing.UnitedStates.MI);
                             // The licence is ("Grand Traverse", MI, "Traverse City", City).
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.City);
+                            var result = new LicenseInformation(server, GetName(), UnitType.City);
                             return result;
                         }
                         /// <summary>
@@ -1729,13 +1729,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Grand Traverse county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.GrandTraverse.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -1797,13 +1797,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Grand Traverse county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.GrandTraverse.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -1864,13 +1864,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Grand Traverse county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.GrandTraverse.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -1932,13 +1932,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Grand Traverse county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.GrandTraverse.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -2002,13 +2002,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Grand Traverse county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.GrandTraverse.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -2069,13 +2069,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Grand Traverse county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.GrandTraverse.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -2136,13 +2136,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Grand Traverse county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.GrandTraverse.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -2203,13 +2203,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Grand Traverse county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.GrandTraverse.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -2270,13 +2270,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Grand Traverse county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.GrandTraverse.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -2337,13 +2337,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Grand Traverse county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.GrandTraverse.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -2404,13 +2404,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Grand Traverse county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.GrandTraverse.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>
@@ -2471,13 +2471,13 @@ namespace MelveTor.Licensing
                         /// Gets county information
                         /// </summary>
                         /// <returns></returns>
-                        public static UnitList.LicenseInformation GetLicense()
+                        public static LicenseInformation GetLicense()
                         {
                             // Uses the Grand Traverse county name by full path.
-                            var server = new UnitList.CountyLicenseInformation(
+                            var server = new CountyLicenseInformation(
                                     MelveTor.Licensing.UnitList.Michigan.GrandTraverse.GetName(),
-                                    MelveTor.Licensing.UnitList.UnitedStates.MI);
-                            var result = new UnitList.LicenseInformation(server, GetName(), UnitType.Township);
+                                    MelveTor.Licensing.UnitedStates.MI);
+                            var result = new LicenseInformation(server, GetName(), UnitType.Township);
                             return result;
                         }
                         /// <summary>

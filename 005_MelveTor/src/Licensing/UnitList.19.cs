@@ -1,5 +1,3 @@
-using MelveTor.Logging;
-using MelveTor.Model.Object.UnitInformation;
 using System.Collections.Generic;
 
 namespace MelveTor.Licensing

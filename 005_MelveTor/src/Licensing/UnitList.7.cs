@@ -68,7 +68,7 @@ namespace MelveTor.Licensing
                             // The county name comes from Michigan.Washtenaw.GetName() and not from
                             // a literal, so every Washtenaw unit's license follows a change to the
                             // county's name.
-                            var county = new CountyLicenseInformation(Michigan.Washtenaw.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(Michigan.Washtenaw.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             // Nothing ties the kind passed here to GetUnitType(). Changing a
                             // unit's kind means editing both places, or the license and the
                             // UnitType property will disagree.
@@ -98,7 +98,7 @@ namespace MelveTor.Licensing
                         {
                             // Same county lookup as the other Washtenaw units. All of them must
                             // point at the same county for their licenses to group under it.
-                            var county = new CountyLicenseInformation(Michigan.Washtenaw.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(Michigan.Washtenaw.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -123,7 +123,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Ypsilanti"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(Michigan.Washtenaw.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(Michigan.Washtenaw.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -148,7 +148,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Barton Hills"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(Michigan.Washtenaw.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(Michigan.Washtenaw.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             // Village here must match GetUnitType below.
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Village);
                             return result;
@@ -170,7 +170,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Dexter"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(Michigan.Washtenaw.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(Michigan.Washtenaw.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Village);
                             return result;
                         }
@@ -242,7 +242,7 @@ namespace MelveTor.Licensing
                 {
                     // The county is built from GetName() and not from a literal, so renaming the
                     // county changes its name and its license together.
-                    var state = new CountyLicenseInformation(GetName(), MelveTor.UnitedStates.MI);
+                    var state = new CountyLicenseInformation(GetName(), MelveTor.Licensing.UnitedStates.MI);
                     var result = new LicenseInformation(state, GetName(), MelveTor.UnitType.County);
                     return result;
                 }
@@ -273,7 +273,7 @@ namespace MelveTor.Licensing
                         {
                             // The county is reached through its full path, so the lookup names the
                             // Clare county class explicitly.
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             // City here must match GetUnitType below.
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.City);
                             return result;
@@ -297,7 +297,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Harrison"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.City);
                             return result;
                         }
@@ -322,7 +322,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Arthur"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -342,7 +342,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Freeman"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -362,7 +362,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Frost"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -382,7 +382,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Garfield"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -402,7 +402,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Grant"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -422,7 +422,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Greenwood"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -442,7 +442,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Hamilton"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -462,7 +462,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Hatton"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -482,7 +482,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Hayes"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -502,7 +502,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Lincoln"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             // Clare's and Midland's unit lists both name a LincolnTownship.
                             // Because the types are nested under different counties, licenses for
                             // the two are told apart by the county inside them, not by the name
@@ -526,7 +526,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Redding"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -546,7 +546,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Sheridan"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -566,7 +566,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Summerfield"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -586,7 +586,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Surrey"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -606,7 +606,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Wiinterfield"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -626,7 +626,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Winterfield"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -650,7 +650,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Farwell"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Clare.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Village);
                             return result;
                         }
@@ -703,7 +703,7 @@ namespace MelveTor.Licensing
                 {
                     // The county license is built from GetName(), so the name string lives in one
                     // place for this county.
-                    var state = new CountyLicenseInformation(GetName(), MelveTor.UnitedStates.MI);
+                    var state = new CountyLicenseInformation(GetName(), MelveTor.Licensing.UnitedStates.MI);
                     var result = new LicenseInformation(state, GetName(), MelveTor.UnitType.County);
                     return result;
                 }
@@ -734,7 +734,7 @@ namespace MelveTor.Licensing
                         {
                             // Built from Branch.GetName(), so each Branch unit's license follows a
                             // rename of the county.
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Branch.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Branch.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.City);
                             return result;
                         }
@@ -754,7 +754,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Algansee"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Branch.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Branch.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -778,7 +778,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Coldwater"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Branch.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Branch.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -801,7 +801,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Quincy"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Branch.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Branch.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Village);
                             return result;
                         }
@@ -826,7 +826,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Union City"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Branch.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Branch.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             // City here must match GetUnitType below.
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.City);
                             return result;
@@ -847,7 +847,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "Butler"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Branch.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Branch.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -870,7 +870,7 @@ namespace MelveTor.Licensing
                         public static string GetName() { return "California"; }
                         public static LicenseInformation GetLicense()
                         {
-                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Branch.GetName(), MelveTor.UnitedStates.MI);
+                            var county = new CountyLicenseInformation(MelveTor.Licensing.UnitList.Michigan.Branch.GetName(), MelveTor.Licensing.UnitedStates.MI);
                             var result = new LicenseInformation(county, GetName(), MelveTor.UnitType.Township);
                             return result;
                         }
@@ -926,7 +926,7 @@ namespace MelveTor.Licensing
                 {
                     // The county license is built from GetName(), so renaming the county changes
                     // both the name and the license.
-                    var state = new CountyLicenseInformation(GetName(), MelveTor.UnitedStates.MI);
+                    var state = new CountyLicenseInformation(GetName(), MelveTor.Licensing.UnitedStates.MI);
                     var result = new LicenseInformation(state, GetName(), MelveTor.UnitType.County);
                     return result;
                 }

@@ -14,7 +14,6 @@ namespace MelveTor.Licensing
                         /// The unit type is read through the static GetUnitType, so callers holding
                         /// only the type can get the same value without an instance.
                         /// </summary>
-                        public override UnitType UnitType { get { return MitchellTownship.GetUnitType(); } }
                         public static UnitType GetUnitType()
                         {
                             UnitType response = MelveTor.UnitType.Township;

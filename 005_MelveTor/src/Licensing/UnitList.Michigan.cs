@@ -1,6 +1,4 @@
 using MelveTor;
-using MelveTor.BLL;
-using MelveTor.BRALANORClasses;
 using System.Collections.Generic;
 namespace MelveTor.Licensing
 {

@@ -6,7 +6,7 @@ namespace MelveTor.Licensing
     {
         public partial class Michigan : StateObject
         {
-            public partial class VanBuren : MelveTor.CountyObject
+            public partial class VanBuren : MelveTor.Licensing.CountyObject
             {
                 public override LicenseInformation License { get { return GetLicense(); } }
                 public static LicenseInformation GetLicense()
@@ -56,7 +56,7 @@ UnitObject[]
                 }
                 public static partial class Units
                 {
-                    public partial class BangorCity : MelveTor.UnitObject
+                    public partial class BangorCity : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -78,7 +78,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.City; }
 
                     }
-                    public partial class AlmenaTownship : MelveTor.UnitObject
+                    public partial class AlmenaTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -93,7 +93,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class ColumbiaTownship : MelveTor.UnitObject
+                    public partial class ColumbiaTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -108,7 +108,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class CovertTownship : MelveTor.UnitObject
+                    public partial class CovertTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -123,7 +123,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class LawrenceTownship : MelveTor.UnitObject
+                    public partial class LawrenceTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -142,7 +142,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class PawPawTownship : MelveTor.UnitObject
+                    public partial class PawPawTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -161,7 +161,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class PorterTownship : MelveTor.UnitObject
+                    public partial class PorterTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -176,7 +176,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class WaverlyTownship : MelveTor.UnitObject
+                    public partial class WaverlyTownship : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -191,7 +191,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Township; }
 
                     }
-                    public partial class DecaturVillage : MelveTor.UnitObject
+                    public partial class DecaturVillage : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -208,7 +208,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Village; }
 
                     }
-                    public partial class LawrenceVillage : MelveTor.UnitObject
+                    public partial class LawrenceVillage : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -227,7 +227,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Village; }
 
                     }
-                    public partial class PawPawVillage : MelveTor.UnitObject
+                    public partial class PawPawVillage : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                         public static LicenseInformation GetLicense()
@@ -246,7 +246,7 @@ UnitObject[]
                         public static MelveTor.UnitType GetUnitType() { return MelveTor.UnitType.Village; }
 
                     }
-                    public partial class MattawanVillage : MelveTor.UnitObject
+                    public partial class MattawanVillage : MelveTor.Licensing.UnitObject
                     {
                         public override LicenseInformation License { get { return GetLicense(); } }
                     }
