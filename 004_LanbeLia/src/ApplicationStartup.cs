@@ -7,11 +7,11 @@ namespace LanbeLia
     using LanbeLia.Controls.Common.Survey;
     using LanbeLia.Data.SqlClient;
     using LanbeLia.Database;
-    using LanbeLia.Database.BackupDatabase;
+    using static LanbeLia.Database.BackupDatabase;
     using LanbeLia.Database.ComponentMaintenance;
     using LanbeLia.Database.DatabaseConnector;
     using LanbeLia.Database.DataCleanup;
-    using LanbeLia.Database.RestoreDatabase;
+    using static LanbeLia.Database.RestoreDatabase;
     using LanbeLia.Dialog.Assistants;
     using LanbeLia.Dialog.Base;
     using LanbeLia.Dialog.Common;

@@ -40,13 +40,6 @@ using SwitchCurrentApplicationDatabase = LanbeLia.Database.SwitchCurrentApplicat
 
 namespace LanbeLia.Controls
 {
-    public delegate void MainFormKeyPressEvent(object sender, KeyEventArgs e);
-
-    public delegate string MainFormApplicationTypeForUpdateLog();
-
-    public delegate void DoCustomQuickBlock(string blockStatus);
-    public delegate void DoCustomQuickMark(string markStatus);
-
     public partial class MainForm : BRALANORUserControl, IMainForm
     {
         #region Private Fields

@@ -15,13 +15,6 @@ namespace LanbeLia.Controls {
                 /// </summary>
                 private static ToolTip statusBarToolTip = new ToolTip();
 
-                #region RemoteShutdown
-                    /// <summary>
-                    /// Delegate for the remote shutdown
-                    /// </summary>
-                    private delegate void RemoteShutdownMainEvent();
-                #endregion RemoteShutdown
-
                 #region Status Text
                     //These 2 delegates are just for updating status text on the main form
                     private delegate void ResetStatusTextDelegate();

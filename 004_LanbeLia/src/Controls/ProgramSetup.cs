@@ -16,7 +16,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using MelveTor.GetSatisfaction;
-using LanbeLia.Settings.ApplicationGlobal;
+using static LanbeLia.Settings.ApplicationGlobal;
 using MelveTor.Settings;
 using MelveTor.Security.User;
 using System.IO;

@@ -6,7 +6,6 @@ using LanbeLia.Settings;
 using MelveTor.Settings;
 using LanbeLia.UserInterface;
 using MelveTor.Tools;
-using LanbeLia.Login;
 
 namespace LanbeLia.TechSupportUtilities
 {

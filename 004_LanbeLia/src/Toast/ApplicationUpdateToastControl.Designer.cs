@@ -1,4 +1,4 @@
-using LanbeLia.Settings.ApplicationGlobal;
+using static LanbeLia.Settings.ApplicationGlobal;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

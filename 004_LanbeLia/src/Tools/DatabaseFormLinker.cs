@@ -21,10 +21,6 @@ using MelveTor.Tools;
 
 namespace LanbeLia.Tools
 {
-    public delegate bool UpdateControlEvent(System.Data.DataRow row, Control control, string databaseFieldName, ref bool handled);
-    public delegate bool UpdateControlEvent2(System.Data.DataRow row, string controlName, object controlValue, string databaseFieldName, ref bool handled);
-    public delegate bool UpdateSqlUpdateCommandStringEvent(MelveTor.Data.SqlUpdateCommandString update, Control control, string databaseFieldName, ref bool handled);
-    public delegate bool UpdateSqlUpdateCommandStringEvent2(SqlUpdateCommandString update, string controlName, object controlValue, string databaseFieldName, ref bool handled);
 
     public class DatabaseFormLinker
     {

@@ -4,19 +4,6 @@ using System.Windows.Forms;
 namespace LanbeLia.Controls.Common
 {
 	/// <summary>
-	/// Invoked when a check change is about to occur
-	/// </summary>
-	/// <param name="columnName">The header name of the column</param>
-	/// <param name="currentCheckState">The check state that will be set at the top of the method</param>
-	/// <param name="rowIndex">The row index where the check state change is happening</param>
-	/// <param name="cancel">set to true to stop the check state from being changed in the cell</param>
-	public delegate void ValidateCheckChangingEventHandler(
-	   string columnName,
-	   object currentCheckState,
-	   int rowIndex,
-		 out bool cancel
-	);
-	/// <summary>
 	/// Check box column whose cells ask ValidateCheckChanging listeners before they toggle.
 	/// </summary>
 	public class DataGridViewBCheckBoxColumn : DataGridViewCheckBoxColumn
@@ -74,7 +61,7 @@ namespace LanbeLia.Controls.Common
 					this.Name,
 					originalValueToReport,
 					rowIndex,
-					out isCancel);
+					ref isCancel);
 
 				// With several handlers, only the cancel value from the last one invoked counts;
 				// with none, the change is always allowed.

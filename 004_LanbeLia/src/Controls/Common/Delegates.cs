@@ -12,12 +12,6 @@ using LanbeLia.UserInterface;
 
 namespace LanbeLia.Controls.Common
 {
-    public enum ActionButtonDropDownDirection
-    {
-        BottomLeft,
-        BottomRight
-    }
-
     public delegate void AddClickEvent(object sender, CancelEventArgs e);
 
     public delegate object BindingObjectRequestedEvent(BBindableControlBase sender);
@@ -45,8 +39,6 @@ namespace LanbeLia.Controls.Common
     public delegate void ContextMenuOpeningBeginHandler(TableView sender, ContextMenuStrip contextMenu);
 
     public delegate void ContextMenuOpeningCompletedHandler(TableView sender, ContextMenuStrip contextMenu, bool showGis);
-
-    public delegate void CustomPaintCellEvent(CustomPaintCellEventArgs e);
 
     public delegate void DataRowCheckStateChanged(DataRow selectedDataRow, bool checkState);
 

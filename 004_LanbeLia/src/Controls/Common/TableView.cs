@@ -35,15 +35,6 @@ using LanbeLia.Dialogs.Collections;
 
 namespace LanbeLia.Controls.Common
 {
-    public delegate void DataRowSelected(TableView tableView, EventArgs e, DataRow row);
-    public delegate void DataRowCheckStateChanged(TableView tableView, EventArgs e, DataRow row, bool isChecked);
-    public delegate void OnFirstPagesLoaded(object sender, OnFirstPagesLoadedEventArgs args);
-    public delegate void FirstLastRecordRequestedHandler(object sender, EventArgs args);
-    public delegate void ToolBarEventHandler(object sender, EventArgs args, TableViewEventType eventType, ToolStripItem item);
-    public delegate void TableViewToolStripCreatedHandler(TableView tableView, EventArgs args, ToolStrip toolStrip);
-    public delegate void SetFieldExecutingAsync(object sender, ExecuteAsyncEventArgs args);
-    public delegate void SetHideInactiveWhereClause(object sender, HideInactiveEventArgs args);
-
     public partial class TableView : BRALANORUserControl, IMainControl, IEscapeToControl, IThemedControl
     {
         #region Events

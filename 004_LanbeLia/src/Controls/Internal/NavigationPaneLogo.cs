@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using LanbeLia.Interfaces;
 using LanbeLia.UserInterface;
 using System.Drawing;
-using LanbeLia.Settings.ApplicationGlobal;
+using static LanbeLia.Settings.ApplicationGlobal;
 using LanbeLia.Controls.Common;
 using LanbeLia.Tools;
 using LanbeLia.Core;

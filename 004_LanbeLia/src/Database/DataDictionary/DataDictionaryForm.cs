@@ -5,7 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using LanbeLia.UserInterface.ControlTools;
+using static LanbeLia.UserInterface.ControlTools;
 using MelveTor;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;

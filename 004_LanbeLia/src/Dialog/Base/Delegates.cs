@@ -33,5 +33,4 @@ namespace LanbeLia.Dialog.Base
         Edit
     }
 
-    public delegate void RowCreatedEvent(DataRow row);
 }

@@ -11,7 +11,7 @@ using LanbeLia.Controls;
 using LanbeLia.Controls.Common;
 using LanbeLia.UserInterface;
 using LanbeLia.Dialog.Base;
-using ApplicationConstants = LanbeLia.Settings.ApplicationGlobal.ApplicationConstants;
+using static LanbeLia.Settings.ApplicationGlobal;
 
 namespace LanbeLia.Dialog.Common {
   /// <summary>

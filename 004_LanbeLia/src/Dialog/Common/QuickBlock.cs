@@ -10,7 +10,7 @@ using MelveTor;
 using MelveTor.Data;
 using MelveTor.TableViewInformation;
 using LanbeLia.UserInterface;
-using LanbeLia.UserInterface.ControlTools;
+using static LanbeLia.UserInterface.ControlTools;
 
 namespace LanbeLia.Dialog.Common
 {

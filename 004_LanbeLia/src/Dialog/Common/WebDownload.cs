@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using LanbeLia.Controls;
 using LanbeLia.Controls.Common;
-using MelveTor.Tools.FTPClient32;
+using static MelveTor.Tools.FTPClient32;
 using MelveTor.Tools;
 using SharpBits.Base;
 

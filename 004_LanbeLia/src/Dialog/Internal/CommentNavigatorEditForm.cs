@@ -12,7 +12,7 @@ using MelveTor.TableViewInformation;
 
 namespace LanbeLia.Dialog.Internal
 {
-    public class CommentNavigatorEditForm : RecordForm
+    public partial class CommentNavigatorEditForm : RecordForm
     {
         private bool _RequiresReload;
         public bool RequiresReload

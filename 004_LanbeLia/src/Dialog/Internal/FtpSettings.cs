@@ -14,7 +14,7 @@ namespace LanbeLia.Dialog.Internal
     /// Dialog that edits the FTP fields of ApplicationGlobal.AdministrationSettings in place; edits
     /// are live until OK saves them or closing otherwise reloads them.
     /// </summary>
-    public class FtpSettings:BRALANORForm
+    public partial class FtpSettings:BRALANORForm
     {
         private bool pushing;
 

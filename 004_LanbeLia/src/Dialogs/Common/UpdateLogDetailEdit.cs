@@ -3,7 +3,7 @@ namespace LanbeLia.Dialogs.Common
     using LanbeLia.Controls;
     using LanbeLia.Controls.Common;
     using LanbeLia.Dialog.Base;
-    using LanbeLia.Settings.ApplicationGlobal;
+    using static LanbeLia.Settings.ApplicationGlobal;
     using LanbeLia.UserInterface;
     using MelveTor;
     using MelveTor.Tools;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using LanbeLia.ApplicationObjects;
 using LanbeLia.Controls;
 using LanbeLia.Controls.Base;
-using LanbeLia.Settings.ApplicationGlobal;
+using static LanbeLia.Settings.ApplicationGlobal;
 using LanbeLia.UserInterface;
 
 

@@ -12,7 +12,7 @@ using MelveTor.Data.MsAccess;
 
 using LanbeLia.Dialog.Base;
 using LanbeLia.UserInterface;
-using LanbeLia.UserInterface.ControlTools;
+using static LanbeLia.UserInterface.ControlTools;
 using LanbeLia.Controls.Common;
 
 using LanbeLia.Reporting.Other;

@@ -1,6 +1,6 @@
 using System;
 using LanbeLia.Interfaces;
-using LanbeLia.Settings.ApplicationGlobal;
+using static LanbeLia.Settings.ApplicationGlobal;
 using MelveTor;
 using MelveTor.Tools;
 

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using LanbeLia.Dialog.Base;
 using LanbeLia.Security;
-using LanbeLia.Settings.ApplicationGlobal;
+using static LanbeLia.Settings.ApplicationGlobal;
 using LanbeLia.UserInterface;
 using MelveTor;
 using MelveTor.Reporting;

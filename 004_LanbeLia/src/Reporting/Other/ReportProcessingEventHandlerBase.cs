@@ -1,6 +1,6 @@
 using System;
 using System.Reflection;
-using LanbeLia.Settings.ApplicationGlobal;
+using static LanbeLia.Settings.ApplicationGlobal;
 using MelveTor.Reporting;
 
 namespace LanbeLia.Reporting.Other

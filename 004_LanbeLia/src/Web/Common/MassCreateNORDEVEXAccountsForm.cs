@@ -10,7 +10,7 @@ using System.ComponentModel;
 using LanbeLia.Controls.Common;
 using LanbeLia.Dialog.Base;
 using LanbeLia.Dialog.Common;
-using LanbeLia.Settings.ApplicationGlobal;
+using static LanbeLia.Settings.ApplicationGlobal;
 using MelveTor;
 using MelveTor.Tools;
 using MelveTor.Web;
@@ -21,7 +21,7 @@ using MelveTor.Data;
 using MelveTor.Data.SqlClient;
 using MelveTor.Security.Cryptography;
 using LanbeLia.UserInterface;
-using LanbeLia.UserInterface.ControlTools;
+using static LanbeLia.UserInterface.ControlTools;
 using ManipulateNORDEVEXAcountsAction = MelveTor.Web.Tools.AccountCreationTools.ManipulateNORDEVEXAcountsAction;
 
 #endregion Using Directives
