@@ -50,5 +50,6 @@ namespace Telsavel.Objects
         Stop = 1,
         Restart = 2,
         Kill = 3,
+        InProgress = 4,
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using BRALANORConstants;
 using MelveTor;
 using log4net;
 using Telsavel.Objects.DataSets;

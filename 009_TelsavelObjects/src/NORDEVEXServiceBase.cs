@@ -3,7 +3,6 @@ using System.Data;
 using System.Diagnostics;
 using System.ServiceProcess;
 using System.Reflection;
-using BRALANORConstants;
 using log4net;
 using MelveTor;
 using MelveTor.Tools.Email;

@@ -164,7 +164,7 @@ namespace Telsavel.Objects
             }
         }
 
-        public NORDEVEXServiceManager(NORDEVEXServiceType serviceType, ApplicationType? appType)
+        public NORDEVEXServiceManager(NORDEVEXServiceType serviceType, ApplicationType? appType = null)
         {
             ApplicationType = appType;
             ServiceType = serviceType;
@@ -219,7 +219,7 @@ namespace Telsavel.Objects
             return codeToReturn;
         }
 
-        public ErrorCode Install(bool extractFiles)
+        public ErrorCode Install(bool extractFiles = true)
         {
             ErrorCode codeToReturn = new ErrorCode();
             string[] dependentFiles = null;

@@ -8,10 +8,8 @@ using System.ServiceModel;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
-using BRALANORConstants;
 using log4net;
 using MelveTor;
-using MelveTor.DataProvider;
 using MelveTor.Tools;
 using Telsavel.Objects.Tools;
 

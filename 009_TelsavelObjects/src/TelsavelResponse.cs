@@ -4,7 +4,6 @@ using System.Text;
 using System.ServiceProcess;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Data.SqlClient;
-using BRALANORConstants;
 using log4net;
 using MelveTor;
 using MelveTor.Tools;

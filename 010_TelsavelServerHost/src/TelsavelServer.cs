@@ -13,6 +13,7 @@ using MelveTor;
 using log4net;
 using Telsavel.Objects;
 using Telsavel.Objects.DataSets;
+using Telsavel.Objects.TelsavelServiceReference;
 using Telsavel.Objects.Tools;
 using Telsavel.Services;
 using System.Xml.Serialization;
@@ -131,7 +132,7 @@ namespace Telsavel.ServerHost
 		public ErrorCode Start()
 		{
 			ErrorCode ec = new ErrorCode();
-			var response = this.LoadSettings(ref ec);
+			var response = this.LoadSettings(out ec);
 			if (!response.Success)
 			{
 				if (log.IsWarnEnabled)

@@ -11,6 +11,7 @@ using log4net;
 using Telsavel.Objects;
 using Telsavel.Objects.Aggregators.Core;
 using Telsavel.Objects.PluginManager;
+using Telsavel.Objects.TelsavelServiceReference;
 using Telsavel.Objects.Threading;
 using Telsavel.Objects.Tools;
 

@@ -8,5 +8,9 @@ namespace Telsavel.Objects.Tools
         TelsavelService,
 		DllWatcher,
         ServiceManager,
+        Application = DllWatcher,
+        Database = DllWatcher,
+        EventViewer = DllWatcher,
+        RTMonitor = DllWatcher,
     };
 }

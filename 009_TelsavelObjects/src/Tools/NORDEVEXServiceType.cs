@@ -9,6 +9,16 @@ namespace Telsavel.Objects.Tools
     public enum NORDEVEXServiceType
     {
         TelsavelService,
-		DllWatcher
+		DllWatcher,
+        TELSAVEL = TelsavelService,
+        DotNetApplicationService = TelsavelService,
+        Child = TelsavelService,
+        Master = TelsavelService,
+        Aggregator = TelsavelService,
+        Undefined = TelsavelService,
+        RCR = TelsavelService,
+        RealTimeStream = TelsavelService,
+        DLLWatcher = DllWatcher,
+        LogServer = DllWatcher
     }
 }

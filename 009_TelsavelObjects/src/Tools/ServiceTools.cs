@@ -921,7 +921,7 @@ namespace Telsavel.Objects.Tools
         /// An ErrorCode always makes an Error entry, which makes WriteToEventLog send e-mail as
         /// well.
         /// </summary>
-        public EventLogItem(ErrorCode error, EventLogSource source, ApplicationType? appType = null)
+        public EventLogItem(ErrorCode error, EventLogSource source = EventLogSource.TelsavelService, ApplicationType? appType = null)
             : this(error.GetCombinedErrorString(), EventLogEntryType.Error, source, appType)
         {
         }
@@ -929,7 +929,7 @@ namespace Telsavel.Objects.Tools
         /// <summary>
         /// Plain text defaults to an Information entry.
         /// </summary>
-        public EventLogItem(string text, EventLogSource source, ApplicationType? appType = null)
+        public EventLogItem(string text, EventLogSource source = EventLogSource.TelsavelService, ApplicationType? appType = null)
             : this(text, EventLogEntryType.Information, source, appType)
         {
         }
