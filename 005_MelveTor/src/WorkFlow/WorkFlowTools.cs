@@ -1919,7 +1919,12 @@ namespace MelveTor.WorkFlow
             Start = 0,
             End = 1,
             Cancel = 2,
-            Step = 3
+            Step = 3,
+            // The names the setup screens use for the same values: the first level, the
+            // denied/cancelled level and an ordinary level.
+            Action = Start,
+            AdditionalInfo = Cancel,
+            Null = Step
         }
 
         /// <summary>
