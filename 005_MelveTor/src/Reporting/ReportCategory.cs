@@ -10,6 +10,7 @@ using Pervasive.Data.SqlClient;
 using MelveTor.Collections;
 using MelveTor.Data;
 using MelveTor.Settings;
+using MelveTor.Reporting.Attributes;
 using MelveTor.Tools;
 
 using MelveTor.Data.SqlClient;

@@ -9,6 +9,7 @@ using System.Linq;
 
 using MelveTor.Data;
 using MelveTor.Security.User;
+using MelveTor.Tools.HTMLTools;
 using MelveTor.Data.SqlClient;
 using MelveTor.Tools;
 

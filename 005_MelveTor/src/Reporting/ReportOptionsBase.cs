@@ -14,6 +14,8 @@ using MelveTor.Data.SqlClient;
 using MelveTor.Exceptions;
 using MelveTor.Settings;
 using MelveTor.Tools;
+using MelveTor.Tools.HTMLTools;
+using MelveTor.Xml.Conversion;
 
 #endregion
 
