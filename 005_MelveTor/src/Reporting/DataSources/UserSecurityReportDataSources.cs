@@ -31,7 +31,7 @@ namespace MelveTor.Reporting.DataSources
 
         #region Parent Class Overrides
 
-        public override Errors.ErrorCode FillDataSet()
+        public override ErrorCode FillDataSet()
         {
             // The highestAccessRight table is not read from the database. It is built entirely in
             // OnModifyDataBeforePrint.
