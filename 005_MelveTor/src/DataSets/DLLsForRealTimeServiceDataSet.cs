@@ -15,11 +15,10 @@ namespace MelveTor.DataSets
 
         public DLLsForRealTimeServiceDataTable DLLsForRealTimeService => (DLLsForRealTimeServiceDataTable)Tables["DLLsForRealTimeService"];
 
-        public partial class DLLsForRealTimeServiceDataTable : TypedTableBase<DLLsForRealTimeServiceRow>
+        public partial class DLLsForRealTimeServiceDataTable : TypedDataTable<DLLsForRealTimeServiceRow>
         {
-            public DLLsForRealTimeServiceDataTable()
+            public DLLsForRealTimeServiceDataTable() : base("DLLsForRealTimeService", builder => new DLLsForRealTimeServiceRow(builder))
             {
-                TableName = "DLLsForRealTimeService";
                 DataColumn c_application = Columns.Add("application", typeof(int));
                 DataColumn c_fileName = Columns.Add("fileName", typeof(string));
                 DataColumn c_lastUpdateTime = Columns.Add("lastUpdateTime", typeof(System.DateTime));
@@ -27,8 +26,6 @@ namespace MelveTor.DataSets
                 DataColumn c_fileContents = Columns.Add("fileContents", typeof(byte[]));
             }
 
-            public int Count => Rows.Count;
-            public DLLsForRealTimeServiceRow this[int index] => (DLLsForRealTimeServiceRow)Rows[index];
             public DataColumn applicationColumn => Columns["application"];
             public DataColumn fileNameColumn => Columns["fileName"];
             public DataColumn lastUpdateTimeColumn => Columns["lastUpdateTime"];
@@ -36,9 +33,6 @@ namespace MelveTor.DataSets
             public DataColumn fileContentsColumn => Columns["fileContents"];
             public DLLsForRealTimeServiceRow NewDLLsForRealTimeServiceRow() => (DLLsForRealTimeServiceRow)NewRow();
             public void AddDLLsForRealTimeServiceRow(DLLsForRealTimeServiceRow row) => Rows.Add(row);
-            protected override DataTable CreateInstance() => new DLLsForRealTimeServiceDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new DLLsForRealTimeServiceRow(builder);
-            protected override Type GetRowType() => typeof(DLLsForRealTimeServiceRow);
         }
 
         public partial class DLLsForRealTimeServiceRow : DataRow

@@ -1,6 +1,7 @@
 // Typed DataSet DepartmentAccessDataSet: the tables, columns and relations the code reads (its .xsd was not part of the first commit).
 using System;
 using System.Data;
+using MelveTor.DataSets;
 
 namespace MelveTor.Security.GLSecurity
 {
@@ -25,26 +26,20 @@ namespace MelveTor.Security.GLSecurity
         public UserGroupAppSettingsDataTable UserGroupAppSettings => (UserGroupAppSettingsDataTable)Tables["UserGroupAppSettings"];
         public GroupsDataTable Groups => (GroupsDataTable)Tables["Groups"];
 
-        public partial class UsersDataTable : TypedTableBase<UsersRow>
+        public partial class UsersDataTable : TypedDataTable<UsersRow>
         {
-            public UsersDataTable()
+            public UsersDataTable() : base("Users", builder => new UsersRow(builder))
             {
-                TableName = "Users";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 DataColumn c_enterpriseAdmin = Columns.Add("enterpriseAdmin", typeof(bool));
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public UsersRow this[int index] => (UsersRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn enterpriseAdminColumn => Columns["enterpriseAdmin"];
             public UsersRow NewUsersRow() => (UsersRow)NewRow();
             public void AddUsersRow(UsersRow row) => Rows.Add(row);
             public UsersRow FindByid(long id) => (UsersRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new UsersDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new UsersRow(builder);
-            protected override Type GetRowType() => typeof(UsersRow);
         }
 
         public partial class UsersRow : DataRow
@@ -55,11 +50,10 @@ namespace MelveTor.Security.GLSecurity
             public bool enterpriseAdmin { get => (bool)this[TypedTable.enterpriseAdminColumn]; set => this[TypedTable.enterpriseAdminColumn] = value; }
         }
 
-        public partial class UserGLAccessDataTable : TypedTableBase<UserGLAccessRow>
+        public partial class UserGLAccessDataTable : TypedDataTable<UserGLAccessRow>
         {
-            public UserGLAccessDataTable()
+            public UserGLAccessDataTable() : base("UserGLAccess", builder => new UserGLAccessRow(builder))
             {
-                TableName = "UserGLAccess";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 DataColumn c_userID = Columns.Add("userID", typeof(long));
                 DataColumn c_AccountListGrantsAccess = Columns.Add("AccountListGrantsAccess", typeof(short));
@@ -69,8 +63,6 @@ namespace MelveTor.Security.GLSecurity
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public UserGLAccessRow this[int index] => (UserGLAccessRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn userIDColumn => Columns["userID"];
             public DataColumn AccountListGrantsAccessColumn => Columns["AccountListGrantsAccess"];
@@ -80,9 +72,6 @@ namespace MelveTor.Security.GLSecurity
             public UserGLAccessRow NewUserGLAccessRow() => (UserGLAccessRow)NewRow();
             public void AddUserGLAccessRow(UserGLAccessRow row) => Rows.Add(row);
             public UserGLAccessRow FindByid(long id) => (UserGLAccessRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new UserGLAccessDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new UserGLAccessRow(builder);
-            protected override Type GetRowType() => typeof(UserGLAccessRow);
         }
 
         public partial class UserGLAccessRow : DataRow
@@ -97,11 +86,10 @@ namespace MelveTor.Security.GLSecurity
             public string fundAccessTo { get => (string)this[TypedTable.fundAccessToColumn]; set => this[TypedTable.fundAccessToColumn] = value; }
         }
 
-        public partial class UserGLAccessFiltersDataTable : TypedTableBase<UserGLAccessFiltersRow>
+        public partial class UserGLAccessFiltersDataTable : TypedDataTable<UserGLAccessFiltersRow>
         {
-            public UserGLAccessFiltersDataTable()
+            public UserGLAccessFiltersDataTable() : base("UserGLAccessFilters", builder => new UserGLAccessFiltersRow(builder))
             {
-                TableName = "UserGLAccessFilters";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 DataColumn c_userID = Columns.Add("userID", typeof(long));
                 DataColumn c_filterType = Columns.Add("filterType", typeof(int));
@@ -110,8 +98,6 @@ namespace MelveTor.Security.GLSecurity
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public UserGLAccessFiltersRow this[int index] => (UserGLAccessFiltersRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn userIDColumn => Columns["userID"];
             public DataColumn filterTypeColumn => Columns["filterType"];
@@ -120,9 +106,6 @@ namespace MelveTor.Security.GLSecurity
             public UserGLAccessFiltersRow NewUserGLAccessFiltersRow() => (UserGLAccessFiltersRow)NewRow();
             public void AddUserGLAccessFiltersRow(UserGLAccessFiltersRow row) => Rows.Add(row);
             public UserGLAccessFiltersRow FindByid(long id) => (UserGLAccessFiltersRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new UserGLAccessFiltersDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new UserGLAccessFiltersRow(builder);
-            protected override Type GetRowType() => typeof(UserGLAccessFiltersRow);
         }
 
         public partial class UserGLAccessFiltersRow : DataRow
@@ -136,24 +119,18 @@ namespace MelveTor.Security.GLSecurity
             public string toValue { get => (string)this[TypedTable.toValueColumn]; set => this[TypedTable.toValueColumn] = value; }
         }
 
-        public partial class UserRightsDataTable : TypedTableBase<UserRightsRow>
+        public partial class UserRightsDataTable : TypedDataTable<UserRightsRow>
         {
-            public UserRightsDataTable()
+            public UserRightsDataTable() : base("UserRights", builder => new UserRightsRow(builder))
             {
-                TableName = "UserRights";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public UserRightsRow this[int index] => (UserRightsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public UserRightsRow NewUserRightsRow() => (UserRightsRow)NewRow();
             public void AddUserRightsRow(UserRightsRow row) => Rows.Add(row);
             public UserRightsRow FindByid(long id) => (UserRightsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new UserRightsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new UserRightsRow(builder);
-            protected override Type GetRowType() => typeof(UserRightsRow);
         }
 
         public partial class UserRightsRow : DataRow
@@ -163,11 +140,10 @@ namespace MelveTor.Security.GLSecurity
             public long id { get => (long)this[TypedTable.idColumn]; set => this[TypedTable.idColumn] = value; }
         }
 
-        public partial class UserGroupAppSettingsDataTable : TypedTableBase<UserGroupAppSettingsRow>
+        public partial class UserGroupAppSettingsDataTable : TypedDataTable<UserGroupAppSettingsRow>
         {
-            public UserGroupAppSettingsDataTable()
+            public UserGroupAppSettingsDataTable() : base("UserGroupAppSettings", builder => new UserGroupAppSettingsRow(builder))
             {
-                TableName = "UserGroupAppSettings";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 DataColumn c_userOrGroup = Columns.Add("userOrGroup", typeof(bool));
                 DataColumn c_userOrGroupID = Columns.Add("userOrGroupID", typeof(long));
@@ -175,8 +151,6 @@ namespace MelveTor.Security.GLSecurity
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public UserGroupAppSettingsRow this[int index] => (UserGroupAppSettingsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn userOrGroupColumn => Columns["userOrGroup"];
             public DataColumn userOrGroupIDColumn => Columns["userOrGroupID"];
@@ -184,9 +158,6 @@ namespace MelveTor.Security.GLSecurity
             public UserGroupAppSettingsRow NewUserGroupAppSettingsRow() => (UserGroupAppSettingsRow)NewRow();
             public void AddUserGroupAppSettingsRow(UserGroupAppSettingsRow row) => Rows.Add(row);
             public UserGroupAppSettingsRow FindByid(long id) => (UserGroupAppSettingsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new UserGroupAppSettingsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new UserGroupAppSettingsRow(builder);
-            protected override Type GetRowType() => typeof(UserGroupAppSettingsRow);
         }
 
         public partial class UserGroupAppSettingsRow : DataRow
@@ -199,28 +170,22 @@ namespace MelveTor.Security.GLSecurity
             public int securityAccess { get => (int)this[TypedTable.securityAccessColumn]; set => this[TypedTable.securityAccessColumn] = value; }
         }
 
-        public partial class GroupsDataTable : TypedTableBase<GroupsRow>
+        public partial class GroupsDataTable : TypedDataTable<GroupsRow>
         {
-            public GroupsDataTable()
+            public GroupsDataTable() : base("Groups", builder => new GroupsRow(builder))
             {
-                TableName = "Groups";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 DataColumn c_isAppSpecificGroup = Columns.Add("isAppSpecificGroup", typeof(short));
                 DataColumn c_appSpecificGroupApplication = Columns.Add("appSpecificGroupApplication", typeof(int));
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public GroupsRow this[int index] => (GroupsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn isAppSpecificGroupColumn => Columns["isAppSpecificGroup"];
             public DataColumn appSpecificGroupApplicationColumn => Columns["appSpecificGroupApplication"];
             public GroupsRow NewGroupsRow() => (GroupsRow)NewRow();
             public void AddGroupsRow(GroupsRow row) => Rows.Add(row);
             public GroupsRow FindByid(long id) => (GroupsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new GroupsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new GroupsRow(builder);
-            protected override Type GetRowType() => typeof(GroupsRow);
         }
 
         public partial class GroupsRow : DataRow

@@ -1,6 +1,7 @@
 // Typed DataSet EmailQueueDataSet: the tables, columns and relations the code reads (its .xsd was not part of the first commit).
 using System;
 using System.Data;
+using MelveTor.DataSets;
 
 namespace MelveTor.Tools.Email
 {
@@ -15,11 +16,10 @@ namespace MelveTor.Tools.Email
 
         public EmailQueueDataTable EmailQueue => (EmailQueueDataTable)Tables["EmailQueue"];
 
-        public partial class EmailQueueDataTable : TypedTableBase<EmailQueueRow>
+        public partial class EmailQueueDataTable : TypedDataTable<EmailQueueRow>
         {
-            public EmailQueueDataTable()
+            public EmailQueueDataTable() : base("EmailQueue", builder => new EmailQueueRow(builder))
             {
-                TableName = "EmailQueue";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 c_id.AutoIncrement = true; c_id.AutoIncrementSeed = -1; c_id.AutoIncrementStep = -1;
                 DataColumn c_subject = Columns.Add("subject", typeof(string));
@@ -55,8 +55,6 @@ namespace MelveTor.Tools.Email
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public EmailQueueRow this[int index] => (EmailQueueRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn subjectColumn => Columns["subject"];
             public DataColumn bodyColumn => Columns["body"];
@@ -78,9 +76,6 @@ namespace MelveTor.Tools.Email
             public EmailQueueRow NewEmailQueueRow() => (EmailQueueRow)NewRow();
             public void AddEmailQueueRow(EmailQueueRow row) => Rows.Add(row);
             public EmailQueueRow FindByid(long id) => (EmailQueueRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new EmailQueueDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new EmailQueueRow(builder);
-            protected override Type GetRowType() => typeof(EmailQueueRow);
         }
 
         public partial class EmailQueueRow : DataRow

@@ -1,6 +1,7 @@
 // Typed DataSet IsAccountRequestDataSet: the tables, columns and relations the code reads (its .xsd was not part of the first commit).
 using System;
 using System.Data;
+using MelveTor.DataSets;
 
 namespace MelveTor.Web.DataSets
 {
@@ -21,11 +22,10 @@ namespace MelveTor.Web.DataSets
         public IsAccountRequestResultDataTable IsAccountRequestResult => (IsAccountRequestResultDataTable)Tables["IsAccountRequestResult"];
         public IsUnitGroupsDataTable IsUnitGroups => (IsUnitGroupsDataTable)Tables["IsUnitGroups"];
 
-        public partial class IsAccountRequestDataTable : TypedTableBase<IsAccountRequestRow>
+        public partial class IsAccountRequestDataTable : TypedDataTable<IsAccountRequestRow>
         {
-            public IsAccountRequestDataTable()
+            public IsAccountRequestDataTable() : base("IsAccountRequest", builder => new IsAccountRequestRow(builder))
             {
-                TableName = "IsAccountRequest";
                 DataColumn c_recordId = Columns.Add("recordId", typeof(long));
                 DataColumn c_userName = Columns.Add("userName", typeof(string));
                 DataColumn c_fullName = Columns.Add("fullName", typeof(string));
@@ -39,8 +39,6 @@ namespace MelveTor.Web.DataSets
                 DataColumn c_result = Columns.Add("result", typeof(string));
             }
 
-            public int Count => Rows.Count;
-            public IsAccountRequestRow this[int index] => (IsAccountRequestRow)Rows[index];
             public DataColumn recordIdColumn => Columns["recordId"];
             public DataColumn userNameColumn => Columns["userName"];
             public DataColumn fullNameColumn => Columns["fullName"];
@@ -52,9 +50,6 @@ namespace MelveTor.Web.DataSets
             public DataColumn resultColumn => Columns["result"];
             public IsAccountRequestRow NewIsAccountRequestRow() => (IsAccountRequestRow)NewRow();
             public void AddIsAccountRequestRow(IsAccountRequestRow row) => Rows.Add(row);
-            protected override DataTable CreateInstance() => new IsAccountRequestDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new IsAccountRequestRow(builder);
-            protected override Type GetRowType() => typeof(IsAccountRequestRow);
         }
 
         public partial class IsAccountRequestRow : DataRow
@@ -72,11 +67,10 @@ namespace MelveTor.Web.DataSets
             public string result { get => (string)this[TypedTable.resultColumn]; set => this[TypedTable.resultColumn] = value; }
         }
 
-        public partial class IsAccountRequestOptionsDataTable : TypedTableBase<IsAccountRequestOptionsRow>
+        public partial class IsAccountRequestOptionsDataTable : TypedDataTable<IsAccountRequestOptionsRow>
         {
-            public IsAccountRequestOptionsDataTable()
+            public IsAccountRequestOptionsDataTable() : base("IsAccountRequestOptions", builder => new IsAccountRequestOptionsRow(builder))
             {
-                TableName = "IsAccountRequestOptions";
                 DataColumn c_unitId = Columns.Add("unitId", typeof(int));
                 c_unitId.DefaultValue = 0;
                 DataColumn c_previewOnly = Columns.Add("previewOnly", typeof(bool));
@@ -95,8 +89,6 @@ namespace MelveTor.Web.DataSets
                 c_retrieveUserGroupMembership.DefaultValue = 0;
             }
 
-            public int Count => Rows.Count;
-            public IsAccountRequestOptionsRow this[int index] => (IsAccountRequestOptionsRow)Rows[index];
             public DataColumn unitIdColumn => Columns["unitId"];
             public DataColumn previewOnlyColumn => Columns["previewOnly"];
             public DataColumn addPermissionsForPayrollColumn => Columns["addPermissionsForPayroll"];
@@ -107,9 +99,6 @@ namespace MelveTor.Web.DataSets
             public DataColumn retrieveUserGroupMembershipColumn => Columns["retrieveUserGroupMembership"];
             public IsAccountRequestOptionsRow NewIsAccountRequestOptionsRow() => (IsAccountRequestOptionsRow)NewRow();
             public void AddIsAccountRequestOptionsRow(IsAccountRequestOptionsRow row) => Rows.Add(row);
-            protected override DataTable CreateInstance() => new IsAccountRequestOptionsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new IsAccountRequestOptionsRow(builder);
-            protected override Type GetRowType() => typeof(IsAccountRequestOptionsRow);
         }
 
         public partial class IsAccountRequestOptionsRow : DataRow
@@ -126,26 +115,20 @@ namespace MelveTor.Web.DataSets
             public int retrieveUserGroupMembership { get => (int)this[TypedTable.retrieveUserGroupMembershipColumn]; set => this[TypedTable.retrieveUserGroupMembershipColumn] = value; }
         }
 
-        public partial class IsAccountRequestResultDataTable : TypedTableBase<IsAccountRequestResultRow>
+        public partial class IsAccountRequestResultDataTable : TypedDataTable<IsAccountRequestResultRow>
         {
-            public IsAccountRequestResultDataTable()
+            public IsAccountRequestResultDataTable() : base("IsAccountRequestResult", builder => new IsAccountRequestResultRow(builder))
             {
-                TableName = "IsAccountRequestResult";
                 DataColumn c_successful = Columns.Add("successful", typeof(bool));
                 DataColumn c_message = Columns.Add("message", typeof(string));
                 DataColumn c_recordsInserted = Columns.Add("recordsInserted", typeof(long));
             }
 
-            public int Count => Rows.Count;
-            public IsAccountRequestResultRow this[int index] => (IsAccountRequestResultRow)Rows[index];
             public DataColumn successfulColumn => Columns["successful"];
             public DataColumn messageColumn => Columns["message"];
             public DataColumn recordsInsertedColumn => Columns["recordsInserted"];
             public IsAccountRequestResultRow NewIsAccountRequestResultRow() => (IsAccountRequestResultRow)NewRow();
             public void AddIsAccountRequestResultRow(IsAccountRequestResultRow row) => Rows.Add(row);
-            protected override DataTable CreateInstance() => new IsAccountRequestResultDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new IsAccountRequestResultRow(builder);
-            protected override Type GetRowType() => typeof(IsAccountRequestResultRow);
         }
 
         public partial class IsAccountRequestResultRow : DataRow
@@ -157,26 +140,20 @@ namespace MelveTor.Web.DataSets
             public long recordsInserted { get => (long)this[TypedTable.recordsInsertedColumn]; set => this[TypedTable.recordsInsertedColumn] = value; }
         }
 
-        public partial class IsUnitGroupsDataTable : TypedTableBase<IsUnitGroupsRow>
+        public partial class IsUnitGroupsDataTable : TypedDataTable<IsUnitGroupsRow>
         {
-            public IsUnitGroupsDataTable()
+            public IsUnitGroupsDataTable() : base("IsUnitGroups", builder => new IsUnitGroupsRow(builder))
             {
-                TableName = "IsUnitGroups";
                 DataColumn c_GroupID = Columns.Add("GroupID", typeof(int));
                 DataColumn c_GroupName = Columns.Add("GroupName", typeof(string));
                 DataColumn c_isDefaultGroupForCurrentApp = Columns.Add("isDefaultGroupForCurrentApp", typeof(int));
             }
 
-            public int Count => Rows.Count;
-            public IsUnitGroupsRow this[int index] => (IsUnitGroupsRow)Rows[index];
             public DataColumn GroupIDColumn => Columns["GroupID"];
             public DataColumn GroupNameColumn => Columns["GroupName"];
             public DataColumn isDefaultGroupForCurrentAppColumn => Columns["isDefaultGroupForCurrentApp"];
             public IsUnitGroupsRow NewIsUnitGroupsRow() => (IsUnitGroupsRow)NewRow();
             public void AddIsUnitGroupsRow(IsUnitGroupsRow row) => Rows.Add(row);
-            protected override DataTable CreateInstance() => new IsUnitGroupsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new IsUnitGroupsRow(builder);
-            protected override Type GetRowType() => typeof(IsUnitGroupsRow);
         }
 
         public partial class IsUnitGroupsRow : DataRow

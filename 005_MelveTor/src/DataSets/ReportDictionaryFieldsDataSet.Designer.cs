@@ -18,11 +18,10 @@ namespace MelveTor.DataSets
         public TablesDataTable _Tables => (TablesDataTable)Tables["Tables"];
         public ColumnsDataTable _Columns => (ColumnsDataTable)Tables["Columns"];
 
-        public partial class TablesDataTable : TypedTableBase<TablesRow>
+        public partial class TablesDataTable : TypedDataTable<TablesRow>
         {
-            public TablesDataTable()
+            public TablesDataTable() : base("Tables", builder => new TablesRow(builder))
             {
-                TableName = "Tables";
                 DataColumn c_Tables_Id = Columns.Add("Tables_Id", typeof(int));
                 c_Tables_Id.ColumnMapping = MappingType.Hidden;
                 c_Tables_Id.AutoIncrement = true; c_Tables_Id.AutoIncrementSeed = -1; c_Tables_Id.AutoIncrementStep = -1;
@@ -30,16 +29,11 @@ namespace MelveTor.DataSets
                 PrimaryKey = new[] { c_Tables_Id };
             }
 
-            public int Count => Rows.Count;
-            public TablesRow this[int index] => (TablesRow)Rows[index];
             public DataColumn Tables_IdColumn => Columns["Tables_Id"];
             public DataColumn tableNameColumn => Columns["tableName"];
             public TablesRow NewTablesRow() => (TablesRow)NewRow();
             public void AddTablesRow(TablesRow row) => Rows.Add(row);
             public TablesRow FindByTables_Id(int Tables_Id) => (TablesRow)Rows.Find(new object[] { Tables_Id });
-            protected override DataTable CreateInstance() => new TablesDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new TablesRow(builder);
-            protected override Type GetRowType() => typeof(TablesRow);
         }
 
         public partial class TablesRow : DataRow
@@ -51,27 +45,21 @@ namespace MelveTor.DataSets
             public ColumnsRow[] GetColumnsRows() => (ColumnsRow[])GetChildRows(Table.ChildRelations["Tables_Columns"]);
         }
 
-        public partial class ColumnsDataTable : TypedTableBase<ColumnsRow>
+        public partial class ColumnsDataTable : TypedDataTable<ColumnsRow>
         {
-            public ColumnsDataTable()
+            public ColumnsDataTable() : base("Columns", builder => new ColumnsRow(builder))
             {
-                TableName = "Columns";
                 DataColumn c_fieldName = Columns.Add("fieldName", typeof(string));
                 DataColumn c_friendlyName = Columns.Add("friendlyName", typeof(string));
                 DataColumn c_Tables_Id = Columns.Add("Tables_Id", typeof(int));
                 c_Tables_Id.ColumnMapping = MappingType.Hidden;
             }
 
-            public int Count => Rows.Count;
-            public ColumnsRow this[int index] => (ColumnsRow)Rows[index];
             public DataColumn fieldNameColumn => Columns["fieldName"];
             public DataColumn friendlyNameColumn => Columns["friendlyName"];
             public DataColumn Tables_IdColumn => Columns["Tables_Id"];
             public ColumnsRow NewColumnsRow() => (ColumnsRow)NewRow();
             public void AddColumnsRow(ColumnsRow row) => Rows.Add(row);
-            protected override DataTable CreateInstance() => new ColumnsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new ColumnsRow(builder);
-            protected override Type GetRowType() => typeof(ColumnsRow);
         }
 
         public partial class ColumnsRow : DataRow

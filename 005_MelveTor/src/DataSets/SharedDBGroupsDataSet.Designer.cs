@@ -18,11 +18,10 @@ namespace MelveTor.DataSets
         public SharedDatabaseGroupsDataTable SharedDatabaseGroups => (SharedDatabaseGroupsDataTable)Tables["SharedDatabaseGroups"];
         public SharedDatabaseGroupDetailsDataTable SharedDatabaseGroupDetails => (SharedDatabaseGroupDetailsDataTable)Tables["SharedDatabaseGroupDetails"];
 
-        public partial class SharedDatabaseGroupsDataTable : TypedTableBase<SharedDatabaseGroupsRow>
+        public partial class SharedDatabaseGroupsDataTable : TypedDataTable<SharedDatabaseGroupsRow>
         {
-            public SharedDatabaseGroupsDataTable()
+            public SharedDatabaseGroupsDataTable() : base("SharedDatabaseGroups", builder => new SharedDatabaseGroupsRow(builder))
             {
-                TableName = "SharedDatabaseGroups";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 c_id.AutoIncrement = true; c_id.AutoIncrementSeed = -1; c_id.AutoIncrementStep = -1;
                 DataColumn c_sharedDBGroupName = Columns.Add("sharedDBGroupName", typeof(string));
@@ -32,17 +31,12 @@ namespace MelveTor.DataSets
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public SharedDatabaseGroupsRow this[int index] => (SharedDatabaseGroupsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn sharedDBGroupNameColumn => Columns["sharedDBGroupName"];
             public DataColumn allowMultipleDatabasesColumn => Columns["allowMultipleDatabases"];
             public SharedDatabaseGroupsRow NewSharedDatabaseGroupsRow() => (SharedDatabaseGroupsRow)NewRow();
             public void AddSharedDatabaseGroupsRow(SharedDatabaseGroupsRow row) => Rows.Add(row);
             public SharedDatabaseGroupsRow FindByid(long id) => (SharedDatabaseGroupsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new SharedDatabaseGroupsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new SharedDatabaseGroupsRow(builder);
-            protected override Type GetRowType() => typeof(SharedDatabaseGroupsRow);
         }
 
         public partial class SharedDatabaseGroupsRow : DataRow
@@ -59,11 +53,10 @@ namespace MelveTor.DataSets
             public SharedDatabaseGroupDetailsRow[] GetSharedDatabaseGroupDetailsRows() => (SharedDatabaseGroupDetailsRow[])GetChildRows(Table.ChildRelations["FK_SharedDatabaseGroups_SharedDatabaseGroupDetails"]);
         }
 
-        public partial class SharedDatabaseGroupDetailsDataTable : TypedTableBase<SharedDatabaseGroupDetailsRow>
+        public partial class SharedDatabaseGroupDetailsDataTable : TypedDataTable<SharedDatabaseGroupDetailsRow>
         {
-            public SharedDatabaseGroupDetailsDataTable()
+            public SharedDatabaseGroupDetailsDataTable() : base("SharedDatabaseGroupDetails", builder => new SharedDatabaseGroupDetailsRow(builder))
             {
-                TableName = "SharedDatabaseGroupDetails";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 c_id.AutoIncrement = true; c_id.AutoIncrementSeed = -1; c_id.AutoIncrementStep = -1;
                 DataColumn c_sharedDatabaseGroupID = Columns.Add("sharedDatabaseGroupID", typeof(long));
@@ -89,8 +82,6 @@ namespace MelveTor.DataSets
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public SharedDatabaseGroupDetailsRow this[int index] => (SharedDatabaseGroupDetailsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn sharedDatabaseGroupIDColumn => Columns["sharedDatabaseGroupID"];
             public DataColumn applicationColumn => Columns["application"];
@@ -105,9 +96,6 @@ namespace MelveTor.DataSets
             public SharedDatabaseGroupDetailsRow NewSharedDatabaseGroupDetailsRow() => (SharedDatabaseGroupDetailsRow)NewRow();
             public void AddSharedDatabaseGroupDetailsRow(SharedDatabaseGroupDetailsRow row) => Rows.Add(row);
             public SharedDatabaseGroupDetailsRow FindByid(long id) => (SharedDatabaseGroupDetailsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new SharedDatabaseGroupDetailsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new SharedDatabaseGroupDetailsRow(builder);
-            protected override Type GetRowType() => typeof(SharedDatabaseGroupDetailsRow);
         }
 
         public partial class SharedDatabaseGroupDetailsRow : DataRow

@@ -1,6 +1,7 @@
 // Typed DataSet SiteSearchResultSummaryDataSet: the tables, columns and relations the code reads (its .xsd was not part of the first commit).
 using System;
 using System.Data;
+using MelveTor.DataSets;
 
 namespace MelveTor.Web.DataSets
 {
@@ -15,19 +16,16 @@ namespace MelveTor.Web.DataSets
 
         public KeyFieldsDataTable KeyFields => (KeyFieldsDataTable)Tables["KeyFields"];
 
-        public partial class KeyFieldsDataTable : TypedTableBase<KeyFieldsRow>
+        public partial class KeyFieldsDataTable : TypedDataTable<KeyFieldsRow>
         {
-            public KeyFieldsDataTable()
+            public KeyFieldsDataTable() : base("KeyFields", builder => new KeyFieldsRow(builder))
             {
-                TableName = "KeyFields";
                 DataColumn c_application = Columns.Add("application", typeof(int));
                 DataColumn c_recordKey = Columns.Add("recordKey", typeof(string));
                 DataColumn c_itemType = Columns.Add("itemType", typeof(int));
                 DataColumn c_value = Columns.Add("value", typeof(string));
             }
 
-            public int Count => Rows.Count;
-            public KeyFieldsRow this[int index] => (KeyFieldsRow)Rows[index];
             public DataColumn applicationColumn => Columns["application"];
             public DataColumn recordKeyColumn => Columns["recordKey"];
             public DataColumn itemTypeColumn => Columns["itemType"];
@@ -44,9 +42,6 @@ namespace MelveTor.Web.DataSets
                 Rows.Add(row);
                 return row;
             }
-            protected override DataTable CreateInstance() => new KeyFieldsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new KeyFieldsRow(builder);
-            protected override Type GetRowType() => typeof(KeyFieldsRow);
         }
 
         public partial class KeyFieldsRow : DataRow

@@ -1,6 +1,7 @@
 // Typed DataSet WebWorkFlowRequestsDataSet: the tables, columns and relations the code reads (its .xsd was not part of the first commit).
 using System;
 using System.Data;
+using MelveTor.DataSets;
 
 namespace MelveTor.WorkFlow
 {
@@ -15,11 +16,10 @@ namespace MelveTor.WorkFlow
 
         public WebWorkFlowRequestsDataTable WebWorkFlowRequests => (WebWorkFlowRequestsDataTable)Tables["WebWorkFlowRequests"];
 
-        public partial class WebWorkFlowRequestsDataTable : TypedTableBase<WebWorkFlowRequestsRow>
+        public partial class WebWorkFlowRequestsDataTable : TypedDataTable<WebWorkFlowRequestsRow>
         {
-            public WebWorkFlowRequestsDataTable()
+            public WebWorkFlowRequestsDataTable() : base("WebWorkFlowRequests", builder => new WebWorkFlowRequestsRow(builder))
             {
-                TableName = "WebWorkFlowRequests";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 c_id.AutoIncrement = true; c_id.AutoIncrementSeed = -1; c_id.AutoIncrementStep = -1;
                 DataColumn c_guid = Columns.Add("guid", typeof(System.Guid));
@@ -34,8 +34,6 @@ namespace MelveTor.WorkFlow
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public WebWorkFlowRequestsRow this[int index] => (WebWorkFlowRequestsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn guidColumn => Columns["guid"];
             public DataColumn associatedRecordIDColumn => Columns["associatedRecordID"];
@@ -58,9 +56,6 @@ namespace MelveTor.WorkFlow
                 return row;
             }
             public WebWorkFlowRequestsRow FindByid(long id) => (WebWorkFlowRequestsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new WebWorkFlowRequestsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new WebWorkFlowRequestsRow(builder);
-            protected override Type GetRowType() => typeof(WebWorkFlowRequestsRow);
         }
 
         public partial class WebWorkFlowRequestsRow : DataRow

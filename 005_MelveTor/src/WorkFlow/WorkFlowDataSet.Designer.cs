@@ -1,6 +1,7 @@
 // Typed DataSet WorkFlowDataSet: the tables, columns and relations the code reads (its .xsd was not part of the first commit).
 using System;
 using System.Data;
+using MelveTor.DataSets;
 
 namespace MelveTor.WorkFlow
 {
@@ -48,11 +49,10 @@ namespace MelveTor.WorkFlow
         public FlowLinksUserFieldValuesDataTable FlowLinksUserFieldValues => (FlowLinksUserFieldValuesDataTable)Tables["FlowLinksUserFieldValues"];
         public FlowDistributionsDataTable FlowDistributions => (FlowDistributionsDataTable)Tables["FlowDistributions"];
 
-        public partial class WorkFlowRecordsDataTable : TypedTableBase<WorkFlowRecordsRow>
+        public partial class WorkFlowRecordsDataTable : TypedDataTable<WorkFlowRecordsRow>
         {
-            public WorkFlowRecordsDataTable()
+            public WorkFlowRecordsDataTable() : base("WorkFlowRecords", builder => new WorkFlowRecordsRow(builder))
             {
-                TableName = "WorkFlowRecords";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 DataColumn c_creationApplication = Columns.Add("creationApplication", typeof(int));
                 c_creationApplication.DefaultValue = 0;
@@ -65,8 +65,6 @@ namespace MelveTor.WorkFlow
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public WorkFlowRecordsRow this[int index] => (WorkFlowRecordsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn creationApplicationColumn => Columns["creationApplication"];
             public DataColumn currentWorkFlowLevelIDColumn => Columns["currentWorkFlowLevelID"];
@@ -75,9 +73,6 @@ namespace MelveTor.WorkFlow
             public WorkFlowRecordsRow NewWorkFlowRecordsRow() => (WorkFlowRecordsRow)NewRow();
             public void AddWorkFlowRecordsRow(WorkFlowRecordsRow row) => Rows.Add(row);
             public WorkFlowRecordsRow FindByid(long id) => (WorkFlowRecordsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new WorkFlowRecordsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new WorkFlowRecordsRow(builder);
-            protected override Type GetRowType() => typeof(WorkFlowRecordsRow);
         }
 
         public partial class WorkFlowRecordsRow : DataRow
@@ -91,11 +86,10 @@ namespace MelveTor.WorkFlow
             public int currentApplication { get => (int)this[TypedTable.currentApplicationColumn]; set => this[TypedTable.currentApplicationColumn] = value; }
         }
 
-        public partial class WorkFlowHistoryDataTable : TypedTableBase<WorkFlowHistoryRow>
+        public partial class WorkFlowHistoryDataTable : TypedDataTable<WorkFlowHistoryRow>
         {
-            public WorkFlowHistoryDataTable()
+            public WorkFlowHistoryDataTable() : base("WorkFlowHistory", builder => new WorkFlowHistoryRow(builder))
             {
-                TableName = "WorkFlowHistory";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 c_id.AutoIncrement = true; c_id.AutoIncrementSeed = -1; c_id.AutoIncrementStep = -1;
                 DataColumn c_associatedRecordID = Columns.Add("associatedRecordID", typeof(long));
@@ -122,8 +116,6 @@ namespace MelveTor.WorkFlow
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public WorkFlowHistoryRow this[int index] => (WorkFlowHistoryRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn associatedRecordIDColumn => Columns["associatedRecordID"];
             public DataColumn entryDateColumn => Columns["entryDate"];
@@ -139,9 +131,6 @@ namespace MelveTor.WorkFlow
             public WorkFlowHistoryRow NewWorkFlowHistoryRow() => (WorkFlowHistoryRow)NewRow();
             public void AddWorkFlowHistoryRow(WorkFlowHistoryRow row) => Rows.Add(row);
             public WorkFlowHistoryRow FindByid(long id) => (WorkFlowHistoryRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new WorkFlowHistoryDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new WorkFlowHistoryRow(builder);
-            protected override Type GetRowType() => typeof(WorkFlowHistoryRow);
         }
 
         public partial class WorkFlowHistoryRow : DataRow
@@ -162,11 +151,10 @@ namespace MelveTor.WorkFlow
             public short fromWeb { get => (short)this[TypedTable.fromWebColumn]; set => this[TypedTable.fromWebColumn] = value; }
         }
 
-        public partial class FlowGroupsDataTable : TypedTableBase<FlowGroupsRow>
+        public partial class FlowGroupsDataTable : TypedDataTable<FlowGroupsRow>
         {
-            public FlowGroupsDataTable()
+            public FlowGroupsDataTable() : base("FlowGroups", builder => new FlowGroupsRow(builder))
             {
-                TableName = "FlowGroups";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 c_id.AutoIncrement = true; c_id.AutoIncrementSeed = -1; c_id.AutoIncrementStep = -1;
                 DataColumn c_groupName = Columns.Add("groupName", typeof(string));
@@ -180,8 +168,6 @@ namespace MelveTor.WorkFlow
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public FlowGroupsRow this[int index] => (FlowGroupsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn groupNameColumn => Columns["groupName"];
             public DataColumn isDefaultGroupColumn => Columns["isDefaultGroup"];
@@ -190,9 +176,6 @@ namespace MelveTor.WorkFlow
             public FlowGroupsRow NewFlowGroupsRow() => (FlowGroupsRow)NewRow();
             public void AddFlowGroupsRow(FlowGroupsRow row) => Rows.Add(row);
             public FlowGroupsRow FindByid(long id) => (FlowGroupsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new FlowGroupsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new FlowGroupsRow(builder);
-            protected override Type GetRowType() => typeof(FlowGroupsRow);
         }
 
         public partial class FlowGroupsRow : DataRow
@@ -209,11 +192,10 @@ namespace MelveTor.WorkFlow
             public FlowLinksRow[] GetFlowLinksRows() => (FlowLinksRow[])GetChildRows(Table.ChildRelations["FK_FlowGroups_FlowLinks"]);
         }
 
-        public partial class FlowGroupPropertiesDataTable : TypedTableBase<FlowGroupPropertiesRow>
+        public partial class FlowGroupPropertiesDataTable : TypedDataTable<FlowGroupPropertiesRow>
         {
-            public FlowGroupPropertiesDataTable()
+            public FlowGroupPropertiesDataTable() : base("FlowGroupProperties", builder => new FlowGroupPropertiesRow(builder))
             {
-                TableName = "FlowGroupProperties";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 c_id.AutoIncrement = true; c_id.AutoIncrementSeed = -1; c_id.AutoIncrementStep = -1;
                 DataColumn c_flowGroupID = Columns.Add("flowGroupID", typeof(long));
@@ -225,8 +207,6 @@ namespace MelveTor.WorkFlow
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public FlowGroupPropertiesRow this[int index] => (FlowGroupPropertiesRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn flowGroupIDColumn => Columns["flowGroupID"];
             public DataColumn fieldNameColumn => Columns["fieldName"];
@@ -234,9 +214,6 @@ namespace MelveTor.WorkFlow
             public FlowGroupPropertiesRow NewFlowGroupPropertiesRow() => (FlowGroupPropertiesRow)NewRow();
             public void AddFlowGroupPropertiesRow(FlowGroupPropertiesRow row) => Rows.Add(row);
             public FlowGroupPropertiesRow FindByid(long id) => (FlowGroupPropertiesRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new FlowGroupPropertiesDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new FlowGroupPropertiesRow(builder);
-            protected override Type GetRowType() => typeof(FlowGroupPropertiesRow);
         }
 
         public partial class FlowGroupPropertiesRow : DataRow
@@ -250,11 +227,10 @@ namespace MelveTor.WorkFlow
             public FlowGroupsRow FlowGroupsRow { get => (FlowGroupsRow)GetParentRow(Table.ParentRelations["FK_FlowGroups_FlowGroupProperties"]); set => SetParentRow(value, Table.ParentRelations["FK_FlowGroups_FlowGroupProperties"]); }
         }
 
-        public partial class FlowLevelsDataTable : TypedTableBase<FlowLevelsRow>
+        public partial class FlowLevelsDataTable : TypedDataTable<FlowLevelsRow>
         {
-            public FlowLevelsDataTable()
+            public FlowLevelsDataTable() : base("FlowLevels", builder => new FlowLevelsRow(builder))
             {
-                TableName = "FlowLevels";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 c_id.AutoIncrement = true; c_id.AutoIncrementSeed = -1; c_id.AutoIncrementStep = -1;
                 DataColumn c_flowGroupID = Columns.Add("flowGroupID", typeof(long));
@@ -272,8 +248,6 @@ namespace MelveTor.WorkFlow
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public FlowLevelsRow this[int index] => (FlowLevelsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn flowGroupIDColumn => Columns["flowGroupID"];
             public DataColumn nameColumn => Columns["name"];
@@ -284,9 +258,6 @@ namespace MelveTor.WorkFlow
             public FlowLevelsRow NewFlowLevelsRow() => (FlowLevelsRow)NewRow();
             public void AddFlowLevelsRow(FlowLevelsRow row) => Rows.Add(row);
             public FlowLevelsRow FindByid(long id) => (FlowLevelsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new FlowLevelsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new FlowLevelsRow(builder);
-            protected override Type GetRowType() => typeof(FlowLevelsRow);
         }
 
         public partial class FlowLevelsRow : DataRow
@@ -308,11 +279,10 @@ namespace MelveTor.WorkFlow
             public FlowDistributionsRow[] GetFlowDistributionsRows() => (FlowDistributionsRow[])GetChildRows(Table.ChildRelations["FK_FlowLevels_FlowDistributions"]);
         }
 
-        public partial class FlowLevelPropertiesDataTable : TypedTableBase<FlowLevelPropertiesRow>
+        public partial class FlowLevelPropertiesDataTable : TypedDataTable<FlowLevelPropertiesRow>
         {
-            public FlowLevelPropertiesDataTable()
+            public FlowLevelPropertiesDataTable() : base("FlowLevelProperties", builder => new FlowLevelPropertiesRow(builder))
             {
-                TableName = "FlowLevelProperties";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 c_id.AutoIncrement = true; c_id.AutoIncrementSeed = -1; c_id.AutoIncrementStep = -1;
                 DataColumn c_flowGroupID = Columns.Add("flowGroupID", typeof(long));
@@ -326,8 +296,6 @@ namespace MelveTor.WorkFlow
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public FlowLevelPropertiesRow this[int index] => (FlowLevelPropertiesRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn flowGroupIDColumn => Columns["flowGroupID"];
             public DataColumn flowLevelIDColumn => Columns["flowLevelID"];
@@ -336,9 +304,6 @@ namespace MelveTor.WorkFlow
             public FlowLevelPropertiesRow NewFlowLevelPropertiesRow() => (FlowLevelPropertiesRow)NewRow();
             public void AddFlowLevelPropertiesRow(FlowLevelPropertiesRow row) => Rows.Add(row);
             public FlowLevelPropertiesRow FindByid(long id) => (FlowLevelPropertiesRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new FlowLevelPropertiesDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new FlowLevelPropertiesRow(builder);
-            protected override Type GetRowType() => typeof(FlowLevelPropertiesRow);
         }
 
         public partial class FlowLevelPropertiesRow : DataRow
@@ -353,11 +318,10 @@ namespace MelveTor.WorkFlow
             public FlowLevelsRow FlowLevelsRow { get => (FlowLevelsRow)GetParentRow(Table.ParentRelations["FK_FlowLevels_FlowLevelProperties"]); set => SetParentRow(value, Table.ParentRelations["FK_FlowLevels_FlowLevelProperties"]); }
         }
 
-        public partial class FlowLinksDataTable : TypedTableBase<FlowLinksRow>
+        public partial class FlowLinksDataTable : TypedDataTable<FlowLinksRow>
         {
-            public FlowLinksDataTable()
+            public FlowLinksDataTable() : base("FlowLinks", builder => new FlowLinksRow(builder))
             {
-                TableName = "FlowLinks";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 c_id.AutoIncrement = true; c_id.AutoIncrementSeed = -1; c_id.AutoIncrementStep = -1;
                 DataColumn c_flowGroupID = Columns.Add("flowGroupID", typeof(long));
@@ -371,8 +335,6 @@ namespace MelveTor.WorkFlow
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public FlowLinksRow this[int index] => (FlowLinksRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn flowGroupIDColumn => Columns["flowGroupID"];
             public DataColumn parentFlowIDColumn => Columns["parentFlowID"];
@@ -381,9 +343,6 @@ namespace MelveTor.WorkFlow
             public FlowLinksRow NewFlowLinksRow() => (FlowLinksRow)NewRow();
             public void AddFlowLinksRow(FlowLinksRow row) => Rows.Add(row);
             public FlowLinksRow FindByid(long id) => (FlowLinksRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new FlowLinksDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new FlowLinksRow(builder);
-            protected override Type GetRowType() => typeof(FlowLinksRow);
         }
 
         public partial class FlowLinksRow : DataRow
@@ -402,11 +361,10 @@ namespace MelveTor.WorkFlow
             public FlowLinksUserFieldValuesRow[] GetFlowLinksUserFieldValuesRows() => (FlowLinksUserFieldValuesRow[])GetChildRows(Table.ChildRelations["FK_FlowLinks_FlowLinksUserFieldValues"]);
         }
 
-        public partial class FlowLinkPropertiesDataTable : TypedTableBase<FlowLinkPropertiesRow>
+        public partial class FlowLinkPropertiesDataTable : TypedDataTable<FlowLinkPropertiesRow>
         {
-            public FlowLinkPropertiesDataTable()
+            public FlowLinkPropertiesDataTable() : base("FlowLinkProperties", builder => new FlowLinkPropertiesRow(builder))
             {
-                TableName = "FlowLinkProperties";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 c_id.AutoIncrement = true; c_id.AutoIncrementSeed = -1; c_id.AutoIncrementStep = -1;
                 DataColumn c_flowGroupID = Columns.Add("flowGroupID", typeof(long));
@@ -420,8 +378,6 @@ namespace MelveTor.WorkFlow
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public FlowLinkPropertiesRow this[int index] => (FlowLinkPropertiesRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn flowGroupIDColumn => Columns["flowGroupID"];
             public DataColumn flowLinkIDColumn => Columns["flowLinkID"];
@@ -430,9 +386,6 @@ namespace MelveTor.WorkFlow
             public FlowLinkPropertiesRow NewFlowLinkPropertiesRow() => (FlowLinkPropertiesRow)NewRow();
             public void AddFlowLinkPropertiesRow(FlowLinkPropertiesRow row) => Rows.Add(row);
             public FlowLinkPropertiesRow FindByid(long id) => (FlowLinkPropertiesRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new FlowLinkPropertiesDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new FlowLinkPropertiesRow(builder);
-            protected override Type GetRowType() => typeof(FlowLinkPropertiesRow);
         }
 
         public partial class FlowLinkPropertiesRow : DataRow
@@ -447,11 +400,10 @@ namespace MelveTor.WorkFlow
             public FlowLinksRow FlowLinksRow { get => (FlowLinksRow)GetParentRow(Table.ParentRelations["FK_FlowLinks_FlowLinkProperties"]); set => SetParentRow(value, Table.ParentRelations["FK_FlowLinks_FlowLinkProperties"]); }
         }
 
-        public partial class FlowUsersDataTable : TypedTableBase<FlowUsersRow>
+        public partial class FlowUsersDataTable : TypedDataTable<FlowUsersRow>
         {
-            public FlowUsersDataTable()
+            public FlowUsersDataTable() : base("FlowUsers", builder => new FlowUsersRow(builder))
             {
-                TableName = "FlowUsers";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 c_id.AutoIncrement = true; c_id.AutoIncrementSeed = -1; c_id.AutoIncrementStep = -1;
                 DataColumn c_flowGroupID = Columns.Add("flowGroupID", typeof(long));
@@ -469,8 +421,6 @@ namespace MelveTor.WorkFlow
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public FlowUsersRow this[int index] => (FlowUsersRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn flowGroupIDColumn => Columns["flowGroupID"];
             public DataColumn flowLevelIDColumn => Columns["flowLevelID"];
@@ -481,9 +431,6 @@ namespace MelveTor.WorkFlow
             public FlowUsersRow NewFlowUsersRow() => (FlowUsersRow)NewRow();
             public void AddFlowUsersRow(FlowUsersRow row) => Rows.Add(row);
             public FlowUsersRow FindByid(long id) => (FlowUsersRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new FlowUsersDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new FlowUsersRow(builder);
-            protected override Type GetRowType() => typeof(FlowUsersRow);
         }
 
         public partial class FlowUsersRow : DataRow
@@ -501,11 +448,10 @@ namespace MelveTor.WorkFlow
             public FlowDepartmentsRow[] GetFlowDepartmentsRows() => (FlowDepartmentsRow[])GetChildRows(Table.ChildRelations["FK_FlowUsers_FlowDepartments"]);
         }
 
-        public partial class FlowDepartmentsDataTable : TypedTableBase<FlowDepartmentsRow>
+        public partial class FlowDepartmentsDataTable : TypedDataTable<FlowDepartmentsRow>
         {
-            public FlowDepartmentsDataTable()
+            public FlowDepartmentsDataTable() : base("FlowDepartments", builder => new FlowDepartmentsRow(builder))
             {
-                TableName = "FlowDepartments";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 c_id.AutoIncrement = true; c_id.AutoIncrementSeed = -1; c_id.AutoIncrementStep = -1;
                 DataColumn c_flowGroupID = Columns.Add("flowGroupID", typeof(long));
@@ -521,8 +467,6 @@ namespace MelveTor.WorkFlow
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public FlowDepartmentsRow this[int index] => (FlowDepartmentsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn flowGroupIDColumn => Columns["flowGroupID"];
             public DataColumn departmentColumn => Columns["department"];
@@ -532,9 +476,6 @@ namespace MelveTor.WorkFlow
             public FlowDepartmentsRow NewFlowDepartmentsRow() => (FlowDepartmentsRow)NewRow();
             public void AddFlowDepartmentsRow(FlowDepartmentsRow row) => Rows.Add(row);
             public FlowDepartmentsRow FindByid(long id) => (FlowDepartmentsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new FlowDepartmentsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new FlowDepartmentsRow(builder);
-            protected override Type GetRowType() => typeof(FlowDepartmentsRow);
         }
 
         public partial class FlowDepartmentsRow : DataRow
@@ -550,11 +491,10 @@ namespace MelveTor.WorkFlow
             public FlowUsersRow FlowUsersRow { get => (FlowUsersRow)GetParentRow(Table.ParentRelations["FK_FlowUsers_FlowDepartments"]); set => SetParentRow(value, Table.ParentRelations["FK_FlowUsers_FlowDepartments"]); }
         }
 
-        public partial class FlowLinksUserFieldValuesDataTable : TypedTableBase<FlowLinksUserFieldValuesRow>
+        public partial class FlowLinksUserFieldValuesDataTable : TypedDataTable<FlowLinksUserFieldValuesRow>
         {
-            public FlowLinksUserFieldValuesDataTable()
+            public FlowLinksUserFieldValuesDataTable() : base("FlowLinksUserFieldValues", builder => new FlowLinksUserFieldValuesRow(builder))
             {
-                TableName = "FlowLinksUserFieldValues";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 c_id.AutoIncrement = true; c_id.AutoIncrementSeed = -1; c_id.AutoIncrementStep = -1;
                 DataColumn c_flowGroupID = Columns.Add("flowGroupID", typeof(long));
@@ -566,8 +506,6 @@ namespace MelveTor.WorkFlow
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public FlowLinksUserFieldValuesRow this[int index] => (FlowLinksUserFieldValuesRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn flowGroupIDColumn => Columns["flowGroupID"];
             public DataColumn flowLinkIDColumn => Columns["flowLinkID"];
@@ -575,9 +513,6 @@ namespace MelveTor.WorkFlow
             public FlowLinksUserFieldValuesRow NewFlowLinksUserFieldValuesRow() => (FlowLinksUserFieldValuesRow)NewRow();
             public void AddFlowLinksUserFieldValuesRow(FlowLinksUserFieldValuesRow row) => Rows.Add(row);
             public FlowLinksUserFieldValuesRow FindByid(long id) => (FlowLinksUserFieldValuesRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new FlowLinksUserFieldValuesDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new FlowLinksUserFieldValuesRow(builder);
-            protected override Type GetRowType() => typeof(FlowLinksUserFieldValuesRow);
         }
 
         public partial class FlowLinksUserFieldValuesRow : DataRow
@@ -591,11 +526,10 @@ namespace MelveTor.WorkFlow
             public FlowLinksRow FlowLinksRow { get => (FlowLinksRow)GetParentRow(Table.ParentRelations["FK_FlowLinks_FlowLinksUserFieldValues"]); set => SetParentRow(value, Table.ParentRelations["FK_FlowLinks_FlowLinksUserFieldValues"]); }
         }
 
-        public partial class FlowDistributionsDataTable : TypedTableBase<FlowDistributionsRow>
+        public partial class FlowDistributionsDataTable : TypedDataTable<FlowDistributionsRow>
         {
-            public FlowDistributionsDataTable()
+            public FlowDistributionsDataTable() : base("FlowDistributions", builder => new FlowDistributionsRow(builder))
             {
-                TableName = "FlowDistributions";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 c_id.AutoIncrement = true; c_id.AutoIncrementSeed = -1; c_id.AutoIncrementStep = -1;
                 DataColumn c_flowGroupID = Columns.Add("flowGroupID", typeof(long));
@@ -613,8 +547,6 @@ namespace MelveTor.WorkFlow
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public FlowDistributionsRow this[int index] => (FlowDistributionsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn flowGroupIDColumn => Columns["flowGroupID"];
             public DataColumn flowLevelIDColumn => Columns["flowLevelID"];
@@ -625,9 +557,6 @@ namespace MelveTor.WorkFlow
             public FlowDistributionsRow NewFlowDistributionsRow() => (FlowDistributionsRow)NewRow();
             public void AddFlowDistributionsRow(FlowDistributionsRow row) => Rows.Add(row);
             public FlowDistributionsRow FindByid(long id) => (FlowDistributionsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new FlowDistributionsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new FlowDistributionsRow(builder);
-            protected override Type GetRowType() => typeof(FlowDistributionsRow);
         }
 
         public partial class FlowDistributionsRow : DataRow

@@ -1,6 +1,7 @@
 // Typed DataSet ErrorReportDataSet: the tables, columns and relations the code reads (its .xsd was not part of the first commit).
 using System;
 using System.Data;
+using MelveTor.DataSets;
 
 namespace MelveTor.Reporting.DataSets
 {
@@ -15,24 +16,18 @@ namespace MelveTor.Reporting.DataSets
 
         public ErrorsDataTable Errors => (ErrorsDataTable)Tables["Errors"];
 
-        public partial class ErrorsDataTable : TypedTableBase<ErrorsRow>
+        public partial class ErrorsDataTable : TypedDataTable<ErrorsRow>
         {
-            public ErrorsDataTable()
+            public ErrorsDataTable() : base("Errors", builder => new ErrorsRow(builder))
             {
-                TableName = "Errors";
                 DataColumn c_Message = Columns.Add("Message", typeof(string));
                 DataColumn c_Detail = Columns.Add("Detail", typeof(string));
             }
 
-            public int Count => Rows.Count;
-            public ErrorsRow this[int index] => (ErrorsRow)Rows[index];
             public DataColumn MessageColumn => Columns["Message"];
             public DataColumn DetailColumn => Columns["Detail"];
             public ErrorsRow NewErrorsRow() => (ErrorsRow)NewRow();
             public void AddErrorsRow(ErrorsRow row) => Rows.Add(row);
-            protected override DataTable CreateInstance() => new ErrorsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new ErrorsRow(builder);
-            protected override Type GetRowType() => typeof(ErrorsRow);
         }
 
         public partial class ErrorsRow : DataRow

@@ -1,6 +1,7 @@
 // Typed DataSet GroupSecuritySummaryReportDataSet: the tables, columns and relations the code reads (its .xsd was not part of the first commit).
 using System;
 using System.Data;
+using MelveTor.DataSets;
 
 namespace MelveTor.Reporting.DataSets
 {
@@ -23,26 +24,20 @@ namespace MelveTor.Reporting.DataSets
         public GroupPrivilegesDataTable GroupPrivileges => (GroupPrivilegesDataTable)Tables["GroupPrivileges"];
         public GroupAppSecurityLevelDataTable GroupAppSecurityLevel => (GroupAppSecurityLevelDataTable)Tables["GroupAppSecurityLevel"];
 
-        public partial class GroupsDataTable : TypedTableBase<GroupsRow>
+        public partial class GroupsDataTable : TypedDataTable<GroupsRow>
         {
-            public GroupsDataTable()
+            public GroupsDataTable() : base("Groups", builder => new GroupsRow(builder))
             {
-                TableName = "Groups";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 DataColumn c_name = Columns.Add("name", typeof(string));
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public GroupsRow this[int index] => (GroupsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn nameColumn => Columns["name"];
             public GroupsRow NewGroupsRow() => (GroupsRow)NewRow();
             public void AddGroupsRow(GroupsRow row) => Rows.Add(row);
             public GroupsRow FindByid(long id) => (GroupsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new GroupsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new GroupsRow(builder);
-            protected override Type GetRowType() => typeof(GroupsRow);
         }
 
         public partial class GroupsRow : DataRow
@@ -53,11 +48,10 @@ namespace MelveTor.Reporting.DataSets
             public string name { get => (string)this[TypedTable.nameColumn]; set => this[TypedTable.nameColumn] = value; }
         }
 
-        public partial class UserGroupAppSettingsDataTable : TypedTableBase<UserGroupAppSettingsRow>
+        public partial class UserGroupAppSettingsDataTable : TypedDataTable<UserGroupAppSettingsRow>
         {
-            public UserGroupAppSettingsDataTable()
+            public UserGroupAppSettingsDataTable() : base("UserGroupAppSettings", builder => new UserGroupAppSettingsRow(builder))
             {
-                TableName = "UserGroupAppSettings";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 DataColumn c_userOrGroup = Columns.Add("userOrGroup", typeof(bool));
                 DataColumn c_userOrGroupID = Columns.Add("userOrGroupID", typeof(long));
@@ -66,8 +60,6 @@ namespace MelveTor.Reporting.DataSets
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public UserGroupAppSettingsRow this[int index] => (UserGroupAppSettingsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn userOrGroupColumn => Columns["userOrGroup"];
             public DataColumn userOrGroupIDColumn => Columns["userOrGroupID"];
@@ -76,9 +68,6 @@ namespace MelveTor.Reporting.DataSets
             public UserGroupAppSettingsRow NewUserGroupAppSettingsRow() => (UserGroupAppSettingsRow)NewRow();
             public void AddUserGroupAppSettingsRow(UserGroupAppSettingsRow row) => Rows.Add(row);
             public UserGroupAppSettingsRow FindByid(long id) => (UserGroupAppSettingsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new UserGroupAppSettingsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new UserGroupAppSettingsRow(builder);
-            protected override Type GetRowType() => typeof(UserGroupAppSettingsRow);
         }
 
         public partial class UserGroupAppSettingsRow : DataRow
@@ -92,26 +81,20 @@ namespace MelveTor.Reporting.DataSets
             public int securityAccess { get => (int)this[TypedTable.securityAccessColumn]; set => this[TypedTable.securityAccessColumn] = value; }
         }
 
-        public partial class GroupMembershipDataTable : TypedTableBase<GroupMembershipRow>
+        public partial class GroupMembershipDataTable : TypedDataTable<GroupMembershipRow>
         {
-            public GroupMembershipDataTable()
+            public GroupMembershipDataTable() : base("GroupMembership", builder => new GroupMembershipRow(builder))
             {
-                TableName = "GroupMembership";
                 DataColumn c_GroupId = Columns.Add("GroupId", typeof(long));
                 DataColumn c_Name = Columns.Add("Name", typeof(string));
                 DataColumn c_userName = Columns.Add("userName", typeof(string));
             }
 
-            public int Count => Rows.Count;
-            public GroupMembershipRow this[int index] => (GroupMembershipRow)Rows[index];
             public DataColumn GroupIdColumn => Columns["GroupId"];
             public DataColumn NameColumn => Columns["Name"];
             public DataColumn userNameColumn => Columns["userName"];
             public GroupMembershipRow NewGroupMembershipRow() => (GroupMembershipRow)NewRow();
             public void AddGroupMembershipRow(GroupMembershipRow row) => Rows.Add(row);
-            protected override DataTable CreateInstance() => new GroupMembershipDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new GroupMembershipRow(builder);
-            protected override Type GetRowType() => typeof(GroupMembershipRow);
         }
 
         public partial class GroupMembershipRow : DataRow
@@ -123,11 +106,10 @@ namespace MelveTor.Reporting.DataSets
             public string userName { get => (string)this[TypedTable.userNameColumn]; set => this[TypedTable.userNameColumn] = value; }
         }
 
-        public partial class GroupPrivilegesDataTable : TypedTableBase<GroupPrivilegesRow>
+        public partial class GroupPrivilegesDataTable : TypedDataTable<GroupPrivilegesRow>
         {
-            public GroupPrivilegesDataTable()
+            public GroupPrivilegesDataTable() : base("GroupPrivileges", builder => new GroupPrivilegesRow(builder))
             {
-                TableName = "GroupPrivileges";
                 DataColumn c_AccessType = Columns.Add("AccessType", typeof(string));
                 DataColumn c_name = Columns.Add("name", typeof(string));
                 DataColumn c_id = Columns.Add("id", typeof(long));
@@ -137,8 +119,6 @@ namespace MelveTor.Reporting.DataSets
                 DataColumn c_AppName = Columns.Add("AppName", typeof(string));
             }
 
-            public int Count => Rows.Count;
-            public GroupPrivilegesRow this[int index] => (GroupPrivilegesRow)Rows[index];
             public DataColumn AccessTypeColumn => Columns["AccessType"];
             public DataColumn nameColumn => Columns["name"];
             public DataColumn idColumn => Columns["id"];
@@ -148,9 +128,6 @@ namespace MelveTor.Reporting.DataSets
             public DataColumn AppNameColumn => Columns["AppName"];
             public GroupPrivilegesRow NewGroupPrivilegesRow() => (GroupPrivilegesRow)NewRow();
             public void AddGroupPrivilegesRow(GroupPrivilegesRow row) => Rows.Add(row);
-            protected override DataTable CreateInstance() => new GroupPrivilegesDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new GroupPrivilegesRow(builder);
-            protected override Type GetRowType() => typeof(GroupPrivilegesRow);
         }
 
         public partial class GroupPrivilegesRow : DataRow
@@ -166,28 +143,22 @@ namespace MelveTor.Reporting.DataSets
             public string AppName { get => (string)this[TypedTable.AppNameColumn]; set => this[TypedTable.AppNameColumn] = value; }
         }
 
-        public partial class GroupAppSecurityLevelDataTable : TypedTableBase<GroupAppSecurityLevelRow>
+        public partial class GroupAppSecurityLevelDataTable : TypedDataTable<GroupAppSecurityLevelRow>
         {
-            public GroupAppSecurityLevelDataTable()
+            public GroupAppSecurityLevelDataTable() : base("GroupAppSecurityLevel", builder => new GroupAppSecurityLevelRow(builder))
             {
-                TableName = "GroupAppSecurityLevel";
                 DataColumn c_groupId = Columns.Add("groupId", typeof(long));
                 DataColumn c_application = Columns.Add("application", typeof(int));
                 DataColumn c_AppName = Columns.Add("AppName", typeof(string));
                 DataColumn c_securityLevel = Columns.Add("securityLevel", typeof(string));
             }
 
-            public int Count => Rows.Count;
-            public GroupAppSecurityLevelRow this[int index] => (GroupAppSecurityLevelRow)Rows[index];
             public DataColumn groupIdColumn => Columns["groupId"];
             public DataColumn applicationColumn => Columns["application"];
             public DataColumn AppNameColumn => Columns["AppName"];
             public DataColumn securityLevelColumn => Columns["securityLevel"];
             public GroupAppSecurityLevelRow NewGroupAppSecurityLevelRow() => (GroupAppSecurityLevelRow)NewRow();
             public void AddGroupAppSecurityLevelRow(GroupAppSecurityLevelRow row) => Rows.Add(row);
-            protected override DataTable CreateInstance() => new GroupAppSecurityLevelDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new GroupAppSecurityLevelRow(builder);
-            protected override Type GetRowType() => typeof(GroupAppSecurityLevelRow);
         }
 
         public partial class GroupAppSecurityLevelRow : DataRow

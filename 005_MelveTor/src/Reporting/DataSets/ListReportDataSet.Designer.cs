@@ -1,6 +1,7 @@
 // Typed DataSet ListReportDataSet: the tables, columns and relations the code reads (its .xsd was not part of the first commit).
 using System;
 using System.Data;
+using MelveTor.DataSets;
 
 namespace MelveTor.Reporting.DataSets
 {
@@ -15,16 +16,13 @@ namespace MelveTor.Reporting.DataSets
 
         public ListDataTable List => (ListDataTable)Tables["List"];
 
-        public partial class ListDataTable : TypedTableBase<ListRow>
+        public partial class ListDataTable : TypedDataTable<ListRow>
         {
-            public ListDataTable()
+            public ListDataTable() : base("List", builder => new ListRow(builder))
             {
-                TableName = "List";
                 DataColumn c_Line = Columns.Add("Line", typeof(string));
             }
 
-            public int Count => Rows.Count;
-            public ListRow this[int index] => (ListRow)Rows[index];
             public DataColumn LineColumn => Columns["Line"];
             public ListRow NewListRow() => (ListRow)NewRow();
             public void AddListRow(ListRow row) => Rows.Add(row);
@@ -35,9 +33,6 @@ namespace MelveTor.Reporting.DataSets
                 Rows.Add(row);
                 return row;
             }
-            protected override DataTable CreateInstance() => new ListDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new ListRow(builder);
-            protected override Type GetRowType() => typeof(ListRow);
         }
 
         public partial class ListRow : DataRow

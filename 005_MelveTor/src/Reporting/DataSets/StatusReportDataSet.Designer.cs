@@ -1,6 +1,7 @@
 // Typed DataSet StatusReportDataSet: the tables, columns and relations the code reads (its .xsd was not part of the first commit).
 using System;
 using System.Data;
+using MelveTor.DataSets;
 
 namespace MelveTor.Reporting.DataSets
 {
@@ -15,26 +16,20 @@ namespace MelveTor.Reporting.DataSets
 
         public StatusCodesDataTable StatusCodes => (StatusCodesDataTable)Tables["StatusCodes"];
 
-        public partial class StatusCodesDataTable : TypedTableBase<StatusCodesRow>
+        public partial class StatusCodesDataTable : TypedDataTable<StatusCodesRow>
         {
-            public StatusCodesDataTable()
+            public StatusCodesDataTable() : base("StatusCodes", builder => new StatusCodesRow(builder))
             {
-                TableName = "StatusCodes";
                 DataColumn c_StatusType = Columns.Add("StatusType", typeof(string));
                 DataColumn c_Message = Columns.Add("Message", typeof(string));
                 DataColumn c_Detail = Columns.Add("Detail", typeof(string));
             }
 
-            public int Count => Rows.Count;
-            public StatusCodesRow this[int index] => (StatusCodesRow)Rows[index];
             public DataColumn StatusTypeColumn => Columns["StatusType"];
             public DataColumn MessageColumn => Columns["Message"];
             public DataColumn DetailColumn => Columns["Detail"];
             public StatusCodesRow NewStatusCodesRow() => (StatusCodesRow)NewRow();
             public void AddStatusCodesRow(StatusCodesRow row) => Rows.Add(row);
-            protected override DataTable CreateInstance() => new StatusCodesDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new StatusCodesRow(builder);
-            protected override Type GetRowType() => typeof(StatusCodesRow);
         }
 
         public partial class StatusCodesRow : DataRow

@@ -1,6 +1,7 @@
 // Typed DataSet UserGroupMembershipReportDataSet: the tables, columns and relations the code reads (its .xsd was not part of the first commit).
 using System;
 using System.Data;
+using MelveTor.DataSets;
 
 namespace MelveTor.Reporting.DataSets
 {
@@ -17,26 +18,20 @@ namespace MelveTor.Reporting.DataSets
         public UsersDataTable Users => (UsersDataTable)Tables["Users"];
         public GroupsDataTable Groups => (GroupsDataTable)Tables["Groups"];
 
-        public partial class UsersDataTable : TypedTableBase<UsersRow>
+        public partial class UsersDataTable : TypedDataTable<UsersRow>
         {
-            public UsersDataTable()
+            public UsersDataTable() : base("Users", builder => new UsersRow(builder))
             {
-                TableName = "Users";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 DataColumn c_applicationSecurityLevel = Columns.Add("applicationSecurityLevel", typeof(string));
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public UsersRow this[int index] => (UsersRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn applicationSecurityLevelColumn => Columns["applicationSecurityLevel"];
             public UsersRow NewUsersRow() => (UsersRow)NewRow();
             public void AddUsersRow(UsersRow row) => Rows.Add(row);
             public UsersRow FindByid(long id) => (UsersRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new UsersDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new UsersRow(builder);
-            protected override Type GetRowType() => typeof(UsersRow);
         }
 
         public partial class UsersRow : DataRow
@@ -47,26 +42,20 @@ namespace MelveTor.Reporting.DataSets
             public string applicationSecurityLevel { get => (string)this[TypedTable.applicationSecurityLevelColumn]; set => this[TypedTable.applicationSecurityLevelColumn] = value; }
         }
 
-        public partial class GroupsDataTable : TypedTableBase<GroupsRow>
+        public partial class GroupsDataTable : TypedDataTable<GroupsRow>
         {
-            public GroupsDataTable()
+            public GroupsDataTable() : base("Groups", builder => new GroupsRow(builder))
             {
-                TableName = "Groups";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 DataColumn c_applicationSecurityLevel = Columns.Add("applicationSecurityLevel", typeof(string));
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public GroupsRow this[int index] => (GroupsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn applicationSecurityLevelColumn => Columns["applicationSecurityLevel"];
             public GroupsRow NewGroupsRow() => (GroupsRow)NewRow();
             public void AddGroupsRow(GroupsRow row) => Rows.Add(row);
             public GroupsRow FindByid(long id) => (GroupsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new GroupsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new GroupsRow(builder);
-            protected override Type GetRowType() => typeof(GroupsRow);
         }
 
         public partial class GroupsRow : DataRow

@@ -1,6 +1,7 @@
 // Typed DataSet UserSecurityReportDataSet: the tables, columns and relations the code reads (its .xsd was not part of the first commit).
 using System;
 using System.Data;
+using MelveTor.DataSets;
 
 namespace MelveTor.Reporting.DataSets
 {
@@ -35,26 +36,20 @@ namespace MelveTor.Reporting.DataSets
         public UserGroupAppSettingsDataTable UserGroupAppSettings => (UserGroupAppSettingsDataTable)Tables["UserGroupAppSettings"];
         public highestAccessRightDataTable highestAccessRight => (highestAccessRightDataTable)Tables["highestAccessRight"];
 
-        public partial class UsersDataTable : TypedTableBase<UsersRow>
+        public partial class UsersDataTable : TypedDataTable<UsersRow>
         {
-            public UsersDataTable()
+            public UsersDataTable() : base("Users", builder => new UsersRow(builder))
             {
-                TableName = "Users";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 DataColumn c_enterpriseAdmin = Columns.Add("enterpriseAdmin", typeof(bool));
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public UsersRow this[int index] => (UsersRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn enterpriseAdminColumn => Columns["enterpriseAdmin"];
             public UsersRow NewUsersRow() => (UsersRow)NewRow();
             public void AddUsersRow(UsersRow row) => Rows.Add(row);
             public UsersRow FindByid(long id) => (UsersRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new UsersDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new UsersRow(builder);
-            protected override Type GetRowType() => typeof(UsersRow);
         }
 
         public partial class UsersRow : DataRow
@@ -68,24 +63,18 @@ namespace MelveTor.Reporting.DataSets
             public UserGroupAppSettingsRow[] GetUserGroupAppSettingsRows() => (UserGroupAppSettingsRow[])GetChildRows(Table.ChildRelations["FK_Users_UserGroupAppSettings"]);
         }
 
-        public partial class GroupsDataTable : TypedTableBase<GroupsRow>
+        public partial class GroupsDataTable : TypedDataTable<GroupsRow>
         {
-            public GroupsDataTable()
+            public GroupsDataTable() : base("Groups", builder => new GroupsRow(builder))
             {
-                TableName = "Groups";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public GroupsRow this[int index] => (GroupsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public GroupsRow NewGroupsRow() => (GroupsRow)NewRow();
             public void AddGroupsRow(GroupsRow row) => Rows.Add(row);
             public GroupsRow FindByid(long id) => (GroupsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new GroupsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new GroupsRow(builder);
-            protected override Type GetRowType() => typeof(GroupsRow);
         }
 
         public partial class GroupsRow : DataRow
@@ -97,28 +86,22 @@ namespace MelveTor.Reporting.DataSets
             public GroupUsersRow[] GetGroupUsersRows() => (GroupUsersRow[])GetChildRows(Table.ChildRelations["FK_Groups_GroupUsers"]);
         }
 
-        public partial class GroupUsersDataTable : TypedTableBase<GroupUsersRow>
+        public partial class GroupUsersDataTable : TypedDataTable<GroupUsersRow>
         {
-            public GroupUsersDataTable()
+            public GroupUsersDataTable() : base("GroupUsers", builder => new GroupUsersRow(builder))
             {
-                TableName = "GroupUsers";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 DataColumn c_userID = Columns.Add("userID", typeof(long));
                 DataColumn c_groupID = Columns.Add("groupID", typeof(long));
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public GroupUsersRow this[int index] => (GroupUsersRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn userIDColumn => Columns["userID"];
             public DataColumn groupIDColumn => Columns["groupID"];
             public GroupUsersRow NewGroupUsersRow() => (GroupUsersRow)NewRow();
             public void AddGroupUsersRow(GroupUsersRow row) => Rows.Add(row);
             public GroupUsersRow FindByid(long id) => (GroupUsersRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new GroupUsersDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new GroupUsersRow(builder);
-            protected override Type GetRowType() => typeof(GroupUsersRow);
         }
 
         public partial class GroupUsersRow : DataRow
@@ -132,11 +115,10 @@ namespace MelveTor.Reporting.DataSets
             public GroupsRow GroupsRow { get => (GroupsRow)GetParentRow(Table.ParentRelations["FK_Groups_GroupUsers"]); set => SetParentRow(value, Table.ParentRelations["FK_Groups_GroupUsers"]); }
         }
 
-        public partial class UserRightsDataTable : TypedTableBase<UserRightsRow>
+        public partial class UserRightsDataTable : TypedDataTable<UserRightsRow>
         {
-            public UserRightsDataTable()
+            public UserRightsDataTable() : base("UserRights", builder => new UserRightsRow(builder))
             {
-                TableName = "UserRights";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 c_id.AutoIncrement = true; c_id.AutoIncrementSeed = -1; c_id.AutoIncrementStep = -1;
                 DataColumn c_userId = Columns.Add("userId", typeof(long));
@@ -149,8 +131,6 @@ namespace MelveTor.Reporting.DataSets
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public UserRightsRow this[int index] => (UserRightsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn userIdColumn => Columns["userId"];
             public DataColumn userOrGroupColumn => Columns["userOrGroup"];
@@ -163,9 +143,6 @@ namespace MelveTor.Reporting.DataSets
             public void AddUserRightsRow(UserRightsRow row) => Rows.Add(row);
             public void RemoveUserRightsRow(UserRightsRow row) => Rows.Remove(row);
             public UserRightsRow FindByid(long id) => (UserRightsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new UserRightsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new UserRightsRow(builder);
-            protected override Type GetRowType() => typeof(UserRightsRow);
         }
 
         public partial class UserRightsRow : DataRow
@@ -185,11 +162,10 @@ namespace MelveTor.Reporting.DataSets
             public SecurityRightsRow[] GetSecurityRightsRows() => (SecurityRightsRow[])GetChildRows(Table.ChildRelations["FK_UserRights_SecurityRights"]);
         }
 
-        public partial class SecurityRightsDataTable : TypedTableBase<SecurityRightsRow>
+        public partial class SecurityRightsDataTable : TypedDataTable<SecurityRightsRow>
         {
-            public SecurityRightsDataTable()
+            public SecurityRightsDataTable() : base("SecurityRights", builder => new SecurityRightsRow(builder))
             {
-                TableName = "SecurityRights";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 DataColumn c_application = Columns.Add("application", typeof(int));
                 DataColumn c_categoryID = Columns.Add("categoryID", typeof(int));
@@ -198,8 +174,6 @@ namespace MelveTor.Reporting.DataSets
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public SecurityRightsRow this[int index] => (SecurityRightsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn applicationColumn => Columns["application"];
             public DataColumn categoryIDColumn => Columns["categoryID"];
@@ -208,9 +182,6 @@ namespace MelveTor.Reporting.DataSets
             public SecurityRightsRow NewSecurityRightsRow() => (SecurityRightsRow)NewRow();
             public void AddSecurityRightsRow(SecurityRightsRow row) => Rows.Add(row);
             public SecurityRightsRow FindByid(long id) => (SecurityRightsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new SecurityRightsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new SecurityRightsRow(builder);
-            protected override Type GetRowType() => typeof(SecurityRightsRow);
         }
 
         public partial class SecurityRightsRow : DataRow
@@ -225,11 +196,10 @@ namespace MelveTor.Reporting.DataSets
             public UserRightsRow UserRightsRow { get => (UserRightsRow)GetParentRow(Table.ParentRelations["FK_UserRights_SecurityRights"]); set => SetParentRow(value, Table.ParentRelations["FK_UserRights_SecurityRights"]); }
         }
 
-        public partial class SecurityRightCatsDataTable : TypedTableBase<SecurityRightCatsRow>
+        public partial class SecurityRightCatsDataTable : TypedDataTable<SecurityRightCatsRow>
         {
-            public SecurityRightCatsDataTable()
+            public SecurityRightCatsDataTable() : base("SecurityRightCats", builder => new SecurityRightCatsRow(builder))
             {
-                TableName = "SecurityRightCats";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 DataColumn c_application = Columns.Add("application", typeof(int));
                 DataColumn c_categoryID = Columns.Add("categoryID", typeof(int));
@@ -237,8 +207,6 @@ namespace MelveTor.Reporting.DataSets
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public SecurityRightCatsRow this[int index] => (SecurityRightCatsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn applicationColumn => Columns["application"];
             public DataColumn categoryIDColumn => Columns["categoryID"];
@@ -246,9 +214,6 @@ namespace MelveTor.Reporting.DataSets
             public SecurityRightCatsRow NewSecurityRightCatsRow() => (SecurityRightCatsRow)NewRow();
             public void AddSecurityRightCatsRow(SecurityRightCatsRow row) => Rows.Add(row);
             public SecurityRightCatsRow FindByid(long id) => (SecurityRightCatsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new SecurityRightCatsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new SecurityRightCatsRow(builder);
-            protected override Type GetRowType() => typeof(SecurityRightCatsRow);
         }
 
         public partial class SecurityRightCatsRow : DataRow
@@ -261,11 +226,10 @@ namespace MelveTor.Reporting.DataSets
             public string categoryText { get => (string)this[TypedTable.categoryTextColumn]; set => this[TypedTable.categoryTextColumn] = value; }
         }
 
-        public partial class UserGroupAppSettingsDataTable : TypedTableBase<UserGroupAppSettingsRow>
+        public partial class UserGroupAppSettingsDataTable : TypedDataTable<UserGroupAppSettingsRow>
         {
-            public UserGroupAppSettingsDataTable()
+            public UserGroupAppSettingsDataTable() : base("UserGroupAppSettings", builder => new UserGroupAppSettingsRow(builder))
             {
-                TableName = "UserGroupAppSettings";
                 DataColumn c_id = Columns.Add("id", typeof(long));
                 DataColumn c_userOrGroup = Columns.Add("userOrGroup", typeof(bool));
                 DataColumn c_userOrGroupID = Columns.Add("userOrGroupID", typeof(long));
@@ -275,8 +239,6 @@ namespace MelveTor.Reporting.DataSets
                 PrimaryKey = new[] { c_id };
             }
 
-            public int Count => Rows.Count;
-            public UserGroupAppSettingsRow this[int index] => (UserGroupAppSettingsRow)Rows[index];
             public DataColumn idColumn => Columns["id"];
             public DataColumn userOrGroupColumn => Columns["userOrGroup"];
             public DataColumn userOrGroupIDColumn => Columns["userOrGroupID"];
@@ -286,9 +248,6 @@ namespace MelveTor.Reporting.DataSets
             public UserGroupAppSettingsRow NewUserGroupAppSettingsRow() => (UserGroupAppSettingsRow)NewRow();
             public void AddUserGroupAppSettingsRow(UserGroupAppSettingsRow row) => Rows.Add(row);
             public UserGroupAppSettingsRow FindByid(long id) => (UserGroupAppSettingsRow)Rows.Find(new object[] { id });
-            protected override DataTable CreateInstance() => new UserGroupAppSettingsDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new UserGroupAppSettingsRow(builder);
-            protected override Type GetRowType() => typeof(UserGroupAppSettingsRow);
         }
 
         public partial class UserGroupAppSettingsRow : DataRow
@@ -304,26 +263,20 @@ namespace MelveTor.Reporting.DataSets
             public UsersRow UsersRow { get => (UsersRow)GetParentRow(Table.ParentRelations["FK_Users_UserGroupAppSettings"]); set => SetParentRow(value, Table.ParentRelations["FK_Users_UserGroupAppSettings"]); }
         }
 
-        public partial class highestAccessRightDataTable : TypedTableBase<highestAccessRightRow>
+        public partial class highestAccessRightDataTable : TypedDataTable<highestAccessRightRow>
         {
-            public highestAccessRightDataTable()
+            public highestAccessRightDataTable() : base("highestAccessRight", builder => new highestAccessRightRow(builder))
             {
-                TableName = "highestAccessRight";
                 DataColumn c_userId = Columns.Add("userId", typeof(long));
                 DataColumn c_application = Columns.Add("application", typeof(int));
                 DataColumn c_highestAccess = Columns.Add("highestAccess", typeof(string));
             }
 
-            public int Count => Rows.Count;
-            public highestAccessRightRow this[int index] => (highestAccessRightRow)Rows[index];
             public DataColumn userIdColumn => Columns["userId"];
             public DataColumn applicationColumn => Columns["application"];
             public DataColumn highestAccessColumn => Columns["highestAccess"];
             public highestAccessRightRow NewhighestAccessRightRow() => (highestAccessRightRow)NewRow();
             public void AddhighestAccessRightRow(highestAccessRightRow row) => Rows.Add(row);
-            protected override DataTable CreateInstance() => new highestAccessRightDataTable();
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new highestAccessRightRow(builder);
-            protected override Type GetRowType() => typeof(highestAccessRightRow);
         }
 
         public partial class highestAccessRightRow : DataRow
