@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.StringExtensions;
+using static System.StringExtensions;
 using MelveTor.Tools;
 
 namespace MelveTor.Processes.ReplacementList

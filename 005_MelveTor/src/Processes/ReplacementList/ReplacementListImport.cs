@@ -4,8 +4,8 @@ using System.IO;
 using MelveTor.Tools;
 using System.ExceptionExtensions;
 using System.Linq;
-using System.ObjectExtensions;
-using System.StringExtensions;
+using static System.ObjectExtensions;
+using static System.StringExtensions;
 
 namespace MelveTor.Processes.ReplacementList
 {
