@@ -1,4 +1,3 @@
-using MelveTor.Utility;
 using System.ComponentModel;
 
 namespace MelveTor.GetSatisfaction

@@ -1,4 +1,3 @@
-using MelveTor.Utility;
 
 namespace MelveTor.GetSatisfaction
 {

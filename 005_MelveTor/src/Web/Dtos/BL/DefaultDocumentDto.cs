@@ -1,4 +1,3 @@
-using MelveTor.Web.Repository.Paging;
 
 namespace MelveTor.Web.Dtos.BL
 {

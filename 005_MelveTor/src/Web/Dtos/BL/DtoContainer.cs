@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MelveTor.Web.Repository.Paging;
 
 namespace MelveTor.Web.Dtos.BL
 {

@@ -1,6 +1,5 @@
 using System;
 
-using MelveTor.Web.Repository.Paging;
 
 namespace MelveTor.Web.Dtos.BL
 {

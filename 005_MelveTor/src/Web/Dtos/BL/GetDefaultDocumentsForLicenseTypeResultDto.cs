@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using MelveTor.Web.Repository.Paging;
 
 namespace MelveTor.Web.Dtos.BL
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MelveTor.Web.Repository.Paging;
 
 namespace MelveTor.Web.Dtos.BL
 {

@@ -1,5 +1,4 @@
 using System;
-using MelveTor.Web.Repository.Paging;
 
 namespace MelveTor.Web.Dtos.BL.Repository.Applications
 {

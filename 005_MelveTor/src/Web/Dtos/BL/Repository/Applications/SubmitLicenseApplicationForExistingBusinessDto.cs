@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using MelveTor.Web.Dtos.BL;
 
-using MelveTor.Web.Repository.Paging;
 
 namespace MelveTor.Web.Dtos.BL.Repository.Applications
 {

@@ -1,6 +1,5 @@
 using System;
 using MelveTor.Web.Dtos.BL;
-using MelveTor.Web.Repository.Paging;
 
 namespace MelveTor.Web.Dtos.BL.Repository.Applications
 {

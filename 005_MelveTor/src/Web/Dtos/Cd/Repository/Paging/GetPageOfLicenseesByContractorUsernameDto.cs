@@ -2,7 +2,6 @@ using System;
 
 using MelveTor.Web.Dtos.SortDescriptor;
 using MelveTor.Web.Dtos.FilterDescriptor;
-using MelveTor.Web.Repository.Paging;
 
 namespace MelveTor.Web.Dtos.Cd.Repository.Paging
 {

@@ -1,0 +1,9 @@
+namespace MelveTor.GetSatisfaction.DataEntities
+{
+    /// <summary>
+    /// The author of a support-forum topic, as Topic.author holds it.
+    /// </summary>
+    public class Person
+    {
+    }
+}
