@@ -1,27 +1,18 @@
 namespace LanbeLia
 {
-    using LanbeLia.Configuration;
     using LanbeLia.Controls;
     using LanbeLia.Controls.Base;
     using LanbeLia.Controls.Common;
-    using LanbeLia.Controls.Common.Survey;
     using LanbeLia.Data.SqlClient;
     using LanbeLia.Database;
     using static LanbeLia.Database.BackupDatabase;
-    using LanbeLia.Database.ComponentMaintenance;
-    using LanbeLia.Database.DatabaseConnector;
-    using LanbeLia.Database.DataCleanup;
     using static LanbeLia.Database.RestoreDatabase;
-    using LanbeLia.Dialog.Assistants;
     using LanbeLia.Dialog.Base;
     using LanbeLia.Dialog.Common;
     using LanbeLia.Dialog.Internal;
-    using LanbeLia.Dialog.ModelessDialogs;
-    using LanbeLia.Dialog.Utilities;
     using LanbeLia.Interfaces;
     using LanbeLia.Net;
     using LanbeLia.Reporting;
-    using LanbeLia.Routines.Utilities;
     using LanbeLia.Security;
     using LanbeLia.Settings;
     using LanbeLia.TechSupportUtilities;

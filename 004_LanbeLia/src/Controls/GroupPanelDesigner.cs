@@ -5,7 +5,6 @@ using System.Windows.Forms.Design;
 using System.Windows.Forms.Design.Behavior;
 using LanbeLia.Controls.Base;
 using LanbeLia.Controls.Common;
-using EffectsProvider;
 
 namespace LanbeLia.Controls
 {

@@ -11,15 +11,11 @@ using MelveTor;
 using MelveTor.RegistryHandling;
 using MelveTor.Settings;
 using MelveTor.Menus;
-using LanbeLia.BRALANORMenus;
 using LanbeLia.Dialog;
 using LanbeLia.Database;
-using LanbeLia.Database.DatabaseMenus;
 using LanbeLia.Settings;
-using LanbeLia.SystemMenus;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;
-using LanbeLia.UserInterface.HelpMenu;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;
 using MelveTor.Tools;
@@ -29,14 +25,12 @@ using ProductEntryCodes = MelveTor.ProductEntryCodes;
 using MelveTor.UpdateLog;
 using LanbeLia.Toast;
 using System.Reflection;
-using EffectsProvider;
 using System.ServiceProcess;
 using System.ComponentModel.Design;
 using System.Security;
 using System.IO;
 using System.DirectoryServices.AccountManagement;
 using System.DirectoryServices;
-using LanbeLia.Services;
 
 namespace LanbeLia.Controls
 {

@@ -184,7 +184,7 @@ namespace LanbeLia.Controls
         {
             if (navigationItem.ItemType == NavigationItemType.TableView)
             {
-                if (TableViewDisplayType == TableViewDisplayTypes.Tables)
+                if (TableViewDisplayType == TableViewDisplayTypes.UseSingleTableViewNode)
                 {
                     // The node and table already match the history entry, so the table-view event
                     // is raised in place of reselecting the node, which would reload the view.

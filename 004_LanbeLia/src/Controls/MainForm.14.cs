@@ -580,7 +580,7 @@ namespace LanbeLia.Controls
                 if (control is TableView)
                 {
                     TableView tvControl = (TableView)control;
-                    if (TableViewDisplayType == TableViewDisplayTypes.Default)
+                    if (TableViewDisplayType == TableViewDisplayTypes.UseSingleTableViewNode)
                     {
                         NavigationStackManager.AddTableViewItem(tvControl.ControlName, "Tables");
                     }

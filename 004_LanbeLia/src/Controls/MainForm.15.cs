@@ -6,15 +6,11 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using BRALANOR_ActivityCenter;
-using BRALANOR_ActivityCenter.BRALANOR_ActivityCenterService;
 using LanbeLia.Controls.Base;
 using LanbeLia.Controls.Common;
 using LanbeLia.Controls.Internal;
-using LanbeLia.Dialog.Settings;
 using LanbeLia.Dialog.Internal;
 using LanbeLia.Interfaces;
-using LanbeLia.Library.Commands;
 using LanbeLia.Properties;
 using LanbeLia.Settings;
 using LanbeLia.UserInterface;
@@ -22,7 +18,6 @@ using MelveTor.Data.SqlClient;
 using MelveTor.Data.TableOrColumnInfo;
 using MelveTor.Licensing;
 using MelveTor.Tools;
-using BRALANORFolderToolsRef;
 using MelveTor;
 using MelveTor.CentralControl;
 using MelveTor.DataEntry;
@@ -31,8 +26,6 @@ using MelveTor.Utility;
 using MelveTor.Controller;
 using MelveTor.Background;
 using LanbeLia.Dialog.Base;
-using LanbeLia.Controller;
-using LanbeLia.Library;
 using MelveTor.Data;
 using LanbeLia.Dialog.Common;
 using GetValue = LanbeLia.Dialog.Common.GetValue;
@@ -282,7 +275,7 @@ namespace LanbeLia.Controls
                             }
                             SelectNode(recordControl.TableViewToEscapeTo);
                         }
-                        else if (TableViewDisplayType == TableViewDisplayTypes.TableViewTree)
+                        else if (TableViewDisplayType == TableViewDisplayTypes.UseSingleTableViewNode)
                         {
                             if (Startup.ViewDictionary[recordControl.TableViewToEscapeTo] is TableView)
                             {

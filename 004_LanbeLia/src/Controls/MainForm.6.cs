@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using LanbeLia.Dialog.Common;
 using LanbeLia.Dialog.Internal;
 using LanbeLia.Interfaces;
-using LanbeLia.Interfaces.BGroup;
 using LanbeLia.Security;
 using LanbeLia.Settings;
 using LanbeLia.UserInterface;

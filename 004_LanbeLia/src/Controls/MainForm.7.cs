@@ -22,20 +22,17 @@ using MelveTor.Tools;
 using MelveTor.Tools.IxroZa;
 
 using LanbeLia.Data;
-using LanbeLia.Data.Common;
 using LanbeLia.Data.SqlClient;
 using LanbeLia.Controls.Base;
 using LanbeLia.Controls.Common;
 using LanbeLia.Dialog;
 using LanbeLia.Dialog.Common;
-using LanbeLia.Dialog.External;
 using LanbeLia.Dialog.Internal;
 using LanbeLia.Settings;
 using LanbeLia.Security;
 using LanbeLia.Interfaces;
 using LanbeLia.UserInterface;
 using LanbeLia.Database;
-using LanbeLia.Windows;
 using LanbeLia.Tools;
 
 

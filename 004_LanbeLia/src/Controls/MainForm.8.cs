@@ -21,8 +21,6 @@ using MelveTor.Globalization;
 using MelveTor.Webservices.WebserviceInterfaces;
 using MelveTor;
 using LanbeLia.Net;
-using LanbeLia.Settings.Tools;
-using DotNetSupport;
 using MelveTor.Webservices.Webservice.ServiceClient;
 
 using BtLib;
@@ -36,9 +34,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Timers;
 using System.Diagnostics;
-using LanbeLia.Collections;
 using LanbeLia.Dialog.Common;
-using LanbeLia.ProgramUpdateTraffic;
 using LanbeLia.Controls.Base;
 using LanbeLia.Interfaces;
 
@@ -556,7 +552,7 @@ namespace LanbeLia.Controls
                         }
 
                         StringBuilder shortFile = new StringBuilder();
-                        GetShortPathName(batFilePathAndName, shortFile, 260);
+                        WindowsAPI.GetShortPathName(batFilePathAndName, shortFile, 260);
 
                         procInfo = new ProcessStartInfo("cmd.exe");
                         SecureString password = ElevatedSecurityTools.GetActualAdminPassword(ApplicationGlobal.AdministrationSettings.DbInfo);

@@ -5,7 +5,6 @@ using LanbeLia.Dialog.Base;
 using LanbeLia.Dialog.Common;
 using LanbeLia.Dialog.Internal;
 using LanbeLia.Dialog.Internal.Email;
-using LanbeLia.Enumerations;
 using LanbeLia.Interfaces;
 using LanbeLia.Security;
 using LanbeLia.UserInterface;
@@ -24,7 +23,6 @@ using MelveTor;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;
 using MelveTor.TableViewInformation;
-using LanbeLia.Internal;
 using LanbeLia.UserManagement.Forms;
 using LanbeLia.Reporting.Forms;
 namespace LanbeLia.Controls

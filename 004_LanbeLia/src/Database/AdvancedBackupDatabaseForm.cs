@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using LanbeLia.Dialog.Base;
 using System.Windows.Forms;
-using LanbeLia.Messages;
 using LanbeLia.Settings;
 using LanbeLia.UserInterface;
 

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using LanbeLia.Dialog.Base;
 using LanbeLia.Dialog.Common;
-using LanbeLia.Logs;
 using LanbeLia.Security;
 using LanbeLia.Settings;
 using LanbeLia.Tools;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using LanbeLia.UserInterface;
-using LanbeLia.UserInterface.WinformStructure;
 using LanbeLia.Dialog.Base;
 using LanbeLia.Settings;
 using MelveTor.Tools;

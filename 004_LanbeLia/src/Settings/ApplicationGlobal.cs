@@ -12,7 +12,6 @@ using LanbeLia.Controls;
 using MelveTor.Accounting;
 using MelveTor.Assessing;
 using System.Windows.Forms;
-using LanbeLia.Database.Updating;
 using System;
 using LanbeLia.Settings;
 using System.Data;
@@ -22,9 +21,7 @@ using System.Data.SqlClient;
 using LanbeLia.Interfaces;
 using MelveTor;
 using LanbeLia.Reporting.Other;
-using LanbeLia.Reporting.Processing;
 using LanbeLia.Controls.Common;
-using LanbeLia.Controls.MDI;
 using LanbeLia.Controls.Base;
 
 namespace LanbeLia.Settings

@@ -5,7 +5,6 @@ using System.Security;
 using System.Windows.Forms;
 
 using LanbeLia.Dialog.Base;
-using LanbeLia.Localization;
 using LanbeLia.Settings;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;
@@ -13,7 +12,6 @@ using LanbeLia.UserInterface;
 using MelveTor.Settings;
 using MelveTor.Tools;
 
-using EffectsProviderUI;
 
 namespace LanbeLia.Toast
 {

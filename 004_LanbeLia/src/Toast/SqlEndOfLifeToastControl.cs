@@ -2,7 +2,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 
 using LanbeLia.Controls.Base;
-using LanbeLia.Localization;
 using LanbeLia.Settings;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;

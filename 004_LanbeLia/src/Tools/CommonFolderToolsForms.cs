@@ -14,7 +14,6 @@ using LanbeLia.Settings;
 using System.IO;
 using MelveTor.Configuration;
 using System.Reflection;
-using LanbeLia.Dialog.Utility;
 using MelveTor.Data.Auditing;
 
 namespace LanbeLia.Tools

@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 
-using LanbeLia.Common;
 using LanbeLia.Controls;
 using LanbeLia.Controls.Common;
 using LanbeLia.Data;

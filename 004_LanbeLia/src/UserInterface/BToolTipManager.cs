@@ -1,5 +1,4 @@
 using System;
-using LanbeLia.UserInterface.Controls;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using MelveTor.Tools;

@@ -4,11 +4,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Drawing;
 using MelveTor.Tools;
-using LanbeLia.UserInterface.Controls;
 using LanbeLia.Controls;
-using LanbeLia.Dialog.Managers;
 using LanbeLia.Dialog.Base;
-using LanbeLia.Utilities;
 
 namespace LanbeLia.UserInterface
 {

@@ -12,7 +12,6 @@ using System.Runtime.InteropServices;
 using LanbeLia.Controls.Common;
 using LanbeLia.Dialog.Base;
 using LanbeLia.Controls.Internal;
-using LanbeLia.Dialog.Forms;
 using LanbeLia.Controls.Base;
 using LanbeLia.Controls.Wizard;
 

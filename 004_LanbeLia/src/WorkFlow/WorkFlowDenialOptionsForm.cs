@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.ComponentModel;
 using MelveTor.Tools;
-using LanbeLia.Identifiers;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;
 

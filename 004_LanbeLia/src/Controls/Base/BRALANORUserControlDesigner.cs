@@ -1,5 +1,4 @@
 using System.Collections;
-using LanbeLia.BaseForm.Single;
 using LanbeLia.Controls.Common;
 using System.ComponentModel.Design;
 using System.Windows.Forms;

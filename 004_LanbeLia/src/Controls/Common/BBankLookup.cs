@@ -10,7 +10,6 @@ using System.Drawing.Design;
 using LanbeLia.UserInterface;
 using LanbeLia.Dialog.Internal;
 using MelveTor.TableViewInformation;
-using LanbeLia.Tools.TableCreation;
 using System.Linq;
 using LanbeLia.Tools;
 using LanbeLia.Dialog;

@@ -9,7 +9,6 @@ using LanbeLia.UserInterface;
 using System.ComponentModel;
 using MelveTor.Interfaces;
 using System.Drawing.Design;
-using LanbeLia.Tools.TableCreation;
 using LanbeLia.Controls.Internal;
 
 namespace LanbeLia.Controls.Common

@@ -15,16 +15,13 @@ using MelveTor.ObjectBase;
 using LanbeLia.Dialog.Base;
 using LanbeLia.Security;
 using LanbeLia.UserInterface;
-using LanbeLia.Dialog.Interfaces;
 using LanbeLia.Interfaces;
 
 using MelveTor.Tools;
 
-using LanbeLia.Dialog.EmployeesForm;
 using System.Data.Common;
 using MindFusion.Diagramming.WinForms;
 using MindFusion.Diagramming;
-using LanbeLia.Dialog.ClaimsForm;
 using System.Drawing;
 
 

@@ -11,7 +11,6 @@ using LanbeLia.Tools;
 using LanbeLia.Tools.Drawing;
 using LanbeLia.UserInterface;
 using LanbeLia.Interfaces;
-using LanbeLia.Delegates;
 
 using MelveTor.Delegates;
 using MelveTor.Security.User;

@@ -10,15 +10,12 @@ using System.Runtime.InteropServices;
 using MelveTor.Databases;
 using MelveTor.Tools;
 using LanbeLia.Interfaces;
-using LanbeLia.Enumerators;
 using LanbeLia.Dialog.Base;
-using LanbeLia.DataManager;
 using LanbeLia.UserInterface;
 using LanbeLia.Security;
 using LanbeLia.Controls.Internal;
 using LanbeLia.Tools.Drawing;
 using MelveTor.Security.User;
-using LanbeLia.ServiceLibraries.Objects;
 
 namespace LanbeLia.Controls.Common
 {

@@ -16,7 +16,6 @@ using MelveTor.Interfaces.ControlInterfaces;
 using LanbeLia.UserInterface;
 using LanbeLia.Controls.Base;
 using LanbeLia.Dialog.Base;
-using LanbeLia.Base;
 using LanbeLia.Security;
 using LanbeLia.Interfaces;
 #endregion

@@ -7,7 +7,6 @@ using System.Resources;
 using MelveTor;
 using MelveTor.Tools;
 using LanbeLia.UserInterface;
-using LanbeLia.Resources;
 using System.Reflection;
 using LanbeLia.Controls.Internal;
 #endregion

@@ -1,4 +1,3 @@
-using LanbeLia.Controls.Interfaces;
 using LanbeLia.Controls.Internal;
 using LanbeLia.Interfaces;
 using LanbeLia.Settings;

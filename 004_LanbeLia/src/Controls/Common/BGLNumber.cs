@@ -22,13 +22,11 @@ using MelveTor.Falcon;
 using LanbeLia.Dialogs.Internal;
 using LanbeLia.Dialog.Internal.GeneralLedger;
 using LanbeLia.Tools;
-using LanbeLia.Tools.InformationHolders;
 using LanbeLia.UserInterface;
 using LanbeLia.Settings;
 using LanbeLia.Dialog.Internal;
 using LanbeLia.Dialog.Base;
 using LanbeLia.Controls.Internal;
-using LanbeLia.Controls.Service;
 using LanbeLia.Reporting.Forms;
 
 

@@ -7,7 +7,6 @@ using System.Data;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using LanbeLia.Dialog.Auxillary;
 using LanbeLia.Dialog.Base;
 using LanbeLia.Dialog.Common;
 using LanbeLia.Interfaces;

@@ -6,9 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using LanbeLia.Controls.Internal;
-using LanbeLia.Configuration.DataDefinitions;
 using LanbeLia.Dialog.Base;
-using LanbeLia.Dialog.RecordGroups;
 using LanbeLia.Interfaces;
 using LanbeLia.Security;
 using LanbeLia.Settings;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using LanbeLia.Controls.Internal;
 using LanbeLia.Controls.Common;
-using LanbeLia.Controls.Interfaces;
 using LanbeLia.UserInterface;
 using MelveTor.Tools;
 using MelveTor.Data;
@@ -17,10 +16,8 @@ using LanbeLia.Security;
 using MelveTor.TableViewInformation;
 using System.Windows.Forms.VisualStyles;
 using System.Threading;
-using LanbeLia.ParsingExceptions;
 
 using MelveTor.EventArgs;
-using LanbeLia.Exceptions;
 using MelveTor.Security;
 using MelveTor;
 using MelveTor.DataConversion;

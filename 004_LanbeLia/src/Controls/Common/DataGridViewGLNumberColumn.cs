@@ -12,9 +12,7 @@ using MelveTor;
 using MelveTor.Database;
 using LanbeLia.Controls;
 using LanbeLia.Controls.Internal;
-using LanbeLia.Controls.Internal.Common;
 using LanbeLia.Data;
-using LanbeLia.Ledger;
 using LanbeLia.Settings;
 using LanbeLia.UserInterface;
 

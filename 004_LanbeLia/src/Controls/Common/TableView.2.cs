@@ -19,15 +19,12 @@ using MelveTor.Tools.IO;
 using MelveTor.TableViewInformation;
 using LanbeLia.Controls.Base;
 using LanbeLia.Controls.Internal;
-using LanbeLia.Controls.Internal.Menus;
 using LanbeLia.UserInterface;
 using LanbeLia.Settings;
-using LanbeLia.Environment;
 using LanbeLia.Dialog.Internal;
 using LanbeLia.Dialog;
 using LanbeLia.Interfaces;
 using MelveTor.Tools.Security;
-using BRALANORExceptions;
 
 #endregion
 

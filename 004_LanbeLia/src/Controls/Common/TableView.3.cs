@@ -18,10 +18,7 @@ using MelveTor.Tools;
 using MelveTor.Types;
 using MelveTor.TableViewInformation;
 using LanbeLia.Dialog.Internal;
-using LanbeLia.Controls.Common.Tables.LinkageTables;
-using LanbeLia.Controls.Common.Tables.SubTables;
 using LanbeLia.Dialog;
-using LanbeLia.Application;
 
 namespace LanbeLia.Controls.Common
 {

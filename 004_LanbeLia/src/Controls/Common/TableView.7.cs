@@ -1,9 +1,7 @@
-using LanbeLia.Controls.LedStatusIndicator;
 using LanbeLia.Interfaces;
 using LanbeLia.Properties;
 using LanbeLia.Settings;
 using LanbeLia.UserInterface;
-using LanbeLia.UserInterface.EventArguments;
 using MelveTor.Data;
 using MelveTor.Tools;
 using MelveTor.TableViewInformation;

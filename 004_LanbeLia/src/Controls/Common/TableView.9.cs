@@ -7,7 +7,6 @@ using System.Timers;
 using System.Windows.Forms;
 #endregion
 
-using LanbeLia.Controls.Forms.Common;
 using LanbeLia.Settings;
 using LanbeLia.UserInterface;
 using MelveTor;
@@ -154,7 +153,7 @@ namespace LanbeLia.Controls.Common
                 // than Node and CustomNodes add no history but still reload.
                 if (!SuspendAddingNavigationItem && ApplicationGlobal.TableInformationDictionary.ContainsKey(tableViewInformationObject.TableName))
                 {
-                    if (MainFormControl.TableViewDisplayType == TableViewDisplayTypes.Node)
+                    if (MainFormControl.TableViewDisplayType == TableViewDisplayTypes.UseSingleTableViewNode)
                     {
                         NavigationStackManager.AddTableViewItem(ControlName, "Tables");
                     }

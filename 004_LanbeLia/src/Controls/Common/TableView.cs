@@ -11,7 +11,6 @@ using System.Windows.Forms;
 
 using LanbeLia.Controls.Base;
 using LanbeLia.Dialogs;
-using LanbeLia.Gis;
 using LanbeLia.Interfaces;
 using LanbeLia.UserInterface;
 using LanbeLia.Settings;
@@ -24,14 +23,8 @@ using MelveTor.TableView;
 using MelveTor.TableViewInformation;
 using MelveTor.Threading;
 using MelveTor.GIS;
-using LanbeLia.Dialogs.BulkTools;
 using MelveTor.BulkTools;
-using LanbeLia.Controls.Customer;
-using LanbeLia.UserInterface.Menu;
-using LanbeLia.Dialogs.Base;
 using MelveTor.EventHistory;
-using LanbeLia.Controls.Collections;
-using LanbeLia.Dialogs.Collections;
 
 namespace LanbeLia.Controls.Common
 {

@@ -6,7 +6,6 @@ using System.Drawing;
 using static LanbeLia.Settings.ApplicationGlobal;
 using LanbeLia.Controls.Common;
 using LanbeLia.Tools;
-using LanbeLia.Core;
 using LanbeLia.Dialogs.Common;
 
 namespace LanbeLia.Controls.Internal

@@ -9,7 +9,6 @@ namespace LanbeLia.Database.Conversion
 
     using LanbeLia.Data.SqlClient;
     using LanbeLia.UserInterface;
-    using LanbeLia.Auditing;
 
     using MelveTor.Data;
 

@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using LanbeLia.Communications;
 using LanbeLia.Controls;
 using LanbeLia.Controls.Common;
 using LanbeLia.Dialog.Base;

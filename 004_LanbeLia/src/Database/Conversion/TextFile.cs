@@ -10,7 +10,6 @@ namespace LanbeLia.Database.Conversion
     using System.Diagnostics;
 
     using MelveTor.Data;
-    using LanbeLia.Data.Btrieve;
     using BtLib;
 
     /** @class TextFile: Opens a specified Filename and prepares it

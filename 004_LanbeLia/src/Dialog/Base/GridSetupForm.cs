@@ -11,7 +11,6 @@ using LanbeLia.Controls.Common;
 using LanbeLia.Controls.Internal;
 using LanbeLia.Data.SqlClient;
 using LanbeLia.Dialog.Common;
-using LanbeLia.Dialog.Settings;
 using LanbeLia.Interfaces;
 using LanbeLia.Settings;
 using LanbeLia.Tools;

@@ -11,7 +11,6 @@ namespace LanbeLia.Dialog.Common
     using LanbeLia.Controls.Common;
     using LanbeLia.Dialog.Base;
     using LanbeLia.Settings;
-    using LanbeLia.Settings.UI;
     using LanbeLia.Tools;
     using LanbeLia.UserInterface;
 

@@ -4,9 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using LanbeLia.Dialog.Base;
-using LanbeLia.DialogManagers;
-using LanbeLia.DialogManagers.Common;
-using LanbeLia.Enumerations;
 using LanbeLia.Settings;
 using MelveTor.Data;
 using MelveTor.Tools;

@@ -9,7 +9,6 @@ using LanbeLia.Controls;
 using LanbeLia.Settings;
 using MelveTor.TableViewInformation;
 using LanbeLia.UserInterface;
-using LanbeLia.Speedlinks;
 using System.ComponentModel;
 using LanbeLia.Dialog.Base;
 using MelveTor;

@@ -7,8 +7,6 @@ using MelveTor;
 using MelveTor.Security;
 using MelveTor.Security.User;
 using LanbeLia.UserInterface;
-using LanbeLia.UserInterface.Extenders;
-using LanbeLia.Settings.DBProvider;
 using MelveTor.Tools;
 using MelveTor.Tools.ActiveDirectory;
 using MelveTor.Data;

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using LanbeLia.Controls;
 using LanbeLia.Controls.Common;
 using LanbeLia.Dialog.Base;
-using LanbeLia.Existing;
-using LanbeLia.PDF_OCR_Automation;
 using LanbeLia.UserInterface;
 using MelveTor.Tools;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Templates;
 using MelveTor.Security;
 using LanbeLia.Net;
 using LanbeLia.Security;

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using LanbeLia.Controls.Base;
 using LanbeLia.Controls.Common;
-using LanbeLia.Controls.TableView;
 using LanbeLia.Dialog.Base;
 using LanbeLia.Reporting.Forms;
 using LanbeLia.Settings;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using LanbeLia.ApplicationObjects;
 using LanbeLia.Controls;
 using LanbeLia.Controls.Base;
 using static LanbeLia.Settings.ApplicationGlobal;

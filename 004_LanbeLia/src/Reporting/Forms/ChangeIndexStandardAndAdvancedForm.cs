@@ -11,9 +11,7 @@ using MelveTor.Data;
 using LanbeLia.Controls.Common;
 
 using LanbeLia.UserInterface;
-using LanbeLia.Crs.Forms;
 using LanbeLia.Settings;
-using LanbeLia.Tasking;
 
 namespace LanbeLia.Reporting.Forms
 {

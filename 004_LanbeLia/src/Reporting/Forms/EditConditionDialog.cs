@@ -12,7 +12,6 @@ using MelveTor.Reporting;
 using MelveTor.TableViewInformation;
 using LanbeLia.Data.SqlClient;
 using LanbeLia.Dialog.Common;
-using LanbeLia.Dialog.Search;
 using LanbeLia.Settings;
 using LanbeLia.UserInterface;
 using MelveTor.Tools;

@@ -13,7 +13,6 @@ using LanbeLia.Settings;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;
 using MelveTor.Tools.BtFormat;
-using LanbeLia.Reporting.Engines;
 using MelveTor.Reporting;
 
 namespace LanbeLia.Reporting.Forms

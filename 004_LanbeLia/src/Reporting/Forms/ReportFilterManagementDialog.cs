@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
-using LanbeLia.BRALANORWorkflow;
 using LanbeLia.Controls.Common;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;

@@ -9,7 +9,6 @@ using LanbeLia.Controls;
 using LanbeLia.Controls.Common;
 using LanbeLia.Settings;
 using LanbeLia.UserInterface;
-using LanbeLia.UserInterface.Base;
 
 using MelveTor;
 using MelveTor.Reporting;

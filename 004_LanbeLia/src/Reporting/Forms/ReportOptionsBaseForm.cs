@@ -3,7 +3,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using LanbeLia.Common.Validation;
 using LanbeLia.Dialog.Base;
 using LanbeLia.Settings;
 using LanbeLia.UserInterface;

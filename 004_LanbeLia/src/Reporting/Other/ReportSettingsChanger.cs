@@ -4,7 +4,6 @@ using System.Linq;
 using MelveTor;
 using MelveTor.Reporting;
 using System.Drawing.Printing;
-using LanbeLia.LicenseControl;
 using LanbeLia.UserInterface;
 using System.Windows.Forms;
 using MelveTor.Settings;

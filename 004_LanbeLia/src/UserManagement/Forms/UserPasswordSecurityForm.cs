@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using LanbeLia.Controls.Common;
 using LanbeLia.Data;
 using LanbeLia.Dialog.Base;
-using LanbeLia.Management.DesktopItemEditor;
 using LanbeLia.Settings;
 using LanbeLia.UserInterface;
 using MelveTor;
@@ -14,9 +13,7 @@ using MelveTor.BusinessObjects;
 using MelveTor.Data;
 using MelveTor.Interfaces;
 using MelveTor.Session;
-using LanbeLia.Utility;
 using MelveTor.BusinessObjects.Events;
-using LanbeLia.Presenter.Default;
 
 namespace LanbeLia.UserManagement.Forms
 {

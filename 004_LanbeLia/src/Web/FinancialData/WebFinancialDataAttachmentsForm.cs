@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using LanbeLia.Controls.Common;
 using LanbeLia.Dialog.Base;
 using LanbeLia.Dialog.Common;
-using LanbeLia.Helpers;
 using LanbeLia.UserInterface;
 using MelveTor;
 using MelveTor.Web;

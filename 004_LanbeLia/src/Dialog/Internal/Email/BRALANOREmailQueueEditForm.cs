@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using LanbeLia.FileLocations;
 using MelveTor.Data;
 using MelveTor.TableViewInformation;
 using LanbeLia.Settings;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using LanbeLia.FileLocations;
 using MelveTor.Data;
 using MelveTor.TableViewInformation;
 using LanbeLia.Settings;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using LanbeLia.Utilities;
-using LanbeLia.Classes;
 using LanbeLia.Settings;
 using LanbeLia.Controls.Common;
 using LanbeLia.UserInterface;
