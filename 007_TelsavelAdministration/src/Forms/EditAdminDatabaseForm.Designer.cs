@@ -26,7 +26,7 @@ namespace Telsavel.Administration.Forms
             this.btnCancel = new LanbeLia.Controls.Common.BButton();
             this.btnOk = new LanbeLia.Controls.Common.BButton();
             this.groupPanel1 = new LanbeLia.Controls.GroupPanel();
-            this.dbAdmin = new Telsavel.Administration.Controls.DatabaseConfigurationControl();
+            this.dbAdmin = new LanbeLia.Controls.Internal.DatabaseConfigurationControl();
             this.groupPanel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -121,6 +121,6 @@ namespace Telsavel.Administration.Forms
         private global::LanbeLia.Controls.Common.BButton btnCancel;
         private global::LanbeLia.Controls.Common.BButton btnOk;
         private global::LanbeLia.Controls.GroupPanel groupPanel1;
-        private global::Telsavel.Administration.Controls.DatabaseConfigurationControl dbAdmin;
+        private global::LanbeLia.Controls.Internal.DatabaseConfigurationControl dbAdmin;
     }
 }

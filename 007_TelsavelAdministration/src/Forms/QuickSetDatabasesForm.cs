@@ -349,7 +349,7 @@ namespace Telsavel.Administration.Forms {
 		private OkCancel okCancel1;
 		private BevelLine bevelLine1;
 		private BDataGridViewEdit gridDetails;
-		private Controls.DatabaseConfigurationControl dbApp;
+		private LanbeLia.Controls.Internal.DatabaseConfigurationControl dbApp;
 		private DataGridViewBCheckBoxColumn selected;
 		private DataGridViewBTextBoxColumn application;
 		private DataGridViewBTextBoxColumn currentServer;
@@ -369,7 +369,7 @@ namespace Telsavel.Administration.Forms {
 			this.okCancel1 = new OkCancel();
 			this.bevelLine1 = new BevelLine();
 			this.gridDetails = new BDataGridViewEdit();
-			this.dbApp = new Controls.DatabaseConfigurationControl();
+			this.dbApp = new LanbeLia.Controls.Internal.DatabaseConfigurationControl();
 			this.selected = new DataGridViewBCheckBoxColumn();
 			this.application = new DataGridViewBTextBoxColumn();
 			this.currentServer = new DataGridViewBTextBoxColumn();

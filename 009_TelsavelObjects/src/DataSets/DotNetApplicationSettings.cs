@@ -109,7 +109,7 @@ namespace Telsavel.Objects.DataSets
             public ApplicationSettingsDataTable() : base("ApplicationSettings", "UnitId", typeof(int), "ApplicationId", typeof(int),
                 "ApplicationName", typeof(string), "DatabaseServer", typeof(string), "DatabaseName", typeof(string),
                 "UserName", typeof(string), "Password", typeof(string), "DatabaseType", typeof(int),
-                "AltDatabaseServer", typeof(string), "AltDatabaseName", typeof(string), "AltUserName", typeof(string), "AltPassword", typeof(string),
+                "AltDatabaseServer", typeof(string), "AltDatabaseName", typeof(string), "AltUserName", typeof(string), "AltPassword", typeof(string), "AltDatabaseType", typeof(int),
                 "AdminDatabaseServer", typeof(string), "AdminDatabaseName", typeof(string), "AdminUserName", typeof(string), "AdminPassword", typeof(string),
                 "AdminDatabaseType", typeof(int), "Disabled", typeof(bool), "UseOverrideDebugDLLsPath", typeof(int), "DebugDLLsPath", typeof(string))
             {
@@ -141,6 +141,7 @@ namespace Telsavel.Objects.DataSets
             public string AltDatabaseName { get { return GetString("AltDatabaseName"); } set { this["AltDatabaseName"] = value; } }
             public string AltUserName { get { return GetString("AltUserName"); } set { this["AltUserName"] = value; } }
             public string AltPassword { get { return GetString("AltPassword"); } set { this["AltPassword"] = value; } }
+            public int AltDatabaseType { get { return Get<int>("AltDatabaseType"); } set { this["AltDatabaseType"] = value; } }
             public string AdminDatabaseServer { get { return GetString("AdminDatabaseServer"); } set { this["AdminDatabaseServer"] = value; } }
             public string AdminDatabaseName { get { return GetString("AdminDatabaseName"); } set { this["AdminDatabaseName"] = value; } }
             public string AdminUserName { get { return GetString("AdminUserName"); } set { this["AdminUserName"] = value; } }

@@ -1,0 +1,144 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
+using System.ServiceModel;
+using System.ServiceModel.Security;
+using MelveTor;
+using MelveTor.Web;
+using Microsoft.Win32;
+using Telsavel.Objects;
+using Telsavel.Objects.DataSets;
+using Telsavel.Objects.TelsavelServiceReference;
+using Telsavel.Objects.Tools;
+using Telsavel.ServerHost;
+
+namespace Telsavel.Objects.Tests
+{
+    /// <summary>
+    /// Puts UnitSettings.xml (unit "Lansing" using Assessing, site 127.0.0.1 on a free port) and
+    /// the service certificate where TELSAVEL_CONSTANTS looks, deploys the plug-in stand-in to
+    /// ApplicationDLLs\Assessing, records the service's image path as its installer does, and
+    /// starts the real-time service in single-process mode through its console start.
+    /// </summary>
+    public class TelsavelHostFixture : IDisposable
+    {
+        public const string Unit = "Lansing";
+        public static readonly string ServiceKey = @"SYSTEM\CurrentControlSet\Services\" + ServiceTools.GetTelsavelServiceName();
+
+        public int Port { get; }
+        public TelsavelServer Server { get; }
+        public ErrorCode StartResult { get; }
+        public TelsavelServiceClient Client { get; }
+        public X509Certificate2 Certificate { get; }
+
+        public TelsavelHostFixture()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            Directory.CreateDirectory(TELSAVEL_CONSTANTS.GetTELSAVELServerAllUsersDataPath());
+            WriteSettings(Unit);
+
+            var baseDir = AppDomain.CurrentDomain.BaseDirectory;
+            var certificateFile = Path.Combine(baseDir, "TELSAVEL_Client.pfx");
+            File.Copy(certificateFile, Path.Combine(Path.GetDirectoryName(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE), "TELSAVEL_Client.pfx"), true);
+            Certificate = new X509Certificate2(certificateFile, string.Empty);
+
+            var pluginDir = Path.Combine(baseDir, TELSAVEL_CONSTANTS.TELSAVEL_APPLICATION_DLLS_DIR, "Assessing");
+            Directory.CreateDirectory(pluginDir);
+            File.Copy(Path.Combine(baseDir, "CalleDor.Assessing.IsCommandHandler.dll"), Path.Combine(pluginDir, "CalleDor.Assessing.IsCommandHandler.dll"), true);
+
+            using (var key = Registry.LocalMachine.CreateSubKey(ServiceKey))
+                key.SetValue("ImagePath", typeof(TelsavelServer).Assembly.Location);
+
+            Server = new TelsavelServer(null);
+            StartResult = Server.Start();
+
+            // The server's binding as written (net.tcp, transport security with a client
+            // certificate); the client side streams its calls.
+            var binding = new NetTcpBinding(SecurityMode.Transport) { TransferMode = TransferMode.Streamed, MaxReceivedMessageSize = int.MaxValue };
+            binding.Security.Transport.ClientCredentialType = TcpClientCredentialType.Certificate;
+            Client = new TelsavelServiceClient(binding, new EndpointAddress(new Uri("net.tcp://127.0.0.1:" + Port), EndpointIdentity.CreateDnsIdentity("TELSAVEL")));
+            Client.ClientCredentials.ClientCertificate.Certificate = Certificate;
+            Client.ClientCredentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.None;
+        }
+
+        /// <summary>
+        /// Writes the settings file with one unit per name, each using Assessing on "&lt;name&gt;Db".
+        /// </summary>
+        public void WriteSettings(params string[] units)
+        {
+            using (var settings = new DotNetApplicationSettings())
+            {
+                var manager = new DotNetApplicationSettingsManager(settings);
+                foreach (var name in units)
+                {
+                    var unit = manager.AddUnit(name);
+                    unit.NORDEVEXUnitId = "4" + units.ToList().IndexOf(name);
+                    var assessing = unit.GetApplicationSettingsRows().Single(r => r.ApplicationId == (int)ApplicationType.Assessing);
+                    assessing.DatabaseServer = assessing.AdminDatabaseServer = "127.0.0.1";
+                    assessing.DatabaseName = name + "Db";
+                    assessing.AdminDatabaseName = "Admin";
+                }
+                var site = settings.RemoteSite.NewRemoteSiteRow();
+                site.IpAddress = "127.0.0.1";
+                site.PortNumber = Port;
+                settings.RemoteSite.AddRemoteSiteRow(site);
+                Assert(manager.Save(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE));
+            }
+        }
+
+        private static void Assert(ErrorCode result)
+        {
+            if (!result.Success)
+                throw new InvalidOperationException(result.GetCombinedErrorString());
+        }
+
+        /// <summary>
+        /// Reads an answer stream: [success][compressed][length][data], decompressing the data.
+        /// </summary>
+        public static byte[] ReadAnswer(Stream stream, out bool success)
+        {
+            var buffer = new MemoryStream();
+            stream.CopyTo(buffer);
+            var bytes = buffer.ToArray();
+            success = bytes[0] == 0;
+            var data = bytes.Skip(6).Take(BitConverter.ToInt32(bytes, 2)).ToArray();
+            return bytes[1] == 1 ? new WebServiceDataCompressor().Decompress(data) : data;
+        }
+
+        public static DataTable ReadTable(Stream stream)
+        {
+            bool success;
+            var data = ReadAnswer(stream, out success);
+            if (!success)
+                throw new InvalidOperationException(System.Text.Encoding.ASCII.GetString(data));
+            DataSet dataSet;
+            Assert(BaseWebTools.GetDataSetFromByteArray(data, out dataSet));
+            return dataSet.Tables[0];
+        }
+
+        /// <summary>
+        /// Input as the service expects it: a flag byte (0: not compressed) before the data.
+        /// </summary>
+        public static byte[] Input(byte[] data)
+        {
+            return new byte[] { 0 }.Concat(data).ToArray();
+        }
+
+        public void Dispose()
+        {
+            try { Client.Abort(); } catch { }
+            try { Server.Stop(); } catch { }
+            Registry.LocalMachine.DeleteSubKeyTree(ServiceKey, false);
+            File.Delete(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE);
+            File.Delete(Path.Combine(Path.GetDirectoryName(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE), "TELSAVEL_Client.pfx"));
+        }
+    }
+}
