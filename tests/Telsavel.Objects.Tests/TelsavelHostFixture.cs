@@ -24,12 +24,18 @@ namespace Telsavel.Objects.Tests
     /// ApplicationDLLs\Assessing, records the service's image path as its installer does, and
     /// starts the real-time service in single-process mode through its console start.
     /// </summary>
+    [Xunit.CollectionDefinition("Telsavel")]
+    public class TelsavelCollection : Xunit.ICollectionFixture<TelsavelHostFixture>
+    {
+    }
+
     public class TelsavelHostFixture : IDisposable
     {
         public const string Unit = "Lansing";
         public static readonly string ServiceKey = @"SYSTEM\CurrentControlSet\Services\" + ServiceTools.GetTelsavelServiceName();
 
         public int Port { get; }
+        public string DllLocation { get; } = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         public TelsavelServer Server { get; }
         public ErrorCode StartResult { get; }
         public TelsavelServiceClient Client { get; }
@@ -50,7 +56,8 @@ namespace Telsavel.Objects.Tests
             File.Copy(certificateFile, Path.Combine(Path.GetDirectoryName(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE), "TELSAVEL_Client.pfx"), true);
             Certificate = new X509Certificate2(certificateFile, string.Empty);
 
-            var pluginDir = Path.Combine(baseDir, TELSAVEL_CONSTANTS.TELSAVEL_APPLICATION_DLLS_DIR, "Assessing");
+            // The plug-in is deployed to the site's DLL folder; the service copies it to ApplicationDLLs\Assessing.
+            var pluginDir = Path.Combine(DllLocation, "Assessing");
             Directory.CreateDirectory(pluginDir);
             File.Copy(Path.Combine(baseDir, "CalleDor.Assessing.IsCommandHandler.dll"), Path.Combine(pluginDir, "CalleDor.Assessing.IsCommandHandler.dll"), true);
 
@@ -89,6 +96,7 @@ namespace Telsavel.Objects.Tests
                 var site = settings.RemoteSite.NewRemoteSiteRow();
                 site.IpAddress = "127.0.0.1";
                 site.PortNumber = Port;
+                site.DllLocation = DllLocation;
                 settings.RemoteSite.AddRemoteSiteRow(site);
                 Assert(manager.Save(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE));
             }
@@ -138,6 +146,7 @@ namespace Telsavel.Objects.Tests
             try { Server.Stop(); } catch { }
             Registry.LocalMachine.DeleteSubKeyTree(ServiceKey, false);
             File.Delete(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE);
+            Directory.Delete(DllLocation, true);
             File.Delete(Path.Combine(Path.GetDirectoryName(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE), "TELSAVEL_Client.pfx"));
         }
     }

@@ -14,7 +14,8 @@ namespace Telsavel.Objects.Tests
     /// <summary>
     /// The real-time service started as a console program, called through 009's client on loopback.
     /// </summary>
-    public class TelsavelServiceTests : IClassFixture<TelsavelHostFixture>
+    [Collection("Telsavel")]
+    public class TelsavelServiceTests
     {
         private readonly TelsavelHostFixture host;
         private const int Assessing = (int)ApplicationType.Assessing;

@@ -76,11 +76,18 @@ namespace Telsavel.Objects.DataSets
             return unit;
         }
 
+        /// <summary>
+        /// Removes the unit and its application rows from the set at once.
+        /// </summary>
         public void DeleteUnit(DotNetApplicationSettings.UnitRow unit)
         {
             foreach (var row in unit.GetApplicationSettingsRows())
+            {
                 row.Delete();
+                row.AcceptChanges();
+            }
             unit.Delete();
+            unit.AcceptChanges();
         }
 
         /// <summary>
