@@ -11,7 +11,6 @@ using System.Windows.Forms;
 
 using LanbeLia.Controls.Base;
 using LanbeLia.Dialogs;
-using LanbeLia.Gis;
 using LanbeLia.Interfaces;
 using LanbeLia.UserInterface;
 using LanbeLia.Settings;
@@ -24,26 +23,11 @@ using MelveTor.TableView;
 using MelveTor.TableViewInformation;
 using MelveTor.Threading;
 using MelveTor.GIS;
-using LanbeLia.Dialogs.BulkTools;
 using MelveTor.BulkTools;
-using LanbeLia.Controls.Customer;
-using LanbeLia.UserInterface.Menu;
-using LanbeLia.Dialogs.Base;
 using MelveTor.EventHistory;
-using LanbeLia.Controls.Collections;
-using LanbeLia.Dialogs.Collections;
 
 namespace LanbeLia.Controls.Common
 {
-    public delegate void DataRowSelected(TableView tableView, EventArgs e, DataRow row);
-    public delegate void DataRowCheckStateChanged(TableView tableView, EventArgs e, DataRow row, bool isChecked);
-    public delegate void OnFirstPagesLoaded(object sender, OnFirstPagesLoadedEventArgs args);
-    public delegate void FirstLastRecordRequestedHandler(object sender, EventArgs args);
-    public delegate void ToolBarEventHandler(object sender, EventArgs args, TableViewEventType eventType, ToolStripItem item);
-    public delegate void TableViewToolStripCreatedHandler(TableView tableView, EventArgs args, ToolStrip toolStrip);
-    public delegate void SetFieldExecutingAsync(object sender, ExecuteAsyncEventArgs args);
-    public delegate void SetHideInactiveWhereClause(object sender, HideInactiveEventArgs args);
-
     public partial class TableView : BRALANORUserControl, IMainControl, IEscapeToControl, IThemedControl
     {
         #region Events

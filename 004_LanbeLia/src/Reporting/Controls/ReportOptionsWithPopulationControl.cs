@@ -2,10 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using LanbeLia.ApplicationObjects;
 using LanbeLia.Controls;
 using LanbeLia.Controls.Base;
-using LanbeLia.Settings.ApplicationGlobal;
+using static LanbeLia.Settings.ApplicationGlobal;
 using LanbeLia.UserInterface;
 
 
