@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.ExceptionExtensions;
+using static System.ExceptionExtensions;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;
 

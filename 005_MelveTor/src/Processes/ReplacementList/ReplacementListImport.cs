@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using MelveTor.Tools;
-using System.ExceptionExtensions;
+using static System.ExceptionExtensions;
 using System.Linq;
 using static System.ObjectExtensions;
 using static System.StringExtensions;
