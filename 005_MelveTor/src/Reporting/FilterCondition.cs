@@ -1175,7 +1175,7 @@ namespace MelveTor.Reporting
         /// </summary>
         private DateTime AdjustDate(DateTime testDate)
         {
-            if (this.FilterConditionDateModifierBeforeAfter == FilterConditionDateModifierBeforeAfter.NoBeforeAfter)
+            if (this.FilterConditionDateModifierBeforeAfter == FilterConditionDateModifierBeforeAfter.Exactly)
             {
                 return testDate;
             }
@@ -1217,7 +1217,7 @@ namespace MelveTor.Reporting
         /// </summary>
         private string AdjustOtherFieldDate(string dateString)
         {
-            if (this.FilterConditionDateModifierBeforeAfter == FilterConditionDateModifierBeforeAfter.NoBeforeAfter)
+            if (this.FilterConditionDateModifierBeforeAfter == FilterConditionDateModifierBeforeAfter.Exactly)
             {
                 return dateString;
             }

@@ -306,9 +306,9 @@ namespace MelveTor.Reporting
 				// takes the first built-in match.
 				if (reportView.ReportObject.BaseReportType.Equals(_Reports[i].BaseReportType))
 				{
-					if (_Reports[i].Origin == ReportOrigin.Code)
+					if (_Reports[i].Origin == ReportOrigin.System)
 					{
-						if (reportView.ReportObject.Origin != ReportOrigin.Code || _Reports[i].Name.Equals(reportView.ReportName, StringComparison.InvariantCultureIgnoreCase))
+						if (reportView.ReportObject.Origin != ReportOrigin.System || _Reports[i].Name.Equals(reportView.ReportName, StringComparison.InvariantCultureIgnoreCase))
 						{
 							if (_Reports[i].ObjectCollection.ContainsKey(objectKey))
 							{
@@ -341,11 +341,11 @@ namespace MelveTor.Reporting
 			{
 				if (reportView.ReportObject.BaseReportType.Equals(_Reports[i].BaseReportType))
 				{
-					if (_Reports[i].Origin == ReportOrigin.Code)
+					if (_Reports[i].Origin == ReportOrigin.System)
 					{
 						// Uses the same matching rule as GetObjectFromCollection, so custom
 						// populations follow the built-in report that user reports derive from.
-						if (reportView.ReportObject.Origin != ReportOrigin.Code || _Reports[i].Name.Equals(reportView.ReportName, StringComparison.InvariantCultureIgnoreCase))
+						if (reportView.ReportObject.Origin != ReportOrigin.System || _Reports[i].Name.Equals(reportView.ReportName, StringComparison.InvariantCultureIgnoreCase))
 						{
 							return _Reports[i].UseAdditionalCustomPopulations;
 						}
@@ -366,9 +366,9 @@ namespace MelveTor.Reporting
 			{
 				if (reportView.ReportObject.BaseReportType.Equals(_Reports[i].BaseReportType))
 				{
-					if (_Reports[i].Origin == ReportOrigin.Code)
+					if (_Reports[i].Origin == ReportOrigin.System)
 					{
-						if (reportView.ReportObject.Origin != ReportOrigin.Code || _Reports[i].Name.Equals(reportView.ReportName, StringComparison.InvariantCultureIgnoreCase))
+						if (reportView.ReportObject.Origin != ReportOrigin.System || _Reports[i].Name.Equals(reportView.ReportName, StringComparison.InvariantCultureIgnoreCase))
 						{
 							return _Reports[i].CustomPopulationStrings;
 						}
@@ -389,9 +389,9 @@ namespace MelveTor.Reporting
 			{
 				if (reportView.ReportObject.BaseReportType.Equals(_Reports[i].BaseReportType))
 				{
-					if (_Reports[i].Origin == ReportOrigin.Code)
+					if (_Reports[i].Origin == ReportOrigin.System)
 					{
-						if (reportView.ReportObject.Origin != ReportOrigin.Code || _Reports[i].Name.Equals(reportView.ReportName, StringComparison.InvariantCultureIgnoreCase))
+						if (reportView.ReportObject.Origin != ReportOrigin.System || _Reports[i].Name.Equals(reportView.ReportName, StringComparison.InvariantCultureIgnoreCase))
 						{
 							return _Reports[i].CustomPopulationFormTypes;
 						}
@@ -690,7 +690,7 @@ namespace MelveTor.Reporting
 			// from the end of the list wins, and a row with no match is not added.
 			for (int i = _Reports.Count - 1; i >= 0; i--)
 			{
-				if (_Reports[i].Origin == ReportOrigin.Code)
+				if (_Reports[i].Origin == ReportOrigin.System)
 				{
 					string typeName = _Reports[i].BaseReportType.ToString();
 					typeName = typeName.Remove(0, typeName.LastIndexOf('.') + 1);
@@ -756,7 +756,7 @@ namespace MelveTor.Reporting
 				// Every non-Code report with this exact, case-sensitive name has its data
 				// refreshed in place. Only when none refresh is the report looked up by name and
 				// added as new.
-				if (report.Origin != ReportOrigin.Code && report.Name == reportName)
+				if (report.Origin != ReportOrigin.System && report.Name == reportName)
 				{
 					reportSql = "SELECT reportData FROM UserReports WHERE " + provider.DelimitEqual("UserReports", "id", report.ReportID);
 					table = DataTools.GetDataTable(AdminConnectionInformation, reportSql);
@@ -905,7 +905,7 @@ namespace MelveTor.Reporting
 					//Since we want to show User Reports only for the Reports Selected by the Admin in the Configuration option 
 					//Section and not all the Reports for the respective category of the Report, Check if the report is Visible Or Not.
 					var userReport = _Reports.FirstOrDefault(
-						r => r.Origin == ReportOrigin.Code && r.BaseReportType == reportType);
+						r => r.Origin == ReportOrigin.System && r.BaseReportType == reportType);
 					if (userReport != null)
 						item.VisibleToUser = userReport.VisibleToUser;
 				}
@@ -924,7 +924,7 @@ namespace MelveTor.Reporting
 				// The user report copies its arguments from the last built-in report of the same
 				// base type, scanning from the end. The list is cleared first, so keys that report
 				// lacks do not survive.
-				if (_Reports[i].Origin == ReportOrigin.Code && item.BaseReportType.Equals(_Reports[i].BaseReportType))
+				if (_Reports[i].Origin == ReportOrigin.System && item.BaseReportType.Equals(_Reports[i].BaseReportType))
 				{
 					item.ArgumentCollection.Clear();
 					foreach (string key in _Reports[i].ArgumentCollection.Keys)
@@ -977,7 +977,7 @@ namespace MelveTor.Reporting
 			// category. Adding a User report pulls its arguments from a built-in one, and adding a
 			// Code report pushes its arguments to existing user reports.
 			item.Category = this;
-			if (item.Origin == ReportOrigin.Code)
+			if (item.Origin == ReportOrigin.System)
 			{
 				// only care about users
 				this.SetUserReportArgumentValuesWithSystemValues(item);

@@ -16,7 +16,7 @@ namespace MelveTor.Reporting
 
         private string FilterWhereClauseConjunction
         {
-            get { return _filterConditionOperator == FilterConditionOperator.AND ? " AND " : " OR "; }
+            get { return _filterConditionOperator == FilterConditionOperator.All ? " AND " : " OR "; }
         }
 
         /// <summary>
