@@ -430,7 +430,7 @@ namespace MelveTor.ExcelNPOI
                         continue;
                     }
 
-                    if (cell.CellType == CellType.NUMERIC)
+                    if (cell.CellType == CellType.Numeric)
                     {
                         // Excel stores dates as numbers, so the column's configured type decides
                         // whether the cell is read as a date or a number.
@@ -443,11 +443,11 @@ namespace MelveTor.ExcelNPOI
                             cellValues.Add(cell.NumericCellValue);
                         }
                     }
-                    else if (cell.CellType == CellType.STRING)
+                    else if (cell.CellType == CellType.String)
                     {
                         cellValues.Add(cell.StringCellValue);
                     }
-                    else if (cell.CellType == CellType.BOOLEAN)
+                    else if (cell.CellType == CellType.Boolean)
                     {
                         cellValues.Add(cell.BooleanCellValue);
                     }

@@ -211,7 +211,7 @@ namespace MelveTor.ExcelNPOI
                 // Auto size measures the cells already present, so values should be written before
                 // this runs.
                 sheet.AutoSizeColumn(columnIndex);
-                int width = sheet.GetColumnWidth(columnIndex);
+                int width = (int)sheet.GetColumnWidth(columnIndex);
                 width += GetColumnWidthForSheet(5);
                 sheet.SetColumnWidth(columnIndex, width);
             }

@@ -22,5 +22,13 @@ namespace System
                     return false;
             }
         }
+
+        /// <summary>
+        /// True when a variable of the type can hold null: reference types and Nullable&lt;T&gt;.
+        /// </summary>
+        public static bool IsNullableType(this Type type)
+        {
+            return !type.IsValueType || Nullable.GetUnderlyingType(type) != null;
+        }
     }
 }
