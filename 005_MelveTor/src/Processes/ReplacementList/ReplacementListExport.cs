@@ -64,7 +64,7 @@ namespace MelveTor.Processes.ReplacementList
 				}
 
 				//Save the file
-				bool saved = workbook.SaveAs(_filePath, _filePath.EndsWith(".xls") ? ExcelWorkbook.ExcelFileFormat.Excel95 : ExcelWorkbook.ExcelFileFormat.ExcelXML);
+				bool saved = workbook.SaveAs(_filePath, _filePath.EndsWith(".xls") ? ExcelWorkbook.ExcelFileFormat.Xls : ExcelWorkbook.ExcelFileFormat.Xlsx);
 				// Only a lowercase ".xls" ending selected the older format. Any other name, ".XLS"
 				// included, is saved as XML.
 				if (!saved)

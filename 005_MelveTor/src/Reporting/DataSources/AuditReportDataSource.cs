@@ -85,7 +85,7 @@ namespace MelveTor.Reporting.DataSources
             {
                 orderByClause = " ORDER BY Audit.referenceField1 ASC";
             }
-            else if (ReportView.ReportOptions.AdvancedSortFilterOption == ReportOptions.AdvancedOptionsSelection.CustomSortFilter)
+            else if (ReportView.ReportOptions.AdvancedSortFilterOption != 0) // 0 is the standard index sort
             {
                 // The key column is the tie-breaker after the descending sort column, so batches
                 // with equal sort values still come out in a fixed order.
