@@ -93,13 +93,13 @@ namespace MelveTor.Web
         /// <returns></returns>
         public static OnlineServiceCategory GetServiceCategory(string categoryName)
         {
-            if (categoryName.Equals(Tools.StringTools.GetEnumDescription(OnlineServiceCategory.InternetServices))) return OnlineServiceCategory.InternetServices;
-            if (categoryName.Equals(Tools.StringTools.GetEnumDescription(OnlineServiceCategory.BuildingDepartment))) return OnlineServiceCategory.BuildingDepartment;
-            if (categoryName.Equals(Tools.StringTools.GetEnumDescription(OnlineServiceCategory.BusinessLicensing))) return OnlineServiceCategory.BusinessLicensing;
-            if (categoryName.Equals(Tools.StringTools.GetEnumDescription(OnlineServiceCategory.CitizensRequests))) return OnlineServiceCategory.CitizensRequests;
-            if (categoryName.Equals(Tools.StringTools.GetEnumDescription(OnlineServiceCategory.EmployeeSelfService))) return OnlineServiceCategory.EmployeeSelfService;
-            if (categoryName.Equals(Tools.StringTools.GetEnumDescription(OnlineServiceCategory.FinancialServices))) return OnlineServiceCategory.FinancialServices;
-            if (categoryName.Equals(Tools.StringTools.GetEnumDescription(OnlineServiceCategory.ISandBD))) return OnlineServiceCategory.ISandBD;
+            if (categoryName.Equals(MelveTor.Tools.StringTools.GetEnumDescription(OnlineServiceCategory.InternetServices))) return OnlineServiceCategory.InternetServices;
+            if (categoryName.Equals(MelveTor.Tools.StringTools.GetEnumDescription(OnlineServiceCategory.BuildingDepartment))) return OnlineServiceCategory.BuildingDepartment;
+            if (categoryName.Equals(MelveTor.Tools.StringTools.GetEnumDescription(OnlineServiceCategory.BusinessLicensing))) return OnlineServiceCategory.BusinessLicensing;
+            if (categoryName.Equals(MelveTor.Tools.StringTools.GetEnumDescription(OnlineServiceCategory.CitizensRequests))) return OnlineServiceCategory.CitizensRequests;
+            if (categoryName.Equals(MelveTor.Tools.StringTools.GetEnumDescription(OnlineServiceCategory.EmployeeSelfService))) return OnlineServiceCategory.EmployeeSelfService;
+            if (categoryName.Equals(MelveTor.Tools.StringTools.GetEnumDescription(OnlineServiceCategory.FinancialServices))) return OnlineServiceCategory.FinancialServices;
+            if (categoryName.Equals(MelveTor.Tools.StringTools.GetEnumDescription(OnlineServiceCategory.ISandBD))) return OnlineServiceCategory.ISandBD;
             return OnlineServiceCategory.None;
         }
 

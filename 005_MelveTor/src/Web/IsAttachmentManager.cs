@@ -10,10 +10,8 @@ using MelveTor;
 using MelveTor.Data;
 using MelveTor.Settings;
 using MelveTor.Data.SqlClient;
-using MelveTor.Encryption.TripleDes;
 
 using MelveTor.Tools;
-using MelveTor.Data.SqlClient.Templates;
 using MelveTor.ProgramLinking;
 
 namespace MelveTor.Web

@@ -17,9 +17,7 @@ namespace MelveTor.Web
 
     using Newtonsoft.Json;
 
-    using ProductListService;
 
-    using ServiceModel;
 
     using WebDataService;
 

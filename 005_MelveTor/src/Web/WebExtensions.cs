@@ -6,7 +6,6 @@ namespace MelveTor.Web
 
     using MelveTor.Tools;
 
-    using ProductListService;
 
     public static class WebExtensions
     {

@@ -4,7 +4,6 @@ namespace MelveTor.Web
 
     using MelveTor.Tools;
 
-    using ProductListService;
 
     public class WebFAShared
     {

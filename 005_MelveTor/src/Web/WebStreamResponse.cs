@@ -2,9 +2,7 @@ namespace MelveTor.Web
 {
     using System.IO.Compression;
 
-    using ProductListService;
 
-    using ServiceModel;
 
     public class WebStreamResponse
     {

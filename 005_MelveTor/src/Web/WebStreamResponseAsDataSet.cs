@@ -3,7 +3,6 @@ namespace MelveTor.Web
     using System.Data;
     using System.IO.Compression;
 
-    using ProductListService;
 
     public class WebStreamResponseAsDataSet
     {

@@ -7,9 +7,7 @@ namespace MelveTor.Web
 
     using MelveTor.Tools;
 
-    using ProductListService;
 
-    using ServiceModel;
 
     public static class WebStreamTools
     {

@@ -9,7 +9,6 @@ namespace MelveTor.Tools.CreditCard
     using System.Web;
     using System.Xml;
     using MelveTor;
-    using MelveTor.BusinessObjects.Graphics;
     using MelveTor.com.officialpayments.staging;
     using Newtonsoft.Json.Converters;
     using System.Data;

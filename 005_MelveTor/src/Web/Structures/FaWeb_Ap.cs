@@ -1,6 +1,5 @@
 using System;
 using System.Web;
-using MelveTor._2007_DataSet;
 
 
 

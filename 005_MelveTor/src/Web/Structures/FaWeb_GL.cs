@@ -1,8 +1,6 @@
 using System;
-using Siccolo.Common;
 using MelveTor;
 using Microsoft.SqlServer.Types;
-using MelveTor._2007_DataSet;
 
 
 namespace MelveTor.Web.Structures

@@ -5,7 +5,7 @@ using System.Linq;
 using MelveTor.Tools.Expressions;
 using MelveTor.Data.SqlClient;
 using MelveTor;
-using MelveTor.Web.Dtos.FilterDescriptor.FilterDescriptorExceptions;
+using static MelveTor.Web.Dtos.FilterDescriptor.FilterDescriptorExceptions;
 
 namespace MelveTor.Web.Dtos.FilterDescriptor
 {

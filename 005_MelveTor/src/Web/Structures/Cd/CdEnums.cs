@@ -43,4 +43,37 @@ namespace MelveTor.Web.Structures.Cd
         Hold,
         Withdrawn
     }
+
+    /// <summary>
+    /// Review state of a plan drawing; CdEnumExtensions maps it onto DocumentReviewStatus.
+    /// </summary>
+    public enum EpcDrawingStatus
+    {
+        Approved = 0,
+        NotStarted,
+        Resubmit,
+        WIP,
+        Withdrawn,
+        ApprovedWithConditions
+    }
+
+    /// <summary>
+    /// Review state of a document in the plan-review grids.
+    /// </summary>
+    public enum DocumentReviewStatus
+    {
+        NotStarted = 0,
+        InProgress,
+        Passed,
+        Failed,
+        ApprovedWithConditions,
+        NotRequired
+    }
+
+    /// <summary>
+    /// Kind of record an inspection request is made against; the requests carry it as a raw Int32.
+    /// </summary>
+    public enum InspectionRequestParentType
+    {
+    }
 }
