@@ -230,13 +230,13 @@ namespace MelveTor
                 { "@size", attachment.Size },
                 { "@showToPublic", attachment.ShowToPublic }
             };
-            foreach (var value in values)
+            foreach (System.Text.RegularExpressions.Match name in System.Text.RegularExpressions.Regex.Matches(commandText, @"@\w+"))
             {
-                if (commandText.Contains(value.Key + " ") || commandText.Contains(value.Key + ",") || commandText.Contains(value.Key + ")") || commandText.EndsWith(value.Key))
+                if (!command.Parameters.Contains(name.Value))
                 {
                     IDbDataParameter parameter = command.CreateParameter();
-                    parameter.ParameterName = value.Key;
-                    parameter.Value = value.Value ?? DBNull.Value;
+                    parameter.ParameterName = name.Value;
+                    parameter.Value = values[name.Value] ?? DBNull.Value;
                     command.Parameters.Add(parameter);
                 }
             }
