@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Text;
 using System.Xml.Serialization;
+using MelveTor.Data;
 using MelveTor.Settings;
 
 namespace MelveTor.Web
@@ -78,7 +79,7 @@ namespace MelveTor.Web
         /// application uses, from the admin database; without reload, the copy loaded before is
         /// kept.
         /// </summary>
-        public ErrorCode LoadAlternateApplicationSettings(Data.DatabaseConnectionInformation adminConnectionInformation, Type applicationSettingsType, out ApplicationSettings applicationSettings, bool reload)
+        public ErrorCode LoadAlternateApplicationSettings(DatabaseConnectionInformation adminConnectionInformation, Type applicationSettingsType, out ApplicationSettings applicationSettings, bool reload)
         {
             if (!reload && _alternateApplicationSettings.TryGetValue(applicationSettingsType, out applicationSettings))
             {
