@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-namespace LanbeLia.Controls.DataGridView
+namespace LanbeLia.Controls.Common
 {
     /// <summary>
     /// Grid column whose cells edit numbers. Clone copies these settings so grid-created copies
