@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using O2S.Components.PDFView4NET;
-using O2S.Components.PDFView4NET.Interactive;
 using LanbeLia.Controls.Base;
 
 namespace LanbeLia.Controls.Common
