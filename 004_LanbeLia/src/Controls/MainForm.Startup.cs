@@ -72,6 +72,12 @@ namespace LanbeLia.Controls
 
         private TaskbarNotifier toastMessageWindow;
         private NotifyIcon systemTrayIcon;
+        private CommentNavigatorForm commentNavigatorForm;
+        private LanbeLia.Dialog.Common.ProgressDialog databaseProgressDlg;
+        private ToolStripMenuItem reportFavoritesItem;
+
+        /// <summary>The UI thread's context, so the remote shutdown countdown can update the toast from its timer.</summary>
+        private System.Threading.SynchronizationContext multicasterApplicationContext;
 
         #endregion Private Fields
 
