@@ -7,6 +7,7 @@ using System.Data;
 using System.IO;
 using System.Text;
 using MelveTor;
+using MelveTor.Tools;
 using MelveTor.Web;
 
 namespace CalleDor.Assessing.IsCommandHandler

@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using MelveTor;
+using MelveTor.Tools;
 using Telsavel.Objects.TelsavelServiceReference;
 using Telsavel.ServerHost;
 using Xunit;
