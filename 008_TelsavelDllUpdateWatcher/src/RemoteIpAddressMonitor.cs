@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Net;
 using System.Text;
@@ -13,7 +14,8 @@ namespace Telsavel.DllUpdateWatcher
 {
 	public class RemoteIpAddressMonitor : IDisposable
 	{
-		private const string IP_LOOKUP_URL = "http://myip.vendor.example";
+		// The appSettings key IpLookupUrl points the lookup elsewhere, for example at this machine.
+		private static readonly string IP_LOOKUP_URL = ConfigurationManager.AppSettings["IpLookupUrl"] ?? "http://myip.vendor.example";
 		private readonly Timer _timer;
 		/// <summary>
 		/// A set, so adding the same unit name twice lists it once in the support request.

@@ -4,7 +4,9 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using MelveTor;
 using Telsavel.DllUpdateWatcher;
 using Telsavel.ServiceController;
@@ -57,6 +59,30 @@ namespace Telsavel.Objects.Tests
                 Assert.Equal(Path.Combine(assessingDir, "CalleDor.Assessing.Objects.dll"), monitor.DllPath);
             }
             Directory.Delete(dllLocation, true);
+        }
+
+        [Fact]
+        public void PublicIpLookupReportsTheNewAddress()
+        {
+            using (var listener = new HttpListener())
+            using (var monitor = new RemoteIpAddressMonitor(null))
+            {
+                listener.Prefixes.Add("http://127.0.0.1:18089/");
+                listener.Start();
+                var changed = new TaskCompletionSource<RemoteIpAddressChangedEventArgs>();
+                monitor.RemoteIpAddressChanged += (sender, e) => changed.TrySetResult(e);
+                monitor.Start();
+
+                var lookup = listener.GetContextAsync();
+                Assert.True(lookup.Wait(TimeSpan.FromSeconds(20)));
+                var body = Encoding.ASCII.GetBytes("192.0.2.7");
+                lookup.Result.Response.OutputStream.Write(body, 0, body.Length);
+                lookup.Result.Response.Close();
+
+                Assert.True(changed.Task.Wait(TimeSpan.FromSeconds(20)));
+                Assert.Null(changed.Task.Result.OldIpAddress);
+                Assert.Equal("192.0.2.7", changed.Task.Result.NewIpAddress);
+            }
         }
 
         [Fact]
