@@ -58,8 +58,8 @@ namespace Telsavel.Administration.Forms
 
             // The connect handler toggles Cancel, so the dialog cannot be dismissed while a
             // connection attempt is running.
-            dbAdmin.ConnectedStatusChanged += new ConnectedStatusChangedEvent(dbAdmin_ConnectedStatusChanged);
-            dbAdmin.DisableControlsForConnect += new DisableControlsForConnectEvent(dbAdmin_DisableControlsForConnect);
+            dbAdmin.ConnectedStatusChanged += new LanbeLia.Controls.Internal.ConnectedStatusChangedEvent(dbAdmin_ConnectedStatusChanged);
+            dbAdmin.DisableControlsForConnect += new LanbeLia.Controls.Internal.DisableControlsForConnectEvent(dbAdmin_DisableControlsForConnect);
 
             // Only when server, database name, user and password are all empty are the default
             // credentials filled in. Server and database name stay empty, so the user still has to

@@ -50,8 +50,8 @@ namespace Telsavel.Administration.Forms
 
             btnOk.Enabled = false;
 
-            dbAlternate.ConnectedStatusChanged += new ConnectedStatusChangedEvent(dbAlternate_ConnectedStatusChanged);
-            dbAlternate.DisableControlsForConnect += new DisableControlsForConnectEvent(dbAlternate_DisableControlsForConnect);
+            dbAlternate.ConnectedStatusChanged += new LanbeLia.Controls.Internal.ConnectedStatusChangedEvent(dbAlternate_ConnectedStatusChanged);
+            dbAlternate.DisableControlsForConnect += new LanbeLia.Controls.Internal.DisableControlsForConnectEvent(dbAlternate_DisableControlsForConnect);
 
             // Values are read by column name with ToType, so null fields become defaults instead
             // of throwing.

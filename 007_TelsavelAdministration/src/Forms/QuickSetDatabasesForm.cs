@@ -75,7 +75,7 @@ namespace Telsavel.Administration.Forms {
 			// The grid stays disabled until a connection is made and the list is loaded.
 			gridDetails.Enabled = false;
 
-			dbApp.ConnectedStatusChanged += new Controls.ConnectedStatusChangedEvent(dbApp_ConnectedStatusChanged);
+			dbApp.ConnectedStatusChanged += new LanbeLia.Controls.Internal.ConnectedStatusChangedEvent(dbApp_ConnectedStatusChanged);
 			okCancel1.OkClicked += new EventHandler(okCancel1_OkClicked);
 
 			currentServer.ReadOnly = true;
