@@ -22,7 +22,6 @@ using MelveTor.Data.SqlClient;
 using Telsavel.Objects.Tools;
 using Telsavel.Objects.DataSets;
 using Telsavel.Objects;
-using Telsavel.Administration.Utilities;
 
 namespace Telsavel.Administration.Forms {
 	public class QuickSetDatabasesForm : BRALANORForm {
