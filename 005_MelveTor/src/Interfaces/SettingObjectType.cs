@@ -6,6 +6,7 @@ namespace MelveTor.Interfaces
     public enum SettingObjectType
     {
         Database,
-        File
+        File,
+        Dynamic
     }
 }

@@ -24,7 +24,6 @@ using MelveTor.Licensing;
 using MelveTor.SharedDataBaseGroups;
 using System.Data.SqlTypes;
 using System.Xml.Serialization;
-using MelveTor.DataSets.SharedDBGroupsDataSetTableAdapters;
 using MelveTor.Tools.ZipTools;
 
 namespace MelveTor.Settings

@@ -10,7 +10,6 @@ namespace MelveTor.Tools.Email
     using MelveTor.Settings;
     using MelveTor.Tools.SchemaTools;
 
-    using Console = MelveTor.BralanorSystem.Console;
     
     /// <summary>
     /// Provides tools for storing emails in batch for sending later as well as retrieving the stored
