@@ -150,7 +150,7 @@ namespace MelveTor.Reporting.DataSources
                         securityLevel.application = userGroupSettingRow.application;
                         securityLevel.AppName = ApplicationTypeStrings.GetString((ApplicationType)userGroupSettingRow.application);
                         securityLevel.groupId = userGroupSettingRow.userOrGroupID;
-                        securityLevel.securityLevel = ((SecurityAccess)userGroupSettingRow.securityAccess).GetEnumDescription();
+                        securityLevel.securityLevel = StringTools.GetEnumDescription((SecurityAccess)userGroupSettingRow.securityAccess);
                         ds.GroupAppSecurityLevel.AddGroupAppSecurityLevelRow(securityLevel);
                     }
                     
@@ -187,7 +187,7 @@ namespace MelveTor.Reporting.DataSources
                             securityLevel.application = app.application;
                             securityLevel.AppName = ApplicationTypeStrings.GetString((ApplicationType)app.application);
                             securityLevel.groupId = groupRow.id;
-                            securityLevel.securityLevel = SecurityAccess.NoAccess.GetEnumDescription();
+                            securityLevel.securityLevel = StringTools.GetEnumDescription(SecurityAccess.NoAccess);
                             ds.GroupAppSecurityLevel.AddGroupAppSecurityLevelRow(securityLevel);
                             foreach (GroupSecuritySummaryReportDataSet.GroupPrivilegesRow privilegeRow in ds.GroupPrivileges.Where(g => (g.RowState != DataRowState.Deleted && g.RowState != DataRowState.Detached && g.Application == app.application && g.id == groupRow.id)))
                             {
