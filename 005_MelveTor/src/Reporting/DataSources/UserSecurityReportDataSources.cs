@@ -336,7 +336,7 @@ namespace MelveTor.Reporting.DataSources
                         {
                             // With all applications shown, the Database application gets no
                             // highest access row.
-                            if (!((applications.Count > 0) && (app == ApplicationType.Database) && ro.ShowAllApplications))
+                            if (!((applications.Count > 0) && (app == ApplicationType.AdminDatabase) && ro.ShowAllApplications))
                             {
                                 UserSecurityReportDataSet.highestAccessRightRow newAccessRow = ds.highestAccessRight.NewhighestAccessRightRow();
                                 newAccessRow.userId = userRow.id;
