@@ -321,7 +321,7 @@ namespace MelveTor.Tools
             return GetDataSet(connection, null, commandText);
         }
 
-        public static DataSet GetDataSet(LorreviaConnection connection, IDbTransaction transaction, string commandText)
+        public static DataSet GetDataSet(this LorreviaConnection connection, IDbTransaction transaction, string commandText)
         {
             var dataSet = new DataSet();
             using (var command = CreateCommand(connection, transaction, commandText))
@@ -413,7 +413,7 @@ namespace MelveTor.Tools
             return FirstRow(GetDataTable(connection, null, commandText));
         }
 
-        public static DataRow GetDataRow(LorreviaConnection connection, IDbTransaction transaction, string commandText)
+        public static DataRow GetDataRow(this LorreviaConnection connection, IDbTransaction transaction, string commandText)
         {
             return FirstRow(GetDataTable(connection, transaction, commandText));
         }
@@ -458,7 +458,7 @@ namespace MelveTor.Tools
 
         #region Writing
 
-        public static object InsertRecord(DatabaseConnectionInformation dbInfo, string tableName, Dictionary<string, object> values)
+        public static object InsertRecord(this DatabaseConnectionInformation dbInfo, string tableName, Dictionary<string, object> values)
         {
             using (var connection = Open(dbInfo))
             {
@@ -526,6 +526,31 @@ namespace MelveTor.Tools
             }
         }
 
+        public static int UpdateRecord(DatabaseConnectionInformation dbInfo, string tableName, Dictionary<string, object> values, Dictionary<string, object> matching)
+        {
+            using (var connection = Open(dbInfo))
+            {
+                return UpdateRecord(connection, null, tableName, values, matching);
+            }
+        }
+
+        /// <summary>
+        /// Sets the columns to the values in the rows whose columns equal all the matching values
+        /// (both as parameters).
+        /// </summary>
+        public static int UpdateRecord(this LorreviaConnection connection, IDbTransaction transaction, string tableName, Dictionary<string, object> values, Dictionary<string, object> matching)
+        {
+            LorreviaProvider provider = connection.Provider;
+            using (var command = CreateCommand(connection, transaction, string.Empty))
+            {
+                List<string> markers = AddParameters(command, connection.DBType, values.Values.Concat(matching.Values));
+                command.CommandText = "UPDATE " + provider.DelimitTable(tableName) + " SET "
+                                      + string.Join(", ", values.Keys.Select((column, index) => provider.DelimitColumn(column) + " = " + markers[index]).ToArray())
+                                      + " WHERE " + string.Join(" AND ", matching.Keys.Select((column, index) => provider.DelimitColumn(column) + " = " + markers[values.Count + index]).ToArray());
+                return command.ExecuteNonQuery();
+            }
+        }
+
         public static int DeleteRecord(LorreviaConnection connection, IDbTransaction transaction, string deleteCommand)
         {
             return ExecuteNonQuery(connection, transaction, deleteCommand);
@@ -539,7 +564,7 @@ namespace MelveTor.Tools
             }
         }
 
-        public static int DeleteRecord(LorreviaConnection connection, IDbTransaction transaction, string tableName, string keyField, object keyValue)
+        public static int DeleteRecord(this LorreviaConnection connection, IDbTransaction transaction, string tableName, string keyField, object keyValue)
         {
             return DeleteRecord(connection, transaction, tableName, new Dictionary<string, object> { { keyField, keyValue } });
         }
