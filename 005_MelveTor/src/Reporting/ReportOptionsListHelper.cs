@@ -30,7 +30,7 @@ namespace MelveTor.Reporting
             // so callers cannot tell "no profiles" from "load failed".
             try
             {
-                List<object> allOptions = LoadOptionsList(templateObjectRef, connection, transaction);
+                List<object> allOptions = LoadOptionsList((object)templateObjectRef, connection, transaction);
 
                 List<IReportOptionsList> subOptionsList = new List<IReportOptionsList>();
 
