@@ -102,5 +102,14 @@ namespace System
             }
             return previous[target.Length];
         }
+
+        /// <summary>
+        /// The value made safe inside a quoted literal of a DataTable filter expression: each
+        /// single quote doubled, e.g. O'Brien gives O''Brien.
+        /// </summary>
+        public static string Escape(this string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
     }
 }
