@@ -194,19 +194,19 @@ namespace MelveTor.Reporting.DataSources
                 {
                     settingsRow.AccessType = "Enterprise Administrator (All Rights Enabled)";
                 }
-                else if (settingsRow.securityAccess == (int)SpecifiedUserSecurityAccess.NoneNoRights)
+                else if (settingsRow.securityAccess == (int)SecurityAccess.NoAccess)
                 {
                     settingsRow.AccessType = "None (No Rights Enabled)";
                 }
-                else if (settingsRow.securityAccess == (int)SpecifiedUserSecurityAccess.Administrator)
+                else if (settingsRow.securityAccess == (int)SecurityAccess.AdministratorAccess)
                 {
                     settingsRow.AccessType = "Administrator (All Rights Enabled)";
                 }
-                else if (settingsRow.securityAccess == (int)SpecifiedUserSecurityAccess.SelectAccess)
+                else if (settingsRow.securityAccess == (int)SecurityAccess.SetAccess)
                 {
                     settingsRow.AccessType = "Select Access";
                 }
-                else if (settingsRow.securityAccess == (int)SpecifiedUserSecurityAccess.CanNotLogin)
+                else if (settingsRow.securityAccess == (int)SecurityAccess.NoLogin)
                 {
                     settingsRow.AccessType = "Can Not Login";
                 }
