@@ -5,7 +5,6 @@ using MelveTor.Data.SqlClient;
 using MelveTor.ExcelNPOI.Interfaces;
 using MelveTor.ExcelNPOI.Settings;
 using MelveTor.Tools;
-using MelveTor.Types;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;

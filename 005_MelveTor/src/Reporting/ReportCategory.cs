@@ -10,7 +10,6 @@ using Pervasive.Data.SqlClient;
 using MelveTor.Collections;
 using MelveTor.Data;
 using MelveTor.Settings;
-using MelveTor.Reporting.Attributes;
 using MelveTor.Tools;
 
 using MelveTor.Data.SqlClient;

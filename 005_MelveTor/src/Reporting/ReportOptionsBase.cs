@@ -15,7 +15,6 @@ using MelveTor.Exceptions;
 using MelveTor.Settings;
 using MelveTor.Tools;
 using MelveTor.Tools.HTMLTools;
-using MelveTor.Xml.Conversion;
 
 #endregion
 
