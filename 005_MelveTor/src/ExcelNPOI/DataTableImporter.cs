@@ -411,9 +411,9 @@ namespace MelveTor.ExcelNPOI
 
                 if (row.GetCell(primaryKeyIndex) != null)
                 {
-                    // Reading the key as a rich string expects a text cell; a numeric key cell
-                    // would fail here.
-                    primaryKeyCellValue = row.GetCell(primaryKeyIndex).RichStringCellValue.String;
+                    // The key is read as its text, so the numeric key cells the exporter writes
+                    // (42) match the record keys as strings ("42").
+                    primaryKeyCellValue = row.GetCell(primaryKeyIndex).ToString();
                 }
 
                 //Now save off the data.
