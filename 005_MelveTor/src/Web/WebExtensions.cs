@@ -1,7 +1,10 @@
 namespace MelveTor.Web
 {
     using System;
+    using System.Collections.Generic;
     using System.IO.Compression;
+    using System.Linq;
+    using System.Reflection;
     using System.Text;
 
     using MelveTor.Tools;
@@ -9,6 +12,22 @@ namespace MelveTor.Web
 
     public static class WebExtensions
     {
+        /// <summary>
+        /// The values of TSource's public fields and properties (static ones included) that are
+        /// TValues, as the closed sets of feature packs and API features list themselves.
+        /// </summary>
+        public static IEnumerable<TValue> GetProperties<TSource, TValue>(this TSource source)
+        {
+            const BindingFlags flags = BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance;
+            var fields = typeof(TSource).GetFields(flags)
+                                        .Where(field => typeof(TValue).IsAssignableFrom(field.FieldType))
+                                        .Select(field => field.GetValue(field.IsStatic ? null : (object)source));
+            var properties = typeof(TSource).GetProperties(flags)
+                                            .Where(property => typeof(TValue).IsAssignableFrom(property.PropertyType) && property.CanRead && property.GetIndexParameters().Length == 0)
+                                            .Select(property => property.GetValue(source, null));
+            return fields.Concat(properties).OfType<TValue>();
+        }
+
         public static byte[] ToBytes(this IsCommandHandlerResponse commandHandlerResponse)
         {
             byte[] buffer = null;
