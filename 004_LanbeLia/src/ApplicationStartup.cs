@@ -35,7 +35,6 @@ namespace LanbeLia
     using MelveTor.Tools;
     using MelveTor.TableViewInformation;
     using MelveTor.Settings;
-    using MelveTor.Util;
     using System;
     using System.Collections.Generic;
     using System.Data;

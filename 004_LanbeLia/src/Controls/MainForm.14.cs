@@ -4,12 +4,10 @@ using System.Linq;
 using System.Windows.Forms;
 
 using MelveTor;
-using MelveTor.Classes;
 using LanbeLia.Settings;
 using MelveTor.Settings;
 using MelveTor.Data;
 using MelveTor.Security;
-using MelveTor.Classes.Logging;
 using LanbeLia.Controls.Common;
 using LanbeLia.Data.SqlClient;
 using LanbeLia.Database;

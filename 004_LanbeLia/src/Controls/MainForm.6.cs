@@ -18,12 +18,10 @@ using MelveTor.ProgramLinking;
 using MelveTor.Security.User;
 using MelveTor.Settings;
 using MelveTor.Tools;
-using MindFusion.Diagramming.Export;
 using System.Text;
 using LanbeLia.Database;
 using LanbeLia.Controls.Common;
 using LanbeLia.Controls.Base;
-using MelveTor.Linq;
 using System.ComponentModel;
 using MelveTor.Exceptions;
 

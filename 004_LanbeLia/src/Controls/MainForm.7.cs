@@ -7,13 +7,11 @@ using System.Threading;
 using System.Windows.Forms;
 using System.IO;
 using System.Timers;
-using MindFusion.Diagramming;
 using SharpBITS.Base;
 
 using MelveTor;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;
-using MelveTor.ReportWriting;
 using MelveTor.ProgramLinking;
 using MelveTor.Security;
 using MelveTor.Settings;

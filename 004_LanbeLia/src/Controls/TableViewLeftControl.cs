@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using MelveTor;
-using MelveTor.Preference;
 
 namespace LanbeLia.Controls
 {

@@ -11,8 +11,6 @@ using LanbeLia.UserInterface;
 using MelveTor;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;
-using MelveTor.License;
-using MelveTor.Network;
 using MelveTor.ProgramLinking;
 using MelveTor.Security.User;
 using MelveTor.Settings;

@@ -13,10 +13,8 @@ using MelveTor;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;
 using MelveTor.Security;
-using MelveTor.Security.SQL;
 using MelveTor.Threading;
 using MelveTor.Tools;
-using MelveTor.Tools.Logs.FileLogging;
 using System.Management;
 using System.Data.Common;
 

@@ -12,7 +12,6 @@ using LanbeLia.Tools;
 using MelveTor;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;
-using MelveTor.Core;
 using MelveTor.Security;
 using MelveTor.Settings;
 using MelveTor.Tools;

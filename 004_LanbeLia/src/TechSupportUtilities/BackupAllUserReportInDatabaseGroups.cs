@@ -13,7 +13,6 @@ using LanbeLia.Reporting.Other;
 using LanbeLia.Tools;
 using MelveTor;
 using MelveTor.Data.SqlClient;
-using MelveTor.PhysicalDatabase;
 using MelveTor.Tools;
 using MelveTor.Tools.ZipTools;
 using MelveTor.Settings;

@@ -10,7 +10,6 @@ using MelveTor.DataSets;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;
 using MelveTor.SharedDataBaseGroups;
-using MelveTor.Common;
 
 namespace LanbeLia.TechSupportUtilities
 {

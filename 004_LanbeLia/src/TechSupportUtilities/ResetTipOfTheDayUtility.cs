@@ -7,7 +7,6 @@ using MelveTor.Data.SqlClient;
 using MelveTor.Tools;
 using LanbeLia.Tools;
 using MelveTor.Data;
-using MelveTor.Common;
 
 
 namespace LanbeLia.TechSupportUtilities

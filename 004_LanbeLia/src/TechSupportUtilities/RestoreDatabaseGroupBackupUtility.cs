@@ -3,7 +3,6 @@ using LanbeLia.Settings;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;
 using MelveTor;
-using MelveTor.Common;
 using LanbeLia.TechSupportUtilities.TechSupportUtilityForms;
 
 namespace LanbeLia.TechSupportUtilities

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using LanbeLia.Settings;
 using LanbeLia.UserInterface;
-using MelveTor.Common;
 
 namespace LanbeLia.TechSupportUtilities
 {

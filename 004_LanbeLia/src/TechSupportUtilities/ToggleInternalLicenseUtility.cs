@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using LanbeLia.Settings;
 using LanbeLia.UserInterface;
 using MelveTor;
-using MelveTor.Common;
 
 namespace LanbeLia.TechSupportUtilities
 {

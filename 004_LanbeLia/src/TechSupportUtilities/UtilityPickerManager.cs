@@ -8,7 +8,6 @@ using LanbeLia.Settings;
 using MelveTor.Security.User;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;
-using MelveTor.Internationalization;
 
 namespace LanbeLia.TechSupportUtilities
 {

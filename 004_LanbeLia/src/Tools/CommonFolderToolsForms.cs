@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using MelveTor;
 using MelveTor.Settings;
-using MelveTor.Misc;
 using System.DirectoryServices;
 using System.Windows.Forms;
 using MelveTor.Data.SqlClient;
@@ -12,7 +11,6 @@ using MelveTor.Tools;
 using System.Data;
 using LanbeLia.Settings;
 using System.IO;
-using MelveTor.Configuration;
 using System.Reflection;
 using MelveTor.Data.Auditing;
 

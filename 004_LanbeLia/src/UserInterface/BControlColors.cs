@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using User = MelveTor.Security.User;
-using MelveTor.Settings.Startup;
 using LanbeLia.Settings;
 
 namespace LanbeLia.UserInterface

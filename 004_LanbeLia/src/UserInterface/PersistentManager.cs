@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using MelveTor.Interfaces;
 using System.Windows.Forms;
-using MelveTor.Data.Lorrevia;
 using LanbeLia.Dialog.Common;
 using LanbeLia.Tools;
 using MelveTor.Data.SqlClient;
@@ -12,7 +11,6 @@ using System.Data;
 using MelveTor.Data.Auditing;
 using MelveTor.Security.User;
 using LanbeLia.Settings;
-using MelveTor.PersistentManagement;
 
 namespace LanbeLia.UserInterface
 {

@@ -29,7 +29,6 @@ using System.Transactions;
 using MelveTor.Tools.Email;
 using MelveTor.Reporting;
 using MelveTor.Licensing;
-using MelveTor.Tools.Email.BatchEmail;
 
 namespace LanbeLia.WorkFlow
 {

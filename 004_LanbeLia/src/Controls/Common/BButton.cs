@@ -7,10 +7,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Security.Principal;
 
-using MelveTor.ClientServer;
 using MelveTor.Security.User;
 using MelveTor.RecordManagement;
-using MelveTor.ObjectBase;
 
 using LanbeLia.Dialog.Base;
 using LanbeLia.Security;
@@ -20,8 +18,6 @@ using LanbeLia.Interfaces;
 using MelveTor.Tools;
 
 using System.Data.Common;
-using MindFusion.Diagramming.WinForms;
-using MindFusion.Diagramming;
 using System.Drawing;
 
 

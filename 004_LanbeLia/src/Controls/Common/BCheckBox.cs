@@ -12,7 +12,6 @@ using LanbeLia.Tools.Drawing;
 using LanbeLia.UserInterface;
 using LanbeLia.Interfaces;
 
-using MelveTor.Delegates;
 using MelveTor.Security.User;
 using MelveTor.Tools;
 

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Data;
 using System.Runtime.InteropServices;
-using MelveTor.Databases;
 using MelveTor.Tools;
 using LanbeLia.Interfaces;
 using LanbeLia.Dialog.Base;

@@ -4,7 +4,6 @@ using LanbeLia.Settings;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;
 using MelveTor;
-using MelveTor.Interfaces.Logging;
 using System;
 using System.Data;
 using System.Drawing;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using MelveTor.Database;
 using System.Drawing;
 using LanbeLia.UserInterface;
 using LanbeLia.Interfaces;
@@ -12,9 +11,7 @@ using LanbeLia.Tools;
 using LanbeLia.Dialog.Base;
 using System.ComponentModel;
 using System.Drawing.Design;
-using MelveTor.ValidationRules;
 using System.ComponentModel.DataAnnotations;
-using MelveTor.ValidationRules.Attributes;
 using LanbeLia.Security;
 using MelveTor.Interfaces.ControlInterfaces;
 

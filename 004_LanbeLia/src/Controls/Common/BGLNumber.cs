@@ -12,7 +12,6 @@ using MelveTor.Data;
 using MelveTor.Data.SqlClient;
 using MelveTor.ProgramLinking;
 using MelveTor.Security.GLSecurity;
-using MelveTor.Settings.Exceptions;
 using MelveTor.Settings.Formats;
 using MelveTor.TableViewInformation;
 using MelveTor.Tools;

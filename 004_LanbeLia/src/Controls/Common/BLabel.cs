@@ -13,7 +13,6 @@ using LanbeLia.Controls.Internal;
 using LanbeLia.UserInterface;
 using MelveTor.Tools;
 using LanbeLia.Interfaces;
-using MelveTor.Tools.CSharpTools;
 using LanbeLia.Tools;
 using MelveTor.Interfaces.ControlInterfaces;
 

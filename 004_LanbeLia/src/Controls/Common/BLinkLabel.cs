@@ -8,7 +8,6 @@ using LanbeLia.UserInterface;
 using MelveTor.Tools;
 using LanbeLia.Interfaces;
 using MelveTor.Interfaces.ControlInterfaces;
-using MelveTor.Tools.CSharpTools;
 
 namespace LanbeLia.Controls.Common
 {

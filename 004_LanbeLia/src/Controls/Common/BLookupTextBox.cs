@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using LanbeLia.Controls.Internal;
 using System.ComponentModel;
-using MelveTor.Tools.CSharpTools;
 using LanbeLia.UserInterface;
 namespace LanbeLia.Controls.Common {
     /// <summary>

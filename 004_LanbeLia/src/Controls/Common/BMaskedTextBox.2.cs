@@ -8,7 +8,6 @@ using LanbeLia.UserInterface;
 using System.Data.SqlTypes;
 using LanbeLia.Controls.Common;
 using MelveTor.Tools;
-using MelveTor.ExportTools.XML;
 
 namespace LanbeLia.Controls.Common
 {

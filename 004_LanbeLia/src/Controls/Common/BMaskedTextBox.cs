@@ -14,12 +14,9 @@ using LanbeLia.Tools;
 using LanbeLia.UserInterface;
 
 using MelveTor;
-using MelveTor.DataAccess;
-using MelveTor.Extensions;
 using MelveTor.Interfaces.ControlInterfaces;
 using MelveTor.RecordManagement;
 using MelveTor.Security.User;
-using MelveTor.Utilities;
 
 
 namespace LanbeLia.Controls.Common

@@ -4,14 +4,11 @@ using System.Data;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using MelveTor.Enumerations;
 using MelveTor.Tools;
 using LanbeLia.UserInterface;
 using System.Runtime.InteropServices;
-using MelveTor.Helpers;
 using LanbeLia.Controls.Internal;
 using LanbeLia.Tools;
-using MelveTor.Html;
 
 namespace LanbeLia.Controls.Common
 {

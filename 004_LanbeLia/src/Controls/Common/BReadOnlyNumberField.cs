@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using MelveTor.Enumerations;
 using MelveTor.Tools;
 using LanbeLia.UserInterface;
 using LanbeLia.Tools;

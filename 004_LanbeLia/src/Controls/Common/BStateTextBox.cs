@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;
-using MelveTor.SearchObjects;
 
 namespace LanbeLia.Controls.Common
 {

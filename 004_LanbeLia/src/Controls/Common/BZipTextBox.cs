@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;
-using MelveTor.SearchObjects;
 
 namespace LanbeLia.Controls.Common
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using MelveTor.Tools;
 using LanbeLia.Interfaces;
-using MelveTor.Prism;
 
 namespace LanbeLia.Controls.Common
 {

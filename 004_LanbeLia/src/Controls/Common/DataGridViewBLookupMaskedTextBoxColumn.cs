@@ -5,7 +5,6 @@ using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.ComponentModel;
 using MelveTor.Tools;
-using MelveTor.Prism;
 using LanbeLia.UserInterface;
 
 namespace LanbeLia.Controls.Common

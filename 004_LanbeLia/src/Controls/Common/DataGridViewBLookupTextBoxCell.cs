@@ -17,10 +17,8 @@ using MelveTor.TableViewInformation;
 using System.Windows.Forms.VisualStyles;
 using System.Threading;
 
-using MelveTor.EventArgs;
 using MelveTor.Security;
 using MelveTor;
-using MelveTor.DataConversion;
 
 namespace LanbeLia.Controls.Common
 {

@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Windows.Forms.Design;
 using System.Drawing.Design;
 using MelveTor;
-using MelveTor.Database;
 using LanbeLia.Controls;
 using LanbeLia.Controls.Internal;
 using LanbeLia.Data;

@@ -5,7 +5,6 @@ using System.Drawing;
 
 using MelveTor;
 using MelveTor.Data;
-using MelveTor.Transfers;
 using MelveTor.Data.SqlClient;
 using MelveTor.Security.User;
 using MelveTor.Tools;
@@ -13,7 +12,6 @@ using LanbeLia.Controls.Base;
 using LanbeLia.Settings;
 using System.ComponentModel;
 using LanbeLia.UserInterface;
-using MelveTor.Tools.TreeMenuLoad;
 using LanbeLia.Tools.Data;
 
 namespace LanbeLia.Controls.Common

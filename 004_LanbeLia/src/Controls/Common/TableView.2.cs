@@ -13,9 +13,7 @@ using System.Collections;
 using MelveTor;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;
-using MelveTor.Data.ReportGeneratorBase;
 using MelveTor.Tools;
-using MelveTor.Tools.IO;
 using MelveTor.TableViewInformation;
 using LanbeLia.Controls.Base;
 using LanbeLia.Controls.Internal;
@@ -24,7 +22,6 @@ using LanbeLia.Settings;
 using LanbeLia.Dialog.Internal;
 using LanbeLia.Dialog;
 using LanbeLia.Interfaces;
-using MelveTor.Tools.Security;
 
 #endregion
 

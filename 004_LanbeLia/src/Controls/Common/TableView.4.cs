@@ -24,14 +24,10 @@ using LanbeLia.UserInterface;
 using MelveTor;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;
-using MelveTor.Geographic;
-using MelveTor.Repository;
-using MelveTor.Resources;
 using MelveTor.Security.User;
 using MelveTor.TableViewInformation;
 using MelveTor.Threading;
 using MelveTor.Tools;
-using MelveTor.XtraGridPluginObjects;
 #endregion
 
 #region Namespaces

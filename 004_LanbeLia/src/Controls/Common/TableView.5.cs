@@ -9,7 +9,6 @@ using LanbeLia.Controls.Internal;
 using LanbeLia.Dialog.Common;
 using LanbeLia.Settings;
 using LanbeLia.UserInterface;
-using MelveTor.AppSecurity;
 using MelveTor.Data.SqlClient;
 using MelveTor.Security.User;
 using MelveTor.TableViewInformation;

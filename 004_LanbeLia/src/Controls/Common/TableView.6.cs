@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using System.Transactions;
 using MelveTor;
 using MelveTor.Data;
-using MelveTor.Characters;
-using MelveTor.Logging;
 using MelveTor.Data.SqlClient;
 using MelveTor.Tools;
 using MelveTor.Threading;

@@ -13,7 +13,6 @@ using MelveTor;
 using MelveTor.Data;
 using MelveTor.TableViewInformation;
 using MelveTor.Tools;
-using MelveTor.Sgt;
 namespace LanbeLia.Controls.Common
 {
     public partial class TableView : Base.BRALANORUserControl, Interfaces.IMainControl, Interfaces.IEscapeToControl, Interfaces.IThemedControl

@@ -19,12 +19,8 @@ using MelveTor.Data.SqlClient;
 using MelveTor.Tools;
 using LanbeLia.Controls.Internal;
 using MelveTor.Security.User;
-using MelveTor.TableView;
 using MelveTor.TableViewInformation;
 using MelveTor.Threading;
-using MelveTor.GIS;
-using MelveTor.BulkTools;
-using MelveTor.EventHistory;
 
 namespace LanbeLia.Controls.Common
 {

@@ -7,7 +7,6 @@ using System.IO;
 using System.Windows.Forms;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;
-using MelveTor.DataAccess;
 using Leadtools;
 using Leadtools.Codecs;
 using Leadtools.Drawing;

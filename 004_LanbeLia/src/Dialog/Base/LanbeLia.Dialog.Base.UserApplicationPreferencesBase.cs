@@ -5,16 +5,12 @@ using System.Drawing;
 using System.Data;
 using MelveTor;
 using MelveTor.Data;
-using MelveTor.Programs;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;
 using LanbeLia.Settings;
 using MelveTor.ProgramLinking;
 using MelveTor.Security;
 using MelveTor.Settings;
-using MelveTor.Upload;
-using MelveTor.FileSystem;
-using MelveTor.LoadSettings;
 using MelveTor.Reporting;
 
 namespace LanbeLia.Dialog.Base {

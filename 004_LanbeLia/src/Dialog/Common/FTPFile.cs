@@ -1,7 +1,6 @@
 #region Imports
 
 using MelveTor;
-using MelveTor.Content.File;
 using MelveTor.Threading;
 using MelveTor.Tools;
 using System;

@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using MelveTor;
 using MelveTor.Data;
 using MelveTor.TableViewInformation;
-using MelveTor.Security.Rules;
 
 using LanbeLia.Controls;
 using LanbeLia.Data;

@@ -12,7 +12,6 @@ using MelveTor.Data;
 using MelveTor.DataSets;
 using MelveTor.Data.SqlClient;
 using MelveTor.Interfaces;
-using MelveTor.Objects;
 using MelveTor.RecordManagement;
 using MelveTor.Tools;
 using MelveTor.Validation;

@@ -16,7 +16,6 @@ using MelveTor.DataSets;
 using MelveTor.Data.Auditing;
 using MelveTor.Data.SqlClient;
 using MelveTor.Interfaces;
-using MelveTor.Objects;
 using MelveTor.RecordManagement;
 using MelveTor.Tools;
 using MelveTor.Validation;

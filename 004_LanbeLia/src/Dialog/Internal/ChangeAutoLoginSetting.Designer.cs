@@ -11,8 +11,6 @@ using MelveTor.Tools;
 using MelveTor.Tools.ActiveDirectory;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;
-using MelveTor.Data.AccessClient;
-using MelveTor.Data.OracleClient;
 
 namespace LanbeLia.Dialog.Internal
 {

@@ -7,7 +7,6 @@ using LanbeLia.Controls;
 using LanbeLia.Tools;
 using MelveTor.Licensing;
 using LanbeLia.Settings;
-using MelveTor.Utility;
 
 namespace LanbeLia.Dialog.Internal
 {

@@ -7,7 +7,6 @@ using LanbeLia.Controls;
 using LanbeLia.Dialog.Base;
 using LanbeLia.UserInterface;
 using LanbeLia.Controls.Common;
-using MelveTor.Utility;
 using LanbeLia.Tools;
 using MelveTor.Security;
 

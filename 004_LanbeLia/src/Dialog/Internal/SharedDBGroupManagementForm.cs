@@ -17,7 +17,6 @@ using MelveTor.Data;
 using MelveTor.Data.Auditing;
 using MelveTor.Data.SqlClient;
 using MelveTor.DataSets;
-using MelveTor.ErrorCodes;
 using MelveTor.ProgramLinking;
 using MelveTor.Security;
 using MelveTor.SharedDataBaseGroups;

@@ -14,7 +14,6 @@ using LanbeLia.Reporting.Forms;
 using LanbeLia.Settings;
 using LanbeLia.UserInterface;
 using System.Data;
-using MelveTor.Dictionaries;
 using MelveTor.Exceptions;
 using LanbeLia.Tools.Data;
 using MelveTor.Reporting;

@@ -4,11 +4,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using MelveTor.Tools;
-using MelveTor.Enumerations;
 using MelveTor.Data;
 using MelveTor.Settings;
 using MelveTor.Data.SqlClient;
-using MelveTor.Data.MsAccess;
 
 using LanbeLia.Dialog.Base;
 using LanbeLia.UserInterface;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Data;
-using MelveTor.Enumerations;
 using MelveTor.Reporting;
 using MelveTor.Security;
 using MelveTor.TableViewInformation;

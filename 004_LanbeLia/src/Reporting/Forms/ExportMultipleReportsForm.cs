@@ -12,7 +12,6 @@ using System.IO;
 using LanbeLia.Settings;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;
-using MelveTor.Tools.BtFormat;
 
 namespace LanbeLia.Reporting.Forms
 {

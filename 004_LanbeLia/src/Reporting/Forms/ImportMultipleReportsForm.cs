@@ -1,7 +1,6 @@
 using MelveTor;
 using MelveTor.Data.SqlClient;
 using MelveTor.Tools;
-using MelveTor.Tools.IO;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -12,7 +11,6 @@ using System.IO;
 using LanbeLia.Settings;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;
-using MelveTor.Tools.BtFormat;
 using MelveTor.Reporting;
 
 namespace LanbeLia.Reporting.Forms

@@ -13,7 +13,6 @@ using LanbeLia.UserInterface;
 using LanbeLia.Tools;
 using LanbeLia.Reporting.Other;
 using System.Text;
-using MelveTor.Licensing.Access;
 using MelveTor.Tools.ActiveDirectory;
 using LanbeLia.Controls.Common;
 

@@ -31,7 +31,6 @@ using MelveTor.Settings;
 using MelveTor.Threading;
 using MelveTor.Tools;
 using MelveTor.Tools.ActiveDirectory;
-using MelveTor.Tools.Tester;
 using MelveTor.Tools.ZipTools;
 
 namespace LanbeLia.Reporting.Forms

@@ -18,7 +18,6 @@ using LanbeLia.UserInterface;
 using MelveTor;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;
-using MelveTor.Data.Utility;
 using MelveTor.DataSets;
 using MelveTor.ProgramLinking;
 using MelveTor.Tools;

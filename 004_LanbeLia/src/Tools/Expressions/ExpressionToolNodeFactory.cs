@@ -1,6 +1,5 @@
 using MelveTor.Tools.Expressions.ExpressionTools;
 using MelveTor.Tools.Expressions.ExpressionTools.Math;
-using MelveTor.Tools.Expressions.ExpressionTools.Operators;
 using System.Windows.Forms;
 
 namespace LanbeLia.Tools.Expressions

@@ -13,7 +13,6 @@ using LanbeLia.Security;
 using LanbeLia.Settings;
 using LanbeLia.UserInterface;
 using MelveTor;
-using MelveTor.Communication;
 using MelveTor.Data;
 using MelveTor.Data.Auditing;
 using MelveTor.Data.SqlClient;

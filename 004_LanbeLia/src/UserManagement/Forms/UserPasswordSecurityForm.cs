@@ -12,8 +12,6 @@ using MelveTor;
 using MelveTor.BusinessObjects;
 using MelveTor.Data;
 using MelveTor.Interfaces;
-using MelveTor.Session;
-using MelveTor.BusinessObjects.Events;
 
 namespace LanbeLia.UserManagement.Forms
 {

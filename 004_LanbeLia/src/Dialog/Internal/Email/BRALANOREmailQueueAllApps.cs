@@ -13,8 +13,6 @@ using MelveTor.Data;
 using MelveTor.Data.SqlClient;
 using MelveTor.Tools;
 using MelveTor.Tools.Email;
-using MelveTor.Tools.Logon;
-using MelveTor.Data.MetaData;
 using MelveTor.Threading;
 using BDataGridViewReadOnly = LanbeLia.Controls.Common.BDataGridViewReadOnly;
 
