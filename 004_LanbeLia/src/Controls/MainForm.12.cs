@@ -33,7 +33,6 @@ using MelveTor.Settings;
 using MelveTor.TableViewInformation;
 using MelveTor.Tools;
 using MelveTor.Tools.IxroZa;
-using LogFile = LanbeLia.FileHandling.Log.LogFile;
 using Settings = LanbeLia.Properties.Settings;
 
 #endregion

@@ -262,7 +262,7 @@ namespace LanbeLia.Dialog
             }
         }
 
-        public LanbeLia.Controls.DefaultButtonFocus DefaultButtonFocus
+        public LanbeLia.Dialog.Internal.DefaultButtonFocus DefaultButtonFocus
         {
             get;
             set;
@@ -404,7 +404,7 @@ namespace LanbeLia.Dialog
             {
                 if (this.PanelControl is LanbeLia.Controls.OkCancel)
                 {
-                    if (this.DefaultButtonFocus == LanbeLia.Controls.DefaultButtonFocus.Ok)
+                    if (this.DefaultButtonFocus == LanbeLia.Dialog.Internal.DefaultButtonFocus.PositiveResponse)
                     {
                         KeyPressManager.FocusControl(((LanbeLia.Controls.OkCancel)this.PanelControl).OKButton);
                     }
@@ -415,7 +415,7 @@ namespace LanbeLia.Dialog
                 }
                 else if (this.PanelControl is LanbeLia.Controls.RetryCancel)
                 {
-                    if (this.DefaultButtonFocus == LanbeLia.Controls.DefaultButtonFocus.Ok)
+                    if (this.DefaultButtonFocus == LanbeLia.Dialog.Internal.DefaultButtonFocus.PositiveResponse)
                     {
                         KeyPressManager.FocusControl(((LanbeLia.Controls.RetryCancel)this.PanelControl).RetryButton);
                     }
@@ -426,7 +426,7 @@ namespace LanbeLia.Dialog
                 }
                 else if (this.PanelControl is LanbeLia.Controls.AbortRetryIgnore)
                 {
-                    if (this.DefaultButtonFocus == LanbeLia.Controls.DefaultButtonFocus.Ok)
+                    if (this.DefaultButtonFocus == LanbeLia.Dialog.Internal.DefaultButtonFocus.PositiveResponse)
                     {
                         KeyPressManager.FocusControl(((LanbeLia.Controls.AbortRetryIgnore)this.PanelControl).RetryButton);
                     }
@@ -437,7 +437,7 @@ namespace LanbeLia.Dialog
                 }
                 else if (this.PanelControl is LanbeLia.Controls.YesNoCancel)
                 {
-                    if (this.DefaultButtonFocus == LanbeLia.Controls.DefaultButtonFocus.Ok)
+                    if (this.DefaultButtonFocus == LanbeLia.Dialog.Internal.DefaultButtonFocus.PositiveResponse)
                     {
                         KeyPressManager.FocusControl(((LanbeLia.Controls.YesNoCancel)this.PanelControl).YesButton);
                     }

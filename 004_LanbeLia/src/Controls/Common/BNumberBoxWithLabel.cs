@@ -8,7 +8,7 @@ namespace LanbeLia.Controls.Common
     /// Label and number box in a one-row table. The base class gets the box as its edit control and
     /// bLabel1 as its label.
     /// </summary>
-    public class BNumberBoxWithLabel : LanbeLia.Controls.Internal.BBindableControlBase
+    public class BNumberBoxWithLabel : LanbeLia.Controls.Common.BBindableControlBase
     {
         public override Control EditControl
         {
@@ -18,7 +18,7 @@ namespace LanbeLia.Controls.Common
 	        }	        
         }
 
-        public override LanbeLia.Controls.Internal.BLabel AssociatedLabel
+        public override LanbeLia.Controls.Common.BLabel AssociatedLabel
         {
 	        get
             {
@@ -101,7 +101,7 @@ namespace LanbeLia.Controls.Common
         private void InitializeComponent()
         {
             this.bTableLayoutPanel1 = new LanbeLia.Controls.Common.BTableLayoutPanel();
-            this.bLabel1 = new LanbeLia.Controls.Internal.BLabel();
+            this.bLabel1 = new LanbeLia.Controls.Common.BLabel();
             this.bNumberBox1 = new LanbeLia.Controls.Common.BNumberBox();
             this.bTableLayoutPanel1.SuspendLayout();
             this.SuspendLayout();
@@ -193,7 +193,7 @@ namespace LanbeLia.Controls.Common
         #endregion
 
         private BTableLayoutPanel bTableLayoutPanel1;
-        private LanbeLia.Controls.Internal.BLabel bLabel1;
+        private LanbeLia.Controls.Common.BLabel bLabel1;
         private BNumberBox bNumberBox1;
     }
 }

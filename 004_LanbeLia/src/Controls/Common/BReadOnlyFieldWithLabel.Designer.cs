@@ -51,7 +51,7 @@ namespace LanbeLia.Controls.Common
         private void InitializeComponent()
         {
             this.bTableLayoutPanel1 = new LanbeLia.Controls.Base.BTableLayoutPanel();
-            this.bLabel1 = new LanbeLia.Controls.Base.BLabel();
+            this.bLabel1 = new LanbeLia.Controls.Common.BLabel();
             this.bReadOnlyField1 = new LanbeLia.Controls.Common.BReadOnlyField();
             this.bTableLayoutPanel1.SuspendLayout();
             this.SuspendLayout();

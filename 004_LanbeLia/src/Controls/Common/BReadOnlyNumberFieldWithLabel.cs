@@ -7,7 +7,7 @@ namespace LanbeLia.Controls.Common
     /// Label and read-only number field in a one-row table. The base class gets the field as its
     /// edit control and bLabel1 as its label.
     /// </summary>
-    public class BReadOnlyNumberFieldWithLabel : LanbeLia.Controls.Internal.BBindableControlBase
+    public class BReadOnlyNumberFieldWithLabel : LanbeLia.Controls.Common.BBindableControlBase
     {
         public override Control EditControl
         {
@@ -17,7 +17,7 @@ namespace LanbeLia.Controls.Common
             }
         }
 
-        public override LanbeLia.Controls.Internal.BLabel AssociatedLabel
+        public override LanbeLia.Controls.Common.BLabel AssociatedLabel
         {
             get
             {
@@ -94,7 +94,7 @@ namespace LanbeLia.Controls.Common
         {
             this.components = new System.ComponentModel.Container();
             this.bTableLayoutPanel1 = new LanbeLia.Controls.Common.BTableLayoutPanel();
-            this.bLabel1 = new LanbeLia.Controls.Internal.BLabel();
+            this.bLabel1 = new LanbeLia.Controls.Common.BLabel();
             this.bReadOnlyNumberField1 = new LanbeLia.Controls.Common.BReadOnlyNumberField();
             this.bTableLayoutPanel1.SuspendLayout();
             this.SuspendLayout();
@@ -171,7 +171,7 @@ namespace LanbeLia.Controls.Common
         #endregion
 
         private BTableLayoutPanel bTableLayoutPanel1;
-        private LanbeLia.Controls.Internal.BLabel bLabel1;
+        private LanbeLia.Controls.Common.BLabel bLabel1;
         private BReadOnlyNumberField bReadOnlyNumberField1;
     }
 }

@@ -31,7 +31,7 @@ namespace LanbeLia.Controls.Common
         private void InitializeComponent()
         {
             this.bTableLayoutPanel1 = new LanbeLia.Controls.Base.BTableLayoutPanel();
-            this.bLabel1 = new LanbeLia.Controls.Base.BLabel();
+            this.bLabel1 = new LanbeLia.Controls.Common.BLabel();
             this.bTimeTextBox1 = new LanbeLia.Controls.Common.BTimeTextBox();
             this.bTableLayoutPanel1.SuspendLayout();
             this.SuspendLayout();

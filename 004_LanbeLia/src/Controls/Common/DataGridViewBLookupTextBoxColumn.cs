@@ -400,7 +400,7 @@ namespace LanbeLia.Controls.Common
         /// <summary>
         /// The edit control type defaults to BLookupTextBox and is kept in the field below.
         /// </summary>
-        [DefaultValue(typeof(LanbeLia.Controls.BLookupTextBox))]
+        [DefaultValue(typeof(LanbeLia.Controls.Common.BLookupTextBox))]
         public Type EditControlType
         {
             get { return _EditControlType; }
@@ -423,7 +423,7 @@ namespace LanbeLia.Controls.Common
                 _EditControlType = value;
             }
         }
-        private Type _EditControlType = typeof(LanbeLia.Controls.BLookupTextBox);
+        private Type _EditControlType = typeof(LanbeLia.Controls.Common.BLookupTextBox);
 
         InitializeEditingControlEvent _InitializeControl;
         [DefaultValue(null)]

@@ -29,7 +29,7 @@ namespace LanbeLia.Controls.Common
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MarqueeProgress));
-            this.groupPanel1 = new LanbeLia.Controls.Common.GroupPanel();
+            this.groupPanel1 = new LanbeLia.Controls.GroupPanel();
             this.label1 = new LanbeLia.Controls.Common.BLabel();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.groupPanel1.SuspendLayout();
@@ -91,7 +91,7 @@ namespace LanbeLia.Controls.Common
 
         #endregion
 
-        private LanbeLia.Controls.Common.GroupPanel groupPanel1;
+        private LanbeLia.Controls.GroupPanel groupPanel1;
         private LanbeLia.Controls.Common.BLabel label1;
         private System.Windows.Forms.PictureBox pictureBox1;
     }

@@ -212,7 +212,7 @@ namespace LanbeLia.Reporting.Forms
             
             this.reportName.Width = this.lvUserReports.Width - 25;
             
-            this.tbOldProgramFolder.FileDirectorySelected += new Controls.Common.FileDirectorySelectedEventHandler(this.tbOldProgramFolder_FileDirectorySelected);
+            this.tbOldProgramFolder.FileDirectorySelected += new LanbeLia.Controls.Common.FileDirectorySelectedEventHandler(this.tbOldProgramFolder_FileDirectorySelected);
             this.gpFilesToImport.Enabled = false;
             // Manual selection is set last so it is the starting choice. The folder handler
             // switches to the detected list when it finds reports.
@@ -238,8 +238,8 @@ namespace LanbeLia.Reporting.Forms
                 // OnClosing rejects such a name, so in manual mode it must be replaced by a file
                 // before OK.
                 this.tbFileName.Text = OldProgramLocation;
-                Controls.Common.FileDirectorySelectedEventArgs fileDirectorySelectedEventArgsDummy =
-                    new Controls.Common.FileDirectorySelectedEventArgs(tbOldProgramFolder.EditControl.Text);
+                LanbeLia.Controls.Common.FileDirectorySelectedEventArgs fileDirectorySelectedEventArgsDummy =
+                    new LanbeLia.Controls.Common.FileDirectorySelectedEventArgs(tbOldProgramFolder.EditControl.Text);
                 tbOldProgramFolder_FileDirectorySelected(fileDirectorySelectedEventArgsDummy);
             }
         }
@@ -268,7 +268,7 @@ namespace LanbeLia.Reporting.Forms
 		/// report dat file directly in the folder, and otherwise reports an error. It then reads
 		/// the report list from that dat file. Every failure path sets Cancel and returns.
 		/// </summary>
-		private void tbOldProgramFolder_FileDirectorySelected(Controls.Common.FileDirectorySelectedEventArgs e)
+		private void tbOldProgramFolder_FileDirectorySelected(LanbeLia.Controls.Common.FileDirectorySelectedEventArgs e)
 		{
 			string initialFolder = e.SelectedFilePath;
 			if (string.IsNullOrEmpty(initialFolder))

@@ -19,7 +19,7 @@ namespace LanbeLia.Reporting.Forms
 		private LanbeLia.Controls.GroupPanel groupPanel1;
 		private System.Windows.Forms.RichTextBox rtbResults;
 		private LanbeLia.Controls.Common.BButton bButton1;
-		private Controls.BevelLine bevelLine1;
+		private LanbeLia.Controls.BevelLine bevelLine1;
 
 		public ImportFPCFileSuccessWithWarningsForm(string text)
 		{

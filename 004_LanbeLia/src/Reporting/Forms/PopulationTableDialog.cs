@@ -67,7 +67,7 @@ namespace LanbeLia.Reporting.Forms {
 			// so each gets its own Click, forwarded through splitButton_Click.
 			foreach (ToolStripItem tsi in toolStrip.Items) {
 				if (tsi is LanbeLia.Controls.Common.BToolStripSplitButton) {
-					LanbeLia.Controls.Common.BToolStripSplitButton tsSplitburron = tsi as Controls.Common.BToolStripSplitButton;
+					LanbeLia.Controls.Common.BToolStripSplitButton tsSplitburron = tsi as LanbeLia.Controls.Common.BToolStripSplitButton;
 					foreach (ToolStripItem item in tsSplitburron.DropDownItems) {
 						item.Click += new EventHandler(splitButton_Click);
 					}
@@ -99,7 +99,7 @@ namespace LanbeLia.Reporting.Forms {
 			if (populationTableView != null) {
 				Boolean clickOperation = true;
 				if (e.ClickedItem is LanbeLia.Controls.Common.BToolStripSplitButton) {
-					LanbeLia.Controls.Common.BToolStripSplitButton tsSplitburron = e.ClickedItem as Controls.Common.BToolStripSplitButton;
+					LanbeLia.Controls.Common.BToolStripSplitButton tsSplitburron = e.ClickedItem as LanbeLia.Controls.Common.BToolStripSplitButton;
 					// A press on the drop-down arrow only opens the list and runs no action.
 					if (tsSplitburron.DropDownButtonPressed) {
 						clickOperation = false;

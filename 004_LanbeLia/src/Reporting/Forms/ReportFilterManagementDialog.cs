@@ -184,7 +184,7 @@ namespace LanbeLia.Reporting.Forms
                 // The picker is bound to the same table the caller passed in. Its rows must carry
                 // "name" and "filtersXMLData" columns, which are read back later.
                 this.picker.SetDataTable(tableFilters);
-                this.picker.SelectionChanged += new Controls.Common.OnSelectionChanged(picker_SelectionChanged);
+                this.picker.SelectionChanged += new LanbeLia.Controls.Common.OnSelectionChanged(picker_SelectionChanged);
                 this.picker.Visible = true;
                 this.listFilters.Visible = false;
             }

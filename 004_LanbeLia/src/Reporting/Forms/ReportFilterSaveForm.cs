@@ -63,9 +63,9 @@ namespace LanbeLia.Reporting.Forms
 		private LanbeLia.Controls.Common.BRadioButton rbExisting;
 		private LanbeLia.Controls.Common.BRadioButton rbNew;
 		private LanbeLia.Controls.Common.BTextBox tbNewQueryName;
-		private Controls.Common.BLabel bLabel1;
-		private Controls.Common.BWinGroupBox bWinGroupBox1;
-		private Controls.Common.BWinGroupBox bWinGroupBox2;
+		private LanbeLia.Controls.Common.BLabel bLabel1;
+		private LanbeLia.Controls.Common.BWinGroupBox bWinGroupBox1;
+		private LanbeLia.Controls.Common.BWinGroupBox bWinGroupBox2;
 
 		public ReportFilterSaveForm(ReportFilterManager reportFilterManager, IReportView reportView, DataTable tableFilters, string prevValue)
 		{
