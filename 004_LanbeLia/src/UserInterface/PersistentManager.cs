@@ -11,6 +11,7 @@ using System.Data;
 using MelveTor.Data.Auditing;
 using MelveTor.Security.User;
 using LanbeLia.Settings;
+using MelveTor.PersistentManagement;
 
 namespace LanbeLia.UserInterface
 {

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using MelveTor;
 using MelveTor.Data.SqlClient;
 using MelveTor.Data.Auditing;
+using MelveTor.PersistentManagement;
 using MelveTor.Interfaces;
 using LanbeLia.UserInterface;
 using LanbeLia.Controls.Common;
