@@ -38,7 +38,21 @@ namespace Telsavel.Objects.Tests
         public string DllLocation { get; } = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         public TelsavelServer Server { get; }
         public ErrorCode StartResult { get; }
-        public TelsavelServiceClient Client { get; }
+        private readonly NetTcpBinding clientBinding;
+
+        /// <summary>
+        /// A new client for each call: under Mono a streamed net.tcp channel serves one call.
+        /// </summary>
+        public TelsavelServiceClient Client
+        {
+            get
+            {
+                var client = new TelsavelServiceClient(clientBinding, new EndpointAddress(new Uri("net.tcp://127.0.0.1:" + Port), EndpointIdentity.CreateDnsIdentity("TELSAVEL")));
+                client.ClientCredentials.ClientCertificate.Certificate = Certificate;
+                client.ClientCredentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.None;
+                return client;
+            }
+        }
         public X509Certificate2 Certificate { get; }
 
         public TelsavelHostFixture()
@@ -69,11 +83,8 @@ namespace Telsavel.Objects.Tests
 
             // The server's binding as written (net.tcp, transport security with a client
             // certificate); the client side streams its calls.
-            var binding = new NetTcpBinding(SecurityMode.Transport) { TransferMode = TransferMode.Streamed, MaxReceivedMessageSize = int.MaxValue };
-            binding.Security.Transport.ClientCredentialType = TcpClientCredentialType.Certificate;
-            Client = new TelsavelServiceClient(binding, new EndpointAddress(new Uri("net.tcp://127.0.0.1:" + Port), EndpointIdentity.CreateDnsIdentity("TELSAVEL")));
-            Client.ClientCredentials.ClientCertificate.Certificate = Certificate;
-            Client.ClientCredentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.None;
+            clientBinding = new NetTcpBinding(SecurityMode.Transport) { TransferMode = TransferMode.Streamed, MaxReceivedMessageSize = int.MaxValue };
+            clientBinding.Security.Transport.ClientCredentialType = TcpClientCredentialType.Certificate;
         }
 
         /// <summary>
@@ -142,7 +153,6 @@ namespace Telsavel.Objects.Tests
 
         public void Dispose()
         {
-            try { Client.Abort(); } catch { }
             try { Server.Stop(); } catch { }
             Registry.LocalMachine.DeleteSubKeyTree(ServiceKey, false);
             File.Delete(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE);
