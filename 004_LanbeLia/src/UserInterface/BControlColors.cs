@@ -49,7 +49,7 @@ namespace LanbeLia.UserInterface
                     return Color.IndianRed;
                 }
 
-                var key = User.ColorHashKeys.SecuredFieldBack;
+                var key = User.ColorHashKeys.SecuredField_BackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 // Precedence rule shared by every getter below: when the startup settings call for
                 // the alternate scheme, its value replaces the user's value even if it is null. In
@@ -76,7 +76,7 @@ namespace LanbeLia.UserInterface
                     return Color.White;
                 }
 
-                var key = User.ColorHashKeys.SecuredFieldFore;
+                var key = User.ColorHashKeys.SecuredField_ForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -98,7 +98,7 @@ namespace LanbeLia.UserInterface
                     return Color.FromArgb(202, 243, 255);
                 }
 
-                var key = User.ColorHashKeys.MarkBack;
+                var key = User.ColorHashKeys.Grid_Row_MarkColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -120,7 +120,7 @@ namespace LanbeLia.UserInterface
                     return Color.Tomato;
                 }
 
-                var key = User.ColorHashKeys.MarkedBlockBack;
+                var key = User.ColorHashKeys.Grid_Row_MarkedBlockColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -142,7 +142,7 @@ namespace LanbeLia.UserInterface
                     return Color.Blue;
                 }
 
-                var key = User.ColorHashKeys.MarkedBlockFore;
+                var key = User.ColorHashKeys.Grid_Row_MarkedBlockForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -164,7 +164,7 @@ namespace LanbeLia.UserInterface
                     return Color.Tomato;
                 }
 
-                var key = User.ColorHashKeys.BlockBack;
+                var key = User.ColorHashKeys.Grid_Row_BlockColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -186,7 +186,7 @@ namespace LanbeLia.UserInterface
                     return Color.Black;
                 }
 
-                var key = User.ColorHashKeys.BlockFore;
+                var key = User.ColorHashKeys.Grid_Row_BlockForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -208,7 +208,7 @@ namespace LanbeLia.UserInterface
                     return SystemColors.ControlText;
                 }
 
-                var key = User.ColorHashKeys.LabelFore;
+                var key = User.ColorHashKeys.Label_ForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -232,7 +232,7 @@ namespace LanbeLia.UserInterface
 
                 // This reads the group-box border key, so a border colour override also changes
                 // the group-box text colour.
-                var key = User.ColorHashKeys.GroupBoxBorder;
+                var key = User.ColorHashKeys.GroupBox_ForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -254,7 +254,7 @@ namespace LanbeLia.UserInterface
                     return Color.Silver;
                 }
 
-                var key = User.ColorHashKeys.NavigatorBack;
+                var key = User.ColorHashKeys.NavigationPanel_BackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -276,7 +276,7 @@ namespace LanbeLia.UserInterface
                     return Color.Black;
                 }
 
-                var key = User.ColorHashKeys.TabPageFore;
+                var key = User.ColorHashKeys.TabPage_ForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -298,7 +298,7 @@ namespace LanbeLia.UserInterface
                     return Color.LightGray;
                 }
 
-                var key = User.ColorHashKeys.GroupPanelBack;
+                var key = User.ColorHashKeys.GroupPanel_ContentColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -320,7 +320,7 @@ namespace LanbeLia.UserInterface
                     return Color.FromArgb(125, 125, 125);
                 }
 
-                var key = User.ColorHashKeys.GroupPanelHeader;
+                var key = User.ColorHashKeys.GroupPanel_HeaderColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -342,7 +342,7 @@ namespace LanbeLia.UserInterface
                     return Color.White;
                 }
 
-                var key = User.ColorHashKeys.GroupPanelHeaderFore;
+                var key = User.ColorHashKeys.GroupPanel_HeaderTextColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -364,7 +364,7 @@ namespace LanbeLia.UserInterface
                     return Color.DimGray;
                 }
 
-                var key = User.ColorHashKeys.GroupPanelBorder;
+                var key = User.ColorHashKeys.GroupPanel_BorderColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -386,7 +386,7 @@ namespace LanbeLia.UserInterface
                     return Color.Navy;
                 }
 
-                var key = User.ColorHashKeys.ReadOnlyText;
+                var key = User.ColorHashKeys.ReadOnlyText_ForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -408,7 +408,7 @@ namespace LanbeLia.UserInterface
                     return Color.FromArgb(232, 232, 232);
                 }
 
-                var key = User.ColorHashKeys.FormBack;
+                var key = User.ColorHashKeys.Form_BackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -430,7 +430,7 @@ namespace LanbeLia.UserInterface
                     return Color.Maroon;
                 }
 
-                var key = User.ColorHashKeys.TextBoxFore;
+                var key = User.ColorHashKeys.TextBox_ForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -452,7 +452,7 @@ namespace LanbeLia.UserInterface
                     return SystemColors.Window;
                 }
 
-                var key = User.ColorHashKeys.TextBoxBack;
+                var key = User.ColorHashKeys.TextBox_BackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -479,7 +479,7 @@ namespace LanbeLia.UserInterface
                     return TextBoxForeColor;
                 }
 
-                var key = User.ColorHashKeys.RequiredTextBoxFore;
+                var key = User.ColorHashKeys.TextBox_RequiredForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -501,7 +501,7 @@ namespace LanbeLia.UserInterface
                     return Color.FromArgb(255, 224, 168);
                 }
 
-                var key = User.ColorHashKeys.RequiredTextBoxBack;
+                var key = User.ColorHashKeys.TextBox_RequiredBackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -523,7 +523,7 @@ namespace LanbeLia.UserInterface
                     return Color.Blue;
                 }
 
-                var key = User.ColorHashKeys.NumberBoxPositiveFore;
+                var key = User.ColorHashKeys.NumberField_PositiveForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -545,7 +545,7 @@ namespace LanbeLia.UserInterface
                     return Color.Red;
                 }
 
-                var key = User.ColorHashKeys.NumberBoxNegativeFore;
+                var key = User.ColorHashKeys.NumberField_NegativeForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -567,7 +567,7 @@ namespace LanbeLia.UserInterface
                     return SystemColors.Window;
                 }
 
-                var key = User.ColorHashKeys.NumberBoxBack;
+                var key = User.ColorHashKeys.NumberField_BackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -589,7 +589,7 @@ namespace LanbeLia.UserInterface
                     return Color.MediumBlue;
                 }
 
-                var key = User.ColorHashKeys.CheckBoxFore;
+                var key = User.ColorHashKeys.CheckBox_ForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -611,7 +611,7 @@ namespace LanbeLia.UserInterface
                     return Color.Green;
                 }
 
-                var key = User.ColorHashKeys.LinkLabelFore;
+                var key = User.ColorHashKeys.LinkLabel_ForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -633,7 +633,7 @@ namespace LanbeLia.UserInterface
                     return Color.MediumBlue;
                 }
 
-                var key = User.ColorHashKeys.RadioButtonFore;
+                var key = User.ColorHashKeys.RadioButton_ForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -655,7 +655,7 @@ namespace LanbeLia.UserInterface
                     return Color.Black;
                 }
 
-                var key = User.ColorHashKeys.ButtonFore;
+                var key = User.ColorHashKeys.Button_ForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -677,7 +677,7 @@ namespace LanbeLia.UserInterface
                     return Color.WhiteSmoke;
                 }
 
-                var key = User.ColorHashKeys.ButtonBack;
+                var key = User.ColorHashKeys.Button_BackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -721,7 +721,7 @@ namespace LanbeLia.UserInterface
                     return Color.Green;
                 }
 
-                var key = User.ColorHashKeys.ComboBoxFore;
+                var key = User.ColorHashKeys.DropDown_ForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -743,7 +743,7 @@ namespace LanbeLia.UserInterface
                     return SystemColors.Window;
                 }
 
-                var key = User.ColorHashKeys.ComboBoxBack;
+                var key = User.ColorHashKeys.DropDown_BackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -765,7 +765,7 @@ namespace LanbeLia.UserInterface
                     return Color.Maroon;
                 }
 
-                var key = User.ColorHashKeys.DateTextBoxFore;
+                var key = User.ColorHashKeys.DateTextBox_ForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -787,7 +787,7 @@ namespace LanbeLia.UserInterface
                     return SystemColors.Window;
                 }
 
-                var key = User.ColorHashKeys.DateTextBoxBack;
+                var key = User.ColorHashKeys.DateTextBox_BackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -809,7 +809,7 @@ namespace LanbeLia.UserInterface
                     return Color.White;
                 }
 
-                var key = User.ColorHashKeys.SelectedFore;
+                var key = User.ColorHashKeys.HighlightedField_ForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -831,7 +831,7 @@ namespace LanbeLia.UserInterface
                     return SystemColors.Highlight;
                 }
 
-                var key = User.ColorHashKeys.SelectedBack;
+                var key = User.ColorHashKeys.HighlightedField_BackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -853,7 +853,7 @@ namespace LanbeLia.UserInterface
                     return Color.White;
                 }
 
-                var key = User.ColorHashKeys.SelectedRowNonSelectedCellsGridBack;
+                var key = User.ColorHashKeys.Grid_ActiveRowNonSelectedCellBackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -878,7 +878,7 @@ namespace LanbeLia.UserInterface
                     return Color.FromArgb(235, 235, 235);
                 }
 
-                var key = User.ColorHashKeys.DisabledBack;
+                var key = User.ColorHashKeys.DisabledField_BackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -901,7 +901,7 @@ namespace LanbeLia.UserInterface
                     return Color.White;
                 }
 
-                var key = User.ColorHashKeys.DisabledFore;
+                var key = User.ColorHashKeys.DisabledField_ForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -924,7 +924,7 @@ namespace LanbeLia.UserInterface
                     return Color.FromArgb(221, 232, 247);
                 }
 
-                var key = User.ColorHashKeys.EditModeBack;
+                var key = User.ColorHashKeys.EditMode_BackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -948,7 +948,7 @@ namespace LanbeLia.UserInterface
                 }
 
                 // The key is named for frame rows, but this value is used for the grid row colour.
-                var key = User.ColorHashKeys.UnFocusedSelectedFrameRowBack;
+                var key = User.ColorHashKeys.Grid_Row_SelectedButNotFocused;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -973,7 +973,7 @@ namespace LanbeLia.UserInterface
                     return SelectedForeColor;
                 }
 
-                var key = User.ColorHashKeys.UnFocusedSelectedFrameRowFore;
+                var key = User.ColorHashKeys.Grid_Row_SelectedButNotFocusedForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -997,7 +997,7 @@ namespace LanbeLia.UserInterface
                     return Color.Silver;
                 }
 
-                var key = User.ColorHashKeys.GridBackground;
+                var key = User.ColorHashKeys.Grid_BackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -1019,7 +1019,7 @@ namespace LanbeLia.UserInterface
                     return Color.Silver;
                 }
 
-                var key = User.ColorHashKeys.GridColor;
+                var key = User.ColorHashKeys.Grid_LineColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -1041,7 +1041,7 @@ namespace LanbeLia.UserInterface
                     return Color.White;
                 }
 
-                var key = User.ColorHashKeys.GridRowBack;
+                var key = User.ColorHashKeys.Grid_Row_BackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -1063,7 +1063,7 @@ namespace LanbeLia.UserInterface
                     return Color.FromArgb(236, 245, 251);
                 }
 
-                var key = User.ColorHashKeys.GridAltRowBack;
+                var key = User.ColorHashKeys.Grid_Row_AlternatingBackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -1085,7 +1085,7 @@ namespace LanbeLia.UserInterface
                     return Color.FromArgb(207, 221, 240);
                 }
 
-                var key = User.ColorHashKeys.GridHeaderBack;
+                var key = User.ColorHashKeys.Grid_Header_BackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -1107,7 +1107,7 @@ namespace LanbeLia.UserInterface
                     return Color.Black;
                 }
 
-                var key = User.ColorHashKeys.GridHeaderFore;
+                var key = User.ColorHashKeys.Grid_Header_ForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -1132,7 +1132,7 @@ namespace LanbeLia.UserInterface
                     return DarkenColor(DisabledBackColor, 20);
                 }
 
-                var key = User.ColorHashKeys.ReadOnlyBack;
+                var key = User.ColorHashKeys.NonEditableField_BackColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {
@@ -1170,7 +1170,7 @@ namespace LanbeLia.UserInterface
                     return Color.White;
                 }
 
-                var key = User.ColorHashKeys.ReadOnlyControlFore;
+                var key = User.ColorHashKeys.NonEditableField_ForeColor;
                 Color? newColor = ApplicationGlobal.User.GetUserFieldColor(key);
                 if (ApplicationGlobal.MainForm != null && ApplicationGlobal.MainForm.Startup != null)
                 {

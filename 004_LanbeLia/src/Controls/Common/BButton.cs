@@ -747,9 +747,9 @@ namespace LanbeLia.Controls.Common
         {
             switch (type)
             {
-                case ColorHashKeys.ControlBackColor:
-                case ColorHashKeys.ControlForeColor:
-                case ColorHashKeys.SelectionBackColor:
+                case ColorHashKeys.Button_BackColor:
+                case ColorHashKeys.Button_ForeColor:
+                case ColorHashKeys.HighlightedField_BackColor:
                     PaintControl();
                     break;
             }

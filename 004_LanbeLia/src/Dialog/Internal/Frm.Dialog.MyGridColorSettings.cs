@@ -147,7 +147,7 @@ namespace LanbeLia.Dialog.Internal
             Color newColor = SelectColor(color);
 
             // set new value
-            SetColor(ColorHashKeys.Grid_BackgroundColor, newColor);
+            SetColor(ColorHashKeys.Grid_BackColor, newColor);
         }
 
 
@@ -158,7 +158,7 @@ namespace LanbeLia.Dialog.Internal
             Color newColor = SelectColor(color);
 
             // set new value
-            SetColor(ColorHashKeys.Grid_UnFocusedSelectedBackColor, newColor);
+            SetColor(ColorHashKeys.Grid_Row_SelectedButNotFocused, newColor);
         }
 
         private void btnAlternatingRow_BackColor_Click(object sender, EventArgs e)
@@ -168,7 +168,7 @@ namespace LanbeLia.Dialog.Internal
             Color newColor = SelectColor(color);
 
             // set new value
-            SetColor(ColorHashKeys.Grid_AlternatingRowBackColor, newColor);
+            SetColor(ColorHashKeys.Grid_Row_AlternatingBackColor, newColor);
         }
 
         private void btnRow_BackColor_Click(object sender, EventArgs e)
@@ -178,7 +178,7 @@ namespace LanbeLia.Dialog.Internal
             Color newColor = SelectColor(color);
 
             // set new value
-            SetColor(ColorHashKeys.Grid_RowBackColor, newColor);
+            SetColor(ColorHashKeys.Grid_Row_BackColor, newColor);
         }
 
 
@@ -189,7 +189,7 @@ namespace LanbeLia.Dialog.Internal
             Color newColor = SelectColor(color);
 
             // set new value
-            SetColor(ColorHashKeys.Grid_HeaderForeColor, newColor);
+            SetColor(ColorHashKeys.Grid_Header_ForeColor, newColor);
         }
 
         private void btnHeader_BackColor_Click(object sender, EventArgs e)
@@ -199,7 +199,7 @@ namespace LanbeLia.Dialog.Internal
             Color newColor = SelectColor(color);
 
             // set new value
-            SetColor(ColorHashKeys.Grid_HeaderBackColor, newColor);
+            SetColor(ColorHashKeys.Grid_Header_BackColor, newColor);
         }
 
 
@@ -210,7 +210,7 @@ namespace LanbeLia.Dialog.Internal
             Color newColor = SelectColor(color);
 
             // set new value
-            SetColor(ColorHashKeys.Grid_GridLineColor, newColor);
+            SetColor(ColorHashKeys.Grid_LineColor, newColor);
         }
 
         private void btnSelectedNotFocused_ForeColor_Click(object sender, EventArgs e)
@@ -220,7 +220,7 @@ namespace LanbeLia.Dialog.Internal
             Color newColor = SelectColor(color);
 
             // set new value
-            SetColor(ColorHashKeys.Grid_UnFocusedSelectedForeColor, newColor);
+            SetColor(ColorHashKeys.Grid_Row_SelectedButNotFocusedForeColor, newColor);
         }
 
         private void btnClose_Click(object sender, EventArgs e)
@@ -236,7 +236,7 @@ namespace LanbeLia.Dialog.Internal
 			Color newColor = SelectColor(color);
 
 			// set new value
-			SetColor(ColorHashKeys.Grid_MarkedBackcolor, newColor);
+			SetColor(ColorHashKeys.Grid_Row_MarkColor, newColor);
 			// The mark, block and active-row colours are shown on separate swatch labels, not on
 			// the sample grid, so refreshing the grid does not update them. They are re-read here
 			// after the value is stored.
@@ -250,7 +250,7 @@ namespace LanbeLia.Dialog.Internal
 			Color newColor = SelectColor(color);
 
 			// set new value
-			SetColor(ColorHashKeys.Grid_BlockedBackColor, newColor);
+			SetColor(ColorHashKeys.Grid_Row_BlockColor, newColor);
 			SetManualColors();
 		}
 
@@ -261,7 +261,7 @@ namespace LanbeLia.Dialog.Internal
 			Color newColor = SelectColor(color);
 
 			// set new value
-			SetColor(ColorHashKeys.Grid_MarkedBlockedBackColor, newColor);
+			SetColor(ColorHashKeys.Grid_Row_MarkedBlockColor, newColor);
 			SetManualColors();
 		}
 
@@ -272,7 +272,7 @@ namespace LanbeLia.Dialog.Internal
 			Color newColor = SelectColor(color);
 
 			// set new value
-			SetColor(ColorHashKeys.Grid_BlockedForeColor, newColor);
+			SetColor(ColorHashKeys.Grid_Row_BlockForeColor, newColor);
 			SetManualColors();
 		}
 
@@ -283,7 +283,7 @@ namespace LanbeLia.Dialog.Internal
 			Color newColor = SelectColor(color);
 
 			// set new value
-			SetColor(ColorHashKeys.Grid_MarkedBlockedForeColor, newColor);
+			SetColor(ColorHashKeys.Grid_Row_MarkedBlockForeColor, newColor);
 			SetManualColors();
 		}
         #endregion
@@ -295,7 +295,7 @@ namespace LanbeLia.Dialog.Internal
             Color newColor = SelectColor(color);
 
             // set new value
-            SetColor(ColorHashKeys.Grid_SelectRowNonSelectedCellsBackColor, newColor);
+            SetColor(ColorHashKeys.Grid_ActiveRowNonSelectedCellBackColor, newColor);
             SetManualColors();
         }
 
