@@ -543,7 +543,7 @@ namespace LanbeLia.Controls
                 //blank admin database
                 ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] = SecurityAccess.WriteRead;
                 DatabaseConnectionInformation dbLoginInformation;
-                dbLoginInformation = new DatabaseConnectionInformation(DatabaseType.MSSqlServer, ApplicationType.Unknown, hostname + @"\" + DbDefaultTools.DefaultSqlInstanceNameWithoutServer(), "master", string.Empty, string.Empty, databaseFolderLocation);
+                dbLoginInformation = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.Unknown, hostname + @"\" + DbDefaultTools.DefaultSqlInstanceNameWithoutServer(), "master", string.Empty, string.Empty, databaseFolderLocation);
 
                 DatabaseManager dbMgr = new DatabaseManager();
 
@@ -568,7 +568,7 @@ namespace LanbeLia.Controls
                 //run temporary Bank code here to allow a combine database option (until we have a actual Bank Program)
                 if (ApplicationDatabaseSettings.BankModuleIsSeperateDatabase && ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.Bank))
                 {
-                    DatabaseConnectionInformation bnkDbLoginInformation = new DatabaseConnectionInformation(DatabaseType.MSSqlServer, ApplicationType.Bank, hostname + @"\" + DbDefaultTools.DefaultSqlInstanceNameWithoutServer(), "Examples_Bank", string.Empty, string.Empty, databaseFolderLocation);
+                    DatabaseConnectionInformation bnkDbLoginInformation = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.Bank, hostname + @"\" + DbDefaultTools.DefaultSqlInstanceNameWithoutServer(), "Examples_Bank", string.Empty, string.Empty, databaseFolderLocation);
 
                     // As with the admin database, the bank demo is restored only when it does not
                     // already exist.
@@ -583,7 +583,7 @@ namespace LanbeLia.Controls
                     }
                 }
 
-                DatabaseConnectionInformation newDbLoginInformation = new DatabaseConnectionInformation(DatabaseType.MSSqlServer, ApplicationGlobal.ApplicationConstants.ApplicationType, hostname + @"\" + DbDefaultTools.DefaultSqlInstanceNameWithoutServer(), "master", string.Empty, string.Empty, databaseFolderLocation);
+                DatabaseConnectionInformation newDbLoginInformation = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationGlobal.ApplicationConstants.ApplicationType, hostname + @"\" + DbDefaultTools.DefaultSqlInstanceNameWithoutServer(), "master", string.Empty, string.Empty, databaseFolderLocation);
 
                 // delete database if it exists
                 try

@@ -508,7 +508,7 @@ namespace LanbeLia.Controls
 
             // At this point dbPath holds the folder looked up for the data server, or null or
             // empty when that lookup found nothing.
-            ApplicationGlobal.AdministrationSettings.DbInfo = new DatabaseConnectionInformation(DatabaseType.MSSQL, ApplicationType.Empire, server, "Admin", DbDefaultTools.DefaultN(), DbDefaultTools.DefaultP(), dbPath);
+            ApplicationGlobal.AdministrationSettings.DbInfo = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.Empire, server, "Admin", DbDefaultTools.DefaultN(), DbDefaultTools.DefaultP(), dbPath);
 
             // Events stay suspended while login, password, server and paths are all set, so
             // listeners never see a half-switched mix of old and new values.

@@ -728,7 +728,7 @@ namespace LanbeLia.Controls
                 Trace.WriteLineIf(MelveTorConstants.TraceStartup, "In specific logic for ApplicationDatabaseSettings.BankModuleIsSeperateDatabase");
                 string dbFolder = Settings.ApplicationGlobal.DatabaseSettings.DataFolder;
                 string dbServer = Settings.ApplicationGlobal.DatabaseSettings.DatabaseServer;
-                MelveTor.Data.DatabaseConnectionInformation bankInfo = new MelveTor.Data.DatabaseConnectionInformation(DatabaseType.Local, ApplicationType.BankManager, dbServer, "Examples_Bank", "", "", dbFolder);
+                MelveTor.Data.DatabaseConnectionInformation bankInfo = new MelveTor.Data.DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.BankManager, dbServer, "Examples_Bank", "", "", dbFolder);
                 string progShareName = Settings.ApplicationGlobal.ApplicationDatabaseSettings.CurrentSharedDBGroupName;
 
                 MelveTor.SharedDataBaseGroups.SharedDBGroupsManager sharedDBGroupsManagerObj = new MelveTor.SharedDataBaseGroups.SharedDBGroupsManager(Settings.ApplicationGlobal.DatabaseSettings.AdminConnectionInformation);

@@ -102,7 +102,7 @@ namespace LanbeLia.Database
       ApplicationGlobal.DatabaseSettings.AdminDatabaseLogin = dbcAdmin.DatabaseLogin;
       ApplicationGlobal.DatabaseSettings.AdminDatabasePassword = dbcAdmin.DatabasePassword;
       // The admin database type is always SQL Server, whatever the control shows.
-      ApplicationGlobal.DatabaseSettings.AdminDatabaseType = MelveTor.Data.SqlClient.DatabaseType.SqlServer;
+      ApplicationGlobal.DatabaseSettings.AdminDatabaseType = MelveTor.Data.SqlClient.DatabaseType.Microsoft_SQL;
       ApplicationGlobal.DatabaseSettings.AdminDatabaseName = dbcAdmin.DatabaseName;
       ApplicationGlobal.DatabaseSettings.AdminDataFolder = dbcAdmin.DataFolder;
       MelveTor.Settings.SettingsManager<LanbeLia.Settings.DatabaseSettings>.Save(ApplicationGlobal.DatabaseSettings, MiscTools.GetAllUsersDataPath() + "ProgramSettings.dat", true);

@@ -415,7 +415,7 @@ namespace LanbeLia.Database
 						zipAppInfo.SqlServerName = dbInfo.ServerName;
 						zipAppInfo.DatabaseName = databaseName;
 						zipAppInfo.DBType = dbInfo.DBType;
-						if (dbInfo.DBType == DatabaseType.SqlServer)
+						if (dbInfo.DBType == DatabaseType.Microsoft_SQL)
 						{
 							string commandText = "SELECT SERVERPROPERTY('productversion'), SERVERPROPERTY ('productlevel'), SERVERPROPERTY ('edition')";
 							var sqlVersionString = DataTools.ExecuteScalar(dbInfo, commandText);

@@ -46,7 +46,7 @@ namespace LanbeLia.Database
 		/// </summary>
 		private CopyToDatabase(string selectedDBName)
 			: base(String.Empty, string.Empty, string.Empty, string.Empty,
-			MelveTor.Data.SqlClient.DatabaseType.SQLServer, MelveTor.ApplicationType.BCM, String.Empty)
+			MelveTor.Data.SqlClient.DatabaseType.Microsoft_SQL, MelveTor.ApplicationType.BCM, String.Empty)
 		{
 			InitializeComponent();
 			this.selectedDBName = selectedDBName;

@@ -57,8 +57,8 @@ namespace LanbeLia.Database {
 
             // If either connection is not SQL Server, the result stays null, so the completed
             // handler leaves the server and size fields as the constructor set them.
-            if (ApplicationGlobal.DatabaseSettings.AdminConnectionInformation.DBType != MelveTor.Data.SqlClient.DatabaseType.SqlServer) return;
-            if (ApplicationGlobal.DatabaseSettings.ConnectionInformation.DBType != MelveTor.Data.SqlClient.DatabaseType.SqlServer) return;
+            if (ApplicationGlobal.DatabaseSettings.AdminConnectionInformation.DBType != MelveTor.Data.SqlClient.DatabaseType.Microsoft_SQL) return;
+            if (ApplicationGlobal.DatabaseSettings.ConnectionInformation.DBType != MelveTor.Data.SqlClient.DatabaseType.Microsoft_SQL) return;
 
             try {
                 using (LorreviaConnection conn = new LorreviaConnection(ApplicationGlobal.DatabaseSettings.AdminConnectionInformation)) {

@@ -161,7 +161,7 @@ namespace LanbeLia.Database
                     //
                     //  it doesn't have it, lets set to nothing
                     //
-                    dbcApplication.SetInitialValues(new DatabaseConnectionInformation(MelveTor.Data.SqlClient.DatabaseType.Server, ApplicationGlobal.ApplicationConstants.ApplicationType, "", "", "", "", ""));
+                    dbcApplication.SetInitialValues(new DatabaseConnectionInformation(MelveTor.Data.SqlClient.DatabaseType.Microsoft_SQL, ApplicationGlobal.ApplicationConstants.ApplicationType, "", "", "", "", ""));
                 }
             }
         }

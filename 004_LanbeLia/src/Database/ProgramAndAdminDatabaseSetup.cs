@@ -155,7 +155,7 @@ namespace LanbeLia.Database
 			ApplicationGlobal.DatabaseSettings.AdminDatabaseServer = dbcAdmin.DatabaseServer;
 			ApplicationGlobal.DatabaseSettings.AdminDatabaseLogin = dbcAdmin.DatabaseLogin;
 			ApplicationGlobal.DatabaseSettings.AdminDatabasePassword = dbcAdmin.DatabasePassword;
-			ApplicationGlobal.DatabaseSettings.AdminDatabaseType = DatabaseType.SQL2005;
+			ApplicationGlobal.DatabaseSettings.AdminDatabaseType = DatabaseType.Microsoft_SQL;
 			ApplicationGlobal.DatabaseSettings.AdminDatabaseName = dbcAdmin.DatabaseName;
 			ApplicationGlobal.DatabaseSettings.AdminDataFolder = dbcAdmin.DataFolder;
 
@@ -192,7 +192,7 @@ namespace LanbeLia.Database
 				}
 				else
 				{
-					dbcApplication.SetInitialValues(new DatabaseConnectionInformation(DatabaseType.SQL2005,
+					dbcApplication.SetInitialValues(new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL,
                         ApplicationGlobal.ApplicationConstants.ApplicationType, "", "", "", "", ""));
 				}
 
@@ -204,7 +204,7 @@ namespace LanbeLia.Database
 				}
 				else
 				{
-					dbcAdmin.SetInitialValues(new DatabaseConnectionInformation(DatabaseType.SQL2005, MelveTor.ApplicationType.Administration, "", "", "", "", ""));
+					dbcAdmin.SetInitialValues(new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, MelveTor.ApplicationType.Administration, "", "", "", "", ""));
 				}
 			}
 		} // SetFields()

@@ -736,7 +736,7 @@ namespace LanbeLia.Database
                         info.DatabaseName = "Uknown";
                         info.DatabaseVersionMajor = 0;
                         info.DatabaseVersionMinor = 0;
-                        info.DBType = DatabaseType.SQLServer2005;
+                        info.DBType = DatabaseType.Microsoft_SQL;
                         info.SqlServerName = "Unknown";
                         info.SqlVersion = "Unknown";
                         ret.SetAppInfo((ApplicationType)kvp.Key, info);
@@ -775,7 +775,7 @@ namespace LanbeLia.Database
                     info.DatabaseName = "Uknown";
                     info.DatabaseVersionMajor = 0;
                     info.DatabaseVersionMinor = 0;
-                    info.DBType = DatabaseType.SQLServer2005;
+                    info.DBType = DatabaseType.Microsoft_SQL;
                     info.SqlServerName = "Unknown";
                     info.SqlVersion = "Unknown";
                     ret.SetAppInfo(appType, info);
@@ -795,7 +795,7 @@ namespace LanbeLia.Database
             // Versions are read only when the archive carries a SqlVersion and the connection type
             // is SQLServer2005. Otherwise both outputs stay -1 and the method returns false, so
             // callers must not compare them.
-            if (zipAppInfo != null && !string.IsNullOrEmpty(zipAppInfo.SqlVersion) && dbInfo.DBType == DatabaseType.SQLServer2005)
+            if (zipAppInfo != null && !string.IsNullOrEmpty(zipAppInfo.SqlVersion) && dbInfo.DBType == DatabaseType.Microsoft_SQL)
             {
                 string sql = "SELECT SERVERPROPERTY('productversion'), SERVERPROPERTY ('productlevel'), SERVERPROPERTY ('edition')";
                 object result = null;

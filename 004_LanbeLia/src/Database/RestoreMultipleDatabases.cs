@@ -268,7 +268,7 @@ namespace LanbeLia.Database
                   
                   string defaultDataFolder = restoreConnInfo.DataFolder;
                 
-                  if (restoreConnInfo.DBType == DatabaseType.MSSQL)
+                  if (restoreConnInfo.DBType == DatabaseType.Microsoft_SQL)
                   { //ensure that it exists on the server
                      // For SQL Server, the data folder reported by the server replaces the
                      // configured DataFolder.

@@ -124,7 +124,7 @@ namespace LanbeLia.Settings
                 }
                 else
                 {
-                    return DatabaseType.MsSql;
+                    return DatabaseType.Microsoft_SQL;
                 }
             }
 
@@ -143,7 +143,7 @@ namespace LanbeLia.Settings
         /// yield the enum's zero value, not MsSql.
         /// </summary>
         [System.Runtime.Serialization.OptionalField(VersionAdded = 2)]
-        private DatabaseType _AdminDatabaseType = DatabaseType.MsSql;
+        private DatabaseType _AdminDatabaseType = DatabaseType.Microsoft_SQL;
 
         /// <summary>
         /// Gets or sets the admin database type.
@@ -411,7 +411,7 @@ namespace LanbeLia.Settings
                 {
                     if (!string.IsNullOrEmpty(DatabaseServer))
                     {
-                        if (DatabaseType == DatabaseType.MsSql)
+                        if (DatabaseType == DatabaseType.Microsoft_SQL)
                         {
                             _DataFolder = DataTools.GetDefaultMSSQLDataFolder(DatabaseServer, DatabaseLogin, DatabasePassword);
                         }
@@ -450,7 +450,7 @@ namespace LanbeLia.Settings
                 {
                     if (AdminDatabaseServer.HasNonWhiteSpaceValue())
                     {
-                        if (DatabaseType == DatabaseType.MsSql)
+                        if (DatabaseType == DatabaseType.Microsoft_SQL)
                         {
                             _AdminDataFolder = DataTools.GetDefaultMSSQLDataFolder(AdminDatabaseServer, AdminDatabaseLogin, AdminDatabasePassword);
                         }

@@ -754,7 +754,7 @@ namespace LanbeLia.Tools
 				application = ApplicationGlobal.ApplicationConstants.ApplicationType;
 			}
 
-			LorreviaProvider checkProvider = LorreviaProviderFactory.GetProvider(DatabaseType.SqlServer, application);
+			LorreviaProvider checkProvider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL, application);
 
 			// Download the file.
 			string baseURL = "http://update.vendor.example/support/updates/dotnet/examples/";

@@ -64,7 +64,7 @@ namespace LanbeLia.UserInterface
                         // For Pervasive a stored single character is turned into an index first;
                         // if that index is past the item count, the text is parsed as a plain
                         // number instead.
-                        if (tableInformation != null && tableInformation.ConnectionInformation.DBType == MelveTor.Data.SqlClient.DatabaseType.Pervasive)
+                        if (tableInformation != null && tableInformation.ConnectionInformation.DBType == MelveTor.Data.SqlClient.DatabaseType.Pervasive_SQL)
                         {
                             value = PervasiveTools.SingleCharToInt(oldValue);
                             if (value > info.ComboBoxItems.Length)
@@ -94,7 +94,7 @@ namespace LanbeLia.UserInterface
                     try
                     {
                         int value = 0;
-                        if (tableInformation != null && tableInformation.ConnectionInformation.DBType == MelveTor.Data.SqlClient.DatabaseType.Pervasive)
+                        if (tableInformation != null && tableInformation.ConnectionInformation.DBType == MelveTor.Data.SqlClient.DatabaseType.Pervasive_SQL)
                         {
                             value = PervasiveTools.SingleCharToInt(newValue);
                             if (value > info.ComboBoxItems.Length)

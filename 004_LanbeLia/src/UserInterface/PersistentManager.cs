@@ -223,7 +223,7 @@ namespace LanbeLia.UserInterface
             }
             else
             {
-                provider = LorreviaProviderFactory.GetProvider(DatabaseType.SQL2000);
+                provider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL);
             }
 
             return GetObjectReferenceId(isApplicationDatabase);

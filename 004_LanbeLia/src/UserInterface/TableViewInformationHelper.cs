@@ -63,7 +63,7 @@ namespace LanbeLia.UserInterface
             {
                 if (tableViewInformationObject == null) return false;
                 if (tableViewInformationObject.ConnectionInformation != null &&
-                    tableViewInformationObject.ConnectionInformation.DBType == DatabaseType.Pervasive)
+                    tableViewInformationObject.ConnectionInformation.DBType == DatabaseType.Pervasive_SQL)
                 {
                     return true;
                 }
@@ -227,7 +227,7 @@ namespace LanbeLia.UserInterface
                     {
                         connectionInfo = tableInfo.ConnectionInformation;
                     }
-                    if (tableViewInfo.TableInformation.DatabaseType == DatabaseType.Pervasive)
+                    if (tableViewInfo.TableInformation.DatabaseType == DatabaseType.Pervasive_SQL)
                     {
                         lookupRow = DataTools.GetDataRow(connectionInfo,
                             tableViewInfo.GetSqlSelectRecordsCommandTemplate(tableInfo.SortField));
@@ -812,7 +812,7 @@ namespace LanbeLia.UserInterface
                 setupForm = typeof(SearchResultsDialog);
             }
             object[] constructorParameters;
-            if (e.TableViewInformationBase.ConnectionInformation.DBType == DatabaseType.Pervasive)
+            if (e.TableViewInformationBase.ConnectionInformation.DBType == DatabaseType.Pervasive_SQL)
             {
                 constructorParameters = new object[] {
                     e.SearchColumnName, null, e.TableViewInformationBase, true, e.DataSet, e.SearchValue
@@ -830,7 +830,7 @@ namespace LanbeLia.UserInterface
             }
             catch
             {
-                if (e.TableViewInformationBase.ConnectionInformation.DBType == DatabaseType.Pervasive)
+                if (e.TableViewInformationBase.ConnectionInformation.DBType == DatabaseType.Pervasive_SQL)
                 {
                     getSearchResults = new SearchResultsDialog(e.SearchColumnName, null, e.TableViewInformationBase, true, e.DataSet, e.SearchValue);
                 }

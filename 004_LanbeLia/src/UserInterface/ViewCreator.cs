@@ -129,7 +129,7 @@ namespace LanbeLia.UserInterface
             _SettingsInit.AllowMarking = allowMarking && (tableInfo.IndexColumns.ContainsKey(tableInfo.MarkedFieldName) || tableInfo.UseAlternateMarking);
             _SettingsInit.LoadFirstPage = false;
             _SettingsInit.AlwaysHideInactive = false;
-            if (tableInfo.ConnectionInformation.DBType == MelveTor.Data.SqlClient.DatabaseType._MSSQL)
+            if (tableInfo.ConnectionInformation.DBType == MelveTor.Data.SqlClient.DatabaseType.Microsoft_SQL)
             {
                 _SettingsInit.ShowProgressBarOnInitialLoad = true;
             }

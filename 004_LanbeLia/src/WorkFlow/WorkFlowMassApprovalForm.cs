@@ -835,7 +835,7 @@ namespace LanbeLia.WorkFlow
                         {
                             connection.Open();
                             DatabaseConnectionInformation info = MelveTor.ProgramLinking.ExternalApplicationObjects.GetConnectionInfo(LanbeLia.Settings.ApplicationGlobal.ApplicationDatabaseSettings, WorkFlowTools.ApplicationType);
-                            MelveTor.Data.SqlClient.LorreviaProvider provider = MelveTor.Data.SqlClient.LorreviaProviderFactory.GetProvider(MelveTor.Data.SqlClient.DatabaseType.SqlServer, WorkFlowTools.ApplicationType);
+                            MelveTor.Data.SqlClient.LorreviaProvider provider = MelveTor.Data.SqlClient.LorreviaProviderFactory.GetProvider(MelveTor.Data.SqlClient.DatabaseType.Microsoft_SQL, WorkFlowTools.ApplicationType);
                             string sql = " SELECT COUNT(1) as attachmentCount, foreignKey ";
                             sql += " FROM Attachments ";
                             sql += " WHERE ";

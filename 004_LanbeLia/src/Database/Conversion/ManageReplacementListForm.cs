@@ -51,7 +51,7 @@ namespace LanbeLia.Database.Conversion
         private Dictionary<string, List<string>> _manualColumnMappings = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
         private Dictionary<string, Type> _tableEnumTypes = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
 
-        LorreviaProvider _Provider = LorreviaProviderFactory.GetProvider(DatabaseType.SqlServer);
+        LorreviaProvider _Provider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL);
 
         private List<ReplacementListRowModel> _replacementListRowModels = new List<ReplacementListRowModel>();
         #endregion

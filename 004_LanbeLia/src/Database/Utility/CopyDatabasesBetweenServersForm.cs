@@ -292,11 +292,11 @@ namespace LanbeLia.Database.Utility
 			if (ApplicationGlobal.ApplicationDatabaseSettings.DbInfo.ServerName.ToLower().Contains("sqlhost-a.example"))
 			{
 				var serverInfo = ApplicationGlobal.ApplicationDatabaseSettings.DbInfo;
-				var databaseConnectionInformation = new DatabaseConnectionInformation(DatabaseType.SQLServer, ApplicationType.dbAssign, serverInfo.ServerName, "Admin", serverInfo.DatabaseUser, serverInfo.DatabasePassword, serverInfo.DataFolder);
+				var databaseConnectionInformation = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.dbAssign, serverInfo.ServerName, "Admin", serverInfo.DatabaseUser, serverInfo.DatabasePassword, serverInfo.DataFolder);
 				dbcCopyFrom.SetInitialValues(databaseConnectionInformation);
 				// now setup the new server
 				var dataFolder = DataTools.GetDefaultMSSQLDataFolder("sqlhost-b.example\\INSTANCE12", DbDefaultTools.DefaultN(), DbDefaultTools.DefaultP());
-				dbcCopyTo.SetInitialValues(new DatabaseConnectionInformation(DatabaseType.SQLServer, ApplicationType.dbAssign, "sqlhost-b.example\\INSTANCE12", "Admin", DbDefaultTools.DefaultN(), DbDefaultTools.DefaultP(), dataFolder));
+				dbcCopyTo.SetInitialValues(new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.dbAssign, "sqlhost-b.example\\INSTANCE12", "Admin", DbDefaultTools.DefaultN(), DbDefaultTools.DefaultP(), dataFolder));
 			}
 			else
 			{
@@ -317,9 +317,9 @@ namespace LanbeLia.Database.Utility
 					|| (ApplicationGlobal.License != null && ApplicationGlobal.License.LicenseType == LicenseType.Development
 						&& (Environment.MachineName.ToLower().Contains("DevPcA".ToLower()) || (Environment.MachineName.ToLower().Contains("DevPcB".ToLower())))))
 				{
-					dbcCopyFrom.SetInitialValues(new DatabaseConnectionInformation(DatabaseType.SQLServer, ApplicationType.dbAssign,
+					dbcCopyFrom.SetInitialValues(new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.dbAssign,
 						"sqlhost-c.example\\INSTANCE", "Admin", DbDefaultTools.DefaultN(), DbDefaultTools.DefaultP(), ApplicationGlobal.AdministrationSettings.DbInfo.DataFolder));
-					dbcCopyTo.SetInitialValues(new DatabaseConnectionInformation(DatabaseType.SQLServer, ApplicationType.dbAssign,
+					dbcCopyTo.SetInitialValues(new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.dbAssign,
 						"sqlhost-d.example", "Admin", DbDefaultTools.DefaultN(), DbDefaultTools.DefaultP(), ApplicationGlobal.AdministrationSettings.DbInfo.DataFolder));
 				}
 				else if (ApplicationGlobal.DatabaseSettings != null)
@@ -330,7 +330,7 @@ namespace LanbeLia.Database.Utility
 					}
 					else
 					{
-						dbcCopyFrom.SetInitialValues(new DatabaseConnectionInformation(DatabaseType.SQLServer, ApplicationType.dbAssign,
+						dbcCopyFrom.SetInitialValues(new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.dbAssign,
 							"", "", "", "", ""));
 					}
 				}
@@ -498,12 +498,12 @@ namespace LanbeLia.Database.Utility
 			DatabaseConnectionInformation adminDatabaseInfo = null;
 			if ( fromServer )
 			{
-				adminDatabaseInfo = new DatabaseConnectionInformation(DatabaseType.SQLServer, ApplicationType.dbAssign, dbcCopyFrom.DatabaseServer, "Admin",
+				adminDatabaseInfo = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.dbAssign, dbcCopyFrom.DatabaseServer, "Admin",
 						dbcCopyFrom.DatabaseLogin, dbcCopyFrom.DatabasePassword, ApplicationGlobal.DatabaseSettings.AdminConnectionInformation.DataFolder);
 			}
 			else
 			{
-				adminDatabaseInfo = new DatabaseConnectionInformation(DatabaseType.SQLServer, ApplicationType.dbAssign, dbcCopyTo.DatabaseServer, "Admin",
+				adminDatabaseInfo = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.dbAssign, dbcCopyTo.DatabaseServer, "Admin",
 						dbcCopyTo.DatabaseLogin, dbcCopyTo.DatabasePassword, ApplicationGlobal.DatabaseSettings.AdminConnectionInformation.DataFolder);
 			}
 			sharedDBGroupsManager = new SharedDBGroupsManager(adminDatabaseInfo);
@@ -585,7 +585,7 @@ namespace LanbeLia.Database.Utility
 				// test all the databases to see if this database exists or not
 				if (restoreDatabase == false)
 				{
-					var provider = LorreviaProviderFactory.GetProvider(DatabaseType.SQLServer, application);
+					var provider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL, application);
 					var databaseList = provider.ListDatabases(dbcCopyTo.DatabaseServer,
 						dbcCopyTo.DatabaseLogin, dbcCopyTo.DatabasePassword);
 					string dbNameToTest = groupDetailsRow.databaseName;
@@ -650,7 +650,7 @@ namespace LanbeLia.Database.Utility
 		/// </summary>
 		bool SaveSharedDatabaseGroup()
 		{
-			DatabaseConnectionInformation adminDatabaseInfo = new DatabaseConnectionInformation(DatabaseType.SQLServer, ApplicationType.dbAssign, dbcCopyTo.DatabaseServer, "Admin",
+			DatabaseConnectionInformation adminDatabaseInfo = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.dbAssign, dbcCopyTo.DatabaseServer, "Admin",
 					dbcCopyTo.DatabaseLogin, dbcCopyTo.DatabasePassword, ApplicationGlobal.DatabaseSettings.AdminConnectionInformation.DataFolder);
 			LorreviaProvider provider = LorreviaProviderFactory.GetProvider(adminDatabaseInfo.DBType);
 
@@ -691,7 +691,7 @@ namespace LanbeLia.Database.Utility
 		private void UpdateSharedDatabaseGroups(string groupName)
 		{
 			// get database connection information to connect to the new server
-			DatabaseConnectionInformation connectionInfo = new DatabaseConnectionInformation(DatabaseType.SQLServer, ApplicationType.dbAssign, dbcCopyTo.DatabaseServer, "Admin",
+			DatabaseConnectionInformation connectionInfo = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.dbAssign, dbcCopyTo.DatabaseServer, "Admin",
 					dbcCopyTo.DatabaseLogin, dbcCopyTo.DatabasePassword, ApplicationGlobal.DatabaseSettings.AdminConnectionInformation.DataFolder);
 
 			// update all the setting databases, one by one...
@@ -808,11 +808,11 @@ namespace LanbeLia.Database.Utility
 			string serverFrom = copyFrom.DatabaseServer;
 			string loginFrom = copyFrom.DatabaseLogin;
 			string passwordFrom = copyFrom.DatabasePassword;
-			DatabaseType databaseTypeFrom = DatabaseType.SQLServer;
+			DatabaseType databaseTypeFrom = DatabaseType.Microsoft_SQL;
 			string serverTo = copyTo.DatabaseServer;
 			string loginTo = copyTo.DatabaseLogin;
 			string passwordTo = copyTo.DatabasePassword;
-			DatabaseType databaseTypeTo = DatabaseType.SQLServer;
+			DatabaseType databaseTypeTo = DatabaseType.Microsoft_SQL;
 
 			// Control values are read here on the UI thread and passed as an argument array,
 			// because DoWork runs on a background thread. The index order must match the unpacking
@@ -961,7 +961,7 @@ namespace LanbeLia.Database.Utility
 
 			if (!string.IsNullOrEmpty(dbName))
 			{
-				LorreviaProvider provider = LorreviaProviderFactory.GetProvider(DatabaseType.SQLServer);
+				LorreviaProvider provider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL);
 				// The provider's prefix setting is turned off before GetFullDatabaseName resolves
 				// the name.
 				provider.UseDatabasePrefixInConnectionString = false;
@@ -1008,7 +1008,7 @@ namespace LanbeLia.Database.Utility
 			{
 				// Unlike the overload above, this provider is chosen per application type and its
 				// prefix setting is left as returned.
-				LorreviaProvider provider = LorreviaProviderFactory.GetProvider(DatabaseType.SQLServer, appType);
+				LorreviaProvider provider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL, appType);
 				dbName = provider.GetFullDatabaseName(dbName);
 				connectionString = connectionString + ";" + strInitalCatalog + "=" + dbName;
 			}
@@ -1165,13 +1165,13 @@ namespace LanbeLia.Database.Utility
 				script.Insert(0, "USE [" + newDatabaseName.Replace("]", "]]") + "]");
 
 				// we need to be connected, somehow...
-				var provider = LorreviaProviderFactory.GetProvider(DatabaseType.SQLServer);
+				var provider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL);
 
 				ArrayList grantCommands = new ArrayList();
 				bool errors = false;
 				// The connection opens without a database name. The USE line at the top of the
 				// script selects the new database.
-				using (LorreviaConnection conn = new LorreviaConnection(DatabaseType.SQLServer, GetConnectionString(serverNameTo, "", userNameTo, passwordTo)))
+				using (LorreviaConnection conn = new LorreviaConnection(DatabaseType.Microsoft_SQL, GetConnectionString(serverNameTo, "", userNameTo, passwordTo)))
 				{
 					conn.Open();
 					string identityInsertTable = string.Empty;
@@ -1179,7 +1179,7 @@ namespace LanbeLia.Database.Utility
 					// CREATE USER rolls it all back, and the rethrow reaches the outer catch,
 					// which drops the new database.
 					IDbTransaction transaction = conn.BeginTransaction();
-					using (var cmd = new LorreviaCommand(DatabaseType.SQLServer, string.Empty, conn, transaction))
+					using (var cmd = new LorreviaCommand(DatabaseType.Microsoft_SQL, string.Empty, conn, transaction))
 					{
 						// A timeout of 0 lets each statement run without limit.
 						cmd.CommandTimeout = 0;
@@ -1343,14 +1343,14 @@ namespace LanbeLia.Database.Utility
 				{
 					try
 					{
-						using (var conn = new LorreviaConnection(DatabaseType.SQLServer, GetConnectionString(serverNameTo, "", userNameTo, passwordTo)))
+						using (var conn = new LorreviaConnection(DatabaseType.Microsoft_SQL, GetConnectionString(serverNameTo, "", userNameTo, passwordTo)))
 						{
 							conn.Open();
 
 							DataTools.SetIndexedViewSettings(conn);
 
 							string identityInsertTable = string.Empty;
-							using (var cmd = new LorreviaCommand(DatabaseType.SQLServer, string.Empty, conn))
+							using (var cmd = new LorreviaCommand(DatabaseType.Microsoft_SQL, string.Empty, conn))
 							{
 								for (int i = 0; i < grantCommands.Count; i++)
 								{
@@ -1377,7 +1377,7 @@ namespace LanbeLia.Database.Utility
 				try
 				{
 					// test to see if the database exists.  If it does delete it..
-					var provider = LorreviaProviderFactory.GetProvider(DatabaseType.SQLServer);
+					var provider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL);
 					provider.UseDatabasePrefixInConnectionString = false;
 					var databaseList = provider.ListDatabases(serverNameTo, userNameTo, passwordTo);
 					if (databaseList.Contains(newDatabaseName))

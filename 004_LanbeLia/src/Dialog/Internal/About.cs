@@ -946,7 +946,7 @@ namespace LanbeLia.Dialog.Internal
 
             DataRow  unitRow = null;
 
-            using (LorreviaConnection rpSqlConn = new LorreviaConnection(DatabaseType.SqlServer, UpdateLogServerConnectionString))
+            using (LorreviaConnection rpSqlConn = new LorreviaConnection(DatabaseType.Microsoft_SQL, UpdateLogServerConnectionString))
             {
                 try
                 {
@@ -975,7 +975,7 @@ namespace LanbeLia.Dialog.Internal
 
         public bool OnGetCountySearchResults(object sender, ref string resultString, ref DataRow  resultRow, ref bool filledResults)
         {
-            using (LorreviaConnection rpSqlConn = new LorreviaConnection(DatabaseType.SqlServer, UpdateLogServerConnectionString))
+            using (LorreviaConnection rpSqlConn = new LorreviaConnection(DatabaseType.Microsoft_SQL, UpdateLogServerConnectionString))
             {
                 rpSqlConn.Open();
 
@@ -1007,7 +1007,7 @@ namespace LanbeLia.Dialog.Internal
             // even when false is returned.
             filledRecord = true;
 
-            using (LorreviaConnection rpSqlConn = new LorreviaConnection(DatabaseType.SqlServer, UpdateLogServerConnectionString))
+            using (LorreviaConnection rpSqlConn = new LorreviaConnection(DatabaseType.Microsoft_SQL, UpdateLogServerConnectionString))
             {
                 rpSqlConn.Open();
 
@@ -1037,7 +1037,7 @@ namespace LanbeLia.Dialog.Internal
 
         public bool OnGetUnitSearchResults(object sender, ref string resultString, ref DataRow  resultRow, ref bool filledResults)
         {
-            using (LorreviaConnection rpSqlConn = new LorreviaConnection(DatabaseType.SqlServer, UpdateLogServerConnectionString))
+            using (LorreviaConnection rpSqlConn = new LorreviaConnection(DatabaseType.Microsoft_SQL, UpdateLogServerConnectionString))
             {
                 rpSqlConn.Open();
 
@@ -1090,7 +1090,7 @@ namespace LanbeLia.Dialog.Internal
         {
             filledRecord = true;
 
-            using (LorreviaConnection rpSqlConn = new LorreviaConnection(DatabaseType.SqlServer, UpdateLogServerConnectionString))
+            using (LorreviaConnection rpSqlConn = new LorreviaConnection(DatabaseType.Microsoft_SQL, UpdateLogServerConnectionString))
             {
                 rpSqlConn.Open();
 

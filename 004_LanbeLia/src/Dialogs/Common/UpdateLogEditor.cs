@@ -190,7 +190,7 @@ namespace LanbeLia.Dialogs.Common
                 _Dialog.ShowDialog();
                 if (_Dialog.SaveInfo)
                 {
-                    string sqlCommand = DataSetTools.GenerateUpdateStatementFromRow(row, "id", DatabaseType.SqlServer);
+                    string sqlCommand = DataSetTools.GenerateUpdateStatementFromRow(row, "id", DatabaseType.Microsoft_SQL);
                     this.PerformIO(sqlCommand);
                 }
                 else
@@ -241,7 +241,7 @@ namespace LanbeLia.Dialogs.Common
                 _Dialog.ShowDialog();
                 if (_Dialog.SaveInfo)
                 {
-                    string sqlCommand = DataSetTools.GenerateInsertStatementFromRow(_NewRow, DatabaseType.SqlServer);
+                    string sqlCommand = DataSetTools.GenerateInsertStatementFromRow(_NewRow, DatabaseType.Microsoft_SQL);
                     if (this.PerformIO(sqlCommand))
                     {
                         LoadData();

@@ -587,7 +587,7 @@ namespace LanbeLia.Dialogs.Common {
             ListViewGroup lastGroup = null;
             versionDataView.Sort = "priority ASC, versionDate DESC";
             string filterText = string.Empty;
-            MelveTor.Data.SqlClient.LorreviaProvider provider = MelveTor.Data.SqlClient.LorreviaProviderFactory.GetProvider(MelveTor.Data.SqlClient.DatabaseType.SqlServer);
+            MelveTor.Data.SqlClient.LorreviaProvider provider = MelveTor.Data.SqlClient.LorreviaProviderFactory.GetProvider(MelveTor.Data.SqlClient.DatabaseType.Microsoft_SQL);
             if (this.tbSearch.Enabled && !string.IsNullOrEmpty(this.tbSearch.Text) && this.tbSearch.Text.Trim().Length > 0)
             {
                 filterText = "details LIKE " + provider.DelimitValue("%"+tbSearch.Text+"%");

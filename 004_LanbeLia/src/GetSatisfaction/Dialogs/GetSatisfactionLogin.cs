@@ -63,7 +63,7 @@ namespace LanbeLia.GetSatisfaction.Dialogs
 			}
 			else
 			{
-				provider = LorreviaProviderFactory.GetProvider(DatabaseType.SqlServer);
+				provider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL);
 			}
 		}
 

@@ -35,7 +35,7 @@ namespace LanbeLia.Reporting.Forms
             InitializeComponent();
 
             this.category = category;
-            this.provider = LorreviaProviderFactory.GetProvider(DatabaseType.SqlServer);
+            this.provider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL);
 
             this.Text = category + "  -  Report Export";
         }

@@ -58,7 +58,7 @@ namespace LanbeLia.Reporting.Forms
 
             this.rtZipFile.Text = exportFileName;
             this.exportFileName = exportFileName;
-            this.provider = LorreviaProviderFactory.GetProvider(DatabaseType.SqlServer);
+            this.provider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL);
         }
 
         /// <summary>

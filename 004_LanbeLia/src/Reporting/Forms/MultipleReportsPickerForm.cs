@@ -56,7 +56,7 @@ namespace LanbeLia.Reporting.Forms
                 _forFalconExport = forFalconExport;
                 this.category = category;
 
-                provider = MelveTor.Data.SqlClient.LorreviaProviderFactory.GetProvider(MelveTor.Data.SqlClient.DatabaseType.SqlServer); 
+                provider = MelveTor.Data.SqlClient.LorreviaProviderFactory.GetProvider(MelveTor.Data.SqlClient.DatabaseType.Microsoft_SQL); 
 
                 if (!string.IsNullOrEmpty(category))
                 {

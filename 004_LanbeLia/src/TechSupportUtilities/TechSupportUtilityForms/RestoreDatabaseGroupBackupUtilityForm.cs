@@ -529,7 +529,7 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
                 using (var connection = new LorreviaConnection(Settings.ApplicationGlobal.DatabaseSettings.AdminConnectionInformation))
                 {
                     connection.Open();
-                    using (LorreviaCommand command = new LorreviaCommand(DatabaseType.SQLServerExpress, string.Empty, connection))
+                    using (LorreviaCommand command = new LorreviaCommand(DatabaseType.Microsoft_SQL, string.Empty, connection))
                     {
                         // Each identity is reseeded to the highest id plus one; with a highest id
                         // of 41 the seed becomes 42. Errors are swallowed, so a failed reseed does

@@ -717,7 +717,7 @@ namespace LanbeLia.UserManagement.Forms
                 AND {10} = {11}";
 
             LorreviaProvider lorrevia =
-                LorreviaProviderFactory.GetProvider(DatabaseType.SqlServer);
+                LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL);
 
             string dataSelect =
                 string.Format(

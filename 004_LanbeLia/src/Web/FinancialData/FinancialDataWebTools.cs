@@ -407,7 +407,7 @@
                   state = unitResult.ResultTable.Rows[0]["state"].ToType<string>();
   
                   // Retrieve a first non-test county and the corresponding unit id in the state.
-                  LorreviaProvider provider = LorreviaProviderFactory.GetProvider(DatabaseType.SqlClient); 
+                  LorreviaProvider provider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL); 
                   // TOP 1 with no ORDER BY takes whichever qualifying unit the server returns
                   // first. Any non-test unit will do, because only the layout matters here.
                   unitResult = client.GetDataTable(credentials, "SELECT TOP 1 * FROM Units WHERE " + provider.DelimitEqual("state", state) + " AND " + provider.DelimitEqual("UnitInTesting", 0));

@@ -206,7 +206,7 @@ namespace LanbeLia.Dialog.Internal.GeneralLedger {
 
 
     private void tbSearchValue_TextChanged(object sender, EventArgs e) {
-      LorreviaProvider provider = LorreviaProviderFactory.GetProvider(DatabaseType.MicrosoftSQL2005);
+      LorreviaProvider provider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL);
 
       string searchValue = (this.tbSearchValue.Text ?? string.Empty).Replace("'", "''");
       // Example: typing O'Neil gives `grantCode LIKE '%O''Neil%' OR description LIKE '%O''Neil%'`

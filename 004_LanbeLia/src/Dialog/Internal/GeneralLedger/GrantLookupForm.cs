@@ -267,7 +267,7 @@ namespace LanbeLia.Dialog.Internal.GeneralLedger
 
         private void tbSearchValue_TextChanged(object sender, EventArgs e)
         {
-            LorreviaProvider sqlProvider = MelveTor.Data.SqlClient.LorreviaProviderFactory.GetProvider(DatabaseType.SQLServer);
+            LorreviaProvider sqlProvider = MelveTor.Data.SqlClient.LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL);
 
             // Single quotes are doubled so that a typed apostrophe stays inside the LIKE literal.
             // An empty box gives LIKE '%%', which matches any non-null code or description.

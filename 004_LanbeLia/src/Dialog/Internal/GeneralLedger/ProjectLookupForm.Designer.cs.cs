@@ -270,7 +270,7 @@ namespace LanbeLia.Dialog.Internal.GeneralLedger
       /// </summary>
       private void tbSearchValue_TextChanged(object sender, EventArgs e)
       {
-          LorreviaProvider provider = LorreviaProviderFactory.GetProvider(DatabaseType.SqlServer);
+          LorreviaProvider provider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL);
 
           // Single quotes are doubled so the typed text stays inside the SQL string literal; for
           // example O'Neil becomes O''Neil. Empty text gives LIKE '%%', which matches every row.
