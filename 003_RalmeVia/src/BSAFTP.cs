@@ -1574,7 +1574,7 @@ namespace RalmeVia
 			}
 
 			this.currentApp = appID;
-			MelveTor.Data.DatabaseConnectionInformation dbColInfo = new DatabaseConnectionInformation( DatabaseType.SqlServer, (ApplicationType)Tools.ConvertToDotNetAppNum( appID ), serverName, databaseName, databaseUserName, Tools.DecryptPassword( databasePassword ), "" );
+			MelveTor.Data.DatabaseConnectionInformation dbColInfo = new DatabaseConnectionInformation( DatabaseType.Microsoft_SQL, (ApplicationType)Tools.ConvertToDotNetAppNum( appID ), serverName, databaseName, databaseUserName, Tools.DecryptPassword( databasePassword ), "" );
 
 			string fileName = ((ApplicationType)Tools.ConvertToDotNetAppNum( appID )).ToString();
 			// An empty application type name falls back to "AdminDatabase".
