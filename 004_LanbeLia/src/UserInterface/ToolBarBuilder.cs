@@ -199,6 +199,11 @@ namespace LanbeLia.UserInterface
             parent.DropDown.Size = parent.DropDown.PreferredSize;
         }
 
+        public static void AddDropDownButtonChild(BToolStripDropDownButton parent, string buttonText, string toolTipText, ToolBarImage image, string name)
+        {
+            AddDropDownButtonChild(parent, buttonText, toolTipText, image, name, ToolStripItemDisplayStyle.ImageAndText);
+        }
+
         /// <summary>
         /// Unlike the split-button children, this item skips the default font and only scales the
         /// existing one. It also gets no click handler.

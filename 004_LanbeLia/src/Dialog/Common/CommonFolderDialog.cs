@@ -154,7 +154,7 @@ namespace LanbeLia.Dialog.Common
             ApplicationType applicationType = CommonFolderTools.AdjustApplicationType( ApplicationGlobal.ApplicationConstants.ApplicationType );
             this.RecordManager.TableInfo.Update( (int)applicationType );
 
-            SetSingleRecordMode(true, RecordEditMode.Editing);
+            SetSingleRecordMode(true, RecordEditMode.Edit);
             ShowToolbar = false;
             
             llEdit.LinkClicked += new LinkLabelLinkClickedEventHandler(llEdit_LinkClicked);
