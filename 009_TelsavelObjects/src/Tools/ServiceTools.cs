@@ -293,7 +293,7 @@ namespace Telsavel.Objects.Tools
         /// The service logging directory.
         /// </returns>
         /// <param name="createFolders">if set to <c>true</c> [create folders].</param>
-        public static string GetServiceDirectory(bool createFolders)
+        public static string GetServiceDirectory(bool createFolders = false)
         {
             var programFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
             programFiles = Path.Combine(programFiles, "JALTARO Software");
