@@ -49,7 +49,11 @@ namespace MelveTor
         InventoryManagement = 34,
         WorkOrder = 35,
         FleetManagement = 36,
-        PropertyManagement = 37
+        PropertyManagement = 37,
+        /// <summary>
+        /// The suite's utility programs, which have no application database.
+        /// </summary>
+        Utility = 38
     }
 
     /// <summary>
@@ -772,7 +776,8 @@ namespace MelveTor
     {
         Success,
         Warning,
-        Error
+        Error,
+        NotSet
     }
 
     #endregion

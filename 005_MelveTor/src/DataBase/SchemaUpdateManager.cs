@@ -86,7 +86,7 @@ namespace MelveTor.DataBase
 
                     //Check for version table
                     SchemaHelper schemaHelper = new SchemaHelper(connection, transaction);
-                    ErrorCode err = this.CheckForVersionTable(schemaHelper);
+                    ErrorCode err = CheckForVersionTable(schemaHelper);
                     if (!err.Success)
                     {
                         transaction.Rollback();
@@ -170,7 +170,7 @@ namespace MelveTor.DataBase
 
                     //Check for version table
                     SchemaHelper helper = new SchemaHelper(connection, transaction);
-                    ErrorCode err = this.CheckForVersionTable(helper);
+                    ErrorCode err = CheckForVersionTable(helper);
                     // Returns without an explicit rollback. Disposing the connection ends the open
                     // transaction.
                     if (!err.Success)
@@ -233,7 +233,7 @@ namespace MelveTor.DataBase
 
                     //Check for version table
                     SchemaHelper helper = new SchemaHelper(connection, transaction);
-                    ErrorCode err = this.CheckForVersionTable(helper);
+                    ErrorCode err = CheckForVersionTable(helper);
                     if (!err.Success)
                     {
                         transaction.Rollback();

@@ -58,6 +58,15 @@ namespace MelveTor.SharedDataBaseGroups
         }
 
         /// <summary>
+        /// The loaded group with the name (ignoring case), or null.
+        /// </summary>
+        public SharedDBGroupsDataSet.SharedDatabaseGroupsRow GetSharedDBGroupRow(string groupName)
+        {
+            return _DataSet.SharedDatabaseGroups.FirstOrDefault(group => group.RowState != DataRowState.Deleted
+                                                                        && !group.IssharedDBGroupNameNull() && group.sharedDBGroupName.EqualsIgnoreCase(groupName));
+        }
+
+        /// <summary>
         /// The names of the groups whose entry for the application is the named database.
         /// </summary>
         public List<string> GetDatabaseGroupNamesForDatabase(ApplicationType application, string databaseName)

@@ -24,5 +24,25 @@ namespace System
         {
             return MelveTor.Tools.ExceptionTools.GetErrorCode(exception, license);
         }
+
+        public static MelveTor.ErrorCode GetErrorCode(this Exception exception)
+        {
+            return exception.GetErrorCode(false);
+        }
+
+        public static MelveTor.ErrorCode GetErrorCode(this Exception exception, bool forceStackTrace)
+        {
+            return MelveTor.Tools.ExceptionTools.GetErrorCode(exception, forceStackTrace);
+        }
+
+        public static string GetExceptionDetailsString(this Exception exception)
+        {
+            return MelveTor.Tools.ExceptionTools.GetExceptionDetailsString(exception);
+        }
+
+        public static string GetExceptionDetailsString(this Exception exception, MelveTor.Licensing.ProgramLicense license)
+        {
+            return MelveTor.Tools.ExceptionTools.GetExceptionDetailsString(exception, license);
+        }
     }
 }

@@ -70,6 +70,19 @@ namespace System
             return value.Substring(startIndex, length);
         }
 
+        public static string SpaceString(this string value)
+        {
+            return MelveTor.Tools.StringTools.SpaceString(value);
+        }
+
+        /// <summary>
+        /// Escapes the text for a quoted literal of a DataTable.Select filter.
+        /// </summary>
+        public static string Escape(this string value)
+        {
+            return MelveTor.Tools.DataTools.EscapeSelectClauseValue(value);
+        }
+
         public static string ToTitleCase(this string value)
         {
             return MelveTor.Tools.StringTools.ToTitleCase(value);

@@ -38,7 +38,7 @@ namespace MelveTor.Tools
 			}
 		}
 
-		public static object GetProperty(object obj, string sProperty, object[] oValue )
+		public static object GetProperty(object obj, string sProperty, params object[] oValue )
 		{
 			ArgumentChecker.Null( obj );
 
@@ -132,7 +132,7 @@ namespace MelveTor.Tools
 		/// <param name="sProperty">method to call</param>
 		/// <param name="param">params to pass</param>
 		/// <returns></returns>
-		public static object InvokeMethod(object obj, string sProperty, object[] oParam )
+		public static object InvokeMethod(object obj, string sProperty, params object[] oParam )
 		{
 			ArgumentChecker.Null(obj);
 

@@ -1,4 +1,5 @@
 using static MelveTor.Exceptions.DataSetSerializerExceptions;
+using BRALANORDataSetSurrogate;
 using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;

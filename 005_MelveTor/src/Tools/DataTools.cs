@@ -145,6 +145,16 @@ namespace MelveTor.Tools
             date = GetMaxDateDayValue(date);
         }
 
+        public static void SetMinDateDayValue(ref DateTime date)
+        {
+            date = date.Date;
+        }
+
+        public static void SetMaxDateDayValue(ref DateTime date)
+        {
+            date = GetMaxDateDayValue(date).Value;
+        }
+
         #endregion
 
         #region Where clauses
@@ -232,7 +242,7 @@ namespace MelveTor.Tools
             return markers;
         }
 
-        public static int ExecuteNonQuery(DatabaseConnectionInformation dbInfo, string commandText)
+        public static int ExecuteNonQuery(this DatabaseConnectionInformation dbInfo, string commandText)
         {
             using (var connection = Open(dbInfo))
             {
@@ -240,7 +250,7 @@ namespace MelveTor.Tools
             }
         }
 
-        public static int ExecuteNonQuery(LorreviaConnection connection, IDbTransaction transaction, string commandText)
+        public static int ExecuteNonQuery(this LorreviaConnection connection, IDbTransaction transaction, string commandText)
         {
             using (var command = CreateCommand(connection, transaction, commandText))
             {
@@ -248,7 +258,7 @@ namespace MelveTor.Tools
             }
         }
 
-        public static int ExecuteNonQuery(LorreviaConnection connection, IDbTransaction transaction, string commandText, int commandTimeout)
+        public static int ExecuteNonQuery(this LorreviaConnection connection, IDbTransaction transaction, string commandText, int commandTimeout)
         {
             using (var command = CreateCommand(connection, transaction, commandText))
             {
@@ -257,7 +267,7 @@ namespace MelveTor.Tools
             }
         }
 
-        public static object ExecuteScalar(DatabaseConnectionInformation dbInfo, string commandText)
+        public static object ExecuteScalar(this DatabaseConnectionInformation dbInfo, string commandText)
         {
             using (var connection = Open(dbInfo))
             {
@@ -265,12 +275,12 @@ namespace MelveTor.Tools
             }
         }
 
-        public static object ExecuteScalar(LorreviaConnection connection, string commandText)
+        public static object ExecuteScalar(this LorreviaConnection connection, string commandText)
         {
             return ExecuteScalar(connection, null, commandText);
         }
 
-        public static object ExecuteScalar(LorreviaConnection connection, IDbTransaction transaction, string commandText)
+        public static object ExecuteScalar(this LorreviaConnection connection, IDbTransaction transaction, string commandText)
         {
             using (var command = CreateCommand(connection, transaction, commandText))
             {
@@ -282,12 +292,12 @@ namespace MelveTor.Tools
         /// Sets the session options that SQL Server needs to write tables with indexed views.
         /// Other engines are left alone.
         /// </summary>
-        public static void SetIndexedViewSettings(LorreviaConnection connection)
+        public static void SetIndexedViewSettings(this LorreviaConnection connection)
         {
             SetIndexedViewSettings(connection, null);
         }
 
-        public static void SetIndexedViewSettings(LorreviaConnection connection, IDbTransaction transaction)
+        public static void SetIndexedViewSettings(this LorreviaConnection connection, IDbTransaction transaction)
         {
             if (connection.DBType != DatabaseType.Microsoft_SQL)
             {
@@ -308,7 +318,7 @@ namespace MelveTor.Tools
 
         #region Reading
 
-        public static DataSet GetDataSet(DatabaseConnectionInformation dbInfo, string commandText)
+        public static DataSet GetDataSet(this DatabaseConnectionInformation dbInfo, string commandText)
         {
             using (var connection = Open(dbInfo))
             {
@@ -316,12 +326,12 @@ namespace MelveTor.Tools
             }
         }
 
-        public static DataSet GetDataSet(LorreviaConnection connection, string commandText)
+        public static DataSet GetDataSet(this LorreviaConnection connection, string commandText)
         {
             return GetDataSet(connection, null, commandText);
         }
 
-        public static DataSet GetDataSet(LorreviaConnection connection, IDbTransaction transaction, string commandText)
+        public static DataSet GetDataSet(this LorreviaConnection connection, IDbTransaction transaction, string commandText)
         {
             var dataSet = new DataSet();
             using (var command = CreateCommand(connection, transaction, commandText))
@@ -331,7 +341,7 @@ namespace MelveTor.Tools
             return dataSet;
         }
 
-        public static DataSet GetDataSet(DatabaseConnectionInformation dbInfo, string selectFields, string tableName, string keyField, string keyValue, string orderBy)
+        public static DataSet GetDataSet(this DatabaseConnectionInformation dbInfo, string selectFields, string tableName, string keyField, string keyValue, string orderBy)
         {
             return GetDataSet(dbInfo, selectFields, tableName, keyField, keyValue, orderBy, null);
         }
@@ -340,7 +350,7 @@ namespace MelveTor.Tools
         /// Selects the fields of the rows whose keyField equals keyValue, with an optional extra
         /// condition and order; the table of the result is named tableName.
         /// </summary>
-        public static DataSet GetDataSet(DatabaseConnectionInformation dbInfo, string selectFields, string tableName, string keyField, string keyValue, string orderBy, string whereClause)
+        public static DataSet GetDataSet(this DatabaseConnectionInformation dbInfo, string selectFields, string tableName, string keyField, string keyValue, string orderBy, string whereClause)
         {
             LorreviaProvider provider = LorreviaProviderFactory.GetProvider(dbInfo.DBType);
             using (var connection = Open(dbInfo))
@@ -361,17 +371,17 @@ namespace MelveTor.Tools
             }
         }
 
-        public static DataTable GetDataTable(DatabaseConnectionInformation dbInfo, string commandText)
+        public static DataTable GetDataTable(this DatabaseConnectionInformation dbInfo, string commandText)
         {
             return FirstTable(GetDataSet(dbInfo, commandText));
         }
 
-        public static DataTable GetDataTable(LorreviaConnection connection, string commandText)
+        public static DataTable GetDataTable(this LorreviaConnection connection, string commandText)
         {
             return FirstTable(GetDataSet(connection, null, commandText));
         }
 
-        public static DataTable GetDataTable(LorreviaConnection connection, IDbTransaction transaction, string commandText)
+        public static DataTable GetDataTable(this LorreviaConnection connection, IDbTransaction transaction, string commandText)
         {
             return FirstTable(GetDataSet(connection, transaction, commandText));
         }
@@ -379,7 +389,7 @@ namespace MelveTor.Tools
         /// <summary>
         /// All columns of the table's rows that match the where clause (all rows when it is empty).
         /// </summary>
-        public static DataTable GetDataTable(DatabaseConnectionInformation dbInfo, string tableName, string whereClause)
+        public static DataTable GetDataTable(this DatabaseConnectionInformation dbInfo, string tableName, string whereClause)
         {
             LorreviaProvider provider = LorreviaProviderFactory.GetProvider(dbInfo.DBType);
             DataTable table = GetDataTable(dbInfo, "SELECT * FROM " + provider.DelimitTable(tableName) + GetWhere(whereClause));
@@ -403,27 +413,27 @@ namespace MelveTor.Tools
         /// <summary>
         /// The first row the query returns, or null.
         /// </summary>
-        public static DataRow GetDataRow(DatabaseConnectionInformation dbInfo, string commandText)
+        public static DataRow GetDataRow(this DatabaseConnectionInformation dbInfo, string commandText)
         {
             return FirstRow(GetDataTable(dbInfo, commandText));
         }
 
-        public static DataRow GetDataRow(LorreviaConnection connection, string commandText)
+        public static DataRow GetDataRow(this LorreviaConnection connection, string commandText)
         {
             return FirstRow(GetDataTable(connection, null, commandText));
         }
 
-        public static DataRow GetDataRow(LorreviaConnection connection, IDbTransaction transaction, string commandText)
+        public static DataRow GetDataRow(this LorreviaConnection connection, IDbTransaction transaction, string commandText)
         {
             return FirstRow(GetDataTable(connection, transaction, commandText));
         }
 
-        public static DataRow GetDataRow(DatabaseConnectionInformation dbInfo, string tableName, string whereClause)
+        public static DataRow GetDataRow(this DatabaseConnectionInformation dbInfo, string tableName, string whereClause)
         {
             return FirstRow(GetDataTable(dbInfo, tableName, whereClause));
         }
 
-        public static int GetRecordCount(DatabaseConnectionInformation dbInfo, string tableName, string whereClause)
+        public static int GetRecordCount(this DatabaseConnectionInformation dbInfo, string tableName, string whereClause)
         {
             using (var connection = Open(dbInfo))
             {
@@ -431,7 +441,7 @@ namespace MelveTor.Tools
             }
         }
 
-        public static int GetRecordCount(LorreviaConnection connection, IDbTransaction transaction, string tableName, string whereClause)
+        public static int GetRecordCount(this LorreviaConnection connection, IDbTransaction transaction, string tableName, string whereClause)
         {
             return ExecuteScalar(connection, transaction, "SELECT COUNT(*) FROM " + connection.Provider.DelimitTable(tableName) + GetWhere(whereClause)).ToType<int>();
         }
@@ -439,7 +449,7 @@ namespace MelveTor.Tools
         /// <summary>
         /// The value of one field of the first matching row; null when no row matches.
         /// </summary>
-        public static object GetDataField(DatabaseConnectionInformation dbInfo, string tableName, string fieldName, string whereClause)
+        public static object GetDataField(this DatabaseConnectionInformation dbInfo, string tableName, string fieldName, string whereClause)
         {
             using (var connection = Open(dbInfo))
             {
@@ -447,7 +457,7 @@ namespace MelveTor.Tools
             }
         }
 
-        public static object GetDataField(LorreviaConnection connection, IDbTransaction transaction, string tableName, string fieldName, string whereClause)
+        public static object GetDataField(this LorreviaConnection connection, IDbTransaction transaction, string tableName, string fieldName, string whereClause)
         {
             LorreviaProvider provider = connection.Provider;
             DataRow row = GetDataRow(connection, transaction, "SELECT " + provider.DelimitColumn(fieldName) + " FROM " + provider.DelimitTable(tableName) + GetWhere(whereClause));
@@ -458,7 +468,7 @@ namespace MelveTor.Tools
 
         #region Writing
 
-        public static object InsertRecord(DatabaseConnectionInformation dbInfo, string tableName, Dictionary<string, object> values)
+        public static object InsertRecord(this DatabaseConnectionInformation dbInfo, string tableName, Dictionary<string, object> values)
         {
             using (var connection = Open(dbInfo))
             {
@@ -470,7 +480,7 @@ namespace MelveTor.Tools
         /// Inserts one row from column/value pairs, the values as parameters, and returns the new
         /// identity value (DBNull when the table has none).
         /// </summary>
-        public static object InsertRecord(LorreviaConnection connection, IDbTransaction transaction, string tableName, Dictionary<string, object> values)
+        public static object InsertRecord(this LorreviaConnection connection, IDbTransaction transaction, string tableName, Dictionary<string, object> values)
         {
             LorreviaProvider provider = connection.Provider;
             using (var command = CreateCommand(connection, transaction, string.Empty))
@@ -486,18 +496,18 @@ namespace MelveTor.Tools
         /// <summary>
         /// Runs a complete insert statement and returns the new identity value.
         /// </summary>
-        public static object InsertRecord(LorreviaConnection connection, IDbTransaction transaction, string insertCommand, string tableName)
+        public static object InsertRecord(this LorreviaConnection connection, IDbTransaction transaction, string insertCommand, string tableName)
         {
             ExecuteNonQuery(connection, transaction, insertCommand);
             return ExecuteScalar(connection, transaction, connection.Provider.IdentityQuery);
         }
 
-        public static int UpdateRecord(DatabaseConnectionInformation dbInfo, string tableName, string fieldName, object fieldValue, string whereClause)
+        public static int UpdateRecord(this DatabaseConnectionInformation dbInfo, string tableName, string fieldName, object fieldValue, string whereClause)
         {
             return UpdateRecord(dbInfo, tableName, new Dictionary<string, object> { { fieldName, fieldValue } }, whereClause);
         }
 
-        public static int UpdateRecord(DatabaseConnectionInformation dbInfo, string tableName, Dictionary<string, object> values, string whereClause)
+        public static int UpdateRecord(this DatabaseConnectionInformation dbInfo, string tableName, Dictionary<string, object> values, string whereClause)
         {
             using (var connection = Open(dbInfo))
             {
@@ -505,7 +515,7 @@ namespace MelveTor.Tools
             }
         }
 
-        public static int UpdateRecord(LorreviaConnection connection, IDbTransaction transaction, string tableName, string fieldName, object fieldValue, string whereClause)
+        public static int UpdateRecord(this LorreviaConnection connection, IDbTransaction transaction, string tableName, string fieldName, object fieldValue, string whereClause)
         {
             return UpdateRecord(connection, transaction, tableName, new Dictionary<string, object> { { fieldName, fieldValue } }, whereClause);
         }
@@ -513,7 +523,7 @@ namespace MelveTor.Tools
         /// <summary>
         /// Sets the columns to the values (as parameters) in the rows the where clause selects.
         /// </summary>
-        public static int UpdateRecord(LorreviaConnection connection, IDbTransaction transaction, string tableName, Dictionary<string, object> values, string whereClause)
+        public static int UpdateRecord(this LorreviaConnection connection, IDbTransaction transaction, string tableName, Dictionary<string, object> values, string whereClause)
         {
             LorreviaProvider provider = connection.Provider;
             using (var command = CreateCommand(connection, transaction, string.Empty))
@@ -526,12 +536,36 @@ namespace MelveTor.Tools
             }
         }
 
-        public static int DeleteRecord(LorreviaConnection connection, IDbTransaction transaction, string deleteCommand)
+        public static int UpdateRecord(this DatabaseConnectionInformation dbInfo, string tableName, Dictionary<string, object> values, Dictionary<string, object> whereValues)
+        {
+            using (var connection = Open(dbInfo))
+            {
+                return UpdateRecord(connection, null, tableName, values, whereValues);
+            }
+        }
+
+        /// <summary>
+        /// Sets the columns to the values in the rows whose columns equal all whereValues, all as parameters.
+        /// </summary>
+        public static int UpdateRecord(this LorreviaConnection connection, IDbTransaction transaction, string tableName, Dictionary<string, object> values, Dictionary<string, object> whereValues)
+        {
+            LorreviaProvider provider = connection.Provider;
+            using (var command = CreateCommand(connection, transaction, string.Empty))
+            {
+                List<string> markers = AddParameters(command, connection.DBType, values.Values.Concat(whereValues.Values));
+                command.CommandText = "UPDATE " + provider.DelimitTable(tableName) + " SET "
+                                      + string.Join(", ", values.Keys.Select((column, index) => provider.DelimitColumn(column) + " = " + markers[index]).ToArray())
+                                      + " WHERE " + string.Join(" AND ", whereValues.Keys.Select((column, index) => provider.DelimitColumn(column) + " = " + markers[values.Count + index]).ToArray());
+                return command.ExecuteNonQuery();
+            }
+        }
+
+        public static int DeleteRecord(this LorreviaConnection connection, IDbTransaction transaction, string deleteCommand)
         {
             return ExecuteNonQuery(connection, transaction, deleteCommand);
         }
 
-        public static int DeleteRecord(DatabaseConnectionInformation dbInfo, string tableName, string keyField, object keyValue)
+        public static int DeleteRecord(this DatabaseConnectionInformation dbInfo, string tableName, string keyField, object keyValue)
         {
             using (var connection = Open(dbInfo))
             {
@@ -539,7 +573,7 @@ namespace MelveTor.Tools
             }
         }
 
-        public static int DeleteRecord(LorreviaConnection connection, IDbTransaction transaction, string tableName, string keyField, object keyValue)
+        public static int DeleteRecord(this LorreviaConnection connection, IDbTransaction transaction, string tableName, string keyField, object keyValue)
         {
             return DeleteRecord(connection, transaction, tableName, new Dictionary<string, object> { { keyField, keyValue } });
         }
@@ -547,7 +581,7 @@ namespace MelveTor.Tools
         /// <summary>
         /// Deletes the rows whose columns equal all the given values (as parameters).
         /// </summary>
-        public static int DeleteRecord(LorreviaConnection connection, IDbTransaction transaction, string tableName, Dictionary<string, object> values)
+        public static int DeleteRecord(this LorreviaConnection connection, IDbTransaction transaction, string tableName, Dictionary<string, object> values)
         {
             LorreviaProvider provider = connection.Provider;
             using (var command = CreateCommand(connection, transaction, string.Empty))

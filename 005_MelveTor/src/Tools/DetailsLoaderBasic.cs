@@ -5,6 +5,7 @@ using System.Collections.Generic;
 
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;
+using MelveTor.Security.Cryptography;
 using MelveTor.Threading;
 using MelveTor.Interfaces;
 

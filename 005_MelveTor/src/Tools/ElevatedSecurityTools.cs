@@ -1,4 +1,5 @@
 using System;
+using MelveTor.Security.Cryptography;
 using MelveTor.Data;
 using System.Data;
 using System.Security;

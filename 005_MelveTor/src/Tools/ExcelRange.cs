@@ -991,7 +991,7 @@ namespace MelveTor.Tools
             }
         }
 
-        public ErrorCode SetRowHeight(Object[] heights)
+        public ErrorCode SetRowHeight(params Object[] heights)
         {
             if (RangeObject == null)
             {
@@ -1004,7 +1004,7 @@ namespace MelveTor.Tools
             }
         }
 
-        public ErrorCode SetColumnWidths(Object[] widths)
+        public ErrorCode SetColumnWidths(params Object[] widths)
         {
             if (RangeObject == null)
             {

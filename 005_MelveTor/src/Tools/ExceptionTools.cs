@@ -27,6 +27,14 @@ namespace MelveTor.Tools
       }
 
       /// <summary>
+      /// Includes the main message and the inner messages, without a stack trace.
+      /// </summary>
+      public static string GetExceptionDetailsString(Exception ex)
+      {
+         return GetExceptionDetailsString(ex, (ProgramLicense)null);
+      }
+
+      /// <summary>
       /// Includes the main message; stack traces appear only for Internal or QaTesting licenses.
       /// </summary>
       public static string GetExceptionDetailsString(Exception ex, ProgramLicense license)

@@ -1,4 +1,5 @@
 using System;
+using MelveTor.Tools.HTMLTools;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;
 

@@ -28,6 +28,11 @@ namespace MelveTor.Data.SqlClient
 		/// <summary>
 		/// A Microsoft file.
 		/// </summary>
-		Microsoft_Excel
+		Microsoft_Excel,
+
+		/// <summary>
+		/// No known engine.
+		/// </summary>
+		Unknown
 	}
 }

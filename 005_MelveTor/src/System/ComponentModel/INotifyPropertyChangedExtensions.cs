@@ -51,5 +51,23 @@ namespace System.ComponentModel
             else if (theParameter.ParameterType == typeof(PropertyChangedEventArgs))
                 methodToCall.Invoke(originalObject, new object[] {new PropertyChangedEventArgs(propertyName)});
         }
+            /// <summary>
+        /// The property path that the expression reads, nested properties joined with dots, for
+        /// example () => Address.City gives "Address.City".
+        /// </summary>
+        public static string GetPropertyName(this INotifyPropertyChanged originalObject, Expression<Func<object>> expression)
+        {
+            Expression body = expression.Body is UnaryExpression ? ((UnaryExpression)expression.Body).Operand : expression.Body;
+            var names = new System.Collections.Generic.List<string>();
+            for (var member = body as MemberExpression; member != null; member = member.Expression as MemberExpression)
+            {
+                if (member.Expression is ConstantExpression && !(member.Member is PropertyInfo))
+                {
+                    break;
+                }
+                names.Insert(0, member.Member.Name);
+            }
+            return string.Join(".", names.ToArray());
+        }
     }
 }

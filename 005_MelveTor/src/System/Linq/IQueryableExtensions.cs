@@ -8,8 +8,7 @@ namespace System.Linq
         {
             // A query that is already expandable is returned as it is rather than wrapped a second
             // time.
-            return query.InvokeIfType((ExpandableQuery<T> expandableQuery) => expandableQuery,
-                                      new ExpandableQuery<T>(query));
+            return LinqKit.Core.Extensions.AsExpandable(query);
         }
 
         /// <summary>

@@ -748,7 +748,7 @@ namespace MelveTor.Tools.Email
                     }
                     catch (System.Exception ex)
                     {
-                        return new ErrorCode(false, "Error gathering batch email data.  Error details:" + MelveTor.ExceptionTools.GetExceptionDetailsString(ex, null));
+                        return new ErrorCode(false, "Error gathering batch email data.  Error details:" + MelveTor.Tools.ExceptionTools.GetExceptionDetailsString(ex, null));
                     }
 
                 }

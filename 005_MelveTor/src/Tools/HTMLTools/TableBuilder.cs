@@ -12,6 +12,13 @@ namespace MelveTor.Tools.HTMLTools
     public class TableBuilder
     {
         private readonly List<string[]> _rows = new List<string[]>();
+        private readonly Dictionary<int, int> _columnWidths = new Dictionary<int, int>();
+
+        /// <summary>Sets the width of the column, in percent of the table.</summary>
+        public void SetColumnWidth(int column, int percent)
+        {
+            _columnWidths[column] = percent;
+        }
 
         public void AddRow(params string[] cells)
         {
@@ -38,7 +45,8 @@ namespace MelveTor.Tools.HTMLTools
                 for (int i = 0; row != null && i < row.Length; i++)
                 {
                     int span = i == row.Length - 1 ? columns - i : 1;
-                    html.Append(span > 1 ? "<td colspan=\"" + span + "\">" : "<td>").Append(row[i]).Append("</td>");
+                    string width = _columnWidths.ContainsKey(i) ? " width=\"" + _columnWidths[i] + "%\"" : string.Empty;
+                    html.Append(span > 1 ? "<td colspan=\"" + span + "\"" + width + ">" : "<td" + width + ">").Append(row[i]).Append("</td>");
                 }
                 html.Append("</tr>");
             }

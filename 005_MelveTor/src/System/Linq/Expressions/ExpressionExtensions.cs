@@ -79,7 +79,7 @@ namespace System.Linq.Expressions
         /// </summary>
         public static Expression Expand(this Expression expression)
         {
-            return new ExpressionExpander().Visit(expression);
+            return LinqKit.ExtensionsCore.Expand(expression);
         }
     }
 }

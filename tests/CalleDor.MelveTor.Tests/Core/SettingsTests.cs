@@ -1,0 +1,28 @@
+using System.IO;
+using MelveTor.Settings;
+using Xunit;
+
+namespace CalleDor.MelveTor.Tests.Core
+{
+    /// <summary>
+    /// Job 2: settings are saved to an XML file and read back.
+    /// </summary>
+    public class SettingsTests
+    {
+        [Fact]
+        public void WindowSettingsRoundTripThroughTheXmlFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "WindowSettings.xml");
+            var settings = new WindowsUserSettings { TreeViewWidth = 321, WindowPosMaximized = true, ReportWindowPosX = -7 };
+
+            SettingsManager<WindowsUserSettings>.Save(settings, file);
+            WindowsUserSettings loaded = SettingsManager<WindowsUserSettings>.Load(file);
+
+            Assert.Contains("<TreeViewWidth>321</TreeViewWidth>", File.ReadAllText(file));
+            Assert.Equal(321, loaded.TreeViewWidth);
+            Assert.True(loaded.WindowPosMaximized);
+            Assert.Equal(-7, loaded.ReportWindowPosX);
+            Directory.Delete(Path.GetDirectoryName(file), true);
+        }
+    }
+}
