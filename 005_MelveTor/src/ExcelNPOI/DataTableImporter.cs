@@ -411,9 +411,9 @@ namespace MelveTor.ExcelNPOI
 
                 if (row.GetCell(primaryKeyIndex) != null)
                 {
-                    // Reading the key as a rich string expects a text cell; a numeric key cell
-                    // would fail here.
-                    primaryKeyCellValue = row.GetCell(primaryKeyIndex).RichStringCellValue.String;
+                    // The key is read as its text, so the numeric key cells the exporter writes
+                    // (42) match the record keys as strings ("42").
+                    primaryKeyCellValue = row.GetCell(primaryKeyIndex).ToString();
                 }
 
                 //Now save off the data.
@@ -430,7 +430,7 @@ namespace MelveTor.ExcelNPOI
                         continue;
                     }
 
-                    if (cell.CellType == CellType.NUMERIC)
+                    if (cell.CellType == CellType.Numeric)
                     {
                         // Excel stores dates as numbers, so the column's configured type decides
                         // whether the cell is read as a date or a number.
@@ -443,11 +443,11 @@ namespace MelveTor.ExcelNPOI
                             cellValues.Add(cell.NumericCellValue);
                         }
                     }
-                    else if (cell.CellType == CellType.STRING)
+                    else if (cell.CellType == CellType.String)
                     {
                         cellValues.Add(cell.StringCellValue);
                     }
-                    else if (cell.CellType == CellType.BOOLEAN)
+                    else if (cell.CellType == CellType.Boolean)
                     {
                         cellValues.Add(cell.BooleanCellValue);
                     }

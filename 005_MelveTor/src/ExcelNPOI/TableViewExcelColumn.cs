@@ -5,7 +5,6 @@ using MelveTor.Data.SqlClient;
 using MelveTor.ExcelNPOI.Interfaces;
 using MelveTor.ExcelNPOI.Settings;
 using MelveTor.Tools;
-using MelveTor.Types;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
@@ -211,7 +210,7 @@ namespace MelveTor.ExcelNPOI
                 // Auto size measures the cells already present, so values should be written before
                 // this runs.
                 sheet.AutoSizeColumn(columnIndex);
-                int width = sheet.GetColumnWidth(columnIndex);
+                int width = (int)sheet.GetColumnWidth(columnIndex);
                 width += GetColumnWidthForSheet(5);
                 sheet.SetColumnWidth(columnIndex, width);
             }

@@ -5,76 +5,63 @@ using Microsoft.Win32;
 namespace MelveTor.Tools
 {
     /// <summary>
-    /// Finds the installed .NET Framework version the documented way: the Release value of the
-    /// v4\Full setup key for 4.5 and later, the Version values of the older setup keys before that.
+    /// Reads which .NET Framework the machine has from the registry keys its setup writes.
     /// </summary>
     public static class GetDotNetVersion
     {
-        private const string SetupKey = @"SOFTWARE\Microsoft\NET Framework Setup\NDP\";
-
-        private static readonly int[] Releases = { 528040, 461808, 461308, 460798, 394802, 394254, 393295, 379893, 378675, 378389 };
-        private static readonly string[] Versions = { "4.8", "4.7.2", "4.7.1", "4.7", "4.6.2", "4.6.1", "4.6", "4.5.2", "4.5.1", "4.5" };
-
-        private static int? GetRelease()
-        {
-            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(SetupKey + @"v4\Full"))
-            {
-                object release = key == null ? null : key.GetValue("Release");
-                return release == null ? (int?)null : Convert.ToInt32(release);
-            }
-        }
+        private const string NdpKey = @"SOFTWARE\Microsoft\NET Framework Setup\NDP\";
 
         /// <summary>
-        /// True when 4.5 or later is there; without the registry (Mono) the 4.5 types decide.
-        /// </summary>
-        public static bool Is45OrLaterInstalled()
-        {
-            int? release = GetRelease();
-            return release.HasValue ? release.Value >= 378389 : Type.GetType("System.Reflection.ReflectionContext", false) != null;
-        }
-
-        /// <summary>
-        /// "4.5" to "4.8", "4.8 or later" above it, or an empty string when 4.5 or later is not installed.
+        /// The 4.5 or later version that the v4 "Release" value names, or null when there is none.
         /// </summary>
         public static string Get45PlusFromRegistry()
         {
-            int? release = GetRelease();
-            if (!release.HasValue)
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(NdpKey + @"v4\Full\"))
             {
-                return string.Empty;
+                object release = key?.GetValue("Release");
+                if (release == null)
+                {
+                    return null;
+                }
+
+                int value = Convert.ToInt32(release);
+                var versions = new[]
+                {
+                    Tuple.Create(528040, "4.8"), Tuple.Create(461808, "4.7.2"), Tuple.Create(461308, "4.7.1"), Tuple.Create(460798, "4.7"),
+                    Tuple.Create(394802, "4.6.2"), Tuple.Create(394254, "4.6.1"), Tuple.Create(393295, "4.6"), Tuple.Create(379893, "4.5.2"),
+                    Tuple.Create(378675, "4.5.1"), Tuple.Create(378389, "4.5")
+                };
+                return versions.Where(v => value >= v.Item1).Select(v => v.Item2).FirstOrDefault();
             }
-            if (release.Value > Releases[0])
-            {
-                return Versions[0] + " or later";
-            }
-            int index = Array.FindIndex(Releases, value => release.Value >= value);
-            return index < 0 ? string.Empty : Versions[index];
         }
 
         /// <summary>
-        /// The highest Version value among the setup keys of the versions before 4.5.
+        /// The highest version below 4.5 that has its own NDP key, or null when there is none.
         /// </summary>
         public static string GetLatestBefore45FromRegistry()
         {
-            using (RegistryKey setup = Registry.LocalMachine.OpenSubKey(SetupKey))
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(NdpKey))
             {
-                if (setup == null)
+                if (key == null)
                 {
-                    return string.Empty;
+                    return null;
                 }
-                return setup.GetSubKeyNames()
-                            .Where(name => name.StartsWith("v", StringComparison.Ordinal))
-                            .Select(name =>
-                            {
-                                using (RegistryKey key = setup.OpenSubKey(name))
-                                {
-                                    return Convert.ToString(key.GetValue("Version", string.Empty));
-                                }
-                            })
-                            .Where(version => version.Length > 0)
-                            .OrderByDescending(version => new Version(version))
-                            .FirstOrDefault() ?? string.Empty;
+
+                return key.GetSubKeyNames()
+                          .Where(name => name.StartsWith("v", StringComparison.OrdinalIgnoreCase) && name.Length > 1 && char.IsDigit(name[1]))
+                          .OrderBy(name => new Version(name.Substring(1).Split('.').Length == 1 ? name.Substring(1) + ".0" : name.Substring(1)))
+                          .Select(name => name.Substring(1))
+                          .LastOrDefault();
             }
+        }
+
+        /// <summary>
+        /// Whether 4.5 or later runs here: its registry release, or else the runtime's own types
+        /// (a runtime without those keys, such as Mono, still has them).
+        /// </summary>
+        public static bool Is45OrLaterInstalled()
+        {
+            return Get45PlusFromRegistry() != null || Type.GetType("System.Reflection.ReflectionContext", false) != null;
         }
     }
 }

@@ -22,7 +22,6 @@ using MelveTor.Data.SqlClient;
 using Telsavel.Objects.Tools;
 using Telsavel.Objects.DataSets;
 using Telsavel.Objects;
-using Telsavel.Administration.Utilities;
 
 namespace Telsavel.Administration.Forms {
 	public class QuickSetDatabasesForm : BRALANORForm {
@@ -75,7 +74,7 @@ namespace Telsavel.Administration.Forms {
 			// The grid stays disabled until a connection is made and the list is loaded.
 			gridDetails.Enabled = false;
 
-			dbApp.ConnectedStatusChanged += new Controls.ConnectedStatusChangedEvent(dbApp_ConnectedStatusChanged);
+			dbApp.ConnectedStatusChanged += new LanbeLia.Controls.Internal.ConnectedStatusChangedEvent(dbApp_ConnectedStatusChanged);
 			okCancel1.OkClicked += new EventHandler(okCancel1_OkClicked);
 
 			currentServer.ReadOnly = true;
