@@ -42,13 +42,13 @@ namespace MelveTor.Web
             switch (category)
             {
                 case IsMunicipalDashboard_Categories.FiscalStability:
-                    return (int)IsMunicipalDashboard_FiscalStability.UserDefined;
+                    return (int)IsMunicipalDashboard_FiscalStability.USER_DEFINED;
                 case IsMunicipalDashboard_Categories.EconomicStrength:
-                    return (int)IsMunicipalDashboard_EconomicStrength.UserDefined;
+                    return (int)IsMunicipalDashboard_EconomicStrength.USER_DEFINED;
                 case IsMunicipalDashboard_Categories.PublicSafety:
-                    return (int)IsMunicipalDashboard_PublicSafety.UserDefined;
+                    return (int)IsMunicipalDashboard_PublicSafety.USER_DEFINED;
                 case IsMunicipalDashboard_Categories.QualityOfLife:
-                    return (int)IsMunicipalDashboard_QualityOfLife.UserDefined;
+                    return (int)IsMunicipalDashboard_QualityOfLife.USER_DEFINED;
                 default:
                     return -1;
             }

@@ -5,6 +5,7 @@ namespace MelveTor.Web
     using System.IO.Compression;
     using System.Linq;
     using System.Reflection;
+    using System.Text.RegularExpressions;
     using System.Text;
 
     using MelveTor.Tools;
@@ -12,6 +13,15 @@ namespace MelveTor.Web
 
     public static class WebExtensions
     {
+        /// <summary>
+        /// The text with everything but letters and digits taken out, as names are sent to the
+        /// account services.
+        /// </summary>
+        public static string StripNonAlphanumeric(this string value)
+        {
+            return value == null ? null : Regex.Replace(value, "[^A-Za-z0-9]", string.Empty);
+        }
+
         /// <summary>
         /// The values of TSource's public fields and properties (static ones included) that are
         /// TValues, as the closed sets of feature packs and API features list themselves.

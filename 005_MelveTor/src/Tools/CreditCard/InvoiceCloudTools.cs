@@ -710,7 +710,7 @@ namespace MelveTor.Tools.CreditCard
             xmlWriter.WriteElementString("UserName", InvoiceCloudUsername);
             xmlWriter.WriteElementString("Password", InvoiceCloudPassword);
             xmlWriter.WriteElementString("Action", "Fee");
-            if (creditPaymentType == CreditPaymentType.Credit)
+            if (creditPaymentType == CreditPaymentType.CreditCard)
             {
                 xmlWriter.WriteElementString("PaymentDevice", "CreditCard");
             }
@@ -761,7 +761,7 @@ namespace MelveTor.Tools.CreditCard
             xmlWriter.WriteElementString("PartnerCD", InvoiceCloudPartnerCD);
             xmlWriter.WriteElementString("UserName", InvoiceCloudUsername);
             xmlWriter.WriteElementString("Password", InvoiceCloudPassword);
-            if (creditPaymentType == CreditPaymentType.Credit)
+            if (creditPaymentType == CreditPaymentType.CreditCard)
             {
                 xmlWriter.WriteElementString("Action", "PaymentCredit");
             }

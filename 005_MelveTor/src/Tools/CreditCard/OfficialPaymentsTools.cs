@@ -90,7 +90,7 @@ namespace MelveTor.Tools.CreditCard
 
             string ccTypeString = CreditCardTypeStrings.GetString(ccType ?? CreditCardType.Visa);
 
-            if (creditPaymentType == MelveTor.CreditPaymentType.DebitCard)
+            if (creditPaymentType == CreditPaymentType.DebitCard)
             {
                 if (ccType != null && ccType == CreditCardType.Visa)
                 {
@@ -183,7 +183,7 @@ namespace MelveTor.Tools.CreditCard
             WriteXML(creditPaymentType, info, out xmlStrings);
 
             System.Xml.XmlDocument xmlResponse;
-            ErrorCode error = PostXML(xmlStrings.ToString(), out xmlResponse, forStaging: false);
+            ErrorCode error = PostXML(xmlStrings.ToString(), out xmlResponse, false);
             if(!error.Success || xmlResponse == null)
             {
                 return error;
@@ -211,7 +211,7 @@ namespace MelveTor.Tools.CreditCard
                 WriteVoidXML(info, out xmlStrings);
 
                 System.Xml.XmlDocument xmlResponse;
-                ErrorCode error = PostXML(xmlStrings.ToString(), out xmlResponse, forStaging: false);
+                ErrorCode error = PostXML(xmlStrings.ToString(), out xmlResponse, false);
                 if (!error.Success || xmlResponse == null)
                 {
                     return error;
@@ -276,7 +276,7 @@ namespace MelveTor.Tools.CreditCard
             xmlWriter.Close();
 
             System.Xml.XmlDocument xmlResponse;
-            ErrorCode error = PostXML(xmlStrings.ToString(), out xmlResponse, forStaging: false);
+            ErrorCode error = PostXML(xmlStrings.ToString(), out xmlResponse, false);
             if (!error.Success || xmlResponse == null)
             {
                 return error;
@@ -716,7 +716,7 @@ namespace MelveTor.Tools.CreditCard
 
             string creditTransTypeCode = CreditCardTypeStrings.GetString(info.CreditCardType);
             
-            if(creditPaymentType == MelveTor.CreditPaymentType.DebitCard)
+            if(creditPaymentType == CreditPaymentType.DebitCard)
             {
                 if (info.CreditCardType == CreditCardType.Visa)
                 {
@@ -864,7 +864,7 @@ namespace MelveTor.Tools.CreditCard
             this.WriteXML(creditPaymentType, info, out xmlRequest);
 
             System.Xml.XmlDocument xmlResponse;
-            ErrorCode error = this.PostXML(xmlRequest.ToString(), out xmlResponse, forStaging: false);
+            ErrorCode error = this.PostXML(xmlRequest.ToString(), out xmlResponse, false);
             if (!error.Success || xmlResponse == null)
             {
                 return error;
