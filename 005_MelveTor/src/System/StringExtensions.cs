@@ -70,6 +70,19 @@ namespace System
             return value.Substring(startIndex, length);
         }
 
+        public static string SpaceString(this string value)
+        {
+            return MelveTor.Tools.StringTools.SpaceString(value);
+        }
+
+        /// <summary>
+        /// Escapes the text for a quoted literal of a DataTable.Select filter.
+        /// </summary>
+        public static string Escape(this string value)
+        {
+            return MelveTor.Tools.DataTools.EscapeSelectClauseValue(value);
+        }
+
         public static string ToTitleCase(this string value)
         {
             return MelveTor.Tools.StringTools.ToTitleCase(value);
@@ -101,15 +114,6 @@ namespace System
                 current = swap;
             }
             return previous[target.Length];
-        }
-
-        /// <summary>
-        /// The value made safe inside a quoted literal of a DataTable filter expression: each
-        /// single quote doubled, e.g. O'Brien gives O''Brien.
-        /// </summary>
-        public static string Escape(this string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }
