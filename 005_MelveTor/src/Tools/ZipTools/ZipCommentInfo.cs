@@ -246,7 +246,7 @@ namespace MelveTor.Tools.ZipTools
         {
             // Keys are the database application type number as a string, so several application
             // types that map to the same database type share one entry.
-            appType = ApplicationTypeDatabaseHelper.GetDatabaseApplicationType(appType);
+            appType = MelveTor.Settings.CommonFolderTools.AdjustApplicationType(appType);
             if (!this._DictAppInfo.ContainsKey(((int)appType).ToString()))
             {
                 return false;
@@ -257,7 +257,7 @@ namespace MelveTor.Tools.ZipTools
 
         public ZipCommentAppInfo GetAppInfo(ApplicationType appType)
         {
-            appType = ApplicationTypeDatabaseHelper.GetDatabaseApplicationType(appType);
+            appType = MelveTor.Settings.CommonFolderTools.AdjustApplicationType(appType);
             if (!this._DictAppInfo.ContainsKey(((int)appType).ToString()))
             {
                 return null;
@@ -268,7 +268,7 @@ namespace MelveTor.Tools.ZipTools
 
         public void SetAppInfo(ApplicationType appType, ZipCommentAppInfo zipCommentAppInfo)
         {
-            appType = ApplicationTypeDatabaseHelper.GetDatabaseApplicationType(appType);
+            appType = MelveTor.Settings.CommonFolderTools.AdjustApplicationType(appType);
             // Passing null removes the entry for that application type.
             if (zipCommentAppInfo == null)
             {
