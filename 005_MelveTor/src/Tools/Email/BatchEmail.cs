@@ -567,11 +567,11 @@ namespace MelveTor.Tools.Email
             {
                 if (emailSettings != null)
                 {
-                    result.CombineErrorCode(Email.BRALANOREmailTools.SendEmail(subject, bodyText, toAddress, listFilesToAttach, emailSettings, context, this.License));
+                    result.CombineErrorCode(BRALANOREmailTools.SendEmail(subject, bodyText, toAddress, listFilesToAttach, emailSettings, context, this.License));
                 }
                 else
                 {
-                    result.CombineErrorCode(Email.BRALANOREmailTools.SendEmail(subject, bodyText, toAddress, listFilesToAttach, this.DBSettings, context, this.License));
+                    result.CombineErrorCode(BRALANOREmailTools.SendEmail(subject, bodyText, toAddress, listFilesToAttach, this.DBSettings, context, this.License));
                 }
                 // On success, every row in the bundle is deleted. On failure, they are kept with
                 // an error message, so a later run can retry them.
