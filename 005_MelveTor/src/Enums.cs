@@ -738,6 +738,7 @@ namespace MelveTor
 
     public enum ColumnStringsTypes
     {
+        None = -1,
         TextStrings = 0,
         Enumeration = 1,
     }

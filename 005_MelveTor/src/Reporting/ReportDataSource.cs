@@ -976,7 +976,7 @@ namespace MelveTor.Reporting
             foreach (string key in tableInformation.IndexColumns.Keys)
             {
                 TableFieldInformation tfi = tableInformation.IndexColumns[key];
-                if (tfi.IsIndexBasedField && (tfi.ColumnStringType != ColumnStringType.None) && (ReportView.ReportDataSet.Tables[currentTable].Columns.Contains(key)))
+                if (tfi.IsIndexBasedField && (tfi.ColumnStringType != ColumnStringsTypes.None) && (ReportView.ReportDataSet.Tables[currentTable].Columns.Contains(key)))
                 {
                     if (modifyDataSet)
                     {
@@ -1459,7 +1459,7 @@ namespace MelveTor.Reporting
                         {
                             TableFieldInformation tfi = ReportView.TableInformationDictionary[columnPrefixTableName].IndexColumns[columnFieldName];
 
-                            if (tfi.IsIndexBasedField && (tfi.ColumnStringType != ColumnStringType.None))
+                            if (tfi.IsIndexBasedField && (tfi.ColumnStringType != ColumnStringsTypes.None))
                             {
                                 string tableName = ReportView.ReportDataSet.Tables[t].TableName;
                                 string name = ReportView.ReportDataSet.Tables[t].Columns[col].ColumnName;
@@ -1522,7 +1522,7 @@ namespace MelveTor.Reporting
                                 }
                                 conditionAllTrue = tmpTest && conditionAllTrue;
 
-                                if (tmpTest && (filterTestData.MatchRequirement == ConditionMatchRequirement.Any))
+                                if (tmpTest && (filterTestData.MatchRequirement == MultipleRowMatchRequirementType.Any))
                                 {
                                     conditionAllTrue = true;
                                     break;
