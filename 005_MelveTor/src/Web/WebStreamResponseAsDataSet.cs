@@ -1,5 +1,6 @@
 namespace MelveTor.Web
 {
+    using System;
     using System.Data;
     using System.IO.Compression;
 

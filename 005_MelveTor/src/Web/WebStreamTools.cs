@@ -24,7 +24,7 @@ namespace MelveTor.Web
         /// </summary>
         /// <param name="stream"></param>
         /// <returns></returns>
-        public static WebStreamResponse ProcessResultStream(Stream stream)
+        public static WebStreamResponse ProcessResultStream(this Stream stream)
         {
             ErrorCode errorCode = new ErrorCode(true);
 
