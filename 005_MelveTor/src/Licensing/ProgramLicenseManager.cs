@@ -6,7 +6,8 @@ using System.Runtime.Serialization.Formatters.Binary;
 namespace MelveTor.Licensing
 {
 	/// <summary>
-	/// Loads the program license file (for example "<App>_License.DAT"), a serialized ProgramLicense.
+	/// Loads a program license file (the application abbreviation followed by "_License.DAT"), a
+	/// ProgramLicense serialized by the BinaryFormatter.
 	/// A file that is missing or does not load gives no license: the reason is kept in
 	/// loadLicenseExceptionStr and InvalidLicense is raised.
 	/// </summary>
