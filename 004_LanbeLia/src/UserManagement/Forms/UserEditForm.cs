@@ -533,13 +533,13 @@ namespace LanbeLia.UserManagement.Forms
                 case "MassCreateNORDEVEXUsers":
                     // The three mass online account items share MassCreateNORDEVEXUsers and differ only
                     // in the action passed.
-                    this.MassCreateNORDEVEXUsers(AccountCreationTools.ManipulateNORDEVEXAcountsAction.AddUsersToNORDEVEXAndAddUsersToNORDEVEXSecurityGroup);
+                    this.MassCreateNORDEVEXUsers(AccountCreationTools.ManipulateNORDEVEXAcountsAction.MassCreateAccounts);
                     break;
                 case "MassAddUsersToNORDEVEXSecurityGroup":
-                    this.MassCreateNORDEVEXUsers(AccountCreationTools.ManipulateNORDEVEXAcountsAction.AddUsersToNORDEVEXSecurityGroupWithoutAddingAccounts);
+                    this.MassCreateNORDEVEXUsers(AccountCreationTools.ManipulateNORDEVEXAcountsAction.SetGroupMembershipOnly);
                     break;
                 case "MassLinkExistingNORDEVEXUserAccountstoBRALANORUser":
-                    this.MassCreateNORDEVEXUsers(AccountCreationTools.ManipulateNORDEVEXAcountsAction.AddUsersToNORDEVEXSecurityGroup);
+                    this.MassCreateNORDEVEXUsers(AccountCreationTools.ManipulateNORDEVEXAcountsAction.RetrieveUnlinkedUsers);
                     break;
                 case "MassUpdateBatchEmailFrequency":
                     this.MassUpdateBatchEmailFrequency();

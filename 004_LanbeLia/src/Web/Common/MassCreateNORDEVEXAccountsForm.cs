@@ -113,7 +113,7 @@ namespace LanbeLia.Web.Common
 		/// Chosen once in the constructor. It decides the captions, the picker filter, validation
 		/// and which service calls run.
 		/// </summary>
-		private ManipulateNORDEVEXAcountsAction									manipulateNORDEVEXAcountsAction			= ManipulateNORDEVEXAcountsAction.AccountCreation;
+		private ManipulateNORDEVEXAcountsAction									manipulateNORDEVEXAcountsAction			= ManipulateNORDEVEXAcountsAction.MassCreateAccounts;
 
 		#endregion Private Fields
 
@@ -126,7 +126,7 @@ namespace LanbeLia.Web.Common
 
 			ckShowDefaultGroupsOnly.Visible = false;
 			ckShowDefaultGroupsOnly.Enabled = false;
-			if (manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.GroupMembership )
+			if (manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.SetGroupMembershipOnly )
 			{
 				ckShowDefaultGroupsOnly.Visible = true;
 				ckShowDefaultGroupsOnly.Enabled = true;
@@ -138,7 +138,7 @@ namespace LanbeLia.Web.Common
 				lbPasswordDescription.Text = "This tool displays application specific JALTARO Online User Groups and allows eligible JALTARO Online user accounts to be added into the group.";
 				lbPasswordDescription.Visible = true;
 			}
-			else if (manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.LinkUsers )
+			else if (manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.RetrieveUnlinkedUsers )
 			{
 				comboPassword.Visible = false;
 				bLabel4.Visible = false;
@@ -193,7 +193,7 @@ namespace LanbeLia.Web.Common
 			string errorMessage = string.Empty;
 
 			// Group and link modes skip the machine check and never enter tech support mode.
-			if( manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.GroupMembership || manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.LinkUsers )
+			if( manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.SetGroupMembershipOnly || manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.RetrieveUnlinkedUsers )
 			{
 				techSupportMode = false;
 			}
@@ -255,14 +255,14 @@ namespace LanbeLia.Web.Common
 
 		private void UpdatePickerFilter()
 		{
-			if( manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.GroupMembership )
+			if( manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.SetGroupMembershipOnly )
 			{
 				// Group mode lists only records that already have a user name.
 				pickerBRALANORUsers.WhereClauseLeft = isUserNameField + " <> ''";
 				pickerBRALANORUsers.WhereClauseRight = isUserNameField + " <> ''";
 				return;
 			}
-			else if ( manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.LinkUsers )
+			else if ( manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.RetrieveUnlinkedUsers )
 			{
 				// Link mode lists only records without a user name.
 				pickerBRALANORUsers.WhereClauseLeft = isUserNameField + " = ''";
@@ -296,7 +296,7 @@ namespace LanbeLia.Web.Common
 		{
 			string message = string.Empty;
 
-			if( manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.GroupMembership )
+			if( manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.SetGroupMembershipOnly )
 			{
 				if(comboPassword.SelectedIndex == -1)
 				{
@@ -317,11 +317,11 @@ namespace LanbeLia.Web.Common
 
 			if(dt.Rows.Count == 0)
 			{
-				if (manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.GroupMembership)
+				if (manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.SetGroupMembershipOnly)
 				{
 					return new ErrorCode(false, "No user have been selected to be added to the group.");
 				}
-				else if (manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.LinkUsers)
+				else if (manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.RetrieveUnlinkedUsers)
 				{
 					return new ErrorCode(false, "No user have been selected to link to existing JALTARO Online users.");
 				}
@@ -333,7 +333,7 @@ namespace LanbeLia.Web.Common
 
 			ErrorCode ec = new ErrorCode(); 
 
-			if(manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.GroupMembership )
+			if(manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.SetGroupMembershipOnly )
 			{
 				// Counts selected rows with an empty user name. If the user answers Yes they stay
 				// in the selection.
@@ -379,7 +379,7 @@ namespace LanbeLia.Web.Common
 
 					// In link mode the && stops before the prompt, so rows that already have a
 					// user name pass without a question.
-					if( manipulateNORDEVEXAcountsAction != ManipulateNORDEVEXAcountsAction.LinkUsers && BMessageBox.Show
+					if( manipulateNORDEVEXAcountsAction != ManipulateNORDEVEXAcountsAction.RetrieveUnlinkedUsers && BMessageBox.Show
 						(
 							"You have selected " + numUsersFound.ToString() + " " + duplicateErrorMessage + " that already have an JALTARO Online association.  This may change the JALTARO Online user name for that record.  Are you sure you wish to continue?",
 							"Mass Create JALTARO Online Users",
@@ -406,12 +406,12 @@ namespace LanbeLia.Web.Common
 						ec.CombineErrorCode( new ErrorCode( false, MelveTor.Tools.StringTools.MakeSingular(StringExtensions.ToTitleCase( this.workerTypeName)) + " '" + dr[Picker.gridLeftTable.Columns[0].DataPropertyName].ToType<string>() + "' does not have an email address. An email address is required."));
 					}
 					// Link mode does not require a name.
-					if(manipulateNORDEVEXAcountsAction != ManipulateNORDEVEXAcountsAction.LinkUsers && name.IsNullOrEmpty())
+					if(manipulateNORDEVEXAcountsAction != ManipulateNORDEVEXAcountsAction.RetrieveUnlinkedUsers && name.IsNullOrEmpty())
 					{
 						ec.CombineErrorCode( new ErrorCode( false, MelveTor.Tools.StringTools.MakeSingular(StringExtensions.ToTitleCase( this.workerTypeName)) + " '" + dr[Picker.gridLeftTable.Columns[0].DataPropertyName].ToType<string>() + "' does not have a name set. A name is required."));
 					}
 					// Group mode does not check for duplicate addresses.
-					if( manipulateNORDEVEXAcountsAction != ManipulateNORDEVEXAcountsAction.GroupMembership && !email.IsNullOrEmpty())
+					if( manipulateNORDEVEXAcountsAction != ManipulateNORDEVEXAcountsAction.SetGroupMembershipOnly && !email.IsNullOrEmpty())
 					{
 						// Addresses are compared exactly after trimming, so two addresses that
 						// differ only in letter case count as different.
@@ -458,11 +458,11 @@ namespace LanbeLia.Web.Common
 
 			AccountCreationTools accountCreationTools			= GetAccountCreationTools(listNewNORDEVEXUsers);			
 
-			if(manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.AccountCreation)
+			if(manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.MassCreateAccounts)
 			{
 				ec												= accountCreationTools.PreviewMassAccessMyGovAccountCreation();
 			}
-			else if(manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.LinkUsers )
+			else if(manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.RetrieveUnlinkedUsers )
 			{
 				ec												= accountCreationTools.PreviewRetrieveUnlinkedUsers();
 			}
@@ -482,7 +482,7 @@ namespace LanbeLia.Web.Common
 			{
 				if(massCreateResultsForm.ShowDialog() == DialogResult.OK)
 				{
-					if(manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.GroupMembership)
+					if(manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.SetGroupMembershipOnly)
 					{
 						ec												= accountCreationTools.PerformSetGroupMembership();
 						
@@ -504,7 +504,7 @@ namespace LanbeLia.Web.Common
 							return new ErrorCode( true );
 						}
 					}
-					else if(manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.LinkUsers)
+					else if(manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.RetrieveUnlinkedUsers)
 					{
 						ec												= accountCreationTools.PerformRetrieveUnlinkedUsers();
 						
@@ -681,7 +681,7 @@ namespace LanbeLia.Web.Common
 			int groupId					= -1;
 			ErrorCode ec;
 
-			if( manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.GroupMembership)
+			if( manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.SetGroupMembershipOnly)
 			{
 				DisplayValuePair selectedNode			= comboPassword.Items[comboPassword.SelectedIndex] as DisplayValuePair;
 				groupId									= selectedNode.Value.ToType<int>();
@@ -690,7 +690,7 @@ namespace LanbeLia.Web.Common
 			listNewNORDEVEXUsers								= new List<NordevexUser>();
 			NordevexUserRequestFactory nordevexUserRequestFactory = new NordevexUserRequestFactory();
 			// True for group and link modes, false for creation.
-			nordevexUserRequestFactory.ForSetAccount			= manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.GroupMembership || manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.LinkUsers;
+			nordevexUserRequestFactory.ForSetAccount			= manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.SetGroupMembershipOnly || manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.RetrieveUnlinkedUsers;
 
 			ec											= new ErrorCode(true);
 
@@ -706,7 +706,7 @@ namespace LanbeLia.Web.Common
 
 				// Only creation mode turns a failed request into an error and drops the row. Group
 				// and link modes add the row either way.
-				if(!errorResult.ErrorCode.Success && manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.AccountCreation)
+				if(!errorResult.ErrorCode.Success && manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.MassCreateAccounts)
 				{
 					ec.CombineErrorCode(errorResult.ErrorCode);
 				}
@@ -789,13 +789,13 @@ namespace LanbeLia.Web.Common
 
 		private void MassCreateNORDEVEXAccountsForm_CommitControlData(object previousValue, Control control, CancelEventArgs e)
 		{
-			if(control == comboPassword && manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.AccountCreation) 
+			if(control == comboPassword && manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.MassCreateAccounts) 
 			{					
 				// Keeps the description in step with the chosen entry through the parallel
 				// Descriptions array.
 				lbPasswordDescription.Text				= AccessMyGovPasswordTypeStrings.Descriptions[comboPassword.SelectedIndex];				
 			}
-			if(control == ckShowDefaultGroupsOnly && manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.GroupMembership) 
+			if(control == ckShowDefaultGroupsOnly && manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.SetGroupMembershipOnly) 
 			{
 				// Cancelling reverts the check box, so the default-only filter can be turned on
 				// only when the unit has a default group.
@@ -877,7 +877,7 @@ namespace LanbeLia.Web.Common
 			base.OnLoad(e);
 			VerifyInternalTestMachineAsync();
 
-			if (manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.GroupMembership)
+			if (manipulateNORDEVEXAcountsAction == ManipulateNORDEVEXAcountsAction.SetGroupMembershipOnly)
 			{
 				// Group mode needs a group list, so a failed login or an empty list closes the
 				// form during load.
