@@ -7,7 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.IO;
 using System.Timers;
-using SharpBITS.Base;
+using SharpBits.Base;
 
 using MelveTor;
 using MelveTor.Data;
