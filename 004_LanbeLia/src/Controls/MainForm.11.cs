@@ -18,7 +18,6 @@ using MelveTor.Data;
 using MelveTor.Data.SqlClient;
 using MelveTor.Tools;
 using Microsoft.Win32;
-using ProductEntryCodes = MelveTor.ProductEntryCodes;
 using MelveTor.UpdateLog;
 using LanbeLia.Toast;
 using System.Reflection;

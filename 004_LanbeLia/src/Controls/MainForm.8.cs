@@ -26,7 +26,6 @@ using BtLib;
 using System.Data.SqlClient;
 using System.Runtime.InteropServices;
 using MelveTor.Threading;
-using MelveTor.ProgramMessages;
 using MelveTor.Licensing;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;

@@ -9,7 +9,6 @@ using MelveTor;
 using MelveTor.Settings;
 using LanbeLia.Settings;
 using MelveTor.Tools;
-using MelveTor.Reporting.Common;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;
 using LanbeLia.Controls.Common;

@@ -12,7 +12,6 @@ using LanbeLia.UserInterface;
 
 using MelveTor;
 using MelveTor.Reporting;
-using MelveTor.Reporting.Enumeration;
 using MelveTor.Tools;
 
 namespace LanbeLia.Reporting.Forms

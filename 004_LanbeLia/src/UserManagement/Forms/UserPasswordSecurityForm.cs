@@ -9,7 +9,6 @@ using LanbeLia.Dialog.Base;
 using LanbeLia.Settings;
 using LanbeLia.UserInterface;
 using MelveTor;
-using MelveTor.BusinessObjects;
 using MelveTor.Data;
 using MelveTor.Interfaces;
 
