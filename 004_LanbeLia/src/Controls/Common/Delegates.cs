@@ -213,4 +213,6 @@ namespace LanbeLia.Controls.Common
     public delegate void ValidateInputWithAbortEvent(ValidateInputArgs args);
 
     public delegate bool ValidateRecordLoadedEventHandler(object sender, DataRow record);
+
+    public delegate void InvalidateRowCellForRepaint(int rowIndex, int cellIndex);
 }

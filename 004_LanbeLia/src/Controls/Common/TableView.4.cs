@@ -61,7 +61,7 @@ namespace LanbeLia.Controls.Common
                     return;
                 }
 
-                Population population = Population.All;
+                Population population = Population.AllRecords;
                 using (GetPopulation gp = new GetPopulation())
                 {
                     if (gp.ShowDialog() != DialogResult.OK)
@@ -82,7 +82,7 @@ namespace LanbeLia.Controls.Common
                         return;
                     }
                 }
-                else if (population == Population.AllMarked)
+                else if (population == Population.MarkedRecords)
                 {
                     if (CountMarkedRecords(true) == 0)
                     {
@@ -239,7 +239,7 @@ namespace LanbeLia.Controls.Common
                     {
                         populationWarningText = " the current " + setFieldDisplayValue;
                     }
-                    else if (population == Population.AllMarked)
+                    else if (population == Population.MarkedRecords)
                     {
                         populationWarningText = " all marked " + StringTools.MakePlural(setFieldDisplayValue);
                     }
@@ -247,7 +247,7 @@ namespace LanbeLia.Controls.Common
                     {
                         populationWarningText = " blocked " + StringTools.MakePlural(setFieldDisplayValue);
                     }
-                    else if (population == Population.All)
+                    else if (population == Population.AllRecords)
                     {
                         populationWarningText = " all " + StringTools.MakePlural(setFieldDisplayValue);
                     }
@@ -433,7 +433,7 @@ namespace LanbeLia.Controls.Common
             }
 
             LorreviaProvider provider = LorreviaProviderFactory.GetProvider(tableViewInformationObject.ConnectionInformation.DBType);
-            // For Population.All the where clause stays empty, so the update, audit and detail
+            // For Population.AllRecords the where clause stays empty, so the update, audit and detail
             // inserts apply to every row in the table.
             string wc = string.Empty;
             switch (population)
@@ -444,7 +444,7 @@ namespace LanbeLia.Controls.Common
                         tableViewInformationObject.TableInformation.KeyField),
                         provider.DelimitValue(keyValue));
                     break;
-                case Population.AllMarked:
+                case Population.MarkedRecords:
                     if (TableViewInformation.TableInformation.UseAlternateMarking)
                     {
                         wc = AlternateMarkTools.GetMarkedRecordCountString(provider, TableViewInformation.TableInformation.TableName,

@@ -544,7 +544,7 @@ namespace LanbeLia.Dialog.Common
                     return;
                 }
 
-                ApplicationGlobal.ReportManager.RunReportPromptDestination(reportView, Population.All, true);
+                ApplicationGlobal.ReportManager.RunReportPromptDestination(reportView, Population.AllRecords, true);
             }
             finally
             {
