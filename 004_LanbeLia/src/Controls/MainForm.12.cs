@@ -32,7 +32,7 @@ using MelveTor.Security.User;
 using MelveTor.Settings;
 using MelveTor.TableViewInformation;
 using MelveTor.Tools;
-using MelveTor.Tools.IxroZa;
+using static MelveTor.Tools.IxroZa;
 using Settings = LanbeLia.Properties.Settings;
 
 #endregion

@@ -17,7 +17,7 @@ using MelveTor.Security;
 using MelveTor.Settings;
 using MelveTor.Threading;
 using MelveTor.Tools;
-using MelveTor.Tools.IxroZa;
+using static MelveTor.Tools.IxroZa;
 
 using LanbeLia.Data;
 using LanbeLia.Data.SqlClient;

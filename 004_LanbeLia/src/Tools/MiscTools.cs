@@ -743,11 +743,11 @@ namespace LanbeLia.Tools
 		/// </summary>
 		/// <param name="application">Optional application parameter, used when called within loading a new company.</param>
 		/// <returns>Whether the process ran to completion or not.</returns>
-		public static bool DownloadAndRestoreExamplesDatabase(ApplicationType application = ApplicationType.Base)
+		public static bool DownloadAndRestoreExamplesDatabase(ApplicationType application = ApplicationType.None)
 		{
 			bool automaticDownload = true;
 
-			if (application == ApplicationType.Base)
+			if (application == ApplicationType.None)
 			{
 				automaticDownload = false;
 
