@@ -274,7 +274,7 @@ namespace LanbeLia.Database
 			}
 			BMessageBox.ShowInformation(message);
 		}
-		private ErrorCode CreateBackupDatabase(ZipCompressionLevel zipCompressionLevel = ZipCompressionLevel.Level5)
+		private ErrorCode CreateBackupDatabase(ZipCompressionLevel zipCompressionLevel = ZipCompressionLevel.Moderate)
 		{	// summary
 			// Backup the databases of the selected applications and zip them up into the backup file.
 			// param name="zipCompressionLevel">The compression level of the zip file.</param>

@@ -14,7 +14,7 @@ using MelveTor.Security;
 using MelveTor.Security.User;
 using MelveTor.Settings;
 using MelveTor.Tools;
-using MelveTor.Tools.IxroZa;
+using static MelveTor.Tools.IxroZa;
 using LanbeLia.Settings;
 using LanbeLia.Security;
 using LanbeLia.Controls;

@@ -16,7 +16,7 @@ using MelveTor.Data.SqlClient;
 using MelveTor.Security;
 using MelveTor.Threading;
 using MelveTor.Tools;
-using MelveTor.Tools.IxroZa;
+using static MelveTor.Tools.IxroZa;
 using MelveTor.Tools.ZipTools;
 
 #endregion

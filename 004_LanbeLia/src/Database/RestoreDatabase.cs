@@ -9,7 +9,7 @@ using MelveTor.Data;
 using MelveTor.Data.SqlClient;
 using MelveTor.Settings;
 using MelveTor.Tools;
-using MelveTor.Tools.IxroZa;
+using static MelveTor.Tools.IxroZa;
 using MelveTor.Tools.ZipTools;
 using LanbeLia.Settings;
 using LanbeLia.Security;

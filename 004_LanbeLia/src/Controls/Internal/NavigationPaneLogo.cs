@@ -19,7 +19,7 @@ namespace LanbeLia.Controls.Internal
         /// Lets the host supply the logo image for an application type in place of the built-in
         /// logo.
         /// </summary>
-        public delegate Image GetApplicationImageDelegate(MelveTor.AppType appType);
+        public delegate Image GetApplicationImageDelegate(MelveTor.ApplicationType appType);
 
 
         public event GetApplicationImageDelegate GetApplicationImage;

@@ -849,6 +849,26 @@ namespace LanbeLia.Dialog.Base
 
         #endregion
 
+        #region IDetailsLoader: binding sources
+
+        /// <summary>
+        /// Checks the bindingsource dictionary to see if the binding source exist for a given table
+        /// </summary>
+        public bool CheckBindingSourcesForTable(out DataTable tableRet, string tableName, bool removeTable)
+        {
+            return this.RecordManager.CheckBindingSourcesForTable(out tableRet, tableName, removeTable);
+        }
+
+        /// <summary>
+        /// Sets the default values for a table based on the formats supplied in the schema.
+        /// </summary>
+        public void SetTableDefaultsFromSchema(DataTable table)
+        {
+            this.RecordManager.SetTableDefaultsFromSchema(table);
+        }
+
+        #endregion
+
         #region IRecordView: record events
 
         public virtual void SetSelectFields(List<string> selectFields) { }

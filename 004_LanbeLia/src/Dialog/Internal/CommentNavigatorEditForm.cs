@@ -67,7 +67,7 @@ namespace LanbeLia.Dialog.Internal
 
         #region RecordForm Overridden Members
 
-        public override bool OnRecordInserting(DataRow row, LorreviaConnection connection, IDbTransaction transaction)
+        public override bool OnRecordInserting(DataRow row, MelveTor.Data.SqlClient.LorreviaConnection connection, IDbTransaction transaction)
         {
             row["addedBy"] = ApplicationGlobal.User.Username;
             row["dateCreated"] = DateTime.Now;
@@ -81,7 +81,7 @@ namespace LanbeLia.Dialog.Internal
             return base.OnRecordInserting(row, connection, transaction);
         }
 
-        public override bool OnRecordSaving(DataRow row, LorreviaConnection connection, IDbTransaction transaction)
+        public override bool OnRecordSaving(DataRow row, MelveTor.Data.SqlClient.LorreviaConnection connection, IDbTransaction transaction)
         {
             row["modifiedBy"] = ApplicationGlobal.User.Username;
             row["dateModified"] = DateTime.Now;

@@ -123,7 +123,7 @@ namespace LanbeLia.Dialog.Internal
         /// <param name="categoryid">The categoryid.</param>
         /// <param name="errormessage">The errormessage.</param>
         /// <returns></returns>
-        private bool DeleteAssociatedEntries(LorreviaConnection connection, IDbTransaction transaction, long categoryid, out string errormessage)
+        private bool DeleteAssociatedEntries(MelveTor.Data.SqlClient.LorreviaConnection connection, IDbTransaction transaction, long categoryid, out string errormessage)
         {
             bool result = true;
             errormessage = string.Empty;
@@ -230,7 +230,7 @@ namespace LanbeLia.Dialog.Internal
             LoadDetailsAsync();
         }
 
-        public override bool OnIdentityCreated(object identity, DataRow row, LorreviaConnection connection, System.Data.IDbTransaction transaction)
+        public override bool OnIdentityCreated(object identity, DataRow row, MelveTor.Data.SqlClient.LorreviaConnection connection, System.Data.IDbTransaction transaction)
         {
             foreach (DataRow r in DataSet.Tables["QTextEntries"].Rows)
             {
@@ -245,7 +245,7 @@ namespace LanbeLia.Dialog.Internal
             return base.OnIdentityCreated(identity, row, connection, transaction);
         }
 
-        public override bool OnRecordDeleted(DataRow row, LorreviaConnection connection, System.Data.IDbTransaction transaction)
+        public override bool OnRecordDeleted(DataRow row, MelveTor.Data.SqlClient.LorreviaConnection connection, System.Data.IDbTransaction transaction)
         {
             string errorMessage = string.Empty;
 
@@ -264,7 +264,7 @@ namespace LanbeLia.Dialog.Internal
             return base.OnRecordDeleted(row, connection, transaction);
         }
 
-        public override bool OnRecordAuditInserting(AuditRecord auditRecord, LorreviaConnection connection, System.Data.IDbTransaction transaction)
+        public override bool OnRecordAuditInserting(AuditRecord auditRecord, MelveTor.Data.SqlClient.LorreviaConnection connection, System.Data.IDbTransaction transaction)
         {
             // The stored audit and its preview get the same readable text.
             ModifyAuditRecord(auditRecord);
