@@ -594,7 +594,7 @@ namespace LanbeLia.UserInterface
 			this.excludedControlTypes.Add(typeof(Panel));
 			this.excludedControlTypes.Add(typeof(BevelLine));
 			this.excludedControlTypes.Add(typeof(BLabel));
-			this.excludedControlTypes.Add(typeof(WizardHeader));
+			this.excludedControlTypes.Add(typeof(BPanel));
 			this.excludedControlTypes.Add(typeof(ReadOnlyDropDownButton));
 			this.excludedControlTypes.Add(typeof(ScrollingLabel));
 			this.excludedControlTypes.Add(typeof(WebBrowser));
