@@ -44,5 +44,10 @@ namespace System
         {
             return MelveTor.Tools.ExceptionTools.GetExceptionDetailsString(exception, license);
         }
+
+        public static string GetExceptionDetailsString(this Exception exception, bool forceStackTrace, bool includeMainMessage)
+        {
+            return MelveTor.Tools.ExceptionTools.GetExceptionDetailsString(exception, forceStackTrace, includeMainMessage);
+        }
     }
 }

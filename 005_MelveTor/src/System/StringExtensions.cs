@@ -49,6 +49,14 @@ namespace System
         }
 
         /// <summary>
+        /// Removes one leading occurrence of prefix, giving the string unchanged when it does not start with it.
+        /// </summary>
+        public static string TrimStart(this string value, string prefix)
+        {
+            return value != null && value.StartsWith(prefix, StringComparison.Ordinal) ? value.Substring(prefix.Length) : value;
+        }
+
+        /// <summary>
         /// The first length characters, or the whole string when it is shorter.
         /// </summary>
         public static string SafeSubstring(this string value, int length)

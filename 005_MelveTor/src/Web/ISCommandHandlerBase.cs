@@ -811,7 +811,7 @@ namespace MelveTor.Web
 
             try
             {
-                return new IsCommandHandlerResponse(new ErrorCode(true), ds.Serialize(System.Data.DataSetSerializationOption.IncludeSchema)).ToBytes();
+                return new IsCommandHandlerResponse(new ErrorCode(true), ds.Serialize(DataSetSerializationOption.IncludeSchema)).ToBytes();
             }
             catch (Exception ex)
             {

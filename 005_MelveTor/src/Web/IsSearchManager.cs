@@ -85,10 +85,10 @@ namespace MelveTor.Web
             if (!errorCode.Success)
                 return new IsCommandHandlerResponse(errorCode);
 
-            // The upper bound excludes Unknown and every later value, so Unknown is only a
+            // The upper bound excludes LastItem and every later value, so LastItem is only a
             // sentinel. A missing key reads as 0, the first enum value, and passes this check.
             int recordKeyTypeCode = GetInputData<int>("recordKeyType");
-            if (recordKeyTypeCode < 0 || recordKeyTypeCode >= (int)SiteSearchRecordKeyType.Unknown)
+            if (recordKeyTypeCode < 0 || recordKeyTypeCode >= (int)SiteSearchRecordKeyType.LastItem)
                 return new IsCommandHandlerResponse(new ErrorCode(false, "GetRecordDetails: Invalid reference type"));
 
             SiteSearchRecordKeyType recordKeyType = (SiteSearchRecordKeyType)recordKeyTypeCode;
@@ -189,14 +189,14 @@ namespace MelveTor.Web
                 return new IsCommandHandlerResponse(errorCode);
 
             int searchTypeCode = GetInputData<int>("searchType");
-            if (searchTypeCode < 0 || searchTypeCode >= (int)SiteSearchType.Unknown)
+            if (searchTypeCode < 0 || searchTypeCode >= (int)SiteSearchType.LastItem)
                 return new IsCommandHandlerResponse(new ErrorCode(false, "AggregateSiteSearch: Invalid search type"));
 
             SiteSearchType searchType = (SiteSearchType)searchTypeCode;
             string searchText = GetInputData<string>("searchText");
 
             int sortTypeCode = GetInputData<int>("sortType");
-            if (sortTypeCode < 0 || sortTypeCode >= (int)SiteSearchSortType.Unknown)
+            if (sortTypeCode < 0 || sortTypeCode >= (int)SiteSearchSortType.LastItem)
                 return new IsCommandHandlerResponse(new ErrorCode(false, "AggregateSiteSearch: Invalid sort type"));
 
             SiteSearchSortType sortType = (SiteSearchSortType)sortTypeCode;
@@ -279,7 +279,7 @@ namespace MelveTor.Web
                 return new IsCommandHandlerResponse(errorCode);
 
             int referenceTypeCode = GetInputData<int>("referenceType");
-            if (referenceTypeCode < 0 || referenceTypeCode >= (int)SiteSearchReferenceKeyType.Unknown)
+            if (referenceTypeCode < 0 || referenceTypeCode >= (int)SiteSearchReferenceKeyType.LastItem)
                 return new IsCommandHandlerResponse(new ErrorCode(false, "AggregateSiteSearchDetailSummaryData: invalid reference type"));
 
             SiteSearchReferenceKeyType referenceType = (SiteSearchReferenceKeyType)referenceTypeCode;

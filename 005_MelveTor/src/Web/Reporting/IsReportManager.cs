@@ -379,7 +379,7 @@ namespace MelveTor.Web.Reporting
 
 				try
 				{
-					reportOptionsXML = resultObject.ReportView.ReportOptions.ConvertObjectToBinaryXMLString();
+					reportOptionsXML = DataTools.ConvertObjectToBinaryXMLString(resultObject.ReportView.ReportOptions);
 
 					if (!resultObject.GetReportOptionsList)
 					{
@@ -398,7 +398,7 @@ namespace MelveTor.Web.Reporting
 					for (int i = 0; i < resultObject.ReportOptionsList.Count; i++)
 					{
 						var asOptionsList = resultObject.ReportOptionsList[i];
-						var list = asOptionsList.ConvertObjectToBinaryXMLString();
+						var list = DataTools.ConvertObjectToBinaryXMLString(asOptionsList);
 						if (i > 0)
 						{
 							reportOptionsXML += "_-_OptionsListObject_-_";
@@ -1217,7 +1217,7 @@ namespace MelveTor.Web.Reporting
                 int app = (int)ConnectionInformation.ApplicationType;
                 if (reportName.StartsWith("(UB)"))
                 {
-                    app = (int)ConnectionInformationApplicationType.Provision;
+                    app = (int)ApplicationType.UtilityBilling;
                     reportName = reportName.TrimStart("(UB) ");
                 }
                 var provider = LorreviaProviderFactory.GetProvider(AdminConnectionInformation.DBType);
@@ -1249,7 +1249,7 @@ namespace MelveTor.Web.Reporting
             int app = (int)ConnectionInformation.ApplicationType;
             if (reportName.StartsWith("(UB)"))
             {
-                app = (int)ConnectionInformationApplicationType.Provision;
+                app = (int)ApplicationType.UtilityBilling;
             }
 
             var provider = LorreviaProviderFactory.GetProvider(AdminConnectionInformation.DBType);
