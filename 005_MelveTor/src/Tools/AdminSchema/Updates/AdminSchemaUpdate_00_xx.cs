@@ -1527,7 +1527,7 @@ DECLARE @DatabaseName varchar(255)
         }
 
         /// <summary>
-        /// The application number comes from the PersonalProperty enum value, so only that
+        /// The application number comes from the PREAudit enum value, so only that
         /// application's EMPP report options are deleted.
         /// </summary>
         private ErrorCode Execute_66(SchemaHelper schemaHelper, List<string> commands)
@@ -1537,7 +1537,7 @@ DECLARE @DatabaseName varchar(255)
             try
             {
                 //delete EMPP Report Options
-                string sql = String.Format("DELETE FROM ReportOptions WHERE reportCategory = 'EMPP Reports' AND application = {0}", Convert.ToInt32(ApplicationType.PersonalProperty));
+                string sql = String.Format("DELETE FROM ReportOptions WHERE reportCategory = 'EMPP Reports' AND application = {0}", Convert.ToInt32(ApplicationType.PREAudit));
                 result.CombineErrorCode(schemaHelper.RunSqlCommand(sql));
             }
             catch (Exception ex)
