@@ -515,7 +515,7 @@ namespace MelveTor.Tools
             }
         }
 
-        public static int UpdateRecord(this LorreviaConnection connection, IDbTransaction transaction, string tableName, string fieldName, object fieldValue, string whereClause)
+        public static int UpdateRecord(this LorreviaConnection connection, IDbTransaction transaction, string tableName, string fieldName, object fieldValue, string whereClause = null)
         {
             return UpdateRecord(connection, transaction, tableName, new Dictionary<string, object> { { fieldName, fieldValue } }, whereClause);
         }

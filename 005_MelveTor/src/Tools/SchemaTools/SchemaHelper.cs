@@ -304,6 +304,14 @@ namespace MelveTor.Tools.SchemaTools
             return returnCode;
         }
 
+        /// <summary>
+        /// Adds a column that allows nulls and has no default.
+        /// </summary>
+        public ErrorCode CreateColumn(string tableName, string columnName, string dataTypeStringForColumn)
+        {
+            return CreateColumn(tableName, columnName, dataTypeStringForColumn, true, null);
+        }
+
         public ErrorCode CreateColumn(string tableName, string columnName, string dataTypeStringForColumn, bool allowNulls, object defaultValue)
         {
             ErrorCode returnValue = new ErrorCode(false);

@@ -436,7 +436,7 @@ namespace MelveTor.Tools.AdminSchema.Updates
                // column held before.
                DataTools.UpdateRecord(schemaHelper.Connection, schemaHelper.Transaction, "SharedDatabaseGroups", "allowMultipleDatabases", false);
                int groupCount = DataTools.GetRecordCount(schemaHelper.Connection, schemaHelper.Transaction, "SharedDatabaseGroups",
-                   schemaHelper.Provider.DelimitEqual<object>("SharedDatabaseGroups", "sharedDBGroupName", ApplicationDatabaseSettings.DEFAULT_SHARED_DB_GROUP_NAME));
+                   schemaHelper.Provider.DelimitEqual("SharedDatabaseGroups", "sharedDBGroupName", ApplicationDatabaseSettings.DEFAULT_SHARED_DB_GROUP_NAME));
                // Makes sure the default shared group row exists. It is inserted only when no row
                // with that name is found, so no duplicate is created.
                if (groupCount == 0)
@@ -456,7 +456,7 @@ namespace MelveTor.Tools.AdminSchema.Updates
                errorCode.CombineErrorCode(tmp);
                DataTools.UpdateRecord(schemaHelper.Connection, schemaHelper.Transaction, "SharedDatabaseGroups", "allowMultipleDatabases", false);
                int groupCount = DataTools.GetRecordCount(schemaHelper.Connection, schemaHelper.Transaction, "SharedDatabaseGroups",
-                   schemaHelper.Provider.DelimitEqual<object>("SharedDatabaseGroups", "sharedDBGroupName", ApplicationDatabaseSettings.DEFAULT_SHARED_DB_GROUP_NAME));
+                   schemaHelper.Provider.DelimitEqual("SharedDatabaseGroups", "sharedDBGroupName", ApplicationDatabaseSettings.DEFAULT_SHARED_DB_GROUP_NAME));
                if (groupCount == 0)
                {
                   Dictionary<string, object> recordData = new Dictionary<string, object>();
