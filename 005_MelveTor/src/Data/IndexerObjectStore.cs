@@ -1,3 +1,4 @@
+using System;
 using MelveTor.Tools;
 using System.Data;
 using System.Linq;

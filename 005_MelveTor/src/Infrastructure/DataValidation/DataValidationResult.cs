@@ -1,3 +1,4 @@
+using System;
 namespace MelveTor.Infrastructure.DataValidation {
     using System.Collections.Generic;
 
