@@ -78,7 +78,7 @@ namespace MelveTor.Tools
                 using (var client = new SmtpClient(server, port > 0 ? port : 25))
                 {
                     GetRecipients().ForEach(address => mail.To.Add(address));
-                    FilesToAttach.ForEach(file => mail.Attachments.Add(new Attachment(file)));
+                    FilesToAttach.ForEach(file => mail.Attachments.Add(new System.Net.Mail.Attachment(file)));
                     client.EnableSsl = settings != null ? settings.EmailSMTPEnableSsl : _AppDBSettings.EmailSMTPEnableSsl;
                     if (settings != null ? settings.EmailSMTPUseCustomCredentials : _AppDBSettings.EmailSMTPUseCustomCredentials)
                     {

@@ -16,7 +16,7 @@ namespace MelveTor.Tools.Email.DatabaseUpdates
         {
 
             // Table creation is left to SchemaUpdateHelpers, and its result is returned unchanged.
-            return SchemaUpdateHelpers.CreateEmailQueueTable(schemaHelper);
+            return BatchEmailTools.SchemaUpdateHelpers.CreateEmailQueueTable(schemaHelper);
             
         }
     }
