@@ -57,6 +57,14 @@ namespace System
         }
 
         /// <summary>
+        /// Removes one trailing occurrence of suffix, giving the string unchanged when it does not end with it.
+        /// </summary>
+        public static string TrimEnd(this string value, string suffix)
+        {
+            return value != null && value.EndsWith(suffix, StringComparison.Ordinal) ? value.Substring(0, value.Length - suffix.Length) : value;
+        }
+
+        /// <summary>
         /// The first length characters, or the whole string when it is shorter.
         /// </summary>
         public static string SafeSubstring(this string value, int length)
