@@ -45,7 +45,7 @@ namespace MelveTor.Tools
         /// </summary>
         public static DateTime? GetNextRecurringDate(DateTime? date, RecurringFrequency frequency)
         {
-            if (frequency == RecurringFrequency.None)
+            if (frequency == RecurringFrequency.Manual)
             {
                 return null;
             }
