@@ -81,7 +81,7 @@ namespace MelveTor
 				PayrollCheckColumnType columnType = PayrollCheckColumnTypeStrings.GetEnum( value );
 
 				if ( columnType == PayrollCheckColumnType.DeductionCode
-					|| columnType == PayrollCheckColumnType.PayCode
+					|| columnType == PayrollCheckColumnType.DistPaycodeCode
 					|| columnType == PayrollCheckColumnType.DirDepAccountType
 					|| columnType == PayrollCheckColumnType.DedExpDescription
 					|| columnType == PayrollCheckColumnType.DirDepBankCode
