@@ -616,6 +616,14 @@ namespace MelveTor.Data
 
         public DatabaseConnectionInformation(
             DatabaseType dbType, ApplicationType application,
+            string serverName, string databaseName,
+            string dbUser, string dbPassword)
+                : this(dbType, application, serverName, databaseName, dbUser, dbPassword, string.Empty)
+        {
+        }
+
+        public DatabaseConnectionInformation(
+            DatabaseType dbType, ApplicationType application,
             string serverName, string databaseName, 
             string dbUser, string dbPassword,
             string dataFolder)

@@ -5,6 +5,11 @@ namespace MelveTor.Tools
 {
    public static class ExceptionTools
    {
+      public static ErrorCode GetErrorCode(Exception ex)
+      {
+         return GetErrorCode(ex, false);
+      }
+
       public static ErrorCode GetErrorCode(Exception ex, bool forceStackTrace)
       {
          ErrorCode err = new ErrorCode(false, ex.Message, GetExceptionDetailsString(ex, forceStackTrace, false));
