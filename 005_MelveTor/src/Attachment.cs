@@ -24,5 +24,6 @@ namespace MelveTor
         public DateTime DateCreated { get; set; }
         public long Size { get; set; }
         public bool ShowToPublic { get; set; }
+        public bool PrintImage { get; set; }
     }
 }
