@@ -102,12 +102,12 @@ namespace MelveTor.Tools
                     }
                     if (!string.IsNullOrEmpty(whereClause))
                     {
-                        fullSet = DataTools.GetDataSet(this.DBInfo, SelectFields, tableName, this.ForeignKeyField,
+                        fullSet = DataTools.GetDataSet(this.DBInfo, string.Join(", ", SelectFields), tableName, this.ForeignKeyField,
                             recordKey.ToString(), this.OrderByClause, whereClause);
                     }
                     else
                     {
-                        fullSet = DataTools.GetDataSet(this.DBInfo, SelectFields, tableName, this.ForeignKeyField,
+                        fullSet = DataTools.GetDataSet(this.DBInfo, string.Join(", ", SelectFields), tableName, this.ForeignKeyField,
                             recordKey.ToString(), this.OrderByClause);
                     }
 
