@@ -65,6 +65,56 @@ namespace System
         }
 
         /// <summary>
+        /// Replaces every occurrence of oldValue, found with the given comparison, by newValue.
+        /// </summary>
+        public static string Replace(this string value, string oldValue, string newValue, StringComparison comparison)
+        {
+            if (value == null || string.IsNullOrEmpty(oldValue))
+                return value;
+            var result = new Text.StringBuilder();
+            int start = 0, index;
+            while ((index = value.IndexOf(oldValue, start, comparison)) >= 0)
+            {
+                result.Append(value, start, index - start).Append(newValue);
+                start = index + oldValue.Length;
+            }
+            return result.Append(value, start, value.Length - start).ToString();
+        }
+
+        /// <summary>
+        /// How many times part occurs, without overlaps; 0 for a null or empty part.
+        /// </summary>
+        public static int CountOf(this string value, string part)
+        {
+            if (value == null || string.IsNullOrEmpty(part))
+                return 0;
+            int count = 0, index = 0;
+            while ((index = value.IndexOf(part, index, StringComparison.Ordinal)) >= 0)
+            {
+                count++;
+                index += part.Length;
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// True for a whole number such as "12".
+        /// </summary>
+        public static bool IsInt(this string value)
+        {
+            int number;
+            return int.TryParse(value, out number);
+        }
+
+        /// <summary>
+        /// True for digits followed by an ordinal suffix (ST, ND, RD, TH), such as "1ST" or "22nd".
+        /// </summary>
+        public static bool IsOrdinalNumber(this string value)
+        {
+            return value != null && Text.RegularExpressions.Regex.IsMatch(value, "^[0-9]+(ST|ND|RD|TH)$", Text.RegularExpressions.RegexOptions.IgnoreCase);
+        }
+
+        /// <summary>
         /// The first length characters, or the whole string when it is shorter.
         /// </summary>
         public static string SafeSubstring(this string value, int length)
