@@ -99,6 +99,17 @@ namespace MelveTor.Web.DataSets
             public DataColumn retrieveUserGroupMembershipColumn => Columns["retrieveUserGroupMembership"];
             public IsAccountRequestOptionsRow NewIsAccountRequestOptionsRow() => (IsAccountRequestOptionsRow)NewRow();
             public void AddIsAccountRequestOptionsRow(IsAccountRequestOptionsRow row) => Rows.Add(row);
+
+            /// <summary>The one row of request options, added with its defaults when the table has none.</summary>
+            public IsAccountRequestOptionsRow GetOptionsRow()
+            {
+                if (Rows.Count == 0)
+                {
+                    AddIsAccountRequestOptionsRow(NewIsAccountRequestOptionsRow());
+                }
+
+                return (IsAccountRequestOptionsRow)Rows[0];
+            }
         }
 
         public partial class IsAccountRequestOptionsRow : DataRow
