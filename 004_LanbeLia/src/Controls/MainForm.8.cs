@@ -16,11 +16,8 @@ using global::MelveTor.Tools;
 using global::MelveTor.Security.User;
 using LanbeLia.Tools;
 using MelveTor.Security;
-using MelveTor.Webservices.Webservice;
-using MelveTor.Webservices.WebserviceInterfaces;
 using MelveTor;
 using LanbeLia.Net;
-using MelveTor.Webservices.Webservice.ServiceClient;
 
 using BtLib;
 using System.Data.SqlClient;

@@ -19,6 +19,7 @@ using MelveTor;
 using LanbeLia.Reporting.Other;
 using LanbeLia.Controls.Common;
 using LanbeLia.Controls.Base;
+using WorkstationHardwareSpecs = MelveTor.Tools.EnviromentTools.WorkstationHardwareSpecs;
 
 namespace LanbeLia.Settings
 {

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using LanbeLia.Controls;
 using LanbeLia.Controls.Base;
 using LanbeLia.Controls.Common;
 using LanbeLia.Dialog.Base;

@@ -17,10 +17,9 @@ using LanbeLia.Tools;
 using LanbeLia.UserInterface;
 using MelveTor;
 using MelveTor.Reporting;
-using MelveTor.Reporting.DataSets.ListReportDataSet;
+using static MelveTor.Reporting.DataSets.ListReportDataSet;
 using MelveTor.Tools;
 using MelveTor.Web;
-using FinancialDataWebTools = MelveTor.Web.FinancialDataWebTools;
 using SystemColors = System.Drawing.SystemColors;
 
 namespace LanbeLia.Web.FinancialData
