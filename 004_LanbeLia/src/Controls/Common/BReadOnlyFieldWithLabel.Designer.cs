@@ -50,7 +50,7 @@ namespace LanbeLia.Controls.Common
         /// </summary>
         private void InitializeComponent()
         {
-            this.bTableLayoutPanel1 = new LanbeLia.Controls.Base.BTableLayoutPanel();
+            this.bTableLayoutPanel1 = new BTableLayoutPanel();
             this.bLabel1 = new LanbeLia.Controls.Common.BLabel();
             this.bReadOnlyField1 = new LanbeLia.Controls.Common.BReadOnlyField();
             this.bTableLayoutPanel1.SuspendLayout();

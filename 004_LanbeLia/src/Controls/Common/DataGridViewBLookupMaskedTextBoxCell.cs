@@ -68,7 +68,7 @@ namespace LanbeLia.Controls.Common {
                             // different, and assigning it would throw.
                             if (cellRef != null && cellRef.DataGridView == DataGridView) DataGridView.CurrentCell = cellRef;
                             ctrl.FireRecordLoadedOrCleared();
-                            if (DataGridView is Controls.BDataGridViewEdit) ((Controls.BDataGridViewEdit)DataGridView).DiscardNextMouseClick = true;
+                            if (DataGridView is BDataGridViewEdit) ((BDataGridViewEdit)DataGridView).DiscardNextMouseClick = true;
                             if (currentCell != null && currentCell.DataGridView == DataGridView) DataGridView.CurrentCell = currentCell;
                             DataGridView.Invalidate();
                             // Calling Clear Events here prevents the GET events from firing when DataGridView.EditingControl is assigned a new control value.  It can cause unwanted 

@@ -50,7 +50,7 @@ namespace LanbeLia.Controls.Common
             this.groupPanel1.HeaderText = "";
             this.groupPanel1.Location = new System.Drawing.Point(0, 0);
             this.groupPanel1.Name = "groupPanel1";
-            this.groupPanel1.PanelType = LanbeLia.Controls.Common.GroupPanelType.PanelBox;
+            this.groupPanel1.PanelType = LanbeLia.Controls.GroupPanelType.PanelBox;
             this.groupPanel1.ShowHeader = false;
             this.groupPanel1.Size = new System.Drawing.Size(201, 37);
             this.groupPanel1.TabIndex = 3;
