@@ -1310,13 +1310,13 @@ namespace LanbeLia
 
             menuBuilder.AddMenuItem("&Previous Record", "View the previous record.", ToolBarImage.TbPrev, "Prev", ToolStripItemDisplayStyle.ImageAndText, Keys.PageUp);
             menuBuilder.AddMenuItem("&Next Record", "View the next record.", ToolBarImage.TbNext, "Next", ToolStripItemDisplayStyle.ImageAndText, Keys.PageDown);
-            menuBuilder.AddMenuItem("&First Record", "View the first record.", ToolBarImage.TbFirst, "First", ToolStripItemDisplayStyle.ImageAndText, Keys.Home | Keys.Control);
-            menuBuilder.AddMenuItem("&Last Record", "View the last record.", ToolBarImage.TbLast, "Last", ToolStripItemDisplayStyle.ImageAndText, Keys.End | Keys.Control);
+            menuBuilder.AddMenuItem("&First Record", "View the first record.", ToolBarImage.First, "First", ToolStripItemDisplayStyle.ImageAndText, Keys.Home | Keys.Control);
+            menuBuilder.AddMenuItem("&Last Record", "View the last record.", ToolBarImage.Last, "Last", ToolStripItemDisplayStyle.ImageAndText, Keys.End | Keys.Control);
 
             menuBuilder.AddSeperator();
 
-            menuBuilder.AddMenuItem("&Search", "Search for a record.", ToolBarImage.TbSearch, "Search", ToolStripItemDisplayStyle.ImageAndText, Keys.F3);
-            menuBuilder.AddMenuItem("&Index", "Change the current sort index.", ToolBarImage.TbIndex, "Index", ToolStripItemDisplayStyle.ImageAndText, Keys.I | Keys.Alt);
+            menuBuilder.AddMenuItem("&Search", "Search for a record.", ToolBarImage.Search, "Search", ToolStripItemDisplayStyle.ImageAndText, Keys.F3);
+            menuBuilder.AddMenuItem("&Index", "Change the current sort index.", ToolBarImage.Index, "Index", ToolStripItemDisplayStyle.ImageAndText, Keys.I | Keys.Alt);
 
             // The quick search submenu appears only when it exists and holds at least one item.
             if (MainForm.QuickSearchMenu != null && MainForm.QuickSearchMenuItems.Count > 0)
@@ -2439,7 +2439,7 @@ namespace LanbeLia
 
             Type bankingLoaderType = null;
 
-            if (ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.Banking))
+            if (ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.BankModule))
             {
                 try
                 {
@@ -2537,7 +2537,7 @@ namespace LanbeLia
             Type bankTableViewType = null;
             Type bankSetupType = null;
 
-            if (ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.Banking))
+            if (ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.BankModule))
             {
                 try
                 {
@@ -2602,7 +2602,7 @@ namespace LanbeLia
 
             try
             {
-                ApplicationGlobal.User.SetSecurityItemsAndCategories(ApplicationGlobal.SecurityCategories, ApplicationGlobal.DatabaseSettings.AdminConnectionInformation, ApplicationGlobal.ApplicationConstants.ApplicationType, ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.Banking), ApplicationGlobal.ApplicationConstants.EnableGISSecurity);
+                ApplicationGlobal.User.SetSecurityItemsAndCategories(ApplicationGlobal.SecurityCategories, ApplicationGlobal.DatabaseSettings.AdminConnectionInformation, ApplicationGlobal.ApplicationConstants.ApplicationType, ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.BankModule), ApplicationGlobal.ApplicationConstants.EnableGISSecurity);
             }
             catch (Exception ex)
             {

@@ -45,6 +45,9 @@ namespace LanbeLia
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         public static extern bool MessageBeep(UInt32 type);
 
+        public const int WM_KEYDOWN = 0x0100;
+        public const int WM_SYSKEYDOWN = 0x0104;
+
 
 
         /// <summary>
@@ -63,6 +66,14 @@ namespace LanbeLia
             public static int SC_CLOSE = 0xF060;
             //Specify show drop down on a combo box
             public static int CB_SHOWDROPDOWN = 0x14F;
+            public static int WM_KEYDOWN = 0x0100;
+            public static int WM_LBUTTONDOWN = 0x0201;
+            public static int WM_LBUTTONDBLCLK = 0x0203;
+            public static int WM_NCHITTEST = 0x0084;
+            public static int NCCALCSIZE = 0x0083;
+            public static int NCPAINT = 0x0085;
+            public static int HTBORDER = 18;
+            public static int VK_RETURN = 0x0D;
             
             //Sounds
             public static int SND_ASYNC = 0x0001;

@@ -85,6 +85,25 @@ namespace MelveTor
         Reposition,
         Export,
         Laserfiche,
+        ActionButton = 0,
+        ArrowRoundedDown = 1,
+        ArrowRoundedUp = 2,
+        BatchEmailFrequency_16 = 3,
+        DeleteAll = 4,
+        FilterColumnsMenuItem = 5,
+        Find = 6,
+        Import_16 = 7,
+        MagnifyingGlass = 8,
+        MenuItem = 9,
+        MinusSignRemove = 10,
+        NORDEVEX_16 = 11,
+        PageDown = 12,
+        PageUp = 13,
+        PlusSignAdd = 14,
+        ReportsGroupSecurityIcon = 15,
+        TbNext = 16,
+        TbPrev = 17,
+        UsersDatabaseIcon = 18
     }
 
     /// <summary>

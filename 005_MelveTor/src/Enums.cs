@@ -53,7 +53,188 @@ namespace MelveTor
         /// <summary>
         /// The suite's utility programs, which have no application database.
         /// </summary>
-        Utility = 38
+        Utility = 38,
+        ALL = 39,
+        ASG = 40,
+        AccountManagement = 41,
+        Accounting = 42,
+        AccountingAccountsPayable = 43,
+        AccountingBudgetManagement = 44,
+        AccountingBudgetPreparation = 45,
+        AccountingCashReceipting = 46,
+        AccountingDataCorrection = 47,
+        AccountingFixedAssets = 48,
+        AccountingGeneralLedger = 49,
+        AccountingMiscellaneousReceivables = 50,
+        AccountingPayroll = 51,
+        AccountingPearl = 52,
+        AccountingProjectManagement = 53,
+        AccountingPurchaseOrder = 54,
+        AccountingTimesheets = 55,
+        AccountingUtilityBilling = 56,
+        AccountsReceivable = 57,
+        AccountsRecievableV4 = 58,
+        Act_Pay = 59,
+        Admin = 60,
+        Administration = 61,
+        AdministrationApplication = 62,
+        AdministrationProgram = 63,
+        AdministrationUtilities = 64,
+        AdminstrationModule = 65,
+        AppAll = 66,
+        AppFlow = 67,
+        AppFlowLite = 68,
+        AppFlowSimpleSearch = 69,
+        App_Logging = 70,
+        ApplicantWorkstation = 71,
+        ApplicationAssistant = 72,
+        Appraisal = 73,
+        AuditTaxReport = 74,
+        BCM = 75,
+        BRALANORMapper = 76,
+        BankManager = 77,
+        BankProof = 78,
+        BankReconciliation = 79,
+        BankTrack = 80,
+        Billing = 81,
+        BondAccounting = 82,
+        BudgetBuilder = 83,
+        BudgetSummary = 84,
+        Builder_Licensing = 85,
+        BusinessDevelopment = 86,
+        CMS = 87,
+        CPMS = 88,
+        CSOD = 89,
+        CSODConsole = 90,
+        CSODIncentiveCompensation = 91,
+        CSODSabbaticalPersonaImport = 92,
+        Camp = 93,
+        CapitalPlanning = 94,
+        Census = 95,
+        ChildSupport = 96,
+        CodeEnforcement = 97,
+        Collection = 98,
+        CommonData = 99,
+        CompensationSimulation = 100,
+        Complaint_Receipt = 101,
+        Conduct_Mng = 102,
+        Cont_Recovery = 103,
+        Contractor = 104,
+        Courier = 105,
+        Database = 106,
+        Delinquent = 107,
+        Desktop = 108,
+        Direct = 109,
+        Disability_Parking_Placard = 110,
+        Disaster_PII = 111,
+        DocumentArchival = 112,
+        DocumentImaging = 113,
+        Document_Logging = 114,
+        Domain = 115,
+        Dont_Hate_Paperwork = 116,
+        E911 = 117,
+        EMSEMT = 118,
+        EZPortal = 119,
+        EliteAppraisal = 120,
+        EliteCollections = 121,
+        Empire = 122,
+        EventBudgetPlanning = 123,
+        EventManagement = 124,
+        ExtreemEvents = 125,
+        ExtreemEventsServices = 126,
+        ExtreemEventsWeb = 127,
+        FERSA = 128,
+        FederalInjunction = 129,
+        Fin_Acct = 130,
+        FixedAssetsV4 = 131,
+        GarnishmentApplication = 132,
+        GarnishmentProcessing = 133,
+        GeneralLedgerV4 = 134,
+        GenericRealEstateRentalDwelling = 135,
+        Gifts_Lip_Disc_Ass = 136,
+        GrantsManagement = 137,
+        HRIS = 138,
+        HR_Dashboard = 139,
+        HourlyHigherReview = 140,
+        HumanResourcesBeta = 141,
+        HumanResourcesV4 = 142,
+        ICubeTools = 143,
+        IDPSOnlineMaintenance = 144,
+        Inmate_Merchandise = 145,
+        Inspection = 146,
+        InventoryV4 = 147,
+        ItemTracking = 148,
+        JobCosting = 149,
+        Journal = 150,
+        LaborDollarDistribution = 151,
+        LaborPerformanceRating = 152,
+        Launcher = 153,
+        LeaseManagement = 154,
+        License = 155,
+        LocalOnlyNoApplication = 156,
+        MIS = 157,
+        MaintenanceWorkBudget = 158,
+        Manufactured_Rec = 159,
+        MassApprVCatsCategory = 160,
+        Media = 161,
+        Membership = 162,
+        MovingEasier = 163,
+        NonApplication = 164,
+        NotSet = 165,
+        NotificationCenterV4 = 166,
+        OSTax = 167,
+        Pathology = 168,
+        PaymentProcessing = 169,
+        PayrollV4 = 170,
+        PerformanceCalibration = 171,
+        PersonnelAndPayroll = 172,
+        PlugInDataImport = 173,
+        PositionControl = 174,
+        PositionControlV4 = 175,
+        Pre_Application = 176,
+        Proc_Reg = 177,
+        ProcessingCenter = 178,
+        Prop_Owner = 179,
+        Public = 180,
+        RealCAMA = 181,
+        RealEstate = 182,
+        RealEstateRentalDWelling = 183,
+        Registrant = 184,
+        ReportWriter = 185,
+        ReportWriterOffline = 186,
+        ReportingV4 = 187,
+        ResourceCenter = 188,
+        Studio = 189,
+        StudioPatients = 190,
+        StudioViewer = 191,
+        Subcont_App = 192,
+        SuiteBankingReconciliation = 193,
+        System = 194,
+        TaxCollect = 195,
+        TaxDataImport = 196,
+        TaxSuite = 197,
+        Tax_Exemption = 198,
+        Taxation = 199,
+        Training_System = 200,
+        UNDEFINED = 201,
+        USACEBenefitAssessment = 202,
+        Unclaimed_Bond = 203,
+        Unknown = 204,
+        UtilityBillingV4 = 205,
+        VectorInventory = 206,
+        WebApplication = 207,
+        WebManager = 208,
+        Weblink = 209,
+        WorkOrdersInventory = 210,
+        WorkOrdersInventoryMobile = 211,
+        WorkerOrientation = 212,
+        WorkflowDesignAdmin = 213,
+        applicationUpdate = 214,
+        costAccounting = 215,
+        dbAssign = 216,
+        interagencyAgreements = 217,
+        marketingPromotionalExpense = 218,
+        reportDevelopment = 219
     }
 
     /// <summary>
@@ -79,7 +260,14 @@ namespace MelveTor
         Save,
         Load,
         Cancel,
-        Delete
+        Delete,
+        CanAdd,
+        CanModify,
+        DuplicatingRecord,
+        ModifyNoAudit,
+        NoEdit,
+        None,
+        Search
     }
 
     public enum RecordErrorType
@@ -111,7 +299,21 @@ namespace MelveTor
         /// <summary>
         /// Unhandled Exception Occured
         /// </summary>
-        ProgramException
+        ProgramException,
+        Admin,
+        AdminEmpty,
+        AdminMissing,
+        Administration,
+        Application,
+        ApplicationDatabase,
+        Invalid,
+        LoadFailed,
+        LoadingSettings,
+        NoAdminSettingsFound,
+        NoDBConnection,
+        NoErrors,
+        UnknownDatabaseError,
+        WrongHostName
     }
     #endregion
 
@@ -124,7 +326,9 @@ namespace MelveTor
         ExactMatch,
         StartsWith,
         EndsWith,
-        Contains
+        Contains,
+        BeginningOfWord,
+        Slow
     }
     #endregion
 
@@ -199,7 +403,11 @@ namespace MelveTor
         STMP,
 
         [Description("Fabrikam Email Service")]
-        EmailService
+        EmailService,
+        BRALANOREmailService = 1,
+        BSAEList = 2,
+        DatabaseEmailServer = 3,
+        SMTP = 4
     }
 
     #endregion
@@ -268,6 +476,9 @@ namespace MelveTor
         Checkbox,
         Combo,
         LinkLabel,
+        BRALANORWorkLetterType,
+        ReadOnly,
+        Special
     }
 
     #endregion
@@ -538,7 +749,10 @@ namespace MelveTor
         Other = 5,
         Town = 6,
         Borough = 7,
-        ParkDistrict = 8
+        ParkDistrict = 8,
+        CommonBankAccount = 9,
+        CountyVehicleTaxCommission = 10,
+        Unit = 11
     }
 
     
@@ -599,7 +813,9 @@ namespace MelveTor
     public enum ObjectEditMode
     {
         View,
-        Edit
+        Edit,
+        Add,
+        Linear
     }
     #endregion
 
@@ -626,6 +842,9 @@ namespace MelveTor
         Block = 3,
         Range = 4,
         PreviewReportPopulation = 5,
+        Adult = 6,
+        CustomPopulation = 7,
+        SumRecords = 8
     }
 
     #endregion
@@ -653,7 +872,33 @@ namespace MelveTor
         Workstation,                    
         Internal,                    
         Limited,                    
-        QaTesting,                    
+        QaTesting,
+        BRALANOREmployee,
+        BRALANOREnterprise,
+        BRALANOROnlineService,
+        CleaningUp,
+        CmsEnterprise,
+        Developer,
+        Development,
+        Evaluation,
+        Free,
+        InternalDebug,
+        InternalRetail,
+        InternalSuiteDemo,
+        InternalUse,
+        License_Internal,
+        License_ProductDevelopment,
+        LocalMultiUser,
+        NetworkMultiUser,
+        Prospect,
+        Regular,
+        SqlCombinedSuite,
+        Standard,
+        StandardMonthLicensed,
+        StandardYearLicensed,
+        Trial,
+        UpdateLogAdmin,
+        UpdateLogTest                    
     }
 
     #endregion
@@ -665,7 +910,10 @@ namespace MelveTor
         Critical,
         High,
         Medium,
-        Low
+        Low,
+        Default,
+        Optional,
+        NoUpdate
     }
 
     #endregion
@@ -741,6 +989,13 @@ namespace MelveTor
         None = -1,
         TextStrings = 0,
         Enumeration = 1,
+        AcceptsCustomStrings = 2,
+        AllStrings = 3,
+        DisplayOnly = 4,
+        NumberBased = 5,
+        Raw = 6,
+        Standard = 7,
+        UserEntered = 8
     }
 
     #endregion

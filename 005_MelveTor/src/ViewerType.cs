@@ -6,6 +6,10 @@ namespace MelveTor
     public enum ViewerType
     {
         Windows,
-        Web
+        Web,
+        AllPrintOptions,
+        Auto,
+        Edit,
+        Record
     }
 }

@@ -566,15 +566,15 @@ namespace LanbeLia.Controls
                 }
 
                 //run temporary Bank code here to allow a combine database option (until we have a actual Bank Program)
-                if (ApplicationDatabaseSettings.BankModuleIsSeperateDatabase && ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.Bank))
+                if (ApplicationDatabaseSettings.BankModuleIsSeperateDatabase && ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.BankModule))
                 {
-                    DatabaseConnectionInformation bnkDbLoginInformation = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.Bank, hostname + @"\" + DbDefaultTools.DefaultSqlInstanceNameWithoutServer(), "Examples_Bank", string.Empty, string.Empty, databaseFolderLocation);
+                    DatabaseConnectionInformation bnkDbLoginInformation = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.BankModule, hostname + @"\" + DbDefaultTools.DefaultSqlInstanceNameWithoutServer(), "Examples_Bank", string.Empty, string.Empty, databaseFolderLocation);
 
                     // As with the admin database, the bank demo is restored only when it does not
                     // already exist.
                     if (!BankDemoDBExists())
                     {
-                        result = dbMgr.RestoreDatabaseViaServer(Path.Combine(MiscTools.GetAllUsersDataPath(), ApplicationGlobal.ApplicationConstants.DemoBankDatabaseFileName), "Examples_Bank", bnkDbLoginInformation, null, null, ApplicationType.Bank);
+                        result = dbMgr.RestoreDatabaseViaServer(Path.Combine(MiscTools.GetAllUsersDataPath(), ApplicationGlobal.ApplicationConstants.DemoBankDatabaseFileName), "Examples_Bank", bnkDbLoginInformation, null, null, ApplicationType.BankModule);
                     }
 
                     if (!result.Success)

@@ -363,7 +363,7 @@ namespace LanbeLia.Controls {
 				url = "http://www.calledor.example/Learning-Center/Financial-Management/Tutorials/articleType/CategoryView/categoryId/24/Utility-Billing";
 			else if (appType == ApplicationType.Assessing)
 				url = "http://www.calledor.example/Learning-Center/Assessing-Property-Tax/Video-Tutorials/articleType/CategoryView/categoryId/26/Assessing-Tutorials";
-			else if (appType == ApplicationType.AnimalLicensing)
+			else if (appType == ApplicationType.AnimalLicense)
 				url = "http://www.calledor.example/Learning-Center/Assessing-Property-Tax/Video-Tutorials/articleType/CategoryView/categoryId/28/Animal-License-Tutorials";
 			else if (appType == ApplicationType.Taxation)
 				url = "http://www.calledor.example/Learning-Center/Assessing-Property-Tax/Tutorials/articleType/CategoryView/categoryId/30/Tax-Tutorials";

@@ -102,7 +102,7 @@ namespace LanbeLia.Controls
             // The bank dialog is used only when banks are configured as a separate database and
             // this application supports linking to the bank module.
             bool banksAreSeperate = ApplicationDatabaseSettings.BankModuleIsSeperateDatabase &&
-                                         ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.Banks);
+                                         ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.BankModule);
 
             if (!banksAreSeperate)
             {
@@ -289,7 +289,7 @@ namespace LanbeLia.Controls
                 string databasePassword = ApplicationGlobal.DatabaseSettings.ConnectionInformation.DatabasePassword;
 
                 bool banksAreSeperate = ApplicationDatabaseSettings.BankModuleIsSeperateDatabase &&
-                                            ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.Banks);
+                                            ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.BankModule);
 
                 // Both branches use the same dialog. The flag controls whether it asks for a bank
                 // database. Without separate banks, the bank name stays empty and no bank database
@@ -384,7 +384,7 @@ namespace LanbeLia.Controls
 
                 // A bank template is needed only when banks are a separate database and the user
                 // asked for a new bank database. Otherwise blankBanksDatabase stays empty.
-                if ((banksAreSeperate == true) && (ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.Banks)))
+                if ((banksAreSeperate == true) && (ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.BankModule)))
                 {
                     if (needNewBanksDatabase == true)
                     {
@@ -608,7 +608,7 @@ namespace LanbeLia.Controls
 
                     DatabaseConnectionInformation newDBInfo = new DatabaseConnectionInformation(serverInfo.DBType, ApplicationGlobal.ApplicationConstants.ApplicationType, serverInfo.ServerName, newDatabaseName, serverInfo.DatabaseUser, serverInfo.DatabasePassword, serverInfo.DataFolder);
 
-                    if (banksAreSeperate == true && ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.Banks))
+                    if (banksAreSeperate == true && ExternalApplicationObjects.LinkedApplicationSupported(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationType.BankModule))
                     {
                         // The bank connection is based, in order of preference, on the linked bank
                         // connection, then the GL connection, then the application's own server.
@@ -619,11 +619,11 @@ namespace LanbeLia.Controls
                         }
                         else if (glConnInfo != null)
                         {
-                            banksConnInfo = new DatabaseConnectionInformation(glConnInfo.DBType, ApplicationType.Banks, glConnInfo.ServerName, banksDatabaseName, glConnInfo.DatabaseUser, glConnInfo.DatabasePassword, glConnInfo.DataFolder);
+                            banksConnInfo = new DatabaseConnectionInformation(glConnInfo.DBType, ApplicationType.BankModule, glConnInfo.ServerName, banksDatabaseName, glConnInfo.DatabaseUser, glConnInfo.DatabasePassword, glConnInfo.DataFolder);
                         }
                         else
                         {
-                            banksConnInfo = new DatabaseConnectionInformation(serverInfo.DBType, ApplicationType.Banks, serverInfo.ServerName, banksDatabaseName, serverInfo.DatabaseUser, serverInfo.DatabasePassword, serverInfo.DataFolder);
+                            banksConnInfo = new DatabaseConnectionInformation(serverInfo.DBType, ApplicationType.BankModule, serverInfo.ServerName, banksDatabaseName, serverInfo.DatabaseUser, serverInfo.DatabasePassword, serverInfo.DataFolder);
                         }
                     }
 

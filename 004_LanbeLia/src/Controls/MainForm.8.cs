@@ -459,7 +459,7 @@ namespace LanbeLia.Controls
                     progressDialog.ShowDialog();
 
                     // check the error message
-                    if (progressDialog.Result == CompletionResult.Success &&
+                    if (progressDialog.Result == CompletionResult.Completed &&
                         progressDialog.ProgressWorkerResult != null)
                     {
                         var result = (object[])progressDialog.ProgressWorkerResult;

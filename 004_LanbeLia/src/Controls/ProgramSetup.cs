@@ -990,7 +990,7 @@ namespace LanbeLia.Controls
                     {
                         // Field Inspections blocks email setup before the access check unless the
                         // database setting allows it.
-                        if (ApplicationConstants.ApplicationType == ApplicationType.Field_Inspections && !ApplicationDatabaseSettings.AllowFieldInspectionEmailSetup)
+                        if (ApplicationConstants.ApplicationType == ApplicationType.FieldInspection && !ApplicationDatabaseSettings.AllowFieldInspectionEmailSetup)
                         {
                             BMessageBox.ShowError("Email Settings are, by default, not configurable while in Field Inspection.\n\nEmails created in Field Inspection will be queued and then sent once a synchronization is performed with Building Department.\n\nIf access to these settings is still required, please contact BS&A Support.\n\n");
                             return;

@@ -278,7 +278,7 @@ namespace LanbeLia.Database
                 // A failure is detected through either Result or ErrorCode. An error is displayed
                 // only when ErrorCode itself reports failure; otherwise the handler returns
                 // quietly and the dialog stays open.
-                if (progressDialog.Result != CompletionResult.Succeeded || !progressDialog.ErrorCode.Success)
+                if (progressDialog.Result != CompletionResult.Completed || !progressDialog.ErrorCode.Success)
                 {
                     if (progressDialog.ErrorCode.Success == false)
                     {
@@ -379,7 +379,7 @@ namespace LanbeLia.Database
                 }
                 if (progressDialog != null)
                 {
-                    progressDialog.Result = CompletionResult.Failed;
+                    progressDialog.Result = CompletionResult.Error;
                     progressDialog.ErrorCode = result;
                 }
                 return;

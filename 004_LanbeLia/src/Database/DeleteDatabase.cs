@@ -185,7 +185,7 @@ namespace LanbeLia.Database
             progressDialog.ShowDialog();
 
             // If the delete was successfull the display a message and send an ok
-            if (progressDialog.Result == MelveTor.Threading.CompletionResult.Success && progressDialog.ErrorCode.Success)
+            if (progressDialog.Result == MelveTor.Threading.CompletionResult.Completed && progressDialog.ErrorCode.Success)
             {
                 // Display a sucess message
                 if (groupNames.Count > 0)

@@ -139,7 +139,7 @@ namespace LanbeLia.Database
                     return;
                 }
 
-                LorreviaProvider bankProvider = LorreviaProviderFactory.GetProvider(bankConnInfo.DBType, ApplicationType.BANKS);
+                LorreviaProvider bankProvider = LorreviaProviderFactory.GetProvider(bankConnInfo.DBType, ApplicationType.BankModule);
                 string bankServerName = bankConnInfo.ServerName;
                 string bankUser = bankConnInfo.DatabaseUser;
                 string bankPassword = bankConnInfo.DatabasePassword;
@@ -215,7 +215,7 @@ namespace LanbeLia.Database
                     return;
                 }
 
-                LorreviaProvider bankProvider = LorreviaProviderFactory.GetProvider(bankConnInfo.DBType, ApplicationType.BANKS);
+                LorreviaProvider bankProvider = LorreviaProviderFactory.GetProvider(bankConnInfo.DBType, ApplicationType.BankModule);
                 e.Result = bankProvider.ListDatabases(bankConnInfo.ServerName, bankConnInfo.DatabaseUser, bankConnInfo.DatabasePassword);
             }
         }

@@ -590,7 +590,7 @@ namespace LanbeLia.Database
 
             // Both are checked because a failed restore reports through ErrorCode as well as
             // Result.
-            if (progressDialog.Result != CompletionResult.Success || !progressDialog.ErrorCode.Success)
+            if (progressDialog.Result != CompletionResult.Completed || !progressDialog.ErrorCode.Success)
             {
                 if (!progressDialog.ErrorCode.Success)
 					MiscTools.DisplayError(progressDialog.ErrorCode, true, "Error Restoring Database");

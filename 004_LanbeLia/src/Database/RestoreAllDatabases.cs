@@ -321,7 +321,7 @@ namespace LanbeLia.Database
 
             // Either check can fail on its own: DoWork records a failed restore in Result and
             // ErrorCode, and the error is shown only when ErrorCode reports a failure.
-            if (progressDialog.Result != CompletionResult.Success || !progressDialog.ErrorCode.Success)
+            if (progressDialog.Result != CompletionResult.Completed || !progressDialog.ErrorCode.Success)
             {
                 if (!progressDialog.ErrorCode.Success)
                     MiscTools.DisplayError(progressDialog.ErrorCode, true, "Error Restoring Database");

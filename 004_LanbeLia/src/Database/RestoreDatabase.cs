@@ -642,7 +642,7 @@ namespace LanbeLia.Database
             // Both the completion result and the ErrorCode must show success. The error box
             // appears only when the ErrorCode carries a failure, so other non-success results
             // close quietly and leave the form open.
-            if (progressDialog.Result != MelveTor.Threading.CompletionResult.Success || !progressDialog.ErrorCode.Success)
+            if (progressDialog.Result != MelveTor.Threading.CompletionResult.Completed || !progressDialog.ErrorCode.Success)
             {
                 if (!progressDialog.ErrorCode.Success)
                 {

@@ -138,7 +138,7 @@ namespace LanbeLia.Database
 
             // Without a linked bank program or bank connection info, the checkbox is disabled, so
             // the bank options can never be enabled.
-            if ( ApplicationGlobal.ApplicationDatabaseSettings.IsLinkedToProgram( ApplicationType.Banks ) )
+            if ( ApplicationGlobal.ApplicationDatabaseSettings.IsLinkedToProgram( ApplicationType.BankModule ) )
             {
                 DatabaseConnectionInformation bankDatabase = ExternalApplicationObjects.GetBankConnectionInfo( ApplicationGlobal.ApplicationDatabaseSettings );
                 if ( bankDatabase == null )
@@ -270,7 +270,7 @@ namespace LanbeLia.Database
         private void UpdateBankOptions()
         {
             bool hasBankDatabase = false;
-            if ( ApplicationGlobal.ApplicationDatabaseSettings.IsLinkedToProgram( ApplicationType.Banks ) )
+            if ( ApplicationGlobal.ApplicationDatabaseSettings.IsLinkedToProgram( ApplicationType.BankModule ) )
             {
                 DatabaseConnectionInformation bankDatabase = ExternalApplicationObjects.GetBankConnectionInfo( ApplicationGlobal.ApplicationDatabaseSettings );
                 if ( bankDatabase != null )
@@ -532,20 +532,20 @@ namespace LanbeLia.Database
 
             Dictionary<ApplicationType,String> databaseList = new Dictionary<ApplicationType,string>();
             // The main database is keyed by the application's own type and the bank database by
-            // ApplicationType.Banks.
+            // ApplicationType.BankModule.
             databaseList.Add(ApplicationGlobal.ApplicationConstants.ApplicationType, destinationDB);
             if ( ckRestoreBankDatabase.Checked )
             {
                 if (radioCreateNewBankDatabase.Checked)
                 {
-                    databaseList.Add( ApplicationType.Banks, destinationBankDB );
+                    databaseList.Add( ApplicationType.BankModule, destinationBankDB );
                 }
                 else
                 {
                     // The Banks entry follows radioCreateNewBankDatabase alone, not rbNewDatabase.
                     // Only the create-new choice passes destinationBankDB; every other bank
                     // restore passes an empty string.
-                    databaseList.Add( ApplicationType.Banks, string.Empty );                
+                    databaseList.Add( ApplicationType.BankModule, string.Empty );                
                 }
             }
 
@@ -588,7 +588,7 @@ namespace LanbeLia.Database
                                                                                                 bankConnInfo.DatabaseUser,
                                                                                                 bankConnInfo.DatabasePassword,
                                                                                                 bankConnInfo.DataFolder);
-                    ApplicationGlobal.ApplicationDatabaseSettings.SetSharedDatabaseForApplication(ApplicationType.Banks, conInfo, ApplicationGlobal.DatabaseSettings.AdminConnectionInformation);
+                    ApplicationGlobal.ApplicationDatabaseSettings.SetSharedDatabaseForApplication(ApplicationType.BankModule, conInfo, ApplicationGlobal.DatabaseSettings.AdminConnectionInformation);
                 }
             } // set database active
 

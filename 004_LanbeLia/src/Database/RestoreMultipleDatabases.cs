@@ -109,7 +109,7 @@ namespace LanbeLia.Database
          progressDialog.ShowDialog();
 
          // A non-success Result with a successful ErrorCode shows no message.
-         if ( ( progressDialog.Result != CompletionResult.Success ) || ( !progressDialog.ErrorCode.Success ) )
+         if ( ( progressDialog.Result != CompletionResult.Completed ) || ( !progressDialog.ErrorCode.Success ) )
          {
             if ( !progressDialog.ErrorCode.Success )
             {

@@ -197,7 +197,7 @@ namespace LanbeLia.Security
         {
             // Enterprise administrators pass for every application type. Other users need Admin
             // access for the given type. A signed-in user is required.
-            if ((!ApplicationGlobal.User.EnterpriseAdministrator) && (ApplicationGlobal.User.SecurityAccess[applicationType] != SecurityAccess.Admin))
+            if ((!ApplicationGlobal.User.EnterpriseAdministrator) && (ApplicationGlobal.User.SecurityAccess[applicationType] != SecurityAccess.AdministratorAccess))
             {
                 BMessageBox.Show(message, "Security Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
@@ -229,7 +229,7 @@ namespace LanbeLia.Security
             // This uses the same rule as CheckAdminAccess for the program's own type, without
             // showing a message.
             if ((!ApplicationGlobal.User.EnterpriseAdministrator) &&
-                (ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != SecurityAccess.Admin))
+                (ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != SecurityAccess.AdministratorAccess))
             {
                 return false;
             }

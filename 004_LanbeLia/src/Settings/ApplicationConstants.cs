@@ -246,7 +246,7 @@ namespace LanbeLia.Settings
                     {ApplicationType.QuickTest, string.Empty},
                     {ApplicationType.Budget, "BD_SecuritySettingsDefinitions.pdf"},
                     {ApplicationType.Clerk, "FI_SecuritySettingsDefinitions.pdf"},
-                    {ApplicationType.CashReceipts, "CR_SecuritySettingsDefinitions.pdf"},
+                    {ApplicationType.CashReceipting, "CR_SecuritySettingsDefinitions.pdf"},
                     {ApplicationType.CityManager, "CM_SecuritySettingsDefinitions.pdf"},
                     {ApplicationType.CourtAdmin, "CRA_SecuritySettingsDefinitions.pdf"},
                     {ApplicationType.DefinedPensionBenefit, "DPP_SecuritySettingsDefinitions.pdf"},

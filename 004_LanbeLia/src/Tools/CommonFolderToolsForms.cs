@@ -67,12 +67,12 @@ namespace LanbeLia.Tools
 
 						AuditRecord auditRecord = new AuditRecord();
 						auditRecord.AuditDate = DateTime.Now;
-						auditRecord.AuditType = AuditTypes.Add;
+						auditRecord.AuditType = AuditTypes.InsertRecord;
 						if (String.IsNullOrEmpty(comment))
 							auditRecord.Description = "Set Shared Program Folder for " + ApplicationTypeStrings.GetAbbreviationString(appType);
 						else
 							auditRecord.Description = comment;
-						auditRecord.Details.Add(new AuditDetailItem(appType, "SharedProgramFolder", "path", "Path", String.Empty, finalCommonFolder, AuditTypes.Add));
+						auditRecord.Details.Add(new AuditDetailItem(appType, "SharedProgramFolder", "path", "Path", String.Empty, finalCommonFolder, AuditTypes.InsertRecord));
 						auditRecord.ReferenceField1 = ApplicationTypeStrings.GetString(appType);
 						auditRecord.ReferenceFieldLabel1 = "Application";
 						auditRecord.ReferenceId = (int)appType;
@@ -90,13 +90,13 @@ namespace LanbeLia.Tools
 
 						AuditRecord auditRecord = new AuditRecord();
 						auditRecord.AuditDate = DateTime.Now;
-						auditRecord.AuditType = AuditTypes.Update;
+						auditRecord.AuditType = AuditTypes.UpdateRecord;
 						if (String.IsNullOrEmpty(comment))
 							auditRecord.Description = "Set Shared Program Folder for " + ApplicationTypeStrings.GetAbbreviationString(appType);
 						else
 							auditRecord.Description = comment;
 
-						auditRecord.Details.Add(new AuditDetailItem(appType, "SharedProgramFolder", "path", "Path", previousCommonFolder, finalCommonFolder, AuditTypes.Update));
+						auditRecord.Details.Add(new AuditDetailItem(appType, "SharedProgramFolder", "path", "Path", previousCommonFolder, finalCommonFolder, AuditTypes.UpdateRecord));
 						auditRecord.ReferenceField1 = ApplicationTypeStrings.GetString(appType);
 						auditRecord.ReferenceFieldLabel1 = "Application";
 						auditRecord.ReferenceId = (int)appType;

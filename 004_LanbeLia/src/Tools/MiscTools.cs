@@ -1089,7 +1089,7 @@ namespace LanbeLia.Tools
 					}
 					if(ApplicationGlobal.User != null && ApplicationGlobal.User.SecurityAccess.ContainsKey(ApplicationGlobal.ApplicationConstants.ApplicationType))
 					{
-						if (ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] == MelveTor.Security.User.SecurityAccess.Denied)
+						if (ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] == MelveTor.Security.User.SecurityAccess.NoAccess)
 						{
 							if(!ApplicationGlobal.User.EnterpriseAdministrator)
 							{

@@ -197,7 +197,7 @@ namespace LanbeLia.UserInterface
                         auditControlHelper.GetColumnDisplayName(GetObjectTableName(), col.ColumnName),
                         oneStr,
                         twoStr,
-                        AuditTypes.Change);
+                        AuditTypes.UpdateRecord);
 
                     auditRecord.Details.Add(detailItem);
                 }

@@ -188,7 +188,7 @@ namespace LanbeLia.UserInterface
             }
             else if (tableInfo.IndexColumns.ContainsKey(tableInfo.SortField) &&
                 tableInfo.IndexColumns[tableInfo.SortField].IsIndexBasedField &&
-                tableInfo.IndexColumns[tableInfo.SortField].ColumnStringType == ColumnStringsTypes.No)
+                tableInfo.IndexColumns[tableInfo.SortField].ColumnStringType == ColumnStringsTypes.None)
             {
                 int sortValue = DataTools.ToType<int>(tableInfo.SortValue);
                 if (sortValue >= 0 && sortValue < tableInfo.IndexColumns[tableInfo.SortField].IndexBasedStringValues.Length)

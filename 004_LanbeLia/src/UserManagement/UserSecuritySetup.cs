@@ -318,7 +318,7 @@ namespace LanbeLia.UserManagement
                 if (doAdd)
                 {
                     string appAbbr = "(" + ApplicationTypeStrings.GetAbbreviationString(DataTools.ToType<ApplicationType>(settings.DataSet.UserGroupAppSettings.Rows[0]["application"])) + ") ";
-                    AuditDetailItem auditItem = new AuditDetailItem(id, "Security", "securityAccess", appAbbr + "Program Access Level", originalRow, currentRow, AuditTypes.UPDATED);
+                    AuditDetailItem auditItem = new AuditDetailItem(id, "Security", "securityAccess", appAbbr + "Program Access Level", originalRow, currentRow, AuditTypes.UpdateRecord);
                     auditItem.AllowLongDisplayName = true;
                     auditItem.GroupDetailsInPreviewWindow = false;
                     auditRecord.Details.Add(auditItem);
@@ -345,7 +345,7 @@ namespace LanbeLia.UserManagement
             if (originalHasAccess != currentHasAccess)
             {
                 string appAbbr = "(" + ApplicationTypeStrings.GetAbbreviationString(DataTools.ToType<ApplicationType>(detailRow["application"])) + ") ";
-                AuditDetailItem auditItem = new AuditDetailItem(this.id, this.GetReferenceTableName(), "securityRight", appAbbr + this.GetDisplayName(categoryName, description), originalRow, currentRow, AuditTypes.UPDATED);
+                AuditDetailItem auditItem = new AuditDetailItem(this.id, this.GetReferenceTableName(), "securityRight", appAbbr + this.GetDisplayName(categoryName, description), originalRow, currentRow, AuditTypes.UpdateRecord);
                 auditItem.AllowLongDisplayName = true;
                 auditItem.GroupDetailsInPreviewWindow = false;
                 auditRecord.Details.Add(auditItem);

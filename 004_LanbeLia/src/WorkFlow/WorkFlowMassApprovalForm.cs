@@ -1862,7 +1862,7 @@ namespace LanbeLia.WorkFlow
                     {
                         MelveTor.Data.Auditing.AuditRecord auditRecord = new MelveTor.Data.Auditing.AuditRecord();
                         auditRecord.AuditDate = DateTime.Now;
-                        auditRecord.AuditType = MelveTor.Data.Auditing.AuditTypes.Save;
+                        auditRecord.AuditType = MelveTor.Data.Auditing.AuditTypes.UpdateRecord;
                         auditRecord.ReferenceId = -1;
                         auditRecord.ReferenceTable = "MassApproval";
                         auditRecord.UserName = ApplicationGlobal.User.Username;
@@ -1967,7 +1967,7 @@ namespace LanbeLia.WorkFlow
                             if (newLevel != null)
                                 toName = newLevel.name;
                             auditRecord.Details.Add(new MelveTor.Data.Auditing.AuditDetailItem(auditRecord.Id, auditRecord.ReferenceTable, "record",
-                                name, fromName, toName, MelveTor.Data.Auditing.AuditTypes.Update));
+                                name, fromName, toName, MelveTor.Data.Auditing.AuditTypes.UpdateRecord));
                         }
                         // The audit record, with one detail per moved row, is inserted inside the
                         // same transaction, so it is rolled back together with the batch.

@@ -430,7 +430,7 @@ namespace LanbeLia.WorkFlow
                                 // same reason applies to every Original lookup on deleted rows
                                 // below.
                                 audit.Description = "Approval Group '" + StringTools.GetString(group["groupName", DataRowVersion.Original]) + "' deleted.";
-                                audit.AuditType = AuditTypes.ChangeInformation;
+                                audit.AuditType = AuditTypes.UpdateRecord;
                                 audit.ReferenceId = PersistentManager.GetObjectReferenceId(connection.Provider.IsApplicationDatabase(connection.Database));
                                 audit.ReferenceTable = PersistentManager.GetObjectTableName();
                                 audit.UserName = ApplicationGlobal.User.Username;
@@ -443,7 +443,7 @@ namespace LanbeLia.WorkFlow
                                 AuditRecord audit = new AuditRecord();
                                 audit.AuditDate = DateTime.Now;
                                 audit.Description = "Approval Group '" + group.groupName + "' added.";
-                                audit.AuditType = AuditTypes.AddInformation;
+                                audit.AuditType = AuditTypes.InsertRecord;
                                 audit.ReferenceId = PersistentManager.GetObjectReferenceId(connection.Provider.IsApplicationDatabase(connection.Database));
                                 audit.ReferenceTable = PersistentManager.GetObjectTableName();
                                 audit.UserName = ApplicationGlobal.User.Username;
@@ -456,7 +456,7 @@ namespace LanbeLia.WorkFlow
                                         "name", "Approval Level",
                                         string.Empty,
                                         level.name,
-                                        AuditTypes.AddInformation);
+                                        AuditTypes.InsertRecord);
                                     audit.Details.Add(audit2);
 
                                     for (int i = 0; i < DataSet.FlowUsers.Count; i++)
@@ -475,7 +475,7 @@ namespace LanbeLia.WorkFlow
                                             "user", "Approval User (" + level.name + ")",
                                             string.Empty,
                                             user.userName,
-                                            AuditTypes.AddInformation);
+                                            AuditTypes.InsertRecord);
                                         audit.Details.Add(audit3);
                                     }
                                 }
@@ -497,7 +497,7 @@ namespace LanbeLia.WorkFlow
                                         "name", "Group Dept Added (" + group.groupName + ")",
                                         string.Empty,
                                         dept.department,
-                                        AuditTypes.AddInformation);
+                                        AuditTypes.InsertRecord);
                                     departmentChangeList.Add(audit4);
                                 }
                                 foreach (AuditDetailItem item in departmentChangeList)
@@ -520,7 +520,7 @@ namespace LanbeLia.WorkFlow
                                 if (group.HasVersion(DataRowVersion.Original) && group.groupName != DataTools.ToType<string>(group["groupName", DataRowVersion.Original]))
                                 {
                                     audit.Description = "Approval Group '" + DataTools.ToType<string>(group["groupName", DataRowVersion.Original]) + "' rename to '" + group.groupName + "'.";
-                                    audit.AuditType = AuditTypes.ChangeInformation;
+                                    audit.AuditType = AuditTypes.UpdateRecord;
                                     audit.ReferenceId = PersistentManager.GetObjectReferenceId(connection.Provider.IsApplicationDatabase(connection.Database));
                                     audit.ReferenceTable = PersistentManager.GetObjectTableName();
                                     audit.UserName = ApplicationGlobal.User.Username;
@@ -533,7 +533,7 @@ namespace LanbeLia.WorkFlow
                                 audit = new AuditRecord();
                                 audit.AuditDate = DateTime.Now;
                                 audit.Description = "Approval Group '" + group.groupName + "' modified.";
-                                audit.AuditType = AuditTypes.ChangeInformation;
+                                audit.AuditType = AuditTypes.UpdateRecord;
                                 audit.ReferenceId = PersistentManager.GetObjectReferenceId(connection.Provider.IsApplicationDatabase(connection.Database));
                                 audit.ReferenceTable = PersistentManager.GetObjectTableName();
                                 audit.UserName = ApplicationGlobal.User.Username;
@@ -556,7 +556,7 @@ namespace LanbeLia.WorkFlow
                                             "name", "Approval Level Added",
                                             string.Empty,
                                             level.name,
-                                            AuditTypes.AddInformation);
+                                            AuditTypes.InsertRecord);
                                         List<AuditDetailItem> userChangeList = GetListOfUserChanges(refId, refTable, level);
                                         
                                         audit.Details.Add(audit4);
@@ -575,7 +575,7 @@ namespace LanbeLia.WorkFlow
                                             "name", "Approval Level Deleted",
                                             string.Empty,
                                             StringTools.GetString(level["name", DataRowVersion.Original]),
-                                            AuditTypes.DeleteInformation);
+                                            AuditTypes.DeleteRecord);
                                         audit.Details.Add(audit4);
                                         continue;
                                     }
@@ -595,7 +595,7 @@ namespace LanbeLia.WorkFlow
                                         "name", "Approval Level Modified",
                                         oldVersion,
                                         level.name,
-                                        AuditTypes.AddInformation);
+                                        AuditTypes.InsertRecord);
                                     List<AuditDetailItem> userChannges = GetListOfUserChanges(refId, refTable, level);
 
 
@@ -655,7 +655,7 @@ namespace LanbeLia.WorkFlow
                                             "name", "Group Dept Added (" + group.groupName + ")",
                                             string.Empty,
                                             dept.department,
-                                            AuditTypes.AddInformation);
+                                            AuditTypes.InsertRecord);
                                         departmentChangeList.Add(audit4);
                                         continue;
                                     }
@@ -668,7 +668,7 @@ namespace LanbeLia.WorkFlow
                                             "user", "Group Dept Deleted (" + group.groupName + ")",
                                             string.Empty,
                                             StringTools.GetString(dept["department", DataRowVersion.Original]),
-                                            AuditTypes.ChangeInformation);
+                                            AuditTypes.UpdateRecord);
                                         departmentChangeList.Add(audit4);
                                         continue;
 
@@ -803,7 +803,7 @@ namespace LanbeLia.WorkFlow
 
                     AuditDetailItem item = new AuditDetailItem(referenceId, referenceTable,
                         "user", "Linked Added",
-                        string.Empty, linkName, AuditTypes.AddInformation);
+                        string.Empty, linkName, AuditTypes.InsertRecord);
                     list.Add(item);
                     
                     if (link.GetProperty<short>("useMaxAmount") != 0)
@@ -811,13 +811,13 @@ namespace LanbeLia.WorkFlow
                         item = new AuditDetailItem(referenceId, referenceTable, "user",
                         "Link (" + linkName + ") Use Max Amount",
                         GetOnOffString(link.GetProperty<short>("useMaxAmount")),
-                        GetOnOffString(link.GetProperty<short>("useMaxAmount")), AuditTypes.AddInformation);
+                        GetOnOffString(link.GetProperty<short>("useMaxAmount")), AuditTypes.InsertRecord);
                         list.Add(item);
 
                         item = new AuditDetailItem(referenceId, referenceTable, "user",
                         "Link (" + linkName + ") Max Amount",
                         StringTools.GetString(link.GetProperty<decimal>("maxAmount")),
-                        StringTools.GetString(link.GetProperty<decimal>("maxAmount")), AuditTypes.AddInformation);
+                        StringTools.GetString(link.GetProperty<decimal>("maxAmount")), AuditTypes.InsertRecord);
                         list.Add(item);
                     }
 
@@ -826,13 +826,13 @@ namespace LanbeLia.WorkFlow
                         item = new AuditDetailItem(referenceId, referenceTable, "user",
                         "Link (" + linkName + ") Use Min Amount",
                         GetOnOffString(link.GetProperty<short>("useMinAmount")),
-                        GetOnOffString(link.GetProperty<short>("useMinAmount")), AuditTypes.AddInformation);
+                        GetOnOffString(link.GetProperty<short>("useMinAmount")), AuditTypes.InsertRecord);
                         list.Add(item);
 
                         item = new AuditDetailItem(referenceId, referenceTable, "user",
                         "Link (" + linkName + ") Min Amount",
                         StringTools.GetString(link.GetProperty<decimal>("minAmount")),
-                        StringTools.GetString(link.GetProperty<decimal>("minAmount")), AuditTypes.AddInformation);
+                        StringTools.GetString(link.GetProperty<decimal>("minAmount")), AuditTypes.InsertRecord);
                         list.Add(item);
                     }
 
@@ -883,7 +883,7 @@ namespace LanbeLia.WorkFlow
                     AuditDetailItem item = new AuditDetailItem(referenceId, referenceTable,
                     "user", "Link Deleted",
                     parentLevelName + " > " + childLevelName,
-                    string.Empty, AuditTypes.ChangeInformation);
+                    string.Empty, AuditTypes.UpdateRecord);
                     list.Add(item);
                     continue;
                 }
@@ -900,7 +900,7 @@ namespace LanbeLia.WorkFlow
                         item2 = new AuditDetailItem(referenceId, referenceTable, "user",
                         "Link (" + linkName2 + ") Use Max Amount",
                         GetOnOffString(link.GetProperty<short>("useMaxAmount", DataRowVersion.Original)),
-                        GetOnOffString(link.GetProperty<short>("useMaxAmount")), AuditTypes.AddInformation);
+                        GetOnOffString(link.GetProperty<short>("useMaxAmount")), AuditTypes.InsertRecord);
                         list.Add(item2);
                     }
 
@@ -909,7 +909,7 @@ namespace LanbeLia.WorkFlow
                         item2 = new AuditDetailItem(referenceId, referenceTable, "user",
                         "Link (" + linkName2 + ") Max Amount",
                         StringTools.GetString(link.GetProperty<decimal>("maxAmount", DataRowVersion.Original)),
-                        StringTools.GetString(link.GetProperty<decimal>("maxAmount")), AuditTypes.AddInformation);
+                        StringTools.GetString(link.GetProperty<decimal>("maxAmount")), AuditTypes.InsertRecord);
                         list.Add(item2);
                     }
 
@@ -918,7 +918,7 @@ namespace LanbeLia.WorkFlow
                         item2 = new AuditDetailItem(referenceId, referenceTable,
                         "user", "Link (" + linkName2 + ") Use Min Amount",
                         GetOnOffString(link.GetProperty<short>("useMinAmount", DataRowVersion.Original)),
-                        GetOnOffString(link.GetProperty<short>("useMinAmount")), AuditTypes.AddInformation);
+                        GetOnOffString(link.GetProperty<short>("useMinAmount")), AuditTypes.InsertRecord);
                         list.Add(item2);
                     }
 
@@ -927,7 +927,7 @@ namespace LanbeLia.WorkFlow
                         item2 = new AuditDetailItem(referenceId, referenceTable, "user",
                         "Link (" + linkName2 + ") Min Amount",
                         StringTools.GetString(link.GetProperty<decimal>("minAmount", DataRowVersion.Original)),
-                        StringTools.GetString(link.GetProperty<decimal>("minAmount")), AuditTypes.AddInformation);
+                        StringTools.GetString(link.GetProperty<decimal>("minAmount")), AuditTypes.InsertRecord);
                         list.Add(item2);
                     }
                     
@@ -937,7 +937,7 @@ namespace LanbeLia.WorkFlow
                       item2 = new AuditDetailItem(referenceId, referenceTable, "user",
                         "Link (" + linkName2 + ") Use User Field",
                         GetOnOffString(link.GetProperty<short>("useUserField", DataRowVersion.Original)),
-                        GetOnOffString(link.GetProperty<short>("useUserField")), AuditTypes.AddInformation);
+                        GetOnOffString(link.GetProperty<short>("useUserField")), AuditTypes.InsertRecord);
                         list.Add(item2);
                     }
                 }
@@ -977,7 +977,7 @@ namespace LanbeLia.WorkFlow
                 {
                     AuditDetailItem item = new AuditDetailItem(referenceId, referenceTable,
                         "user", "Approval User Added (" + levelRow.name + ")",
-                        string.Empty, user.userName, AuditTypes.AddInformation);
+                        string.Empty, user.userName, AuditTypes.InsertRecord);
                     list.Add(item);
                     
                     List<AuditDetailItem> listUserDetails = GetListOfUserDeptChanges(referenceId, referenceTable, levelRow, user);
@@ -993,7 +993,7 @@ namespace LanbeLia.WorkFlow
                 {
                     AuditDetailItem item = new AuditDetailItem(referenceId, referenceTable,
                         "user", "Approval User Deleted (" + levelRow.name + ")",
-                        string.Empty, StringTools.GetString(user["userName", DataRowVersion.Original]), AuditTypes.ChangeInformation);
+                        string.Empty, StringTools.GetString(user["userName", DataRowVersion.Original]), AuditTypes.UpdateRecord);
                     list.Add(item);
                     continue;
                 }
@@ -1016,7 +1016,7 @@ namespace LanbeLia.WorkFlow
                 {
                     AuditDetailItem item = new AuditDetailItem(referenceId, referenceTable,
                         "user", "Approval User Modified (" + levelRow.name + ")",
-                        oldUserName, user.userName, AuditTypes.ChangeInformation);
+                        oldUserName, user.userName, AuditTypes.UpdateRecord);
 
 
                     list.Add(item);
@@ -1057,7 +1057,7 @@ namespace LanbeLia.WorkFlow
                     }
                     AuditDetailItem item = new AuditDetailItem(referenceId, referenceTable,
                         "user", s + " Added (" + levelRow.name + ": " + userRow.userName + ")",
-                        string.Empty, dept.department, AuditTypes.AddInformation);
+                        string.Empty, dept.department, AuditTypes.InsertRecord);
                     list.Add(item);
                     continue;
                 }
@@ -1071,7 +1071,7 @@ namespace LanbeLia.WorkFlow
 
                     AuditDetailItem item = new AuditDetailItem(referenceId, referenceTable,
                         "user", s + " Deleted (" + levelRow.name + ": " + userRow.userName + ")",
-                        string.Empty, StringTools.GetString(dept["department", DataRowVersion.Original]), AuditTypes.ChangeInformation);
+                        string.Empty, StringTools.GetString(dept["department", DataRowVersion.Original]), AuditTypes.UpdateRecord);
                     list.Add(item);
                     continue;
                 }
@@ -1092,7 +1092,7 @@ namespace LanbeLia.WorkFlow
 
                     AuditDetailItem item = new AuditDetailItem(referenceId, referenceTable,
                         "user", s + " Modified (" + levelRow.name + ": " + userRow.userName + ")",
-                        oldDepartment, dept.department, AuditTypes.ChangeInformation);
+                        oldDepartment, dept.department, AuditTypes.UpdateRecord);
                     list.Add(item);
                 }
             }

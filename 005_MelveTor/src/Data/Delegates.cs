@@ -131,7 +131,12 @@ namespace MelveTor.Data
         Current,
         First,
         Last,
-        UserDefined
+        UserDefined,
+        Append,
+        PageLoad,
+        Passive,
+        Reports,
+        ShowMainPage
     }
 
     #endregion

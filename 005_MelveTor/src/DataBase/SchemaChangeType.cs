@@ -17,5 +17,6 @@ namespace MelveTor.DataBase
 		/// file._procedures.scr file, and possibly a Conversion.
 		/// </summary>
 		Major,
+		ApplyChanges
 	}
 }

@@ -7,6 +7,7 @@ namespace MelveTor.Interfaces
     {
         Database,
         File,
-        Dynamic
+        Dynamic,
+        SettingObject
     }
 }

@@ -13,6 +13,8 @@ namespace MelveTor.RecordManagement
         /// <summary>
         /// The previously deleted records.
         /// </summary>
-        DeletedRecords
+        DeletedRecords,
+        CurrentWithBackup,
+        DeletedRecordsWithBackups
     }
 }

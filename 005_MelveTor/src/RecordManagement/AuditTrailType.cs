@@ -6,6 +6,13 @@ namespace MelveTor.RecordManagement
     public enum AuditTrailType
     {
         RecordTrail,
-        ObjectTrail
+        ObjectTrail,
+        ControlledChange,
+        DocumentAudit,
+        General,
+        NonRecordTable,
+        RecordAudit,
+        RecordAuditing,
+        RecordTable
     }
 }

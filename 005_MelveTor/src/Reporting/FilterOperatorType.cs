@@ -17,6 +17,7 @@ namespace MelveTor.Reporting
 		NotContains,
 		NotStartsWith,
 		NotEndsWith,
-		Between
+		Between,
+		PERIOD
 	}
 }

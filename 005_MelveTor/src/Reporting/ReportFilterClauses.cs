@@ -50,7 +50,8 @@ namespace MelveTor.Reporting
 		Printer,
 		File,
 		Image,
-		Spreadsheet
+		Spreadsheet,
+		Default
 	}
 
 	/// <summary>

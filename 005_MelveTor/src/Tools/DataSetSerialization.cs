@@ -10,6 +10,8 @@ namespace MelveTor.Tools
         NoSchemaWithChanges,
         IncludeSchemaWithChanges,
         XMLSerializationWithSchema,
+        IncludeColumnExpressions,
+        IncludeRelations
     }
 
     /// <summary>

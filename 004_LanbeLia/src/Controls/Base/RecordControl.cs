@@ -3956,7 +3956,7 @@ public class RecordControl : BindableControl, IRecordView, MelveTor.Interfaces.I
             buttonBuilder.AddSeperator();
         }
 
-        buttonBuilder.AddButton("A&udit", "View audit information for this " + RecordManager.TableInfo.RecordTypeName, ToolBarImage.Report, "Audit", ToolStripItemDisplayStyle.ImageAndText);
+        buttonBuilder.AddButton("A&udit", "View audit information for this " + RecordManager.TableInfo.RecordTypeName, ToolBarImage.Reports, "Audit", ToolStripItemDisplayStyle.ImageAndText);
         BToolStrip ts = new BToolStrip();
         ToolStripItem[] tsbTempArray = buttonBuilder.GetButtons();
 

@@ -1740,7 +1740,7 @@ namespace LanbeLia.Controls.Common
                 && ApplicationGlobal.ApplicationConstants.ApplicationType != ApplicationType.BankReconciliation
                 && ApplicationGlobal.ApplicationConstants.ApplicationType != ApplicationType.LaborDollarDistribution
 
-                && ApplicationGlobal.ApplicationConstants.ApplicationType != ApplicationType.CashReceipts
+                && ApplicationGlobal.ApplicationConstants.ApplicationType != ApplicationType.CashReceipting
                 && ApplicationGlobal.ApplicationConstants.ApplicationType != ApplicationType.Administration)
             {
                 #region Check whether we should display the lookup since there is more than one match based off project

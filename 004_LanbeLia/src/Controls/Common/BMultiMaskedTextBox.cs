@@ -242,7 +242,7 @@ namespace LanbeLia.Controls.Common
             if (this.RecordView == null) process = true;
             else if (this.RecordView != null)
             {
-                if (this.RecordView.RecordEditMode == MelveTor.RecordEditMode.Edit || this.RecordView.RecordEditMode == MelveTor.RecordEditMode.AddNew) process = true;
+                if (this.RecordView.RecordEditMode == MelveTor.RecordEditMode.Edit || this.RecordView.RecordEditMode == MelveTor.RecordEditMode.Add) process = true;
             }
             if (process)
                 this.Mask = this._MaskList[newIndex];

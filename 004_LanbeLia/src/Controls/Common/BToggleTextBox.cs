@@ -1245,7 +1245,7 @@ namespace LanbeLia.Controls.Common {
 				// read-only view as it is.
 				if (this.origDataBinding != null && this.ReadOnlyText.DataBindings.Count == 0) this.ReadOnlyText.DataBindings.Add(this.origDataBinding);
 				return;
-			} else if (!this.ReadOnlyText.Visible && editMode != BRALANORLibrary.RecordEditMode.AddingRecord && editMode != BRALANORLibrary.RecordEditMode.DuplicatingRecord) {
+			} else if (!this.ReadOnlyText.Visible && editMode != BRALANORLibrary.RecordEditMode.Add && editMode != BRALANORLibrary.RecordEditMode.DuplicatingRecord) {
 				return;
 			}
 			this.RefreshVisibleControl(editMode);

@@ -417,7 +417,7 @@ namespace LanbeLia.Controls.Common
             if (this.TableViewInit.AllowBlocking || this.TableViewInit.AllowMarking)
             {
                 toolBarButtonBuilder.AddSeperator();
-                toolBarButtonBuilder.AddButton("&Count", "Count the number of records", ToolBarImage.CountRecords, "CountAll");
+                toolBarButtonBuilder.AddButton("&Count", "Count the number of records", ToolBarImage.Count, "CountAll");
             }
 
             // This separator is additional to the one above, so a Tools group always has its own

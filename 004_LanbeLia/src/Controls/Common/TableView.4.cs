@@ -277,7 +277,7 @@ namespace LanbeLia.Controls.Common
                         // it is from a lookup
                         if (ti.SetFieldsCollection[columnName1].SetFieldRequiresAdminAccess &&
                             !ApplicationGlobal.User.EnterpriseAdministrator &&
-                            ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != SecurityAccess.AdminAccess)
+                            ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != SecurityAccess.AdministratorAccess)
                         {
                             BMessageBox.Show("You must be an Administrator to do a Set Fields on the column '" + ti.SetFieldsCollection[columnName1].DisplayName + "'.",
                                 "Access Denied", MessageBoxButtons.OK, MessageBoxIcon.Error);

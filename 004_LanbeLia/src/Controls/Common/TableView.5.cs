@@ -606,7 +606,7 @@ namespace LanbeLia.Controls.Common
         pw.BackgroundWorker.DoWork -= MassToggleMark_Worker;
         pw.CancelEvent -= massMarkProgress_CancelEvent;
 
-        if (pw.Result == CompletionResult.UserCancel)
+        if (pw.Result == CompletionResult.Cancelled)
         {
           if (mark)
             BMessageBox.Show("Mark cancelled by user.", "Cancelled", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -860,16 +860,16 @@ namespace LanbeLia.Controls.Internal
         public static DataGridViewColumn GetNewColumnFromType(GridColumnTypes columnType) {
             DataGridViewColumn column = null;
             switch (columnType) {
-                case GridColumnTypes.Link:
+                case GridColumnTypes.LinkLabel:
                     DataGridViewBLinkLabelColumn c = new DataGridViewBLinkLabelColumn();
                     column = c;
                     break;
-                case GridColumnTypes.Text:
+                case GridColumnTypes.TextBox:
                     DataGridViewBTextBoxColumn c0 = new DataGridViewBTextBoxColumn();
                     column = c0;
                     break;
                     
-                case GridColumnTypes.Number:
+                case GridColumnTypes.NumberBox:
                     DataGridViewBNumberBoxColumn c1 = new DataGridViewBNumberBoxColumn();
                     c1.ReadOnly = false;
                     // Number columns default to two decimal places with thousands commas and can
@@ -878,7 +878,7 @@ namespace LanbeLia.Controls.Internal
                     c1.UseComma = true;
                     column = c1;
                     break;
-                case GridColumnTypes.Date:
+                case GridColumnTypes.DateBox:
                     DataGridViewBDateTextBoxColumn c2 = new DataGridViewBDateTextBoxColumn();
                     column = c2;
                     break;
@@ -886,11 +886,11 @@ namespace LanbeLia.Controls.Internal
                     DataGridViewGLNumberColumn c3 = new DataGridViewGLNumberColumn();
                     column = c3;
                     break;
-                case GridColumnTypes.LookupText:
+                case GridColumnTypes.TextboxWithLookup:
                     DataGridViewBLookupTextBoxColumn c4 = new DataGridViewBLookupTextBoxColumn();
                     column = c4;
                     break;
-                case GridColumnTypes.MaskedText:
+                case GridColumnTypes.MaskedTextBox:
                     DataGridViewBMaskedTextBoxColumn c5 = new DataGridViewBMaskedTextBoxColumn();
                     column = c5;
                     break;
@@ -898,11 +898,11 @@ namespace LanbeLia.Controls.Internal
                     DataGridViewBButtonColumn c6 = new DataGridViewBButtonColumn();
                     column = c6;
                     break;
-                case GridColumnTypes.CheckBox:
+                case GridColumnTypes.Checkbox:
                     DataGridViewBCheckBoxColumn c7 = new DataGridViewBCheckBoxColumn();
                     column = c7;
                     break;
-                case GridColumnTypes.ComboBox:
+                case GridColumnTypes.Combo:
                     DataGridViewBComboBoxColumn c8 = new DataGridViewBComboBoxColumn();
                     column = c8;
                     break;

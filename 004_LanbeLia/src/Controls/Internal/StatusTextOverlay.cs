@@ -61,8 +61,8 @@ namespace LanbeLia.Controls.Internal
 
 			switch (newMode)
 			{
-				case (MelveTor.RecordEditMode.Adding):
-				case (MelveTor.RecordEditMode.Editing):
+				case (MelveTor.RecordEditMode.Add):
+				case (MelveTor.RecordEditMode.Edit):
 					// Only a real mode change takes a new snapshot. Calling Show again with the
 					// same mode keeps the current bitmap and text.
 					if (this.currentMode != newMode)
@@ -207,7 +207,7 @@ namespace LanbeLia.Controls.Internal
 			// Every mode other than Adding shows "Editing".
 			string statusText = "Editing";
 
-			if (this.currentMode == MelveTor.RecordEditMode.Adding) {
+			if (this.currentMode == MelveTor.RecordEditMode.Add) {
 				statusText = "Adding";
 			}
 

@@ -217,7 +217,7 @@ namespace LanbeLia.Database.Utility
 			foreach (SharedDBGroupsDataSet.SharedDatabaseGroupDetailsRow databaseGroupDetailsRow in sharedDatabaseGroup.GetSharedDatabaseGroupDetailsRows())
 			{
 				// we no longer need to copy the admin database since there's no longer a user table there..
-				if (databaseGroupDetailsRow.application == (short)ApplicationType.administration) continue;
+				if (databaseGroupDetailsRow.application == (short)ApplicationType.Administration) continue;
 				if (databaseGroupDetailsRow.application == (short)ApplicationType.applicationUpdate) continue;
 				if (databaseGroupDetailsRow.application == (short)ApplicationType.reportDevelopment) continue;
 				if (databaseGroupDetailsRow.application == (short)ApplicationType.USACEBenefitAssessment) continue;
@@ -239,7 +239,7 @@ namespace LanbeLia.Database.Utility
 					}
 				}
 				if (sharedDatabaseGroupDetails == null) continue;
-				if (sharedDatabaseGroupDetails.application == (short)ApplicationType.administration) continue;
+				if (sharedDatabaseGroupDetails.application == (short)ApplicationType.Administration) continue;
 				if (sharedDatabaseGroupDetails.application == (short)ApplicationType.applicationUpdate) continue;
 				if (sharedDatabaseGroupDetails.application == (short)ApplicationType.reportDevelopment) continue;
 				if (sharedDatabaseGroupDetails.application == (short)ApplicationType.USACEBenefitAssessment) continue;
@@ -307,7 +307,7 @@ namespace LanbeLia.Database.Utility
 					|| ApplicationGlobal.ApplicationConstants.ApplicationType == ApplicationType.ReportWriterOffline
 					|| ApplicationGlobal.ApplicationConstants.ApplicationType == ApplicationType.ReportWriter
 					|| ApplicationGlobal.ApplicationConstants.ApplicationType == ApplicationType.costAccounting
-					|| ApplicationGlobal.ApplicationConstants.ApplicationType == ApplicationType.generalLedger
+					|| ApplicationGlobal.ApplicationConstants.ApplicationType == ApplicationType.GeneralLedger
 					|| ApplicationGlobal.ApplicationConstants.ApplicationType == ApplicationType.CPMS
 					|| ApplicationGlobal.ApplicationConstants.ApplicationType == ApplicationType.RealEstate
 					|| ApplicationGlobal.ApplicationConstants.ApplicationType == ApplicationType.interagencyAgreements
@@ -828,7 +828,7 @@ namespace LanbeLia.Database.Utility
 				progressDialogCopy.ShowDialog();
 
 				ErrorCode errorCode = progressDialogCopy.ProgressWorkerResult as ErrorCode;
-				if (progressDialogCopy.Result == CompletionResult.Ok && errorCode.Success)
+				if (progressDialogCopy.Result == CompletionResult.Completed && errorCode.Success)
 				{
 					BMessageBox.ShowInformation("Databases successfully copied.");
 				}

@@ -1093,7 +1093,7 @@ namespace LanbeLia.Dialog.Base
             ar.ReferenceTable = TableName;
             ar.UserName = ApplicationGlobal.User.Username;
             ar.ReferenceTable = TableName;
-            ar.AuditType = AuditTypes.Modified;
+            ar.AuditType = AuditTypes.UpdateRecord;
 
             if (tableInfo != null)
             {
@@ -1158,7 +1158,7 @@ namespace LanbeLia.Dialog.Base
                     if (row.RowState == DataRowState.Deleted)
                     {
                         aa.FillAuditReferenceFields(ar, row);
-                        ar.Details.Add(new AuditDetailItem(primKeyValue, controlPropertyTableName, Columns[0].DataPropertyName, CategoryName + " Deleted", DataTools.ToType<string>(row[Columns[0].DataPropertyName, DataRowVersion.Original]), string.Empty, AuditTypes.Deleted));
+                        ar.Details.Add(new AuditDetailItem(primKeyValue, controlPropertyTableName, Columns[0].DataPropertyName, CategoryName + " Deleted", DataTools.ToType<string>(row[Columns[0].DataPropertyName, DataRowVersion.Original]), string.Empty, AuditTypes.DeleteRecord));
                     }
                     else
                     {

@@ -249,7 +249,7 @@ namespace LanbeLia.Dialog.Base
                 // A live run is offered, or the form closed, only when the dialog reports Success
                 // and both Results and StatusList succeed. Any other outcome falls through to
                 // showing the link.
-                if (progDialog.Result == CompletionResult.Success && progDialog.Process is IProcessOptions && (progDialog.Process as IProcessOptions).Results.Success
+                if (progDialog.Result == CompletionResult.Completed && progDialog.Process is IProcessOptions && (progDialog.Process as IProcessOptions).Results.Success
                 && (progDialog.Process as IProcessOptions).StatusList.Success)
                 {
                     if (rbProofRun.Checked)

@@ -501,7 +501,7 @@ namespace LanbeLia.Dialog.Base
             {
                 buttonBuilder.AddButton("&Edit", "Edit the current " + recordType, ToolBarImage.Edit, "Edit", ToolStripItemDisplayStyle.ImageAndText);
             }
-            buttonBuilder.AddButton("A&udit", "View audit information for this " + recordType, ToolBarImage.Report, "Audit", ToolStripItemDisplayStyle.ImageAndText);
+            buttonBuilder.AddButton("A&udit", "View audit information for this " + recordType, ToolBarImage.Reports, "Audit", ToolStripItemDisplayStyle.ImageAndText);
 
             int index = 0;
             foreach (ToolStripItem item in buttonBuilder.GetButtons())

@@ -443,8 +443,8 @@ namespace LanbeLia.Dialog.Common
                 // Standalone configurations accept a local folder without a warning.
                 if( ApplicationGlobal.DatabaseSettings.DatabaseConfigurationType != DatabaseConfigurationType.Standalone )
                 {
-                    bool isNetwork = FileTools.IsPathOnDriveType( this.tbPath.Text, FileTools.DriveType.DRIVE_REMOTE );
-                    bool isNoRootDir = FileTools.IsPathOnDriveType( this.tbPath.Text, FileTools.DriveType.DRIVE_NO_ROOT_DIR );
+                    bool isNetwork = FileTools.IsPathOnDriveType( this.tbPath.Text, FileTools.DriveType.Network );
+                    bool isNoRootDir = FileTools.IsPathOnDriveType( this.tbPath.Text, FileTools.DriveType.NoRoot );
                     int driveType = FileTools.GetDriveType( this.tbPath.Text );
                     // Anything not remote and not no-root counts as local here.
                     if( isNetwork == false && isNoRootDir == false )

@@ -200,7 +200,7 @@ namespace LanbeLia.Dialog.Common
 
 			progressDialog.ShowDialog();
 
-			if (progressDialog.Result == CompletionResult.CancelledBySystem)
+			if (progressDialog.Result == CompletionResult.Cancelled)
 			{
 				// None keeps this dialog open so the user can retry.
 				DialogResult = DialogResult.None;

@@ -253,8 +253,8 @@ namespace LanbeLia.Dialog.Common
 			Type type = typeof(string);
 			switch(columnType)
 			{
-				case GridColumnTypes.Number: type = typeof(double); break;
-				case GridColumnTypes.Date: type = typeof(DateTime); break;
+				case GridColumnTypes.NumberBox: type = typeof(double); break;
+				case GridColumnTypes.DateBox: type = typeof(DateTime); break;
 				case GridColumnTypes.BRALANORWorkLetterType: type = typeof(System.Int16); break;
 				default: type = typeof(string); break;
 			}

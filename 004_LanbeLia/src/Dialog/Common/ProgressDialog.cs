@@ -365,7 +365,7 @@ namespace LanbeLia.Dialog.Common
                 }
                 else
                 {
-                    this.ProgressObject.Result = CompletionResult.Success;
+                    this.ProgressObject.Result = CompletionResult.Completed;
                 }
 
             }

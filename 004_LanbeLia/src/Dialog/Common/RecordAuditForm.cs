@@ -142,7 +142,7 @@ namespace LanbeLia.Dialog.Common
 				|| (lRecordKey < 0 && AuditTrailType == AuditTrailType.All))
 			{
 				var dbProvider = LorreviaProviderFactory.GetProvider(connectionInformation.DBType);
-				string whereClause = DataTools.CreateWhereClause(dbProvider, new string[] { "auditType", "referenceTable" }, new object[] { (int)AuditTypes.Deleted, LinkedTableName }, DataTools.WhereClauseType.And);
+				string whereClause = DataTools.CreateWhereClause(dbProvider, new string[] { "auditType", "referenceTable" }, new object[] { (int)AuditTypes.DeleteRecord, LinkedTableName }, DataTools.WhereClauseType.And);
 				// The Audit table information and view information are shared application-wide.
 				// Their previous where clauses are saved here and written back by
 				// ClearRecordFilter when the form closes.
@@ -397,7 +397,7 @@ namespace LanbeLia.Dialog.Common
 			// only the displayed value. The colour is set after the row is painted, so it shows
 			// from the next repaint.
 			AuditTypes auditType = DataTools.ToType<AuditTypes>(gridAuditDetails.Rows[e.RowIndex].Cells[1].Value);
-			if(auditType == AuditTypes.Deleted)
+			if(auditType == AuditTypes.DeleteRecord)
 			{
 				gridAuditDetails.Rows[e.RowIndex].DefaultCellStyle.BackColor = this.DeletedRecordColor;
 			}
@@ -497,14 +497,14 @@ namespace LanbeLia.Dialog.Common
 				AuditTypes auditType = DataTools.ToType<AuditTypes>(e.Value);
 				switch (auditType)
 				{
-					case AuditTypes.Added:
+					case AuditTypes.InsertRecord:
 						e.Value = "Added";
 						break;
 
-					case AuditTypes.Modified:
+					case AuditTypes.UpdateRecord:
 						e.Value = "Modified";
 						break;
-					case AuditTypes.Deleted:
+					case AuditTypes.DeleteRecord:
 						e.Value = "Deleted";
 						break;
 					case AuditTypes.Other:

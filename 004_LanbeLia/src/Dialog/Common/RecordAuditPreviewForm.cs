@@ -211,7 +211,7 @@ namespace LanbeLia.Dialog.Common
                 // Lowercased so that table names differing only in case share one group and match
                 // the record's own table below.
                 string tableName = item.ReferenceTable.ToLower();
-                if (item.GroupDetailsInPreviewWindow || item.AuditType == AuditTypes.Delete)
+                if (item.GroupDetailsInPreviewWindow || item.AuditType == AuditTypes.DeleteRecord)
                 {
                     if (item.ShowDetailForDeletedItem == false)
                     {
@@ -226,7 +226,7 @@ namespace LanbeLia.Dialog.Common
 
                         // Grouped changes to the audited record's own table still get individual
                         // rows unless they are deletes.
-                        if (tableName.Equals(auditRecord.ReferenceTable.ToLower()) == false || item.AuditType == AuditTypes.Delete)
+                        if (tableName.Equals(auditRecord.ReferenceTable.ToLower()) == false || item.AuditType == AuditTypes.DeleteRecord)
                         {
                             if (holderDictionary.ContainsKey(tableName) &&
                             holderDictionary[tableName].ContainsKey(item.AuditType) &&
@@ -286,11 +286,11 @@ namespace LanbeLia.Dialog.Common
                     // Audit types other than these three leave the text ending in "Detail item ".
                     switch (detailedItem.AuditType)
                     {
-                        case AuditTypes.Insert:
+                        case AuditTypes.InsertRecord:
                             changeText += "added."; break;
-                        case AuditTypes.Update:
+                        case AuditTypes.UpdateRecord:
                             changeText += "modified."; break;
-                        case AuditTypes.Delete:
+                        case AuditTypes.DeleteRecord:
                             changeText += "deleted."; break;
                     }
 
@@ -365,11 +365,11 @@ namespace LanbeLia.Dialog.Common
         {
             switch (auditType)
             {
-                case AuditTypes.Insert:
+                case AuditTypes.InsertRecord:
                     return "Added";
-                case AuditTypes.Update:
+                case AuditTypes.UpdateRecord:
                     return "Modified";
-                case AuditTypes.Delete:
+                case AuditTypes.DeleteRecord:
                     return "Deleted";
             }
             return string.Empty;

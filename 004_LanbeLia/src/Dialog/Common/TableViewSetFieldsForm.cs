@@ -332,7 +332,7 @@ namespace LanbeLia.Dialog.Common
 				// strings.
 				combo.IndexBased = true;
 				if (fieldStringsTypes.ContainsKey(displayTextToDisplayName[lbItemSelectionList.Text]) &&
-				    fieldStringsTypes[displayTextToDisplayName[lbItemSelectionList.Text]] == ColumnStringsTypes.Strings)
+				    fieldStringsTypes[displayTextToDisplayName[lbItemSelectionList.Text]] == ColumnStringsTypes.TextStrings)
 				{
 					combo.IndexBased = false;
 				}

@@ -290,12 +290,12 @@ namespace LanbeLia.Dialog.Internal
                             "Password Changed",
                             "[Hidden]",
                             "[Hidden]",
-                            AuditTypes.Update);
+                            AuditTypes.UpdateRecord);
                         detail.DisplayColumnName = "Password";
                         detail.ReferenceId = userId;
                         AuditRecord auditRecord = new AuditRecord();
                         auditRecord.AuditDate = DateTime.Now;
-                        auditRecord.AuditType = AuditTypes.Update;
+                        auditRecord.AuditType = AuditTypes.UpdateRecord;
                         auditRecord.Description = "Password Changed";
                         auditRecord.Details.Add(detail);
                         auditRecord.ReferenceId = userId;

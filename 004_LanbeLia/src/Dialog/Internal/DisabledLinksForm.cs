@@ -100,7 +100,7 @@ namespace LanbeLia.Dialog.Internal
                     AuditRecord record = new AuditRecord();
                     record.AuditDate = DateTime.Now;
                     record.Description = "Disabled Auxilliary Application Links On Startup";
-                    record.AuditType = AuditTypes.Update;
+                    record.AuditType = AuditTypes.UpdateRecord;
                     record.UserName = ApplicationGlobal.User.Username;
                     record.ReferenceId = 1;
                     // Each grid row adds three detail items, so two disabled applications give six
@@ -108,11 +108,11 @@ namespace LanbeLia.Dialog.Internal
                     foreach (DataRow dr in this.gridApplications.BoundDataTable.Rows)
                     {
                         record.Details.Add(new AuditDetailItem(0, "DisabledApplication", "Application", "Application", 
-                            dr["application"].ToString(), dr["application"].ToString(), AuditTypes.Update));
+                            dr["application"].ToString(), dr["application"].ToString(), AuditTypes.UpdateRecord));
                         record.Details.Add(new AuditDetailItem(0, "DisabledApplication", "currentVersion", "Current Version", 
-                            dr["application"].ToString(), dr["currentVersion"].ToString(), AuditTypes.Update));
+                            dr["application"].ToString(), dr["currentVersion"].ToString(), AuditTypes.UpdateRecord));
                         record.Details.Add(new AuditDetailItem(0, "DisabledApplication", "RequiredVersion", "Required Version", 
-                            dr["application"].ToString(), dr["requiredVersion"].ToString(), AuditTypes.Update));
+                            dr["application"].ToString(), dr["requiredVersion"].ToString(), AuditTypes.UpdateRecord));
                     }
                     AuditManager.InsertAuditRecord(record, 
                         ((BaseSettings<ApplicationDatabaseSettings>)ApplicationGlobal.ApplicationDatabaseSettings).DbInfo);

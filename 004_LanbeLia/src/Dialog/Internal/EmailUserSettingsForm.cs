@@ -236,7 +236,7 @@ namespace LanbeLia.Dialog.Internal
 			if (_userEmailSettings == null)
 				return;
 
-			if (!this.tbDailyTime.DateTime.HasValue && this.comboFrequency.SelectedIndex == (int)SendEmailFrequency.EmailDaily)
+			if (!this.tbDailyTime.DateTime.HasValue && this.comboFrequency.SelectedIndex == (int)SendEmailFrequency.Daily)
 			{
 				UserInterface.BalloonTip.Show(this.tbDailyTime, "Error", "You must enter a valid daily email time.");
 				// Resets DialogResult so a modal form does not close on this click.

@@ -162,7 +162,7 @@ namespace LanbeLia.Dialog.Internal
         {
             // The category name comes from the first row of the record table. It is only read when
             // that row exists.
-            if (auditRecord.AuditType == AuditTypes.Deleted && this.RecordTable != null && this.RecordTable.Rows.Count > 0)
+            if (auditRecord.AuditType == AuditTypes.DeleteRecord && this.RecordTable != null && this.RecordTable.Rows.Count > 0)
             {
                 auditRecord.Description = string.Format("Category Deleted - {0}", RecordTable.Rows[0]["categoryName"].GetString());
             }
@@ -176,7 +176,7 @@ namespace LanbeLia.Dialog.Internal
 
             foreach (AuditDetailItem d in auditRecord.Details)
             {
-                if (d.AuditType == AuditTypes.Deleted)
+                if (d.AuditType == AuditTypes.DeleteRecord)
                 {
                     // A deleted snippet shows its title as the old value and "<Deleted>" as the
                     // new value.

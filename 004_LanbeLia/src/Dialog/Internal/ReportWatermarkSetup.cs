@@ -125,7 +125,7 @@ namespace LanbeLia.Dialog.Internal
                 if (ApplicationGlobal.DatabaseSettings.DatabaseConfigurationType != MelveTor.DatabaseConfigurationType.Local)
                 {
                     bool networkCheckForUnc = FileTools.IsPathOnDriveType(Path.GetDirectoryName(tbWatermarkImageFile.Text), FileTools.DriveType.Network);
-                    bool networkCheckForSharedPath = FileTools.IsPathOnDriveType(Path.GetDirectoryName(tbWatermarkImageFile.Text), FileTools.DriveType.Local);
+                    bool networkCheckForSharedPath = FileTools.IsPathOnDriveType(Path.GetDirectoryName(tbWatermarkImageFile.Text), FileTools.DriveType.Localdisk);
 
                     int driveType = FileTools.GetDriveType(Path.GetDirectoryName(tbWatermarkImageFile.Text));
                    

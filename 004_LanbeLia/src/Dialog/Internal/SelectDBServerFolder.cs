@@ -218,7 +218,7 @@ namespace LanbeLia.Dialog.Internal
 
 				// A cancelled or failed search closes the dialog as Cancel, before any drive nodes
 				// are built.
-				if (pd.Result != MelveTor.Threading.CompletionResult.Succeeded)
+				if (pd.Result != MelveTor.Threading.CompletionResult.Completed)
 				{
 					this.DialogResult = DialogResult.Cancel;
 					return;

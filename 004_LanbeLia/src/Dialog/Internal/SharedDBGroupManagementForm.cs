@@ -515,7 +515,7 @@ namespace LanbeLia.Dialog.Internal
 						switch (type)
 						{
 							// These members are not real applications and never get a grid row.
-							case ApplicationType.NONE:
+							case ApplicationType.None:
 							case ApplicationType.System:
 							case ApplicationType.ALL:
 								break;
@@ -642,7 +642,7 @@ namespace LanbeLia.Dialog.Internal
 			// Enterprise administrators, or users with Administrator access in the running
 			// application, may change links.
 			if (!ApplicationGlobal.User.EnterpriseAdministrator &&
-                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != User.SecurityAccess.Administrator)
+                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != User.SecurityAccess.AdministratorAccess)
 			{
 				string text = "You must be an Administrator to change the current Shared Database Group settings.";
 				string title = "Error";
@@ -1053,7 +1053,7 @@ namespace LanbeLia.Dialog.Internal
 						{
 							// A row with no application value is treated as NONE instead of going
 							// to Enum.Parse.
-							ApplicationType rowApp = ApplicationType.NONE;
+							ApplicationType rowApp = ApplicationType.None;
 							if (!StringTools.IsEmpty(row["Application"]))
 							{
 								rowApp = (ApplicationType)Enum.Parse(typeof(ApplicationType), DataTools.ToType<string>(row["Application"]).Trim().Replace(" ", ""));
@@ -1199,7 +1199,7 @@ namespace LanbeLia.Dialog.Internal
 		private void buttonAdd_Click(object sender, EventArgs e)
 		{
 			if (!ApplicationGlobal.User.EnterpriseAdministrator &&
-                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != User.SecurityAccess.Administrator)
+                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != User.SecurityAccess.AdministratorAccess)
 			{
 				string text = "You must be an Administrator to add a Shared Database Group.";
 				string title = "Error";
@@ -1301,7 +1301,7 @@ namespace LanbeLia.Dialog.Internal
 		private void buttonDelete_Click(object sender, EventArgs e)
 		{
 			if (!ApplicationGlobal.User.EnterpriseAdministrator &&
-                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != User.SecurityAccess.Administrator)
+                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != User.SecurityAccess.AdministratorAccess)
 			{
 				string text = "You must be an Administrator to delete Shared Database Groups.";
 				string title = "Error";
@@ -1375,7 +1375,7 @@ namespace LanbeLia.Dialog.Internal
 		private void buttonRename_Click(object sender, EventArgs e)
 		{
 			if (!ApplicationGlobal.User.EnterpriseAdministrator &&
-                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != User.SecurityAccess.Administrator)
+                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != User.SecurityAccess.AdministratorAccess)
 			{
 				string text = "You must be an Administrator to rename Shared Database Groups.";
 				string title = "Error";
@@ -1506,7 +1506,7 @@ namespace LanbeLia.Dialog.Internal
 					// Original version.
 					string originalGroupName = DataTools.ToType<string>(groupRow["sharedDBGroupName", DataRowVersion.Original]);
 
-					AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "GroupName", "Deleted Group", originalGroupName, "<deleted>", AuditTypes.Delete);
+					AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "GroupName", "Deleted Group", originalGroupName, "<deleted>", AuditTypes.DeleteRecord);
                     detail.ShowDetailForDeletedItem = true;
 					detail.GroupDetailsInPreviewWindow = false;
 					auditRecord.Details.Add(detail);
@@ -1517,7 +1517,7 @@ namespace LanbeLia.Dialog.Internal
                     {
 						string newGroupName = groupRow.sharedDBGroupName;
 
-						AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "GroupName", "Added Group", newGroupName, "<added>", AuditTypes.Create);
+						AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "GroupName", "Added Group", newGroupName, "<added>", AuditTypes.InsertRecord);
 						detail.GroupDetailsInPreviewWindow = false;
 						auditRecord.Details.Add(detail);
                     }
@@ -1527,7 +1527,7 @@ namespace LanbeLia.Dialog.Internal
 						// name is read again here because the comparison above is not kept.
 						string originalGroupName = DataTools.ToType<string>(groupRow["sharedDBGroupName", DataRowVersion.Original]);
 
-						AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "GroupName", "Renamed Group", originalGroupName, groupRow.sharedDBGroupName, AuditTypes.Update);
+						AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "GroupName", "Renamed Group", originalGroupName, groupRow.sharedDBGroupName, AuditTypes.UpdateRecord);
 						detail.GroupDetailsInPreviewWindow = false;
 						auditRecord.Details.Add(detail);
                     }
@@ -1541,7 +1541,7 @@ namespace LanbeLia.Dialog.Internal
                         string groupName = groupRow.sharedDBGroupName;
                         bool originalAllowsMultiple = DataTools.ToType<bool>(groupRow["allowMultipleDatabases", DataRowVersion.Original]);
 
-					    AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "allowMultipleDatabases", groupName + " - Allow Multiple Database", originalAllowsMultiple ? "Yes" : "No", groupRow.allowMultipleDatabases ? "Yes" : "No", AuditTypes.Update);
+					    AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "allowMultipleDatabases", groupName + " - Allow Multiple Database", originalAllowsMultiple ? "Yes" : "No", groupRow.allowMultipleDatabases ? "Yes" : "No", AuditTypes.UpdateRecord);
 						detail.GroupDetailsInPreviewWindow = false;
 						auditRecord.Details.Add(detail);
                     }
@@ -1565,19 +1565,19 @@ namespace LanbeLia.Dialog.Internal
                         {
 							if (sharedDBGroupDetails.RowState == DataRowState.Added || sharedDBGroupDetails.databaseServer.ToLower() != DataTools.ToType<string>(sharedDBGroupDetails["databaseServer", DataRowVersion.Original]).ToLower())
 							{
-								AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "DBServer", groupName + " - " + appName + " - DB Sever", sharedDBGroupDetails.RowState == DataRowState.Added ? "<none>" : DataTools.ToType<string>(sharedDBGroupDetails["databaseServer", DataRowVersion.Original]), sharedDBGroupDetails.databaseServer, AuditTypes.Update);
+								AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "DBServer", groupName + " - " + appName + " - DB Sever", sharedDBGroupDetails.RowState == DataRowState.Added ? "<none>" : DataTools.ToType<string>(sharedDBGroupDetails["databaseServer", DataRowVersion.Original]), sharedDBGroupDetails.databaseServer, AuditTypes.UpdateRecord);
 								detail.GroupDetailsInPreviewWindow = false;
 								auditRecord.Details.Add(detail);
 							}
 							if (sharedDBGroupDetails.RowState == DataRowState.Added || sharedDBGroupDetails.databaseName.ToLower() != DataTools.ToType<string>(sharedDBGroupDetails["databaseName", DataRowVersion.Original]).ToLower())
 							{
-								AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "DBName", groupName + " - " + appName + " - DB Name", sharedDBGroupDetails.RowState == DataRowState.Added ? "<none>" : DataTools.ToType<string>(sharedDBGroupDetails["databaseName", DataRowVersion.Original]), sharedDBGroupDetails.databaseName, AuditTypes.Update);
+								AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "DBName", groupName + " - " + appName + " - DB Name", sharedDBGroupDetails.RowState == DataRowState.Added ? "<none>" : DataTools.ToType<string>(sharedDBGroupDetails["databaseName", DataRowVersion.Original]), sharedDBGroupDetails.databaseName, AuditTypes.UpdateRecord);
 								detail.GroupDetailsInPreviewWindow = false;
 								auditRecord.Details.Add(detail);
 							}
 							if (sharedDBGroupDetails.RowState == DataRowState.Added || sharedDBGroupDetails.databaseLogin != DataTools.ToType<string>(sharedDBGroupDetails["databaseLogin", DataRowVersion.Original]))
 							{
-								AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "DBLogin", groupName + " - " + appName + " - DB Login", sharedDBGroupDetails.RowState == DataRowState.Added ? "<none>" : DataTools.ToType<string>(sharedDBGroupDetails["databaseLogin", DataRowVersion.Original]), sharedDBGroupDetails.databaseLogin, AuditTypes.Update);
+								AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "DBLogin", groupName + " - " + appName + " - DB Login", sharedDBGroupDetails.RowState == DataRowState.Added ? "<none>" : DataTools.ToType<string>(sharedDBGroupDetails["databaseLogin", DataRowVersion.Original]), sharedDBGroupDetails.databaseLogin, AuditTypes.UpdateRecord);
 								detail.GroupDetailsInPreviewWindow = false;
 								auditRecord.Details.Add(detail);
 							}
@@ -1585,7 +1585,7 @@ namespace LanbeLia.Dialog.Internal
 							// encrypted password is written to the record.
 							if (sharedDBGroupDetails.RowState == DataRowState.Added || sharedDBGroupDetails.encryptedDatabasePassword != DataTools.ToType<string>(sharedDBGroupDetails["encryptedDatabasePassword", DataRowVersion.Original]))
 							{
-								AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "DBPassword", groupName + " - " + appName + " - DB Password", "<Changed>", "<Encrypted>", AuditTypes.Update);
+								AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "DBPassword", groupName + " - " + appName + " - DB Password", "<Changed>", "<Encrypted>", AuditTypes.UpdateRecord);
 								detail.GroupDetailsInPreviewWindow = false;
 								auditRecord.Details.Add(detail);
 							}
@@ -1597,7 +1597,7 @@ namespace LanbeLia.Dialog.Internal
 			// Compared with the group selected when the form opened or was last saved.
 			if (this.originalSharedDBGroupname != this.SelectedSharedDBGroup)
 			{
-				AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "SelectedSharedDBGroup", "Selected Shared DB Group", this.originalSharedDBGroupname, this.SelectedSharedDBGroup, AuditTypes.Update);
+				AuditDetailItem detail = new AuditDetailItem(i, "Shared Database Settings", "SelectedSharedDBGroup", "Selected Shared DB Group", this.originalSharedDBGroupname, this.SelectedSharedDBGroup, AuditTypes.UpdateRecord);
 				detail.GroupDetailsInPreviewWindow = false;
 				auditRecord.Details.Add(detail);
 			}

@@ -80,22 +80,22 @@ namespace LanbeLia.Dialog.Internal
 
          // Every result label starts at Pass. The checks below only overwrite the ones that fall
          // short, so these defaults must be set before them.
-         this.lblDomainResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.Pass);
-         this.lblMemResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.Pass);
-         this.lblOsResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.Pass);
-         this.lblProcResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.Pass);
-         this.lblServicePackResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.Pass);
+         this.lblDomainResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.PASS);
+         this.lblMemResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.PASS);
+         this.lblOsResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.PASS);
+         this.lblProcResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.PASS);
+         this.lblServicePackResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.PASS);
 
-         this.lblDomainResult.Text =  StringTools.GetEnumDescription(HardwareSpecColorEnum.Pass);
-         this.lblMemResult.Text =  StringTools.GetEnumDescription(HardwareSpecColorEnum.Pass);
-         this.lblOsResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.Pass);
-         this.lblProcResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.Pass);
-         this.lblServicePackResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.Pass);
+         this.lblDomainResult.Text =  StringTools.GetEnumDescription(HardwareSpecColorEnum.PASS);
+         this.lblMemResult.Text =  StringTools.GetEnumDescription(HardwareSpecColorEnum.PASS);
+         this.lblOsResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.PASS);
+         this.lblProcResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.PASS);
+         this.lblServicePackResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.PASS);
 
          //set up the processor result bar
          this.cpbProcessorSpeed.Maximum = 100;
          this.cpbProcessorSpeed.Minimum = 0;
-         this.cpbProcessorSpeed.BarColor = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.PassBar);
+         this.cpbProcessorSpeed.BarColor = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.PASSBARCOLOR);
          
          //set processor information
          this.lblProcReason.Text = string.Format("Detected: {0:n1} GHz ({1} core{2})",
@@ -118,16 +118,16 @@ namespace LanbeLia.Dialog.Internal
             if (specs.TotalClockMHz < 5500)
             {
                // trigger the FAIL statuses
-               this.cpbProcessorSpeed.BarColor = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.Fail);
-               this.lblProcResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.Fail);
-               this.lblProcResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.Fail);
+               this.cpbProcessorSpeed.BarColor = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.FAIL);
+               this.lblProcResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.FAIL);
+               this.lblProcResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.FAIL);
             }
             else
             {
                // trigger the WARN statuses
-               this.cpbProcessorSpeed.BarColor = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.WarningBar);
-               this.lblProcResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.Warning);
-               this.lblProcResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.Warning);
+               this.cpbProcessorSpeed.BarColor = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.WARNINGBARCOLOR);
+               this.lblProcResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.WARNING);
+               this.lblProcResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.WARNING);
             }
          }
 
@@ -139,15 +139,15 @@ namespace LanbeLia.Dialog.Internal
          else
          {
             // Not being in a domain is only a warning, never a fail.
-            lblDomainResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.Warning);
-            lblDomainResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.Warning);
+            lblDomainResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.WARNING);
+            lblDomainResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.WARNING);
             rtDomain.Text = "Not part of a domain";
          }
 
          //set up the system memory result bar
          this.cpbSystemMemory.Maximum = 100;
          this.cpbSystemMemory.Minimum = 0;
-         this.cpbSystemMemory.BarColor = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.PassBar);
+         this.cpbSystemMemory.BarColor = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.PASSBARCOLOR);
 
          // Check to see is memory is less than one gb, if so format it with mb instead.
          string format = "{0:n1} GB";
@@ -173,16 +173,16 @@ namespace LanbeLia.Dialog.Internal
             if (specs.TotalSystemMemMB + 100 < 4000)
             {
                // trigger the FAIL statuses
-               cpbSystemMemory.BarColor = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.Fail);
-               lblMemResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.Fail);
-               lblMemResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.Fail);
+               cpbSystemMemory.BarColor = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.FAIL);
+               lblMemResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.FAIL);
+               lblMemResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.FAIL);
             }
             else
             {
                // trigger the WARN statuses
-               cpbSystemMemory.BarColor = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.WarningBar);
-               lblMemResult.Text =  StringTools.GetEnumDescription(HardwareSpecColorEnum.Warning);
-               lblMemResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.Warning);
+               cpbSystemMemory.BarColor = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.WARNINGBARCOLOR);
+               lblMemResult.Text =  StringTools.GetEnumDescription(HardwareSpecColorEnum.WARNING);
+               lblMemResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.WARNING);
             }
          }
 
@@ -201,16 +201,16 @@ namespace LanbeLia.Dialog.Internal
             // the service pack label, not the OS label, as a warning. Versions above 5 skip it.
             if (specs.ServicePack < 3)
             {
-               this.lblServicePackResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.Warning);
-               this.lblServicePackResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.Warning);
+               this.lblServicePackResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.WARNING);
+               this.lblServicePackResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.WARNING);
             }
          }
          // older than 5.1
          else
          {
             // Major versions below 5, and 5.0, fail the OS check.
-            this.lblOsResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.Fail);
-            this.lblOsResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.Fail);
+            this.lblOsResult.Text = StringTools.GetEnumDescription(HardwareSpecColorEnum.FAIL);
+            this.lblOsResult.DefaultColorWhenEnabled = EnviromentTools.GetColorForHardwareResult(HardwareSpecColorEnum.FAIL);
 
          }
 

@@ -316,7 +316,7 @@ namespace LanbeLia.Dialogs.Common
 
 			if (dsData != null && dsData.Tables.Count > 0)
 			{
-				if (MicrosoftApplicationCheck.IsApplicationInstalled(MicrosoftApplication.Excel) == false)
+				if (MicrosoftApplicationCheck.IsApplicationInstalled(MicrosoftApplication.MSExcel) == false)
 				{
 					return new ErrorCode(false, "You must have Microsoft Excel installed in order to run this utility Excel.");
 				}

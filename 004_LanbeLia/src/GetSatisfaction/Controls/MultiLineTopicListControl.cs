@@ -63,7 +63,7 @@ namespace LanbeLia.GetSatisfaction.Controls
                 // restarts the refresh timer.
                 if (_TopicType == value) return;
                 _TopicType = value;
-                bool searchVis = _TopicType == TopicDataType.Search;
+                bool searchVis = _TopicType == TopicDataType.SearchResults;
                 if (searchVis)
                 {
                     lblSearch.Text = this.GetSearchHeaderText();
@@ -112,7 +112,7 @@ namespace LanbeLia.GetSatisfaction.Controls
         {
             // Only the recently-active and product lists refresh on a timer. Every other type
             // stops the timer.
-            if (TopicType == TopicDataType.RecentlyActive || TopicType == TopicDataType.Product)
+            if (TopicType == TopicDataType.RecentTopics || TopicType == TopicDataType.RecentApplicationTopics)
             {
                 if (ApplicationGlobal.UserApplicationSettings.GetSatisfactionAutoRefresh)
                 {
@@ -163,13 +163,13 @@ namespace LanbeLia.GetSatisfaction.Controls
         {
             switch (TopicType)
             {
-                case TopicDataType.MyCreations:
+                case TopicDataType.UserCreatedTopics:
                     return "Topics I Created";
 
-                case TopicDataType.Following:
+                case TopicDataType.UserFollowedTopics:
                     return "Topics I am Following";
 
-                case TopicDataType.RecentlyActive:
+                case TopicDataType.RecentTopics:
                 default:
                     return "Recently Active Topics";
             }
@@ -214,7 +214,7 @@ namespace LanbeLia.GetSatisfaction.Controls
         {
             // On an empty search list, a click anywhere in the grid acts as the "click here" named
             // in the painted hint.
-            if (this.TopicType.Equals(TopicDataType.Search) && gridTopics.Rows.Count == 0)
+            if (this.TopicType.Equals(TopicDataType.SearchResults) && gridTopics.Rows.Count == 0)
             {
                 this.VisitCommunity();
             }
@@ -285,7 +285,7 @@ namespace LanbeLia.GetSatisfaction.Controls
                     float textWidth = e.Graphics.MeasureString("No Matching Topics Found", messageFont).Width;
                     float textHeight = e.Graphics.MeasureString("No Matching Topics Found", messageFont).Height;
                     e.Graphics.DrawString("No Matching Topics Found", messageFont, messageBrush, gridTopics.Width / 2 - textWidth / 2, gridTopics.Height / 4);
-                    if (this.TopicType == TopicDataType.Search)
+                    if (this.TopicType == TopicDataType.SearchResults)
                     {
                         using (Font descFont = new Font("Tahoma", 10.25f))
                         {
@@ -419,7 +419,7 @@ namespace LanbeLia.GetSatisfaction.Controls
                             {
                                 statusString = "Solved";
                             }
-                            else if (row.style.Equals(TopicStyle.Idea_or_Suggestion.GetEnumDescription(), StringComparison.InvariantCultureIgnoreCase))
+                            else if (row.style.Equals(TopicStyle.Idea.GetEnumDescription(), StringComparison.InvariantCultureIgnoreCase))
                             {
                                 statusString = "Implemented";
                             }
@@ -464,7 +464,7 @@ namespace LanbeLia.GetSatisfaction.Controls
             {
                 g.DrawImage(GetSatisfactionResources.Problem, e.CellBounds.X + 5, e.CellBounds.Y + 5);
             }
-            else if (row.style.Equals(TopicStyle.Idea_or_Suggestion.GetEnumDescription(), StringComparison.InvariantCultureIgnoreCase))
+            else if (row.style.Equals(TopicStyle.Idea.GetEnumDescription(), StringComparison.InvariantCultureIgnoreCase))
             {
                 g.DrawImage(GetSatisfactionResources.Feedback, e.CellBounds.X + 5, e.CellBounds.Y + 5);
             }
@@ -472,7 +472,7 @@ namespace LanbeLia.GetSatisfaction.Controls
             {
                 g.DrawImage(GetSatisfactionResources.praise, e.CellBounds.X + 5, e.CellBounds.Y + 5);
             }
-            else if (row.style.Equals(TopicStyle.Status_Update.GetEnumDescription(), StringComparison.InvariantCultureIgnoreCase))
+            else if (row.style.Equals(TopicStyle.Update.GetEnumDescription(), StringComparison.InvariantCultureIgnoreCase))
             {
                 g.DrawImage(GetSatisfactionResources.Update, e.CellBounds.X + 5, e.CellBounds.Y + 5);
             }
@@ -492,7 +492,7 @@ namespace LanbeLia.GetSatisfaction.Controls
 
         void gridTopics_DoubleClick(object sender, EventArgs e)
         {
-            if (this.TopicType.Equals(TopicDataType.Search) && gridTopics.Rows.Count == 0)
+            if (this.TopicType.Equals(TopicDataType.SearchResults) && gridTopics.Rows.Count == 0)
             {
                 this.VisitCommunity();
                 return;
@@ -540,7 +540,7 @@ namespace LanbeLia.GetSatisfaction.Controls
             bool searchAllResults = appTypes[1].ToType<bool>();
             switch (TopicType)
             {
-                case TopicDataType.MyCreations:
+                case TopicDataType.UserCreatedTopics:
                     // Created and followed lists need the user's community id. Without it no
                     // result is set, and the current rows stay in place.
                     if (this.User != null &&
@@ -550,7 +550,7 @@ namespace LanbeLia.GetSatisfaction.Controls
                     }
                     break;
 
-                case TopicDataType.Following:
+                case TopicDataType.UserFollowedTopics:
                     if (this.User != null &&
                         !this.User.UniqueIDGetSatisfaction.IsNullOrEmpty())
                     {
@@ -558,7 +558,7 @@ namespace LanbeLia.GetSatisfaction.Controls
                     }
                     break;
 
-                case TopicDataType.Search:
+                case TopicDataType.SearchResults:
                     // Show recent topics when nothing entered in the search text
                     var regex = new Regex(@"\w+");
                     // The text is split into word tokens, so "print  error!" becomes "print" and
@@ -595,7 +595,7 @@ namespace LanbeLia.GetSatisfaction.Controls
                     }
                     break;
 
-                case TopicDataType.Product:
+                case TopicDataType.RecentApplicationTopics:
                     string abbreviation = ApplicationTypeStrings.GetAbbreviationString(ApplicationGlobal.ApplicationConstants.ApplicationType);
                     topic.HeaderText = "Recent " + abbreviation + " Topics";
                     TopicData recentTopics = GetSatisfactionHelper.GetRecentTopics(this.MaxTopicsToLoad, ApplicationGlobal.ApplicationConstants.ApplicationType);
@@ -605,7 +605,7 @@ namespace LanbeLia.GetSatisfaction.Controls
                     e.Result = recentTopics;
                     break;
 
-                case TopicDataType.RecentlyActive:
+                case TopicDataType.RecentTopics:
                 default:
                     TopicData recentData = GetSatisfactionHelper.GetRecentTopics(this.MaxTopicsToLoad, null);
                     GetSatisfactionHelper.ApplyPrioritySort(recentData);

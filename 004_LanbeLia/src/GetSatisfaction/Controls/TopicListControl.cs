@@ -193,10 +193,10 @@ namespace LanbeLia.GetSatisfaction.Controls
         {
             switch (TopicType)
             {
-                case TopicDataType.CreatedTopics:
+                case TopicDataType.UserCreatedTopics:
                     return "Topics I Created";
 
-                case TopicDataType.FollowedTopics:
+                case TopicDataType.UserFollowedTopics:
                     return "Topics I am Following";
 
                 case TopicDataType.RecentTopics:
@@ -342,7 +342,7 @@ namespace LanbeLia.GetSatisfaction.Controls
         {
             switch (TopicType)
             {
-                case TopicDataType.CreatedTopics:
+                case TopicDataType.UserCreatedTopics:
                     // Created and followed topics need the user's community ID. Recent topics need
                     // no user.
                     if (User != null && !string.IsNullOrEmpty(User.UniqueIDGetSatisfaction))
@@ -351,7 +351,7 @@ namespace LanbeLia.GetSatisfaction.Controls
                     }
                     break;
 
-                case TopicDataType.FollowedTopics:
+                case TopicDataType.UserFollowedTopics:
                     if (User != null && !string.IsNullOrEmpty(User.UniqueIDGetSatisfaction))
                     {
                         e.Result = GetSatisfactionHelper.GetFollowedTopics(MaxTopicsToLoad, User);

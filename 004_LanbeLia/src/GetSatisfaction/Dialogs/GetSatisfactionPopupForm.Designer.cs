@@ -133,7 +133,7 @@ namespace LanbeLia.GetSatisfaction.Dialogs
             this.searchTopics.Name = "searchTopics";
             this.searchTopics.Size = new System.Drawing.Size(454, 211);
             this.searchTopics.TabIndex = 3;
-            this.searchTopics.TopicType = MelveTor.GetSatisfaction.TopicDataType.MostRecentForAllCustomers;
+            this.searchTopics.TopicType = MelveTor.GetSatisfaction.TopicDataType.RecentTopics;
             // 
             // bLabel1
             // 

@@ -386,19 +386,19 @@ namespace LanbeLia.Reporting.Controls
             // export or has no exporter. With no active report, Excel is listed.
             foreach (ReportDestination item in Enum.GetValues(typeof(ReportDestination)))
             {
-                if (item == ReportDestination.Excel && ActiveReportView != null && !(ActiveReportView is IExcelReportExport))
+                if (item == ReportDestination.Spreadsheet && ActiveReportView != null && !(ActiveReportView is IExcelReportExport))
                 {
                     panelSpreadsheet.Visible = false;
                     continue;
                 }
 
-                if (item == ReportDestination.Excel && ActiveReportView is IExcelReportExport && ((ActiveReportView as IExcelReportExport).ExcelExporter == null))
+                if (item == ReportDestination.Spreadsheet && ActiveReportView is IExcelReportExport && ((ActiveReportView as IExcelReportExport).ExcelExporter == null))
                 {
                     panelSpreadsheet.Visible = false;
                     continue;
                 }
 
-                if(item == ReportDestination.Excel)
+                if(item == ReportDestination.Spreadsheet)
                     panelSpreadsheet.Visible = true;
                     
                 comboDestination.Items.Add(item.ToString());
@@ -637,7 +637,7 @@ namespace LanbeLia.Reporting.Controls
 					ar.ReferenceTable = "Reporting";
 
 					ar.UserName = ApplicationGlobal.User.Username;
-					ar.AuditType = AuditTypes.Modify;
+					ar.AuditType = AuditTypes.UpdateRecord;
 					ar.Description = "Report Margins Modified";
 					ar.ReferenceFieldLabel1 = "Category:";
 					ar.ReferenceFieldLabel2 = "Report Name:";
@@ -647,22 +647,22 @@ namespace LanbeLia.Reporting.Controls
 
 					if(oldLeftMargin != ActiveReportView.ReportOptions.LeftMargin)
 					{
-						ar.Details.Add(new AuditDetailItem(-1, "ReportMargins", "LeftMargin", "Left Margin", oldLeftMargin.ToString(), ActiveReportView.ReportOptions.LeftMargin.ToString(), AuditTypes.Modify));
+						ar.Details.Add(new AuditDetailItem(-1, "ReportMargins", "LeftMargin", "Left Margin", oldLeftMargin.ToString(), ActiveReportView.ReportOptions.LeftMargin.ToString(), AuditTypes.UpdateRecord));
 					}
 
 					if(oldRightMargin != ActiveReportView.ReportOptions.RightMargin)
 					{
-						ar.Details.Add(new AuditDetailItem(-1, "ReportMargins", "RightMargin", "Right Margin", oldRightMargin.ToString(), ActiveReportView.ReportOptions.RightMargin.ToString(), AuditTypes.Modify));
+						ar.Details.Add(new AuditDetailItem(-1, "ReportMargins", "RightMargin", "Right Margin", oldRightMargin.ToString(), ActiveReportView.ReportOptions.RightMargin.ToString(), AuditTypes.UpdateRecord));
 					}
 
 					if(oldTopMargin != ActiveReportView.ReportOptions.TopMargin)
 					{
-						ar.Details.Add(new AuditDetailItem(-1, "ReportMargins", "TopMargin", "Top Margin", oldTopMargin.ToString(), ActiveReportView.ReportOptions.TopMargin.ToString(), AuditTypes.Modify));
+						ar.Details.Add(new AuditDetailItem(-1, "ReportMargins", "TopMargin", "Top Margin", oldTopMargin.ToString(), ActiveReportView.ReportOptions.TopMargin.ToString(), AuditTypes.UpdateRecord));
 					}
 
 					if(oldBottomMargin != ActiveReportView.ReportOptions.BottomMargin)
 					{
-						ar.Details.Add(new AuditDetailItem(-1, "ReportMargins", "BottomMargin", "Bottom Margin", oldBottomMargin.ToString(), ActiveReportView.ReportOptions.BottomMargin.ToString(), AuditTypes.Modify));
+						ar.Details.Add(new AuditDetailItem(-1, "ReportMargins", "BottomMargin", "Bottom Margin", oldBottomMargin.ToString(), ActiveReportView.ReportOptions.BottomMargin.ToString(), AuditTypes.UpdateRecord));
 					}
 
 
@@ -684,11 +684,11 @@ namespace LanbeLia.Reporting.Controls
 		{
             // Selects Excel by its enum value, which assumes the combo lists destinations in enum
             // order up to Excel.
-            comboDestination.SelectedIndex = (int)ReportDestination.Excel;
+            comboDestination.SelectedIndex = (int)ReportDestination.Spreadsheet;
 
 			if (ActiveReportView != null)
 			{
-				ActiveReportView.ReportOptions.ReportDestination = ReportDestination.Excel;
+				ActiveReportView.ReportOptions.ReportDestination = ReportDestination.Spreadsheet;
 			}
 		}
 		#endregion
@@ -810,7 +810,7 @@ namespace LanbeLia.Reporting.Controls
                     if (!ApplicationGlobal.ShowHiddenReports && !ShowDisabledReports && !repObj.IsVisible(ApplicationGlobal.UserApplicationSettings))
                         continue;
                 
-                    if (repObj.Origin == ReportOrigin.BuiltIn || !ApplicationGlobal.ApplicationConstants.AllowSeparationOfCustomReports || !ApplicationGlobal.UserApplicationSettings.SeparateCustomReports)
+                    if (repObj.Origin == ReportOrigin.System || !ApplicationGlobal.ApplicationConstants.AllowSeparationOfCustomReports || !ApplicationGlobal.UserApplicationSettings.SeparateCustomReports)
                     {
                         builtInReportDictionary[repObj.Name] = repObj;
                         builtInReportNames.Add(repObj.Name);

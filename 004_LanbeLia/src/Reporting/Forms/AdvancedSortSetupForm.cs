@@ -243,12 +243,12 @@ namespace LanbeLia.Reporting.Forms
                         if (SortData.SortTables.ContainsKey(tableName))
                         {
                             // See if this column matches the correct one
-                            if (SortData.SortTables[tableName].ColumnNamesUsageType != ColumnNameUsageType.Exclude || !SortData.SortTables[tableName].ColumnNames.Contains(columnName))
+                            if (SortData.SortTables[tableName].ColumnNamesUsageType != ColumnNameUsageType.ExcludeColumnNamesListed || !SortData.SortTables[tableName].ColumnNames.Contains(columnName))
                             {
                                 // Together with the check above: under Exclude the column must be
                                 // absent from ColumnNames, and under Include it must be present.
                                 // Any other usage type accepts every column of a sortable table.
-                                if (SortData.SortTables[tableName].ColumnNamesUsageType != ColumnNameUsageType.Include || SortData.SortTables[tableName].ColumnNames.Contains(columnName))
+                                if (SortData.SortTables[tableName].ColumnNamesUsageType != ColumnNameUsageType.IncludeColumnNamesListed || SortData.SortTables[tableName].ColumnNames.Contains(columnName))
                                 {
                                     // Make sure the field is still on the report
                                     if (ReportView.ReportDataSet.Tables[tableName].Columns.Contains(columnName))
@@ -256,11 +256,11 @@ namespace LanbeLia.Reporting.Forms
                                         SortFieldData sd = new SortFieldData(tableName, columnName);
                                         
                                         // Defaults desc
-                                        sd.SortOrder = SortOrderType.Desc;
+                                        sd.SortOrder = SortOrderType.Descending;
                                         // Anything other than ASC, in any letter case, is read as
                                         // descending.
                                         if (sortInfo[1].Equals("ASC", StringComparison.InvariantCultureIgnoreCase))
-                                            sd.SortOrder = SortOrderType.Asc;
+                                            sd.SortOrder = SortOrderType.Ascending;
                                         // Fields loaded from storage start clean, so the close
                                         // prompt only reacts to later edits.
                                         sd.SetAsDirty(false);
@@ -485,7 +485,7 @@ namespace LanbeLia.Reporting.Forms
                     if (result.Length > 0)
                         result.Append(", ");
                     result.Append(sfd.ToString());
-                    result.Append((sfd.SortOrder == SortOrderType.Asc ? " ASC" : " DESC"));
+                    result.Append((sfd.SortOrder == SortOrderType.Ascending ? " ASC" : " DESC"));
                 }
             }
             return result;

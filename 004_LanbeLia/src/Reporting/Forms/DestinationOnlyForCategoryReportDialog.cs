@@ -367,9 +367,9 @@ namespace LanbeLia.Reporting.Forms
 				comboDestination.Items.Clear();
 				foreach (ReportDestination rd in Enum.GetValues(typeof(ReportDestination)))
 				{
-					if (!(reportView is IExcelReportExport) && rd == ReportDestination.ExcelDocument) continue;
+					if (!(reportView is IExcelReportExport) && rd == ReportDestination.Spreadsheet) continue;
 
-					if (rd == ReportDestination.ExcelDocument)
+					if (rd == ReportDestination.Spreadsheet)
 						panelSpreadsheet.Visible = true;
 
 					comboDestination.Items.Add(rd.ToString());
@@ -597,7 +597,7 @@ namespace LanbeLia.Reporting.Forms
 					ar.ReferenceId = -1;
 					ar.ReferenceTable = "Reporting";
 					ar.UserName = LanbeLia.Settings.ApplicationGlobal.User.Username;
-					ar.AuditType = MelveTor.Data.Auditing.AuditTypes.Edit;
+					ar.AuditType = MelveTor.Data.Auditing.AuditTypes.UpdateRecord;
 					ar.Description = "Report Margins Modified";
 					ar.ReferenceFieldLabel1 = "Category:";
 					ar.ReferenceFieldLabel2 = "Report Name:";
@@ -606,16 +606,16 @@ namespace LanbeLia.Reporting.Forms
 					ar.AuditDate = System.DateTime.Now;
 
 					if (left != reportView.ReportOptions.LeftMargin)
-						ar.Details.Add(new MelveTor.Data.Auditing.AuditDetailItem(-1, "ReportMargins", "LeftMargin", "Left Margin", left.ToString(), reportView.ReportOptions.LeftMargin.ToString(), MelveTor.Data.Auditing.AuditTypes.Edit));
+						ar.Details.Add(new MelveTor.Data.Auditing.AuditDetailItem(-1, "ReportMargins", "LeftMargin", "Left Margin", left.ToString(), reportView.ReportOptions.LeftMargin.ToString(), MelveTor.Data.Auditing.AuditTypes.UpdateRecord));
 
 					if (right != reportView.ReportOptions.RightMargin)
-						ar.Details.Add(new MelveTor.Data.Auditing.AuditDetailItem(-1, "ReportMargins", "RightMargin", "Right Margin", right.ToString(), reportView.ReportOptions.RightMargin.ToString(), MelveTor.Data.Auditing.AuditTypes.Edit));
+						ar.Details.Add(new MelveTor.Data.Auditing.AuditDetailItem(-1, "ReportMargins", "RightMargin", "Right Margin", right.ToString(), reportView.ReportOptions.RightMargin.ToString(), MelveTor.Data.Auditing.AuditTypes.UpdateRecord));
 
 					if (top != reportView.ReportOptions.TopMargin)
-						ar.Details.Add(new MelveTor.Data.Auditing.AuditDetailItem(-1, "ReportMargins", "TopMargin", "Top Margin", top.ToString(), reportView.ReportOptions.TopMargin.ToString(), MelveTor.Data.Auditing.AuditTypes.Edit));
+						ar.Details.Add(new MelveTor.Data.Auditing.AuditDetailItem(-1, "ReportMargins", "TopMargin", "Top Margin", top.ToString(), reportView.ReportOptions.TopMargin.ToString(), MelveTor.Data.Auditing.AuditTypes.UpdateRecord));
 
 					if (bottom != reportView.ReportOptions.BottomMargin)
-						ar.Details.Add(new MelveTor.Data.Auditing.AuditDetailItem(-1, "ReportMargins", "BottomMargin", "Bottom Margin", bottom.ToString(), reportView.ReportOptions.BottomMargin.ToString(), MelveTor.Data.Auditing.AuditTypes.Edit));
+						ar.Details.Add(new MelveTor.Data.Auditing.AuditDetailItem(-1, "ReportMargins", "BottomMargin", "Bottom Margin", bottom.ToString(), reportView.ReportOptions.BottomMargin.ToString(), MelveTor.Data.Auditing.AuditTypes.UpdateRecord));
 
 					// Insert the audit record into the database
 					MelveTor.Data.Auditing.AuditManager.InsertAuditRecord(ar, LanbeLia.Settings.ApplicationGlobal.ApplicationDatabaseSettings.DbInfo);
@@ -650,9 +650,9 @@ namespace LanbeLia.Reporting.Forms
 		{
 			// The enum value is used directly as the combo index. The link is visible only when
 			// the ExcelDocument entry was added.
-			comboDestination.SelectedIndex = (int)ReportDestination.ExcelDocument;
+			comboDestination.SelectedIndex = (int)ReportDestination.Spreadsheet;
 			if (reportView != null)
-				reportView.ReportOptions.ReportDestination = ReportDestination.ExcelDocument;
+				reportView.ReportOptions.ReportDestination = ReportDestination.Spreadsheet;
 		}
 		#endregion
 

@@ -542,7 +542,7 @@ namespace LanbeLia.Reporting.Forms
                     audit.ReferenceId = -1;
                     audit.ReferenceTable = "Reporting";
                     audit.UserName = ApplicationGlobal.User.Username;
-                    audit.AuditType = AuditTypes.Add;
+                    audit.AuditType = AuditTypes.InsertRecord;
                     audit.Description = "Report Margins Modified";
                     audit.ReferenceFieldLabel1 = "Category:";
                     audit.ReferenceFieldLabel2 = "Report Name:";
@@ -556,22 +556,22 @@ namespace LanbeLia.Reporting.Forms
                     if (left != this.reportView.ReportOptions.LeftMargin)
                     {
                         audit.Details.Add(new AuditDetailItem(-1, "ReportMargins", "LeftMargin", "Left Margin", left.ToString(),
-                             this.reportView.ReportOptions.LeftMargin.ToString(), AuditTypes.Add));
+                             this.reportView.ReportOptions.LeftMargin.ToString(), AuditTypes.InsertRecord));
                     }
                     if (right != this.reportView.ReportOptions.RightMargin)
                     {
                         audit.Details.Add(new AuditDetailItem(-1, "ReportMargins", "RightMargin", "Right Margin", right.ToString(),
-                             this.reportView.ReportOptions.RightMargin.ToString(), AuditTypes.Add));
+                             this.reportView.ReportOptions.RightMargin.ToString(), AuditTypes.InsertRecord));
                     }
                     if (top != this.reportView.ReportOptions.TopMargin)
                     {
                         audit.Details.Add(new AuditDetailItem(-1, "ReportMargins", "TopMargin", "Top Margin", top.ToString(),
-                             this.reportView.ReportOptions.TopMargin.ToString(), AuditTypes.Add));
+                             this.reportView.ReportOptions.TopMargin.ToString(), AuditTypes.InsertRecord));
                     }
                     if (bottom != this.reportView.ReportOptions.BottomMargin)
                     {
                         audit.Details.Add(new AuditDetailItem(-1, "ReportMargins", "BottomMargin", "Bottom Margin", bottom.ToString(),
-                             this.reportView.ReportOptions.BottomMargin.ToString(), AuditTypes.Add));
+                             this.reportView.ReportOptions.BottomMargin.ToString(), AuditTypes.InsertRecord));
                     }
                     MelveTor.Data.Auditing.AuditManager.InsertAuditRecord(audit,
                         ((MelveTor.Settings.BaseSettings<MelveTor.Settings.ApplicationDatabaseSettings>)ApplicationGlobal.ApplicationDatabaseSettings).DbInfo);

@@ -181,7 +181,7 @@ namespace LanbeLia.Reporting.Forms
                 rbPromptForValue.Checked = false;
                 rbCurrentDate.Checked = false;
             }
-            else if (currentCondition.ValueType == ReportFilterValueType.ValuePrompt)
+            else if (currentCondition.ValueType == ReportFilterValueType.PromptForValue)
             {
                 rbValue.Checked = false;
                 rbField.Checked = false;
@@ -418,12 +418,12 @@ namespace LanbeLia.Reporting.Forms
 
             foreach (DataColumn dc in DataTable.Columns)
             {
-                if (current.ColumnNamesUsageType == ColumnNameUsageType.ColumnsExcluded)
+                if (current.ColumnNamesUsageType == ColumnNameUsageType.ExcludeColumnNamesListed)
                 {
                     if (columnsNeeded.Contains(dc.ColumnName))
                         continue;
                 }
-                else if (current.ColumnNamesUsageType == ColumnNameUsageType.ColumnsIncluded)
+                else if (current.ColumnNamesUsageType == ColumnNameUsageType.IncludeColumnNamesListed)
                 {
                     if (!columnsNeeded.Contains(dc.ColumnName))
                         continue;
@@ -623,12 +623,12 @@ namespace LanbeLia.Reporting.Forms
                 //
                 // Skip this column if need be...
                 //
-                if (current.ColumnNamesUsageType == ColumnNameUsageType.ColumnsExcluded)
+                if (current.ColumnNamesUsageType == ColumnNameUsageType.ExcludeColumnNamesListed)
                 {
                     if (columnsNeeded.Contains(dc.ColumnName))
                         continue;
                 }
-                else if (current.ColumnNamesUsageType == ColumnNameUsageType.ColumnsIncluded)
+                else if (current.ColumnNamesUsageType == ColumnNameUsageType.IncludeColumnNamesListed)
                 {
                     if (!columnsNeeded.Contains(dc.ColumnName))
                         continue;
@@ -769,7 +769,7 @@ namespace LanbeLia.Reporting.Forms
                 //
                 // If this is a number based index then hide numbers and display text
                 //
-                if (tableViewInformation.TableInformation.IndexColumns[dataColumn.ColumnName].ColumnStringType == ColumnStringsTypes.IndexBased
+                if (tableViewInformation.TableInformation.IndexColumns[dataColumn.ColumnName].ColumnStringType == ColumnStringsTypes.Enumeration
                     )
                     bcb.IndexBased = false;
 
@@ -792,7 +792,7 @@ namespace LanbeLia.Reporting.Forms
                 //
                 // If this is a number based index then hide numbers and display text
                 //
-                if (tableViewInformation.TableInformation.IndexColumns[dataColumn.ColumnName].ColumnStringType == ColumnStringsTypes.IndexBased
+                if (tableViewInformation.TableInformation.IndexColumns[dataColumn.ColumnName].ColumnStringType == ColumnStringsTypes.Enumeration
                     )
                     bcb2.IndexBased = false;
 
@@ -972,10 +972,10 @@ namespace LanbeLia.Reporting.Forms
                     //
                     // Ensure we can apply the savedfield favorite to this 
                     //
-                    if (FilterOptions.FiltersAllowed[tableName].ColumnNamesUsageType == ColumnNameUsageType.ColumnsExcluded && FilterOptions.FiltersAllowed[tableName].ColumnNames.Contains(columnName))
+                    if (FilterOptions.FiltersAllowed[tableName].ColumnNamesUsageType == ColumnNameUsageType.ExcludeColumnNamesListed && FilterOptions.FiltersAllowed[tableName].ColumnNames.Contains(columnName))
                         continue;
 
-                    if (FilterOptions.FiltersAllowed[tableName].ColumnNamesUsageType == ColumnNameUsageType.ColumnsIncluded && !FilterOptions.FiltersAllowed[tableName].ColumnNames.Contains(columnName))
+                    if (FilterOptions.FiltersAllowed[tableName].ColumnNamesUsageType == ColumnNameUsageType.IncludeColumnNamesListed && !FilterOptions.FiltersAllowed[tableName].ColumnNames.Contains(columnName))
                         continue;
 
                     //
@@ -1142,13 +1142,13 @@ namespace LanbeLia.Reporting.Forms
             // Current and both inputs are hidden.
             if (periodIsToDate)
             {
-                cbPeriodSpecifier.SelectedIndex = (int)PeriodSpecifier.Current;
+                cbPeriodSpecifier.SelectedIndex = (int)PeriodSpecifier.This;
             }
             nbPeriodNumber.Visible = cbPeriodSpecifier.Visible = !(periodIsToDate);
 
             // A period of 1 is used whenever no count applies, so the display text drops the
             // number and the plural marker.
-            if (FilterCondition.PeriodIsToDate(periodType) || periodSpecifierType == PeriodSpecifier.Current)
+            if (FilterCondition.PeriodIsToDate(periodType) || periodSpecifierType == PeriodSpecifier.This)
                 nbPeriodNumber.Value = 1;
        }
 
@@ -1163,7 +1163,7 @@ namespace LanbeLia.Reporting.Forms
             if (GetFieldDataType() != typeof (DateTime))
                 return valueString;
 
-            if (currentCondition.FilterConditionDateModifierBeforeAfter != FilterConditionDateModifierBeforeAfter.NoModifier)
+            if (currentCondition.FilterConditionDateModifierBeforeAfter != FilterConditionDateModifierBeforeAfter.Exactly)
             {
                 string positiveOrNegative = currentCondition.FilterConditionDateModifierBeforeAfter == FilterConditionDateModifierBeforeAfter.After ? "+" : "-";
                 return string.Format(@"{0} {1} <{2} {3}>", valueString, positiveOrNegative, currentCondition.FilterConditionDateModifierNumber, currentCondition.FilterConditionDateModifierType);        
@@ -1402,7 +1402,7 @@ namespace LanbeLia.Reporting.Forms
 
             if (rbPromptForValue.Checked)
             {
-                currentCondition.ValueType = ReportFilterValueType.ValuePrompt;
+                currentCondition.ValueType = ReportFilterValueType.PromptForValue;
                 currentCondition.Value = null;
                 currentCondition.Value2 = null;
                 currentCondition.ValueDisplayString = AdjustDate("<Prompt For Value>");
@@ -1459,7 +1459,7 @@ namespace LanbeLia.Reporting.Forms
                 //
 
                 if ((oVal == null || ( oVal is string && string.IsNullOrEmpty(oVal as string) ) || ( oVal is DateTime && oVal.ToType<DateTime>() == DateTime.MinValue )) &&
-                    (currentCondition.Operator != FilterOperatorType.Greater_Than && currentCondition.Operator != FilterOperatorType.LessThan))
+                    (currentCondition.Operator != FilterOperatorType.GreaterThan && currentCondition.Operator != FilterOperatorType.LessThan))
                 {
                     string msg;
                     string ttl;
@@ -1767,11 +1767,11 @@ namespace LanbeLia.Reporting.Forms
                     // Verify that the column we chose is allowable based on the current settings that were set by this report's
                     // development team using ReportTableFilter
                     //
-                    if (c.ColumnNamesUsageType == ColumnNameUsageType.ColumnsIncluded)
+                    if (c.ColumnNamesUsageType == ColumnNameUsageType.IncludeColumnNamesListed)
                         if (!c.ColumnNames.Contains(fieldName))
                             continue;
 
-                    if (c.ColumnNamesUsageType == ColumnNameUsageType.ColumnsExcluded)
+                    if (c.ColumnNamesUsageType == ColumnNameUsageType.ExcludeColumnNamesListed)
                         if (c.ColumnNames.Contains(fieldName))
                             continue;
 

@@ -51,13 +51,13 @@ namespace LanbeLia.Reporting.Forms
             {
                 // Reports whose Origin is FromBRALANOR are never listed, so they cannot be
                 // exported from here.
-                if (row.Origin != MelveTor.Reporting.ReportOrigin.FromBRALANOR)
+                if (row.Origin != MelveTor.Reporting.ReportOrigin.System)
                 {
                     this.eTable.Rows.Add(new object[] { row.Name });
                 }
             }
 
-            this.bTablePicker1.AddColumn("reportName", "Report Name", GridColumnTypes.Text, "reportName", 0, true);
+            this.bTablePicker1.AddColumn("reportName", "Report Name", GridColumnTypes.TextBox, "reportName", 0, true);
             this.bTablePicker1.SetDataTable(this.eTable);
         }
 

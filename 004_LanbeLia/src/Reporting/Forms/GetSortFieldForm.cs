@@ -139,12 +139,12 @@ namespace LanbeLia.Reporting.Forms
                 {
                     // Exclude drops the listed columns and UseOnly keeps only the listed ones. Any
                     // other usage type keeps every column.
-                    if ((sortTable.ColumnNamesUsageType == ColumnNameUsageType.Exclude) && sortTable.ColumnNames.Contains(column.ColumnName))
+                    if ((sortTable.ColumnNamesUsageType == ColumnNameUsageType.ExcludeColumnNamesListed) && sortTable.ColumnNames.Contains(column.ColumnName))
                     {
                         continue;
                     }
 
-                    if ((sortTable.ColumnNamesUsageType == ColumnNameUsageType.UseOnly) && !sortTable.ColumnNames.Contains(column.ColumnName))
+                    if ((sortTable.ColumnNamesUsageType == ColumnNameUsageType.IncludeColumnNamesListed) && !sortTable.ColumnNames.Contains(column.ColumnName))
                     {
                         continue;
                     }

@@ -84,7 +84,7 @@ namespace LanbeLia.Reporting.Forms
                 return;
             }
             
-            this.bTablePicker1.AddColumn("reportName", "Report Name", GridColumnTypes.Text, "reportName", 0, true);
+            this.bTablePicker1.AddColumn("reportName", "Report Name", GridColumnTypes.TextBox, "reportName", 0, true);
             this.bTablePicker1.gridRightTable.CellFormatting += new DataGridViewCellFormattingEventHandler(gridRightTable_CellFormatting);
             this.bTablePicker1.SetDataTable(this.eTable);
             this.bTablePicker1.AllowMoveRight += new LanbeLia.Controls.Common.OnAllowMoveToRightTable(bTablePicker1_AllowMoveRight);
@@ -192,7 +192,7 @@ namespace LanbeLia.Reporting.Forms
             {
                 this.rtCategory.Text = "Multile (Group Report Backup)";
                 // The Category column is added only when the file spans more than one category.
-                this.bTablePicker1.AddColumn("categoryName", "Category", GridColumnTypes.Text, "categoryName", 0, true);
+                this.bTablePicker1.AddColumn("categoryName", "Category", GridColumnTypes.TextBox, "categoryName", 0, true);
             }
 
             return err;

@@ -122,9 +122,9 @@ namespace LanbeLia.Reporting.Forms
 
                 if (string.IsNullOrEmpty(category))
                 {
-                    bTablePicker1.AddColumn("reportCategory", "Report Category", GridColumnTypes.String, "reportCategory", 0, true);
+                    bTablePicker1.AddColumn("reportCategory", "Report Category", GridColumnTypes.TextBox, "reportCategory", 0, true);
                 }
-                bTablePicker1.AddColumn("reportName", "Report Name", GridColumnTypes.String, "reportName", 0, true);
+                bTablePicker1.AddColumn("reportName", "Report Name", GridColumnTypes.TextBox, "reportName", 0, true);
                                 
                 bTablePicker1.SetDataTable(tableReports);
             }

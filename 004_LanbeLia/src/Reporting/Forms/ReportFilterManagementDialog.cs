@@ -180,7 +180,7 @@ namespace LanbeLia.Reporting.Forms
                 //
                 // Initialize the picker
                 //
-                this.picker.AddColumn("name", "Query Name", GridColumnTypes.String, "name");
+                this.picker.AddColumn("name", "Query Name", GridColumnTypes.TextBox, "name");
                 // The picker is bound to the same table the caller passed in. Its rows must carry
                 // "name" and "filtersXMLData" columns, which are read back later.
                 this.picker.SetDataTable(tableFilters);

@@ -147,7 +147,7 @@ namespace LanbeLia.Reporting.Forms
       // creating a new table.
       tableNamesDataTable = new DataTable();
       tableNamesDataTable.Columns.Add(new DataColumn("tableName", typeof(string)));
-      tablesPicker.AddColumn("tableName", "Table Name", GridColumnTypes.Text, "tableName");
+      tablesPicker.AddColumn("tableName", "Table Name", GridColumnTypes.TextBox, "tableName");
       tablesPicker.SetDataTable(tableNamesDataTable);
 
       // Sorting is turned off in both grids so the child tables keep the order returned by the

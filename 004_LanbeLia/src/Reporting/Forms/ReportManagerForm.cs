@@ -149,7 +149,7 @@ namespace LanbeLia.Reporting.Forms
             // lands after the library item inserted at +1.
             tsbTools.DropDownItems.Insert(tsbTools.DropDownItems.IndexOf(tsbExport) + 1, item);
 
-            if (User.EnterpriseAdministrator || User.SecurityAccess[ApplicationConstants.ApplicationType] == SecurityAccess.Administrator)
+            if (User.EnterpriseAdministrator || User.SecurityAccess[ApplicationConstants.ApplicationType] == SecurityAccess.AdministratorAccess)
             {
                 item = new ToolStripMenuItem("Lock User Reports from Editing...", null, ManageLockedReports_Click);
                 tsbTools.DropDownItems.Insert(tsbTools.DropDownItems.IndexOf(tsbExport) + 2, item);
@@ -890,7 +890,7 @@ namespace LanbeLia.Reporting.Forms
                 // and the file actually exists on disk.
                 if (!string.IsNullOrEmpty(reportOutputFilename)
                     && File.Exists(reportOutputFilename)
-                    && (reportDestination == ReportDestination.Excel)
+                    && (reportDestination == ReportDestination.Spreadsheet)
                     && (errorCode.Success)
                     )
                 {
@@ -1087,7 +1087,7 @@ namespace LanbeLia.Reporting.Forms
 
                     AuditRecord auditRecord = new AuditRecord();
                     auditRecord.AuditDate = DateTime.Now;
-                    auditRecord.AuditType = AuditTypes.Create;
+                    auditRecord.AuditType = AuditTypes.InsertRecord;
                     auditRecord.Description = "Report(s) Imported";
 
                     // Report audits use the numeric application type as the reference id and
@@ -1111,7 +1111,7 @@ namespace LanbeLia.Reporting.Forms
                             string.Format("Name: {0, -40}  Category: {1} {2}\n", reportsInserted[i], reportCategoriesInserted[i], warnings);
 
                         // auditing
-                        auditRecord.Details.Add(new AuditDetailItem(auditRecord.ReferenceId, auditRecord.ReferenceTable, "ReportName", "Report Name / Category", string.Empty, string.Format("Name: {0} / Category: {1}", reportsInserted[i], reportCategoriesInserted[i]), AuditTypes.Create));
+                        auditRecord.Details.Add(new AuditDetailItem(auditRecord.ReferenceId, auditRecord.ReferenceTable, "ReportName", "Report Name / Category", string.Empty, string.Format("Name: {0} / Category: {1}", reportsInserted[i], reportCategoriesInserted[i]), AuditTypes.InsertRecord));
 
                         // warnings
                         if (fpcConversionWarningsList[i] != null && fpcConversionWarningsList[i].WarningCount > 0)
@@ -1216,7 +1216,7 @@ namespace LanbeLia.Reporting.Forms
         {
             AuditRecord auditRecord = new AuditRecord();
             auditRecord.AuditDate = DateTime.Now;
-            auditRecord.AuditType = AuditTypes.Create;
+            auditRecord.AuditType = AuditTypes.InsertRecord;
             auditRecord.Description = description;
 
             auditRecord.ReferenceId = (int)ApplicationConstants.ApplicationType;
@@ -1226,7 +1226,7 @@ namespace LanbeLia.Reporting.Forms
             auditRecord.ReferenceFieldLabel1 = "Category";
             auditRecord.ReferenceField1 = reportCategory;
 
-            auditRecord.Details.Add(new AuditDetailItem(auditRecord.ReferenceId, auditRecord.ReferenceTable, "ReportName", "Report Name", oldReportName, newReportName, AuditTypes.Create));
+            auditRecord.Details.Add(new AuditDetailItem(auditRecord.ReferenceId, auditRecord.ReferenceTable, "ReportName", "Report Name", oldReportName, newReportName, AuditTypes.InsertRecord));
 
             AuditManager.InsertAuditRecord(auditRecord, DatabaseSettings.AdminConnectionInformation);
         }
@@ -1507,7 +1507,7 @@ namespace LanbeLia.Reporting.Forms
 
             // A locked report can still be edited by enterprise administrators and application
             // administrators.
-            if (ReportOptionsControl.ActiveReportView.ReportObject.IsLocked(AdministrationSettings) && !User.EnterpriseAdministrator && User.SecurityAccess[ApplicationConstants.ApplicationType] != SecurityAccess.Administrator)
+            if (ReportOptionsControl.ActiveReportView.ReportObject.IsLocked(AdministrationSettings) && !User.EnterpriseAdministrator && User.SecurityAccess[ApplicationConstants.ApplicationType] != SecurityAccess.AdministratorAccess)
             {
                 string message = "This report has been locked from editing by an administrator.";
                 string caption = "Information";

@@ -276,7 +276,7 @@ namespace LanbeLia.Reporting.Forms
                     var auditRecord = new AuditRecord();
                     auditRecord.UserName = ApplicationGlobal.User.Username;
                     auditRecord.AuditDate = DateTime.Now;
-                    auditRecord.AuditType = AuditTypes.Create;
+                    auditRecord.AuditType = AuditTypes.InsertRecord;
                     auditRecord.ReferenceTable = "ReportProfile";
                     auditRecord.ReferenceId = 0;
                     // Reads the profile name through the parent profile row, so the dataset must

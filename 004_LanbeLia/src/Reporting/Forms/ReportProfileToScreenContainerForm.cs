@@ -67,7 +67,7 @@ namespace LanbeLia.Reporting.Forms {
 			}
 			// The format is chosen by matching the menu text exactly, so these strings must stay
 			// identical to the ones set in the constructor; any other text falls through to Image.
-			EmailExportFileType emailExportFileType = EmailExportFileType.Image;
+			EmailExportFileType emailExportFileType = EmailExportFileType.IMAGE;
 			if (menuItem.Text == "PDF File...") {
 				emailExportFileType = EmailExportFileType.PDF;
 			} else if (menuItem.Text == "Text File...") {
@@ -77,7 +77,7 @@ namespace LanbeLia.Reporting.Forms {
 			} else if (menuItem.Text == "Rich Text File...") {
 				emailExportFileType = EmailExportFileType.RTF;
 			} else {
-				emailExportFileType = EmailExportFileType.Image;
+				emailExportFileType = EmailExportFileType.IMAGE;
 			}
 
 			string extention = "png";

@@ -12,15 +12,15 @@ namespace LanbeLia.Reporting.Forms
             {
                 if (rbNormalSize.Checked)
                 {
-                    return MelveTor.Reporting.ReportOptionsBase.ReportFontSizeEnum.NormalFonts;
+                    return MelveTor.Reporting.ReportOptionsBase.ReportFontSizeEnum.Normal;
                 }
                 else if (rbLargeSize.Checked)
                 {
-                    return MelveTor.Reporting.ReportOptionsBase.ReportFontSizeEnum.LargeFonts;
+                    return MelveTor.Reporting.ReportOptionsBase.ReportFontSizeEnum.Large;
                 }
                 else
                 {
-                    return MelveTor.Reporting.ReportOptionsBase.ReportFontSizeEnum.SmallFonts;
+                    return MelveTor.Reporting.ReportOptionsBase.ReportFontSizeEnum.Small;
                 }
 
             }

@@ -141,13 +141,13 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
                 progressDialog.MinimumDisplayTime = 2000;
                 progressDialog.ShowDialog();
 
-                if (progressDialog.Result == CompletionResult.Failure)
+                if (progressDialog.Result == CompletionResult.Error)
                 {
                     BMessageBoxWithDetails.Show(@"DB Maintencance Utility Failed.", @"Utility Error", process.ProcessException, MessageBoxButtons.OK,
                             MessageBoxIcon.Hand);
                     return;
                 }
-                else if (progressDialog.Result == CompletionResult.Cancel)
+                else if (progressDialog.Result == CompletionResult.Cancelled)
                 {
                     BMessageBox.Show(@"DB Maintencance Utility Cancelled.", @"Utility Cancelled", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;

@@ -377,7 +377,7 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
             ///
             if (ds != null && ds.Tables.Count > 0)
             {
-                if (MicrosoftApplicationCheck.IsApplicationInstalled(MicrosoftApplication.Excel))
+                if (MicrosoftApplicationCheck.IsApplicationInstalled(MicrosoftApplication.MSExcel))
                 {
                     //MS Excel installed, so we can use batch code
                     using (ExcelApplication app = new ExcelApplication())
@@ -527,8 +527,8 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
             range.SetValues(data);
             
             // Double borders mark the top and bottom edges of the data range.
-            sheet.SetBorderLineStyle(range.CellAddresses, ExcelBorders.Borders.Top, ExcelBorders.LineStyleType.Double);
-            sheet.SetBorderLineStyle(range.CellAddresses, ExcelBorders.Borders.Bottom, ExcelBorders.LineStyleType.Double);
+            sheet.SetBorderLineStyle(range.CellAddresses, ExcelBorders.Borders.EdgeTop, ExcelBorders.LineStyleType.Double);
+            sheet.SetBorderLineStyle(range.CellAddresses, ExcelBorders.Borders.EdgeBottom, ExcelBorders.LineStyleType.Double);
 
             return errCode;
         }

@@ -17,7 +17,10 @@ namespace LanbeLia.Tools.Drawing
             WindowsClassic = 0,
             XPBlue = 1,
             XPGreen = 2,
-            XPSilver = 3
+            XPSilver = 3,
+            DefaultTheme = 4,
+            Windows7Plain = 5,
+            Yosemite = 6
         }
 
         #region DLLVERSIONINFO struct

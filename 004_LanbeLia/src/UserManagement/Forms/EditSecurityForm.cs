@@ -131,7 +131,7 @@ namespace LanbeLia.UserManagement.Forms
             // securityAccess binding compares integers. rbDisallowLogin stores
             // NoAccessToApplication, which is not taken from User.SecurityAccess.
             rbNoAccess.Value = (int)User.SecurityAccess.Restricted;
-            rbAdminAccess.Value = (int)User.SecurityAccess.Administrator;
+            rbAdminAccess.Value = (int)User.SecurityAccess.AdministratorAccess;
             rbCustomAccess.Value = (int)User.SecurityAccess.Normal;
             
             // handle our prepaint event
@@ -151,7 +151,7 @@ namespace LanbeLia.UserManagement.Forms
             if (((ApplicationGlobal.ApplicationConstants.ApplicationType == ApplicationType.WorkflowDesignAdmin) &&
                 !ApplicationGlobal.User.EnterpriseAdministrator &&
                 ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] !=
-                User.SecurityAccess.Administrator))
+                User.SecurityAccess.AdministratorAccess))
             {
                 // Full administrator access is disabled only in WorkflowDesignAdmin, and only for
                 // a current user who is neither an enterprise administrator nor an administrator
@@ -237,7 +237,7 @@ namespace LanbeLia.UserManagement.Forms
             DataRow[] adminRows =
                 dt.Select(
                     "securityAccess=" +
-                    DataTools.ToType<int>(User.SecurityAccess.Administrator).ToString());
+                    DataTools.ToType<int>(User.SecurityAccess.AdministratorAccess).ToString());
 
             int adminCount = adminRows.Length;
             
@@ -606,7 +606,7 @@ namespace LanbeLia.UserManagement.Forms
                             rbNoAccess.Checked = true;
                             break;
 
-                        case (int)User.SecurityAccess.Administrator:
+                        case (int)User.SecurityAccess.AdministratorAccess:
                             rbAdminAccess.Checked = true;
                             break;
 
@@ -1026,7 +1026,7 @@ namespace LanbeLia.UserManagement.Forms
                 (reportView.ReportOptions as UserGroupMembershipReportOptions).AllUsers = false;
                 (reportView.ReportOptions as UserGroupMembershipReportOptions).SpecifiedUserName = rtUserName.Text;
 
-                ApplicationGlobal.ReportManager.RunReportSilent(reportView, ReportDestination.Preview);
+                ApplicationGlobal.ReportManager.RunReportSilent(reportView, ReportDestination.Screen);
             }
         }
 

@@ -392,7 +392,7 @@ namespace LanbeLia.UserManagement.Forms
                         var applicationPermission = ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType];
                         // Allowed for enterprise administrators or administrators of the current
                         // application.
-                        if (ApplicationGlobal.User.EnterpriseAdministrator || applicationPermission == SecurityAccess.Administrator)
+                        if (ApplicationGlobal.User.EnterpriseAdministrator || applicationPermission == SecurityAccess.AdministratorAccess)
                         {
                             this.SetActiveDatabaseForGroup();
                         }
@@ -424,7 +424,7 @@ namespace LanbeLia.UserManagement.Forms
         {
             // must be an Enterprise Administrator or application Administrator
             if (!ApplicationGlobal.User.EnterpriseAdministrator
-                    && ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != SecurityAccess.Administrator)
+                    && ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != SecurityAccess.AdministratorAccess)
             {
                 string message = "Only Administrators may run the Group Security Report";
                 string title = "Error";
@@ -454,7 +454,7 @@ namespace LanbeLia.UserManagement.Forms
         {
             // must be an Enterprise Administrator or application Administrator
             if (!ApplicationGlobal.User.EnterpriseAdministrator
-                && ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != SecurityAccess.Administrator)
+                && ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != SecurityAccess.AdministratorAccess)
             {
                 string message = "Only Administrators may run the User Group Membership Report";
                 string title = "Error";
@@ -515,14 +515,14 @@ namespace LanbeLia.UserManagement.Forms
                     if (isRemoved)
                     {
                         AuditDetailItem item = new AuditDetailItem(groupId, this.RecordTableName, "groupUsers", "Group User",
-                            userName + " in Group.", userName + " removed from Group.", AuditTypes.Edited);
+                            userName + " in Group.", userName + " removed from Group.", AuditTypes.UpdateRecord);
                         item.GroupDetailsInPreviewWindow = false;
                         auditRecord.Details.Add(item);
                     }
                     else
                     {
                         AuditDetailItem item = new AuditDetailItem(groupId, this.RecordTableName, "groupUsers", "Group User",
-                            userName + " not in Group.", userName + " added to Group.", AuditTypes.Edited);
+                            userName + " not in Group.", userName + " added to Group.", AuditTypes.UpdateRecord);
                         item.GroupDetailsInPreviewWindow = false;
                         auditRecord.Details.Add(item);
                     }
@@ -542,7 +542,7 @@ namespace LanbeLia.UserManagement.Forms
             // While adding, -1 is passed so the join matches no GroupUsers rows and every user
             // starts with a null groupId, i.e. outside the group.
             long groupId = -1;
-            if (this.RecordEditMode != RecordEditMode.Adding)
+            if (this.RecordEditMode != RecordEditMode.Add)
             {
                 groupId = Convert.ToInt64(this.RecordKey);
             }
@@ -561,7 +561,7 @@ namespace LanbeLia.UserManagement.Forms
             // AddSelectedToGroup writes the same value, so the two must stay in step or newly
             // added users vanish from both grids.
             long groupId = 1;
-            if (this.RecordEditMode != RecordEditMode.Adding)
+            if (this.RecordEditMode != RecordEditMode.Add)
             {
                 groupId = Convert.ToInt64(this.RecordKey);
             }
@@ -599,7 +599,7 @@ namespace LanbeLia.UserManagement.Forms
                 var rowview = (DataRowView)selectedRow.DataBoundItem;
                 if (SkipAddingUser(rowview.Row)) { continue; }
                 
-                else if (RecordEditMode == RecordEditMode.Adding)
+                else if (RecordEditMode == RecordEditMode.Add)
                 {
                     // Placeholder id for an unsaved group. It only has to be non-null, because
                     // OnRecordSaved inserts every non-null row under the real RecordKey.
@@ -638,7 +638,7 @@ namespace LanbeLia.UserManagement.Forms
                 // The prompt appears only when the user has Custom access for this application and
                 // this group has Administrator access, since joining overrides the user's own
                 // settings.
-                if (count > 0 && this.CurrentSecurityAccessLevel == SecurityAccess.Administrator)
+                if (count > 0 && this.CurrentSecurityAccessLevel == SecurityAccess.AdministratorAccess)
                 {
                     if (BMessageBox.Show("Username:  '" + row["userName"].ToString() +"' has Custom Security settings set and the current group you are adding them to has Administrator Access.  This will override the user's settings, do you wish to add this user?", 
                         "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
@@ -792,7 +792,7 @@ namespace LanbeLia.UserManagement.Forms
                 return;
             }
 
-            if (this.RecordEditMode != RecordEditMode.Adding)
+            if (this.RecordEditMode != RecordEditMode.Add)
             {
                 long groupId = (long)e.Argument;
 
@@ -822,9 +822,9 @@ namespace LanbeLia.UserManagement.Forms
         {
             // Any membership change counts as an edit of the record; a new record stays in Adding
             // mode.
-            if (this.RecordEditMode != RecordEditMode.Adding)
+            if (this.RecordEditMode != RecordEditMode.Add)
             {
-                this.RecordEditMode = RecordEditMode.Editing;
+                this.RecordEditMode = RecordEditMode.Edit;
             }
         }
 
@@ -850,7 +850,7 @@ namespace LanbeLia.UserManagement.Forms
             }
 
             long? groupKey = null;
-            if (this.RecordEditMode != RecordEditMode.Adding)
+            if (this.RecordEditMode != RecordEditMode.Add)
             {
                 groupKey = DataTools.ToType<long?>(this.RecordKey);
             }

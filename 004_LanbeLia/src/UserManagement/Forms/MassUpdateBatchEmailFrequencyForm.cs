@@ -49,8 +49,8 @@ namespace LanbeLia.UserManagement.Forms
         void SetupPicker()
         {
             // Setup available columns on user picker
-            pickerBRALANORUsers.AddColumn("username", "User Name", GridColumnTypes.Text, "userName");
-            pickerBRALANORUsers.AddColumn("name", "Full Name", GridColumnTypes.Text, "name");
+            pickerBRALANORUsers.AddColumn("username", "User Name", GridColumnTypes.TextBox, "userName");
+            pickerBRALANORUsers.AddColumn("name", "Full Name", GridColumnTypes.TextBox, "name");
             pickerBRALANORUsers.LeftTableLabel = "Available Users";
             pickerBRALANORUsers.RightTableLabel = "Selected Users";
 
@@ -92,7 +92,7 @@ namespace LanbeLia.UserManagement.Forms
             // Send datatable to user picker
             pickerApplications.SetDataTable(tableApplications);
 
-            pickerApplications.AddColumn("name", "Application", GridColumnTypes.Text, "name");
+            pickerApplications.AddColumn("name", "Application", GridColumnTypes.TextBox, "name");
             pickerApplications.LeftTableLabel = "Available Applications";
             pickerApplications.RightTableLabel = "Selected Applications";
         }
@@ -187,7 +187,7 @@ namespace LanbeLia.UserManagement.Forms
                 pd.BackgroundWorker.DoWork += new DoWorkEventHandler(BackgroundWorker_DoWork);
                 pd.ShowDialog();
 
-                if (pd.Result != CompletionResult.Success || !pd.ErrorCode.Success)
+                if (pd.Result != CompletionResult.Completed || !pd.ErrorCode.Success)
                 {
                     if (!pd.ErrorCode.Success)
                         return pd.ErrorCode;

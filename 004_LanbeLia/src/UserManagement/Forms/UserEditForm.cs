@@ -1040,7 +1040,7 @@ namespace LanbeLia.UserManagement.Forms
             }
 
             // Make sure we are an admin first.
-            if (!ApplicationGlobal.User.EnterpriseAdministrator && ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != SecurityAccess.Administrator)
+            if (!ApplicationGlobal.User.EnterpriseAdministrator && ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != SecurityAccess.AdministratorAccess)
             {
                 // Allowed for enterprise administrators and for users with Administrator access to
                 // the current application.
@@ -1114,7 +1114,7 @@ namespace LanbeLia.UserManagement.Forms
             // Same rule as the active database button: enterprise administrator, or Administrator
             // of the current application.
             if (!ApplicationGlobal.User.EnterpriseAdministrator &&
-                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != SecurityAccess.Administrator)
+                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != SecurityAccess.AdministratorAccess)
             {
                 string balloonTipText = "Only Administrators may run the User Group Membership Report";
                 string balloonTipTitle = "Error";
@@ -1133,7 +1133,7 @@ namespace LanbeLia.UserManagement.Forms
                     return;
                 }
 
-                ApplicationGlobal.ReportManager.RunReportSilent(rptView, ReportDestination.Preview);
+                ApplicationGlobal.ReportManager.RunReportSilent(rptView, ReportDestination.Screen);
             }
         }
 

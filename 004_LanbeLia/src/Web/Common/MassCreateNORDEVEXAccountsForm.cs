@@ -237,7 +237,7 @@ namespace LanbeLia.Web.Common
 		{
 			foreach(KeyValuePair<string, string> kvp in dictPickerFieldNamesAndColumnNames)
 			{
-				pickerBRALANORUsers.AddColumn(kvp.Key, kvp.Value, MelveTor.GridColumnTypes.Text, kvp.Key);
+				pickerBRALANORUsers.AddColumn(kvp.Key, kvp.Value, MelveTor.GridColumnTypes.TextBox, kvp.Key);
 			}
 
 			pickerBRALANORUsers.SetDataTable(tableBRALANORUsers);

@@ -16,5 +16,9 @@ namespace MelveTor.Data.Auditing
         DeleteRecord = 2,
         [Description("Other")]
         Other=3,
+        BackupAndRestore = 4,
+        Custom = 5,
+        NotSpecified = 6,
+        Prompted = 7
     }
 }

@@ -9,6 +9,12 @@ namespace MelveTor.Security.User
 		NoAccess = 0,
 		AdministratorAccess = 1,
 		SetAccess = 2,
-		NoLogin = 3
+		NoLogin = 3,
+		Change = 4,
+		FullSecurity = 5,
+		Normal = 6,
+		Restricted = 7,
+		Supervisor = 8,
+		WriteRead = 9
 	}
 }

@@ -9,6 +9,7 @@ namespace MelveTor.Settings.Formats
         Department,
         Account,
         Project,
-        EntireGLNumber
+        EntireGLNumber,
+        Separator
     }
 }

@@ -750,7 +750,7 @@ namespace LanbeLia.Controls.Internal.Processes
         /// </summary>
         string GetVendorCodeWhereClause()
         {
-            return "payByCheckType = '" + MelveTor.CheckTypesStrings.GetString(CheckTypes.TXP) + "'";
+            return "payByCheckType = '" + MelveTor.CheckTypesStrings.GetString(CheckTypes.TXP_ACHTransaction) + "'";
         }
 
         /// <summary>
@@ -761,7 +761,7 @@ namespace LanbeLia.Controls.Internal.Processes
         {
             // A non-TXP record is rejected by clearing the code, so an empty code is what reaches
             // ValidateForm and the prenote export.
-            if (record["payByCheckType"].ToType<string>() != MelveTor.CheckTypesStrings.GetString(CheckTypes.TXP))
+            if (record["payByCheckType"].ToType<string>() != MelveTor.CheckTypesStrings.GetString(CheckTypes.TXP_ACHTransaction))
             {
                 //a non TXP vendor - tell them and kick them back to where they started
 
