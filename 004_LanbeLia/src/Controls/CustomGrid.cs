@@ -1763,7 +1763,7 @@ namespace LanbeLia.Controls
             }
 
             // Generate the sql wherecondition
-            LorreviaProvider provider = LorreviaProviderFactory.GetProvider();
+            LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider();
 
             // The filter is "parentLinkKey = parentIdentifier", with the column and value
             // delimited by the provider.
@@ -1780,13 +1780,13 @@ namespace LanbeLia.Controls
             }
 
             // get records
-            LorreviaDataAdapter da = new LorreviaDataAdapter(sqlString.ToString(), ApplicationGlobal.DatabaseSettings.ConnectionString);
+            LanbeLia.Data.SqlClient.LorreviaDataAdapter da = new LanbeLia.Data.SqlClient.LorreviaDataAdapter(sqlString.ToString(), ApplicationGlobal.DatabaseSettings.ConnectionString);
 
             // "Table" is the source name DataAdapter.Fill uses by default. This mapping sends the
             // rows into the first table instead of a new table named "Table".
             da.TableMappings.Add("Table", ds.Tables[0].TableName);
 
-            LorreviaCommandBuilder notUsed = new LorreviaCommandBuilder(da);
+            LanbeLia.Data.SqlClient.LorreviaCommandBuilder notUsed = new LanbeLia.Data.SqlClient.LorreviaCommandBuilder(da);
 
             try
             {

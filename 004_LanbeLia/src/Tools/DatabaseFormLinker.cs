@@ -53,9 +53,9 @@ namespace LanbeLia.Tools
                     return;
 
                 bool hasMainTableNameInSubdialogFields = false;
-                foreach (DataControlNameLink field in SubDialogFields)
+                foreach (DataControlNameLink @field in SubDialogFields)
                 {
-                    if (field.TableName.ToLower() == _MainTableName.ToLower())
+                    if (@field.TableName.ToLower() == _MainTableName.ToLower())
                     {
                         hasMainTableNameInSubdialogFields = true;
                         break;

@@ -3234,7 +3234,7 @@ public class RecordControl : BindableControl, IRecordView, MelveTor.Interfaces.I
     /// </summary>
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
-        if ((msg.Msg == MelveTor.Win32.Messages.WM_KEYDOWN) || (msg.Msg == MelveTor.Win32.Messages.WM_SYSKEYDOWN))
+        if ((msg.Msg == WindowsAPI.WM_KEYDOWN) || (msg.Msg == WindowsAPI.WM_SYSKEYDOWN))
         {
             // The second test always holds when keyData is exactly Tab, so in effect only a plain
             // Tab is handled here.

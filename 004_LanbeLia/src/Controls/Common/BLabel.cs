@@ -845,17 +845,17 @@ namespace LanbeLia.Controls.Common {
 
                 if (Control is Label)
                 {
-                    bool field = false;
+                    bool @field = false;
 
                     string _RequiredFieldName = "RequiredField";
                     Type controlType = Control.GetType();
                     PropertyInfo pInfo = controlType.GetProperty(_RequiredFieldName);
                     if (pInfo != null)
                     {
-                        field = (bool)pInfo.GetValue(Control, null);
+                        @field = (bool)pInfo.GetValue(Control, null);
                     }
 
-                    if (field)
+                    if (@field)
                     {
                         string _RequiredGraphicWidth = "RequiredGraphicWidth";
                         pInfo = controlType.GetProperty(_RequiredGraphicWidth);

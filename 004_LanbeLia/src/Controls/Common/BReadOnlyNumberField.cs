@@ -148,7 +148,7 @@ namespace LanbeLia.Controls.Common
                 // including text Render has already formatted.
                 if (double.TryParse(valueToSet, out test))
                 {
-                    valueToSet = test.RenderNumberText(true, DecimalPlaces, UseComma, UseDollarSign, false);
+                    valueToSet = StringTools.RenderNumberText(test, true, DecimalPlaces, UseComma, UseDollarSign, false);
                 }
 
                 if (this.Text != valueToSet)
@@ -255,7 +255,7 @@ namespace LanbeLia.Controls.Common
                 dc = 2;
             }
 
-            string a = Value.RenderNumberText(UseSetDecimalCount, dc, UseComma, UseDollarSign, false);
+            string a = StringTools.RenderNumberText(Value, UseSetDecimalCount, dc, UseComma, UseDollarSign, false);
 
             if (this.Text != a)
             {

@@ -228,7 +228,7 @@ namespace LanbeLia.Controls.Common
             // Draw the cell background, if specified.
             if ((paintParts & DataGridViewPaintParts.Background) == DataGridViewPaintParts.Background)
             {
-                SolidBrush cellBackground = LanbeLia.Controls.Internal.DataGridHelpers.DrawCellBackground(graphics, dataGridView, this.Selected, !this.ReadOnly, cellBounds, rowIndex, cellStyle);
+                LanbeLia.Controls.Internal.DataGridHelpers.DrawCellBackground(graphics, dataGridView, this.Selected, !this.ReadOnly, cellBounds, rowIndex, cellStyle);
             }
 
             // Draw the cell borders, if specified.

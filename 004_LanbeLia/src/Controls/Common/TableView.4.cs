@@ -528,7 +528,7 @@ namespace LanbeLia.Controls.Common
                         conn.Provider.DelimitValue(guid),
                         tableViewInformationObject.TableInformation.TableName,
                         string.IsNullOrEmpty(wc) ? string.Empty : " WHERE " + wc,
-                        conn.Provider.DelimitValue((int)AuditingType.SetField));
+                        conn.Provider.DelimitValue((int)MelveTor.Data.Auditing.AuditTypes.SetField));
                     // Audit rows are written before the update so the old values can still be read
                     // from the table; running the update first would make oldValue equal newValue
                     // in every detail row.
@@ -613,7 +613,7 @@ namespace LanbeLia.Controls.Common
                         conn.Provider.DelimitValue(displayColumnName.Substring(0, Math.Min(displayColumnName.Length, 60))),
                         fromSelectColumn,
                         addedValueColumn,
-                        conn.Provider.DelimitValue((int)AuditingType.SetField),
+                        conn.Provider.DelimitValue((int)MelveTor.Data.Auditing.AuditTypes.SetField),
                         tableViewInformationObject.TableInformation.TableName,
                         conn.Provider.DelimitColumn(tableViewInformationObject.TableInformation.TableName,
                         tableViewInformationObject.TableInformation.KeyField),
@@ -841,7 +841,7 @@ namespace LanbeLia.Controls.Common
                                 if (prtv.TableView == this && selectedRow.Table.Columns.Contains(prtv.ParcelColumnName))
                                 {
                                     string parcelNo = DataTools.ToType<string>(selectedRow[prtv.ParcelColumnName]);
-                                    ApplicationGlobal.MainForm.SelectNode(gisCntrl.ControlName);
+                                    ApplicationGlobal.MainForm.SelectNode(((IMainControl)gisCntrl).ControlName);
                                     gisCntrl.ZoomToParcel(parcelNo);
                                     break;
                                 }

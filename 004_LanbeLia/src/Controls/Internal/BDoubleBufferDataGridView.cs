@@ -609,7 +609,7 @@ namespace LanbeLia.Controls.Internal
             OnCellFormatting(e);
         }
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e) {
-            DatabaseSettings settings = ApplicationGlobal.ApplicationDatabaseSettings;
+            var settings = ApplicationGlobal.ApplicationDatabaseSettings;
             //blocks stuff while painting.
             if (FreezePainting || !Visible) {
                 return;

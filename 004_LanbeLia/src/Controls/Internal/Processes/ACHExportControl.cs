@@ -133,7 +133,7 @@ namespace LanbeLia.Controls.Internal.Processes
 
             if (exportACH != null)
             {
-                ExportACH = exportACH;
+                _ExportACH = exportACH;
             }
 
             // Bank handlers are attached before LoadSettings puts the saved bank into tbBank, so
