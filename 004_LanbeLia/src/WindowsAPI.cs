@@ -74,6 +74,8 @@ namespace LanbeLia
             public static int NCPAINT = 0x0085;
             public static int HTBORDER = 18;
             public static int VK_RETURN = 0x0D;
+            public static int WM_PAINT = 0x000F;
+            public static int WM_ERASEBKGND = 0x0014;
             
             //Sounds
             public static int SND_ASYNC = 0x0001;

@@ -25,7 +25,7 @@ namespace LanbeLia.Tools
             SearchResultsReturnType searchResults = new SearchResultsReturnType();
             searchResults.RecordSelected = false;
 
-            TableInformation tableInfo = new TableInformation(ApplicationGlobal.User, tableName, field, fieldDataType, field, null, null);
+            TableInformation tableInfo = new TableInformation(ApplicationGlobal.User, tableName, field, fieldDataType, field, null, (DatabaseConnectionInformation)null);
             tableInfo.IndexColumns.Add(field, new TableFieldInformation(fieldDataType, field, displayName, true));
             tableInfo.IndexColumns[field].TextSearchMethod = TextSearchMethod.Slow;
 

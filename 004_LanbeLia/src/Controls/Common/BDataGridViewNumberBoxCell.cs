@@ -1017,7 +1017,7 @@ namespace LanbeLia.Controls.Common
         /// <summary>
         /// Disposed together with the button.
         /// </summary>
-        private Image calendarImage = LanbeLia.Resources.Resource.cal_16x16;
+        private Image calendarImage = LanbeLia.Resource.cal_16x16;
 
         /// <summary>
         /// This is the BDateLookupButton.

@@ -3569,7 +3569,7 @@ bProvider.DelimitValue(ApplicationGlobal.User.Username.ToUpper())
                 tableInfo = new TableInformation(
                     LanbeLia.Settings.ApplicationGlobal.User,
                     "GL_Funds", "id", typeof(long), "fund", string.Empty,
-                    null, "Fund");
+                    (DatabaseConnectionInformation)null, "Fund");
 
                 tableInfo.IndexColumns.Add("id", new TableFieldInformation(typeof(long), "id", "ID", false));
                 tableInfo.IndexColumns.Add("fund", new TableFieldInformation(typeof(string), "fund", "Fund"));
@@ -3580,7 +3580,7 @@ bProvider.DelimitValue(ApplicationGlobal.User.Username.ToUpper())
                 tableInfo = new TableInformation(
                     LanbeLia.Settings.ApplicationGlobal.User,
                     "GL_Departments", "id", typeof(long), "department", string.Empty,
-                    null, "Department");
+                    (DatabaseConnectionInformation)null, "Department");
 
                 tableInfo.IndexColumns.Add("id", new TableFieldInformation(typeof(long), "id", "ID", false));
                 tableInfo.IndexColumns.Add("department", new TableFieldInformation(typeof(string), "department", "Department"));
@@ -3591,7 +3591,7 @@ bProvider.DelimitValue(ApplicationGlobal.User.Username.ToUpper())
                 tableInfo = new TableInformation(
                     LanbeLia.Settings.ApplicationGlobal.User,
                     "GL_Accounts", "id", typeof(long), "accountNumber", string.Empty,
-                    null, "Account Number");
+                    (DatabaseConnectionInformation)null, "Account Number");
 
                 tableInfo.IndexColumns.Add("id", new TableFieldInformation(typeof(long), "id", "ID", false));
                 tableInfo.IndexColumns.Add("accountNumber", new TableFieldInformation(typeof(string), "accountNumber", "Account"));
@@ -3603,7 +3603,7 @@ bProvider.DelimitValue(ApplicationGlobal.User.Username.ToUpper())
                 tableInfo = new TableInformation(
                     LanbeLia.Settings.ApplicationGlobal.User,
                     "GL_Projects", "id", typeof(long), "project", string.Empty,
-                    null, "Project");
+                    (DatabaseConnectionInformation)null, "Project");
 
                 tableInfo.IndexColumns.Add("id", new TableFieldInformation(typeof(long), "id", "ID", false));
                 tableInfo.IndexColumns.Add("project", new TableFieldInformation(typeof(string), "project", "Project"));
@@ -3615,7 +3615,7 @@ bProvider.DelimitValue(ApplicationGlobal.User.Username.ToUpper())
                 tableInfo = new TableInformation(
                        LanbeLia.Settings.ApplicationGlobal.User,
                        "GL_GeneralLedger", "id", typeof(long), "glNumber", string.Empty,
-                       null, "GL Number");
+                       (DatabaseConnectionInformation)null, "GL Number");
 
                 tableInfo.IndexColumns.Add("id", new TableFieldInformation(typeof(long), "id", "ID", false));
                 tableInfo.IndexColumns.Add("glNumber", new TableFieldInformation(typeof(string), "glNumber", "GL Number"));

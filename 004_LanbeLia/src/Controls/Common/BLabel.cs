@@ -407,7 +407,7 @@ namespace LanbeLia.Controls.Common {
 
             // The star is a separate control, so it is invalidated after each label paint to be
             // redrawn beside the fresh text.
-            if (m.Msg == (int)Win32API.Messages.WM_PAINT)
+            if (m.Msg == WindowsAPI.Constants.WM_PAINT)
             {
                 if (pictureStar != null && !pictureStar.IsDisposed)
                 {

@@ -43,7 +43,7 @@ namespace LanbeLia.Controls.Common {
         protected override void OnNotifyMessage(Message m)
         {
             //Blocks WM_ERASEBKGND for flicker-free drawing
-            if (m.Msg != (int)Win32API.Messages.WM_ERASEBKGND)
+            if (m.Msg != WindowsAPI.Constants.WM_ERASEBKGND)
             {
                 base.OnNotifyMessage(m);
             }
