@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using MelveTor;
 using MelveTor.Data;
 using MelveTor.ExcelNPOI;
 using NPOI.HSSF.UserModel;
@@ -17,7 +18,8 @@ namespace CalleDor.MelveTor.Tests.Data
             var info = new TableInformation(null, "Vendors", "id", typeof(long), "name", string.Empty, (DatabaseConnectionInformation)null);
             info.IndexColumns["id"] = new TableFieldInformation(typeof(long), "id", "Id");
             info.IndexColumns["name"] = new TableFieldInformation(typeof(string), "name", "Name");
-            info.IndexColumns["status"] = new TableFieldInformation(typeof(int), "status", "Status") { IsIndexBasedField = true, IndexBasedStringValues = new[] { "Active", "Inactive" } };
+            info.IndexColumns["status"] = new TableFieldInformation(typeof(int), "status", "Status");
+            info.IndexColumns["status"].SetColumnAsIndexBased(new[] { "Active", "Inactive" }, ColumnStringsTypes.Enumeration);
             return info;
         }
 
