@@ -1,6 +1,11 @@
 using MelveTor.Data;
+using MelveTor.Data.SqlClient;
+using MelveTor.DataSets;
+using MelveTor.SharedDataBaseGroups;
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace MelveTor.Tools.PostBuildUtilities
 {
@@ -125,6 +130,52 @@ namespace MelveTor.Tools.PostBuildUtilities
             // Always returns a default ErrorCode, since a missing or malformed option never fails
             // parsing.
             return new ErrorCode();
+        }
+    }
+
+    /// <summary>
+    /// The admin database and the databases of one shared database group that the post-build
+    /// utilities run against.
+    /// </summary>
+    public static class PostBuildTools
+    {
+        /// <summary>
+        /// The override connection string when one is given, else the "Admin" database on the
+        /// server with the default login.
+        /// </summary>
+        public static DatabaseConnectionInformation GetAdminDatabaseConnectionInformation(string serverName, string adminConnectionStringOverride)
+        {
+            if (!String.IsNullOrWhiteSpace(adminConnectionStringOverride))
+            {
+                return DatabaseConnectionInformation.FromSqlConnectionString(adminConnectionStringOverride);
+            }
+            return new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.AdminDatabase, serverName, "Admin", DbDefaultTools.DefaultN(), DbDefaultTools.DefaultP());
+        }
+
+        /// <summary>
+        /// One entry for every application, holding the group's database for it (null when the
+        /// group has none). A group that cannot be loaded gives a null row and no databases.
+        /// </summary>
+        public static Dictionary<ApplicationType, PostBuildAppInfo> CreatePostBuildAppInfoDictionary(DatabaseConnectionInformation dbAdminInfo, string groupName, out SharedDBGroupsDataSet.SharedDatabaseGroupsRow groupRow)
+        {
+            groupRow = null;
+            try
+            {
+                SharedDBGroupsManager manager = new SharedDBGroupsManager(dbAdminInfo);
+                manager.LoadSharedDBGroups();
+                groupRow = manager.GetSharedDBGroupRow(groupName);
+            }
+            catch (Exception)
+            {
+            }
+
+            var appInfos = new Dictionary<ApplicationType, PostBuildAppInfo>();
+            foreach (ApplicationType appType in Enum.GetValues(typeof(ApplicationType)))
+            {
+                var details = groupRow == null ? null : groupRow.GetSharedDatabaseGroupDetailsRows().FirstOrDefault(row => !row.IsapplicationNull() && row.application == (int)appType);
+                appInfos[appType] = new PostBuildAppInfo(appType, details == null ? null : details.DbConnectionInfo, string.Empty);
+            }
+            return appInfos;
         }
     }
 }
