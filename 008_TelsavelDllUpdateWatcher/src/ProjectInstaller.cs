@@ -1,3 +1,4 @@
+using System;
 using MelveTor;
 using Telsavel.Objects;
 using System.Collections;
