@@ -254,7 +254,7 @@ namespace Telsavel.DllUpdateWatcher
                     {
                         var appType = (ApplicationType)appsRow.ApplicationId;
 
-                        if (!appType.Equals(ApplicationType.Unknown) && SiteInformation.IsApplicationUsed(appType))
+                        if (!appType.Equals(MelveTor.ApplicationType.Unknown) && SiteInformation.IsApplicationUsed(appType))
                         {
                             appMonitored = true;
 

@@ -83,9 +83,9 @@ namespace Telsavel.DllUpdateWatcher
 			{
 				applicationType = this.DictDirectoryToApplicationType[e.FullPath];
 			}
-			else if (this.DictDirectoryToApplicationType.ContainsKey(Path.GetDirectoryName(e.FullPath)))
+			else if (this.DictDirectoryToApplicationType.ContainsKey(System.IO.Path.GetDirectoryName(e.FullPath)))
 			{
-				applicationType = this.DictDirectoryToApplicationType[Path.GetDirectoryName(e.FullPath)];
+				applicationType = this.DictDirectoryToApplicationType[System.IO.Path.GetDirectoryName(e.FullPath)];
 			}
 
 			// Raised even when no application type matched, in which case the type is null.
@@ -112,7 +112,7 @@ namespace Telsavel.DllUpdateWatcher
 			if (ServiceTools.IsBralanorHosted) 
 				return true;
 
-			var changedFileDirectory = Path.GetDirectoryName(e.FullPath) ?? "";
+			var changedFileDirectory = System.IO.Path.GetDirectoryName(e.FullPath) ?? "";
 			if (string.IsNullOrEmpty(changedFileDirectory)) return false;
 			// List.Contains compares with case, unlike the case-insensitive directory dictionary.
 			return this.DirectoriesToWatch.Contains(changedFileDirectory);
