@@ -35,6 +35,11 @@ namespace System
             return MelveTor.Tools.ExceptionTools.GetErrorCode(exception, forceStackTrace);
         }
 
+        public static MelveTor.ErrorCode GetErrorCode(this Exception exception, MelveTor.Licensing.ProgramLicense license)
+        {
+            return MelveTor.Tools.ExceptionTools.GetErrorCode(exception, license);
+        }
+
         public static string GetExceptionDetailsString(this Exception exception)
         {
             return MelveTor.Tools.ExceptionTools.GetExceptionDetailsString(exception);
