@@ -911,7 +911,7 @@ namespace MelveTor.Tools
             }
         }
 
-        public ErrorCode SetValues(Object[] values)
+        public ErrorCode SetValues(params Object[] values)
         {
             if (RangeObject == null)
             {
