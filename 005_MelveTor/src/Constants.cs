@@ -101,7 +101,7 @@ namespace MelveTor
         /// Returns the display name for an application type, or an empty string when the value is
         /// not defined in the enumeration.
         /// </summary>
-        public static string GetString(ApplicationType type)
+        public static string GetString(this ApplicationType type)
         {
             // AdminDatabase is answered with its enum name and never reaches the table lookup.
             if (type == ApplicationType.AdminDatabase)
@@ -131,7 +131,7 @@ namespace MelveTor
         /// Same positional lookup as GetString, but into the abbreviation table, and with no
         /// special case for AdminDatabase.
         /// </summary>
-        public static string GetAbbreviationString(ApplicationType type)
+        public static string GetAbbreviationString(this ApplicationType type)
         {
             ApplicationType[] enumArray = (ApplicationType[])Enum.GetValues(typeof(ApplicationType));
 
@@ -366,7 +366,7 @@ namespace MelveTor
         /// These three types bypass the table, so their file names do not depend on where they fall
         /// in the enumeration.
         /// </summary>
-        public static string GetString(ApplicationType type)
+        public static string GetString(this ApplicationType type)
         {
             if (type == ApplicationType.InventoryManagement)
             {
