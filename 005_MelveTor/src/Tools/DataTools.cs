@@ -96,7 +96,7 @@ namespace MelveTor.Tools
         /// <summary>
         /// Database names may hold letters, digits, spaces and '-'.
         /// </summary>
-        public static bool IsValidDbName(string databaseName)
+        public static bool IsValidDbName(this string databaseName)
         {
             return databaseName.HasNonWhiteSpaceValue() && databaseName.All(c => char.IsLetterOrDigit(c) || c == ' ' || c == '-');
         }
