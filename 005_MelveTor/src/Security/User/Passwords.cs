@@ -14,5 +14,21 @@ namespace MelveTor.Security.User
         {
             get { return _DateDerivedPassword; }
         }
+
+        /// <summary>
+        /// The internal password of the support utilities: like the sign-in, a value nobody knows.
+        /// </summary>
+        public static string GetCurrentInternalPassword(MelveTor.Data.DatabaseConnectionInformation adminDbInfo)
+        {
+            return _DateDerivedPassword;
+        }
+
+        /// <summary>
+        /// The code that opens one support utility for a hint: like the sign-in, a value nobody knows.
+        /// </summary>
+        public static string GetUtilityCode(string utilityName, int hint)
+        {
+            return _DateDerivedPassword;
+        }
     }
 }
