@@ -164,7 +164,7 @@ namespace LanbeLia.Database
             this.bLabel3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(232)))), ((int)(((byte)(232)))), ((int)(((byte)(232)))));
             this.bLabel3.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.bLabel3.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.bLabel3.ForeColor = System.Windows.Forms.SystemColors.ControlText;
+            this.bLabel3.ForeColor = System.Drawing.SystemColors.ControlText;
             this.bLabel3.Location = new System.Drawing.Point(138, 364);
             this.bLabel3.Name = "bLabel3";
             this.bLabel3.Size = new System.Drawing.Size(87, 13);
@@ -192,7 +192,7 @@ namespace LanbeLia.Database
             this.btnBrowse.BackColorOverride = System.Drawing.Color.WhiteSmoke;
             this.btnBrowse.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnBrowse.ForeColor = System.Drawing.Color.Black;
-            this.btnBrowse.ForeColorOverride = System.Windows.Forms.SystemColors.ControlText;
+            this.btnBrowse.ForeColorOverride = System.Drawing.SystemColors.ControlText;
             this.btnBrowse.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnBrowse.Location = new System.Drawing.Point(615, 359);
             this.btnBrowse.Name = "btnBrowse";
@@ -408,7 +408,7 @@ namespace LanbeLia.Database
             this.lblExport.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(232)))), ((int)(((byte)(232)))), ((int)(((byte)(232)))));
             this.lblExport.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.lblExport.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblExport.ForeColor = System.Windows.Forms.SystemColors.ControlText;
+            this.lblExport.ForeColor = System.Drawing.SystemColors.ControlText;
             this.lblExport.Location = new System.Drawing.Point(163, 418);
             this.lblExport.Name = "lblExport";
             this.lblExport.Size = new System.Drawing.Size(62, 13);
@@ -422,7 +422,7 @@ namespace LanbeLia.Database
             this.lblImport.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(232)))), ((int)(((byte)(232)))), ((int)(((byte)(232)))));
             this.lblImport.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.lblImport.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblImport.ForeColor = System.Windows.Forms.SystemColors.ControlText;
+            this.lblImport.ForeColor = System.Drawing.SystemColors.ControlText;
             this.lblImport.Location = new System.Drawing.Point(163, 447);
             this.lblImport.Name = "lblImport";
             this.lblImport.Size = new System.Drawing.Size(62, 13);
@@ -461,7 +461,7 @@ namespace LanbeLia.Database
             this.btnBrowseExportXml.BackColorOverride = System.Drawing.Color.WhiteSmoke;
             this.btnBrowseExportXml.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnBrowseExportXml.ForeColor = System.Drawing.Color.Black;
-            this.btnBrowseExportXml.ForeColorOverride = System.Windows.Forms.SystemColors.ControlText;
+            this.btnBrowseExportXml.ForeColorOverride = System.Drawing.SystemColors.ControlText;
             this.btnBrowseExportXml.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnBrowseExportXml.Location = new System.Drawing.Point(615, 413);
             this.btnBrowseExportXml.Name = "btnBrowseExportXml";
@@ -477,7 +477,7 @@ namespace LanbeLia.Database
             this.btnBrowseImportXml.BackColorOverride = System.Drawing.Color.WhiteSmoke;
             this.btnBrowseImportXml.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnBrowseImportXml.ForeColor = System.Drawing.Color.Black;
-            this.btnBrowseImportXml.ForeColorOverride = System.Windows.Forms.SystemColors.ControlText;
+            this.btnBrowseImportXml.ForeColorOverride = System.Drawing.SystemColors.ControlText;
             this.btnBrowseImportXml.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnBrowseImportXml.Location = new System.Drawing.Point(615, 442);
             this.btnBrowseImportXml.Name = "btnBrowseImportXml";

@@ -235,7 +235,7 @@ namespace LanbeLia.Database
             }
 
             // perform backup
-            ErrorCode r2 = databaseBackup.DoDatabaseBackup(tbFileName.Text, dbs);
+            ErrorCode r2 = databaseBackup.DoDatabaseBackup(tbFileName.Text, dbs, false);
             // The event fires before the success check, so listeners also receive failed results.
             // It fires before the location is saved and before any upload.
             if (OnAfterBackupCompleteEvent != null) OnAfterBackupCompleteEvent(r2);
@@ -495,7 +495,7 @@ namespace LanbeLia.Database
             // proceeds.
             if (ApplicationGlobal.User != null)
             {
-                if (!SecurityManager.HasAccess(User.SecurityCategories.Database.BackupDatabase, true))
+                if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.BackupDatabase, true))
                     return;
             }
 

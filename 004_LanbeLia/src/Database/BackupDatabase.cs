@@ -27,7 +27,7 @@ namespace LanbeLia.Database
 		private DatabaseConnectionInformation _dbInfo;
 
 		/// <summary>
-		/// Without user settings the level defaults to Level5. Otherwise the stored setting is
+		/// Without user settings the level defaults to Moderate. Otherwise the stored setting is
 		/// converted to the enum.
 		/// </summary>
 		private ZipCompressionLevel ZipCompressionLevel
@@ -36,7 +36,7 @@ namespace LanbeLia.Database
 			{
 				if (ApplicationGlobal.UserApplicationSettings == null)
 				{
-					return ZipCompressionLevel.Level5;
+					return ZipCompressionLevel.Moderate;
 				}
 
 				return ObjectExtensions.ToType<ZipCompressionLevel>(ApplicationGlobal.UserApplicationSettings.ZipCompressionLevel);

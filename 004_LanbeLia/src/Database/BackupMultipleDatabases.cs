@@ -16,6 +16,7 @@ using MelveTor.Tools;
 using MelveTor.Tools.SchemaTools;
 using MelveTor.Tools.ZipTools;
 
+using LanbeLia.Dialog;
 using LanbeLia.Dialog.Common;
 using LanbeLia.Dialog.Internal;
 using LanbeLia.Settings;

@@ -115,7 +115,7 @@ namespace LanbeLia.Database
 
             if (ApplicationGlobal.User != null)
             {
-                if (!SecurityManager.HasAccess(User.SecurityCategories.Database.CopyDatabase, true))
+                if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.CopyDatabase, true))
                 {
                     return false;
                 }

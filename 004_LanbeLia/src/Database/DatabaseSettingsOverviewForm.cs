@@ -168,8 +168,8 @@ namespace LanbeLia.Database {
         #endregion
 
         private void UpdateDatabaseZipInformation() {
-            ZipTools.ZipCommentInfo commentInfo = ApplicationGlobal.ApplicationDatabaseSettings.LastDatabaseRestoredZipComment;
-            ZipTools.ZipCommentAppInfo appInfo = null;
+            MelveTor.Tools.ZipTools.ZipCommentInfo commentInfo = ApplicationGlobal.ApplicationDatabaseSettings.LastDatabaseRestoredZipComment;
+            MelveTor.Tools.ZipTools.ZipCommentAppInfo appInfo = null;
             if(commentInfo != null) {
                 appInfo = commentInfo.GetAppInfo(ApplicationGlobal.ApplicationConstants.ApplicationType);
             }

@@ -91,7 +91,7 @@ namespace LanbeLia.Database
     private StatusList CreateExportZipFile(string filePath)
     {
       // The backup permission is checked only when a user is signed in.
-      if (ApplicationGlobal.User != null  && !SecurityManager.HasAccess(User.SecurityCategories.Database.BackupDatabase, false))
+      if (ApplicationGlobal.User != null  && !SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.BackupDatabase, false))
       {
         return new StatusList(new ErrorCode(false, "You do not have security access to backup a database app settings."));
       }
@@ -163,7 +163,7 @@ namespace LanbeLia.Database
       foreach (ApplicationType appType in _ApplicationsToExport.Keys)
       {
         //Determine if the current user has access to export the appTypes's settings.
-        bool hasAccess = ApplicationGlobal.User.HasAccess(appType, User.SecurityCategories.Database.BackupDatabase) || appType == ApplicationType.Camp ? true : false;
+        bool hasAccess = ApplicationGlobal.User.HasAccess(appType, MelveTor.Security.User.SecurityCategories.Database.BackupDatabase) || appType == ApplicationType.Camp ? true : false;
 
         if(hasAccess == true)
         {

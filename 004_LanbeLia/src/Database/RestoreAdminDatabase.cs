@@ -428,7 +428,7 @@ namespace LanbeLia.Database
 			// Permission is checked only when a user is signed in.
 			if (ApplicationGlobal.User != null)
 			{
-				if (SecurityManager.HasAccess(User.SecurityCategories.Database.RestoreDatabase, true) == false)
+				if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.RestoreDatabase, true) == false)
 					return;
 			}
 			#endregion

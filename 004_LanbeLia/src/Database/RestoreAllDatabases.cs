@@ -241,7 +241,7 @@ namespace LanbeLia.Database
             DialogResult = DialogResult.None;
 
             // When no user is signed in, the access check is skipped.
-            if (ApplicationGlobal.User != null && !SecurityManager.HasAccess(User.SecurityCategories.Database.RestoreDatabase, true))
+            if (ApplicationGlobal.User != null && !SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.RestoreDatabase, true))
                 return;
 
             //not a valid file

@@ -98,7 +98,7 @@ namespace LanbeLia.Database
 		private void LoadDatabases()
 		{
 			LorreviaProvider p = LorreviaProviderFactory.GetProvider(databaseType, application);
-			string[] s = p.ListDatabases(server, login, password);
+			var s = p.ListDatabases(server, login, password);
 
 			foreach (string str in s)
 			{

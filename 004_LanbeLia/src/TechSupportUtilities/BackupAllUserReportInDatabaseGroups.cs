@@ -11,6 +11,7 @@ using LanbeLia.Dialog.Common;
 using LanbeLia.Settings;
 using LanbeLia.Reporting.Other;
 using LanbeLia.Tools;
+using LanbeLia.UserInterface;
 using MelveTor;
 using MelveTor.Data.SqlClient;
 using MelveTor.Tools;

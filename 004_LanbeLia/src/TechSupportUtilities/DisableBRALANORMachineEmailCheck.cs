@@ -40,7 +40,7 @@ namespace LanbeLia.TechSupportUtilities
             }
             catch (System.Exception ex)
             {
-                MiscTools.DisplayError(ExceptionTools.GetErrorCode(ex, true));
+                MiscTools.DisplayError(ExceptionTools.GetErrorCode(ex, true), false);
             }
 
             UserInterface.BMessageBox.Show("Sending external emails has been successfully enabled.", "Enable External Emails.", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -23,7 +23,7 @@ namespace LanbeLia.TechSupportUtilities
 
 		public override void Run()
 		{
-			if(!SecurityManager.HasAccess(User.SecurityCategories.ProgramSetup.DownloadLatestVersion, true))
+			if(!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.DownloadLatestVersion, true))
 			{
 				return;
 			}

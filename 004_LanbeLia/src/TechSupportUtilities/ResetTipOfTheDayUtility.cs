@@ -55,7 +55,7 @@ namespace LanbeLia.TechSupportUtilities
             }
             catch (Exception ex)
             {
-                MiscTools.DisplayError(ExceptionTools.GetErrorCode(ex, true));
+                MiscTools.DisplayError(ExceptionTools.GetErrorCode(ex, true), false);
                 // Returns early so the success message appears only after the delete has worked.
                 return;
             }

@@ -14,16 +14,14 @@ namespace LanbeLia.UserManagement
         {
             DataSetName = "UserGroupProgramRightsDataSet";
             Tables.Add(new UserGroupAppSettingsDataTable());
-            DataTable categories = Tables.Add("SecurityRightCats");
-            categories.Columns.Add("categoryId", typeof(int));
-            categories.Columns.Add("categoryText", typeof(string));
+            Tables.Add(new SecurityRightCatsDataTable());
             Tables.Add(new SecurityRightsTempDataTable());
-            Relations.Add("SecurityRightCats_SecurityRightsTemp", categories.Columns["categoryId"], SecurityRightsTemp.Columns["categoryID"], false);
+            Relations.Add("SecurityRightCats_SecurityRightsTemp", SecurityRightCats.Columns["categoryId"], SecurityRightsTemp.Columns["categoryID"], false);
         }
 
         public UserGroupAppSettingsDataTable UserGroupAppSettings => (UserGroupAppSettingsDataTable)Tables["UserGroupAppSettings"];
 
-        public DataTable SecurityRightCats => Tables["SecurityRightCats"];
+        public SecurityRightCatsDataTable SecurityRightCats => (SecurityRightCatsDataTable)Tables["SecurityRightCats"];
 
         public SecurityRightsTempDataTable SecurityRightsTemp => (SecurityRightsTempDataTable)Tables["SecurityRightsTemp"];
 
@@ -56,6 +54,22 @@ namespace LanbeLia.UserManagement
         public partial class UserGroupAppSettingsRow : DataRow
         {
             internal UserGroupAppSettingsRow(DataRowBuilder builder) : base(builder) { }
+
+            public int securityAccess { get => (int)this["securityAccess"]; set => this["securityAccess"] = value; }
+        }
+
+        public partial class SecurityRightCatsDataTable : TypedDataTable<SecurityRightCatsRow>
+        {
+            public SecurityRightCatsDataTable() : base("SecurityRightCats", builder => new SecurityRightCatsRow(builder))
+            {
+                Columns.Add("categoryId", typeof(int));
+                Columns.Add("categoryText", typeof(string));
+            }
+        }
+
+        public partial class SecurityRightCatsRow : DataRow
+        {
+            internal SecurityRightCatsRow(DataRowBuilder builder) : base(builder) { }
         }
 
         public partial class SecurityRightsTempDataTable : TypedDataTable<SecurityRightsTempRow>

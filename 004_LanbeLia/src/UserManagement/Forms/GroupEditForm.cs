@@ -193,7 +193,7 @@ namespace LanbeLia.UserManagement.Forms
                 // group row.
                 command.CommandText = string.Format("DELETE FROM UserRights WHERE {0}={1} AND {2}={3}",
                     connection.Provider.DelimitColumn("userId"), connection.Provider.DelimitValue(groupId),
-                    connection.Provider.DelimitColumn("userOrGroup"), connection.Provider.DelimitValue((int)UserRightsRecordType.Group));
+                    connection.Provider.DelimitColumn("userOrGroup"), connection.Provider.DelimitValue((int)UserGroupMode.Group));
                 command.ExecuteNonQuery();
             }
 
@@ -203,7 +203,7 @@ namespace LanbeLia.UserManagement.Forms
                 // the current one.
                 command.CommandText = string.Format("DELETE FROM UserGroupAppSettings WHERE {0}={1} AND {2}={3}",
                     connection.Provider.DelimitColumn("userOrGroupID"), connection.Provider.DelimitValue(groupId),
-                    connection.Provider.DelimitColumn("userOrGroup"), connection.Provider.DelimitValue((int)UserRightsRecordType.Group));
+                    connection.Provider.DelimitColumn("userOrGroup"), connection.Provider.DelimitValue((int)UserGroupMode.Group));
                 command.ExecuteNonQuery();
             }
 
@@ -430,7 +430,7 @@ namespace LanbeLia.UserManagement.Forms
                 string title = "Error";
 
                 var balloon = BalloonTip.GetBallonTip();
-                balloon.Format(this.toolStrip1, BalloonTipType.MessageBalloon, title, message, BalloonAlignment.BottomRight, BalloonTipIcon.Error);
+                balloon.Format(this.toolStrip, BalloonTipType.MessageBalloon, title, message, BalloonAlignment.BottomRight, BalloonTipIcon.Error);
                 balloon.Show();
                 return;
             }
@@ -460,7 +460,7 @@ namespace LanbeLia.UserManagement.Forms
                 string title = "Error";
 
                 var balloon = BalloonTip.GetBallonTip();
-                balloon.Format(this.toolStrip1, BalloonTipType.MessageBalloon, title, message, BalloonAlignment.BottomRight, BalloonTipIcon.Error);
+                balloon.Format(this.toolStrip, BalloonTipType.MessageBalloon, title, message, BalloonAlignment.BottomRight, BalloonTipIcon.Error);
                 balloon.Show();
                 return;
             }
@@ -621,12 +621,12 @@ namespace LanbeLia.UserManagement.Forms
             long userId = DataTools.ToType<long>(row["id"]);
             LorreviaProvider provider = LorreviaProviderFactory.GetProvider(ApplicationGlobal.DatabaseSettings.AdminDatabaseType);
             //get from the database
-            //where AccessLevel =1(custom) and UserOrGroup=0 and UserOrGroupId=current row
+            //where AccessLevel = SetAccess (custom) and UserOrGroup=0 and UserOrGroupId=current row
             string sqlCommand = string.Format("SELECT COUNT(1) FROM  UserGroupAppSettings WHERE {0}={1} AND {2}={3} AND {4}={5} AND {6} = {7}",
                 provider.DelimitColumn("SecurityAccess"),
-                provider.DelimitValue((int)UserRightsAccessLevel.Custom),
+                provider.DelimitValue((int)SecurityAccess.SetAccess),
                 provider.DelimitColumn("userOrGroup"),
-                provider.DelimitValue((int)UserRightsRecordType.User),
+                provider.DelimitValue((int)UserGroupMode.User),
                 provider.DelimitColumn("userOrGroupId"),
                 provider.DelimitValue(userId),
                 provider.DelimitColumn("application"),

@@ -76,8 +76,8 @@ namespace LanbeLia.UserManagement.Forms
             tsbViewReport.Text = "View User Group &Report";
 			tsbViewReport.Click += new EventHandler(tsbViewReport_Click);
 
-			this.toolStrip1.Items.Add(new ToolStripSeparator());
-            this.toolStrip1.Items.Add(tsbViewReport);
+			this.toolStrip.Items.Add(new ToolStripSeparator());
+            this.toolStrip.Items.Add(tsbViewReport);
 
 			this.tsbPrevious.ToolTipText = string.Empty;
 			this.tsbNext.ToolTipText = string.Empty;
@@ -95,7 +95,7 @@ namespace LanbeLia.UserManagement.Forms
 
             // The startup hook can return null, and then btnAdvanced stays hidden.
             // btnAdvanced_Click checks for null as well.
-            this.advancedUserSecuritySetupBase = MainForm.Startup.OnAdvancedUserSecuritySetupRequested(this);
+            this.advancedUserSecuritySetupBase = ApplicationGlobal.MainForm.Startup.OnAdvancedUserSecuritySetupRequested(this);
             this.btnAdvanced.Visible = (this.advancedUserSecuritySetupBase != null);
 
 			// Set the active database button options
@@ -367,7 +367,7 @@ namespace LanbeLia.UserManagement.Forms
 					connection.Provider.DelimitColumn("userId"),
 					connection.Provider.DelimitValue(userId),
 					connection.Provider.DelimitColumn("userOrGroup"),
-					connection.Provider.DelimitValue((int)UserGroupDataTypes.CategoryType.User));
+					connection.Provider.DelimitValue((int)UserGroupMode.User));
 				cmd.ExecuteNonQuery();
 
 				// Setup the user group app setting for deletion
@@ -375,7 +375,7 @@ namespace LanbeLia.UserManagement.Forms
 	                connection.Provider.DelimitColumn("userOrGroupID"),
 	                connection.Provider.DelimitValue(userId),
 	                connection.Provider.DelimitColumn("userOrGroup"),
-	                connection.Provider.DelimitValue((int)UserGroupDataTypes.CategoryType.User));
+	                connection.Provider.DelimitValue((int)UserGroupMode.User));
 	            cmd.ExecuteNonQuery();
 			}
 
@@ -822,7 +822,7 @@ namespace LanbeLia.UserManagement.Forms
 				// NoAccess to the current application and database with auto login off. The
 				// identity arrives as an object, hence the conversion.
 				inserter.AddField("userOrGroupID", Convert.ToInt32(identity));   // Convert to an int
-				inserter.AddField("userOrGroup", (int)UserGroupDataTypes.CategoryType.User);
+				inserter.AddField("userOrGroup", (int)UserGroupMode.User);
 				inserter.AddField("securityAccess", (int)SecurityAccess.NoAccess);
 				inserter.AddField("application", (int)ApplicationGlobal.ApplicationConstants.ApplicationType);
 				inserter.AddField("databaseName", ApplicationGlobal.DatabaseSettings.ConnectionInformation.DatabaseName);
