@@ -67,6 +67,17 @@ namespace MelveTor.SharedDataBaseGroups
         }
 
         /// <summary>
+        /// The names of the loaded groups, in the order they were read.
+        /// </summary>
+        public List<string> GetSharedDBGroupNames()
+        {
+            return _DataSet.SharedDatabaseGroups
+                           .Where(group => group.RowState != DataRowState.Deleted && !group.IssharedDBGroupNameNull())
+                           .Select(group => group.sharedDBGroupName)
+                           .ToList();
+        }
+
+        /// <summary>
         /// The names of the groups whose entry for the application is the named database.
         /// </summary>
         public List<string> GetDatabaseGroupNamesForDatabase(ApplicationType application, string databaseName)
