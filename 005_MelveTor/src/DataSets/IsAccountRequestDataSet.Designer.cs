@@ -87,6 +87,9 @@ namespace MelveTor.Web.DataSets
                 c_setGroupMembershipOnly.DefaultValue = 0;
                 DataColumn c_retrieveUserGroupMembership = Columns.Add("retrieveUserGroupMembership", typeof(int));
                 c_retrieveUserGroupMembership.DefaultValue = 0;
+                Columns.Add("sendRegistrationEmails", typeof(bool)).DefaultValue = true;
+                Columns.Add("alternateEmailForRegistrations", typeof(string)).DefaultValue = string.Empty;
+                Columns.Add("useAlternateEmailForRegistrations", typeof(bool)).DefaultValue = false;
             }
 
             public DataColumn unitIdColumn => Columns["unitId"];
@@ -124,6 +127,9 @@ namespace MelveTor.Web.DataSets
             public int retrieveOnlyUnlinkedUsers { get => (int)this[TypedTable.retrieveOnlyUnlinkedUsersColumn]; set => this[TypedTable.retrieveOnlyUnlinkedUsersColumn] = value; }
             public int setGroupMembershipOnly { get => (int)this[TypedTable.setGroupMembershipOnlyColumn]; set => this[TypedTable.setGroupMembershipOnlyColumn] = value; }
             public int retrieveUserGroupMembership { get => (int)this[TypedTable.retrieveUserGroupMembershipColumn]; set => this[TypedTable.retrieveUserGroupMembershipColumn] = value; }
+            public bool sendRegistrationEmails { get => (bool)this["sendRegistrationEmails"]; set => this["sendRegistrationEmails"] = value; }
+            public string alternateEmailForRegistrations { get => this["alternateEmailForRegistrations"] as string; set => this["alternateEmailForRegistrations"] = value; }
+            public bool useAlternateEmailForRegistrations { get => (bool)this["useAlternateEmailForRegistrations"]; set => this["useAlternateEmailForRegistrations"] = value; }
         }
 
         public partial class IsAccountRequestResultDataTable : TypedDataTable<IsAccountRequestResultRow>

@@ -26,6 +26,12 @@ namespace MelveTor.Tools
         public readonly List<string> MultipleAddresses = new List<string>();
         public readonly List<string> FilesToAttach = new List<string>();
         public EmailDatabaseSettings EmailSettings;
+        /// <summary>
+        /// An SMTP server (with its login) set here is used in place of the settings' server.
+        /// </summary>
+        public string SMTPServerName;
+        public string SMTPUserName;
+        public string SMTPPassword;
 
         private ApplicationDatabaseSettings _AppDBSettings;
         private ProgramLicense _License;
@@ -68,10 +74,26 @@ namespace MelveTor.Tools
         public ErrorCode SendEmailThroughSMTP()
         {
             EmailDatabaseSettings settings = EmailSettings;
+            if (SMTPServerName.HasNonWhiteSpaceValue())
+            {
+                return SendEmailThroughSMTP(SMTPServerName, 25, FromAddress, SenderName, false, SMTPUserName.HasNonWhiteSpaceValue() ? new NetworkCredential(SMTPUserName, SMTPPassword) : null);
+            }
             string server = settings != null ? settings.EmailSMTPServer : _AppDBSettings.EmailSMTPServer;
             int port = settings != null ? settings.EmailSMTPPort : _AppDBSettings.EmailSMTPPort;
             string from = FromAddress.HasNonWhiteSpaceValue() ? FromAddress : (settings != null ? settings.EmailSMTPFromAddress : _AppDBSettings.EmailSMTPFromAddress);
             string name = SenderName.HasNonWhiteSpaceValue() ? SenderName : (settings != null ? settings.EmailSMTPFromName : _AppDBSettings.EmailSMTPFromName);
+            bool enableSsl = settings != null ? settings.EmailSMTPEnableSsl : _AppDBSettings.EmailSMTPEnableSsl;
+            NetworkCredential credentials = null;
+            if (settings != null ? settings.EmailSMTPUseCustomCredentials : _AppDBSettings.EmailSMTPUseCustomCredentials)
+            {
+                credentials = settings != null ? new NetworkCredential(settings.EmailSMTPUserName, settings.EmailSMTPPassword)
+                                               : new NetworkCredential(_AppDBSettings.EmailSMTPUserName, _AppDBSettings.EmailSMTPPassword);
+            }
+            return SendEmailThroughSMTP(server, port, from, name, enableSsl, credentials);
+        }
+
+        private ErrorCode SendEmailThroughSMTP(string server, int port, string from, string name, bool enableSsl, NetworkCredential credentials)
+        {
             try
             {
                 using (var mail = new MailMessage { From = new MailAddress(from, name), Subject = Subject, Body = Body })
@@ -79,11 +101,10 @@ namespace MelveTor.Tools
                 {
                     GetRecipients().ForEach(address => mail.To.Add(address));
                     FilesToAttach.ForEach(file => mail.Attachments.Add(new System.Net.Mail.Attachment(file)));
-                    client.EnableSsl = settings != null ? settings.EmailSMTPEnableSsl : _AppDBSettings.EmailSMTPEnableSsl;
-                    if (settings != null ? settings.EmailSMTPUseCustomCredentials : _AppDBSettings.EmailSMTPUseCustomCredentials)
+                    client.EnableSsl = enableSsl;
+                    if (credentials != null)
                     {
-                        client.Credentials = settings != null ? new NetworkCredential(settings.EmailSMTPUserName, settings.EmailSMTPPassword)
-                                                              : new NetworkCredential(_AppDBSettings.EmailSMTPUserName, _AppDBSettings.EmailSMTPPassword);
+                        client.Credentials = credentials;
                     }
                     client.Send(mail);
                 }

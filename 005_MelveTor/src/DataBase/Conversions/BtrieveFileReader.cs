@@ -12,6 +12,14 @@ namespace MelveTor.DataBase.Conversions
     /// </summary>
     public class BtrieveFileReader : IDisposable
     {
+        /// <summary>
+        /// The Btrieve status codes that callers compare Status and OpenFile with; 0 is a successful call.
+        /// </summary>
+        public enum StatusCodes
+        {
+            Successful = 0
+        }
+
         public string FileAndPath { 
             get { return _FileAndPath; }
             set
