@@ -24,7 +24,7 @@ namespace LanbeLia.Reporting.Controls
 	{
 		#region Class Data members
 
-		DisplayType _DisplayType = DisplayType.StandardReport;
+		DisplayType _DisplayType = DisplayType.Standard;
 		long _ReportProfileDetailId = -1;
         bool firstTimeSet = true;
 
@@ -706,7 +706,7 @@ namespace LanbeLia.Reporting.Controls
             string index = string.Empty;
             string uniqueIndexHash = string.Empty;
 
-            Startup startup = ApplicationGlobal.MainForm.Startup;
+            ApplicationStartup startup = ApplicationGlobal.MainForm.Startup;
             TableViewInformationHelper.GetTableInformationIndexNameAndValue(startup, null, tv.TableViewInformation.TableInformation,
                 tv.TableViewInformation, ref index, ref uniqueIndexHash);            
 
@@ -810,7 +810,7 @@ namespace LanbeLia.Reporting.Controls
                     if (!ApplicationGlobal.ShowHiddenReports && !ShowDisabledReports && !repObj.IsVisible(ApplicationGlobal.UserApplicationSettings))
                         continue;
                 
-                    if (repObj.Origin == ReportOrigin.BuiltIn || !ApplicationGlobal.ApplicationConstants.AllowSeparationOfCustomReports || !ApplicationGlobal.UserApplicationSettings.SeparateCustomReports)
+                    if (repObj.Origin == ReportOrigin.System || !ApplicationGlobal.ApplicationConstants.AllowSeparationOfCustomReports || !ApplicationGlobal.UserApplicationSettings.SeparateCustomReports)
                     {
                         builtInReportDictionary[repObj.Name] = repObj;
                         builtInReportNames.Add(repObj.Name);

@@ -477,7 +477,7 @@ namespace LanbeLia.Reporting.Forms
             if (!OnlyGetDestination)
             {
                 // Here we call to run the report 
-                ReportErrorCode = ApplicationGlobal.ReportManager.RunReport(reportView, allowClose: true,
+                ReportErrorCode = ApplicationGlobal.ReportManager.RunReport(reportView, showProgress: true,
                     ignoreSecurity: IgnoreSecurity);
             }
 

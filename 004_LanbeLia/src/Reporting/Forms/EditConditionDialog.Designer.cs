@@ -190,7 +190,7 @@ namespace LanbeLia.Reporting.Forms
             this.btnLookup.ForeColor = System.Drawing.Color.Black;
             this.btnLookup.ForeColorOverride = System.Drawing.SystemColors.ControlText;
             this.btnLookup.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.btnLookup.InvalidLookupAction = LanbeLia.Controls.Common.InvalidLookupAction.PromptLookup;
+            this.btnLookup.InvalidLookupAction = LanbeLia.InvalidLookupAction.PromptLookup;
             this.btnLookup.Location = new System.Drawing.Point(220, 0);
             this.btnLookup.Name = "btnLookup";
             this.btnLookup.ReadOnly = false;
@@ -478,7 +478,7 @@ namespace LanbeLia.Reporting.Forms
             this.btnLookup2.ForeColor = System.Drawing.Color.Black;
             this.btnLookup2.ForeColorOverride = System.Drawing.SystemColors.ControlText;
             this.btnLookup2.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.btnLookup2.InvalidLookupAction = LanbeLia.Controls.Common.InvalidLookupAction.PromptLookup;
+            this.btnLookup2.InvalidLookupAction = LanbeLia.InvalidLookupAction.PromptLookup;
             this.btnLookup2.Location = new System.Drawing.Point(220, 0);
             this.btnLookup2.Name = "btnLookup2";
             this.btnLookup2.ReadOnly = false;
@@ -568,7 +568,7 @@ namespace LanbeLia.Reporting.Forms
             this.comboDataTables.BGLNumber.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(232)))), ((int)(((byte)(232)))), ((int)(((byte)(232)))));
             this.comboDataTables.BGLNumber.Dock = System.Windows.Forms.DockStyle.Fill;
             this.comboDataTables.BGLNumber.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.comboDataTables.BGLNumber.InvalidLookupAction = LanbeLia.Controls.Common.InvalidLookupAction.StrictPromptLookup;
+            this.comboDataTables.BGLNumber.InvalidLookupAction = LanbeLia.InvalidLookupAction.StrictPromptLookup;
             this.comboDataTables.BGLNumber.Location = new System.Drawing.Point(0, 0);
             this.comboDataTables.BGLNumber.MinimumSize = new System.Drawing.Size(50, 21);
             this.comboDataTables.BGLNumber.Name = "GLNumber";

@@ -866,7 +866,7 @@ namespace LanbeLia.Reporting.Forms
                     if (lookupInfo.Distinct == true)
                     {
                         //Get Provider so delimiters work with other SQL than just MS SQL Server
-                        LorreviaProvider provider = LorreviaProviderFactory.GetProvider();
+                        LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider();
                         
                         //Cannot use pre-defined search methods.  Need to use custom select with distinct.
                         btnLookup.UseCustomDataTable = btnLookup2.UseCustomDataTable = true;
@@ -1163,7 +1163,7 @@ namespace LanbeLia.Reporting.Forms
             if (GetFieldDataType() != typeof (DateTime))
                 return valueString;
 
-            if (currentCondition.FilterConditionDateModifierBeforeAfter != FilterConditionDateModifierBeforeAfter.NoModifier)
+            if (currentCondition.FilterConditionDateModifierBeforeAfter != FilterConditionDateModifierBeforeAfter.Exactly)
             {
                 string positiveOrNegative = currentCondition.FilterConditionDateModifierBeforeAfter == FilterConditionDateModifierBeforeAfter.After ? "+" : "-";
                 return string.Format(@"{0} {1} <{2} {3}>", valueString, positiveOrNegative, currentCondition.FilterConditionDateModifierNumber, currentCondition.FilterConditionDateModifierType);        
@@ -1623,7 +1623,7 @@ namespace LanbeLia.Reporting.Forms
             bOkToClose = true;
             try
             {
-                currentCondition.Save();
+                currentCondition.Save(null, null);
             }
             catch (Exception ex)
             {

@@ -51,7 +51,7 @@ namespace LanbeLia.Reporting.Forms
             {
                 // Reports whose Origin is FromBRALANOR are never listed, so they cannot be
                 // exported from here.
-                if (row.Origin != MelveTor.Reporting.ReportOrigin.FromBRALANOR)
+                if (row.Origin != MelveTor.Reporting.ReportOrigin.System)
                 {
                     this.eTable.Rows.Add(new object[] { row.Name });
                 }

@@ -65,7 +65,7 @@ namespace LanbeLia.Reporting.Forms
 		{
 			get
 			{
-				return System.IO.Path.Combine(this.OldProgramLocation, ApplicationConstants.ReportConversionDictFile);
+				return System.IO.Path.Combine(this.OldProgramLocation, ApplicationGlobal.ApplicationConstants.ReportConversionDictFile);
 			}
 		}
 
@@ -221,10 +221,10 @@ namespace LanbeLia.Reporting.Forms
             this.reportCategoryFilter = reportCategoryFilter;
             this.Text = titleText;
             this.tbFileName.EditControl.Text = initialFile;
-            string applicationName = ApplicationConstants.ApplicationName;
-            if (!string.IsNullOrEmpty(ApplicationConstants.PervasiveApplicationName))
+            string applicationName = ApplicationGlobal.ApplicationConstants.ApplicationName;
+            if (!string.IsNullOrEmpty(ApplicationGlobal.ApplicationConstants.PervasiveApplicationName))
             {
-                applicationName = ApplicationConstants.PervasiveApplicationName;
+                applicationName = ApplicationGlobal.ApplicationConstants.PervasiveApplicationName;
             }
             this.lbOldProgramLocation.Text =
                 "Old " + applicationName + " Program folder";
@@ -288,7 +288,7 @@ namespace LanbeLia.Reporting.Forms
 
 			if (!File.Exists(miscINIFile))
 			{
-				if (File.Exists(System.IO.Path.Combine(this.OldProgramLocation, ApplicationConstants.ReportConversionReportDatFile)))
+				if (File.Exists(System.IO.Path.Combine(this.OldProgramLocation, ApplicationGlobal.ApplicationConstants.ReportConversionReportDatFile)))
 				{
 					reportDatFileFolder = this.OldProgramLocation;
 				}
@@ -317,7 +317,7 @@ namespace LanbeLia.Reporting.Forms
 			if (!string.IsNullOrEmpty(reportDatFileFolder))
 			{
 				this._OldReportDatFile = System.IO.Path.Combine(
-					reportDatFileFolder, ApplicationConstants.ReportConversionReportDatFile);
+					reportDatFileFolder, ApplicationGlobal.ApplicationConstants.ReportConversionReportDatFile);
 			}
 			else
 			{
@@ -386,7 +386,7 @@ namespace LanbeLia.Reporting.Forms
                         // Records of type 1, or records naming the old direct report file in any
                         // case, are never listed.
                         if ((reportType == 1)
-                            || (reportFilename.ToLower() == ApplicationConstants.ReportConversionOldDirectReportFilename.ToLower()))//Procedure module
+                            || (reportFilename.ToLower() == ApplicationGlobal.ApplicationConstants.ReportConversionOldDirectReportFilename.ToLower()))//Procedure module
 						{
 							record = usersdatReader.ReadRecord(ReportManager.ReportTypeStructureType);
 						}
@@ -409,7 +409,7 @@ namespace LanbeLia.Reporting.Forms
 							}
 							record = usersdatReader.ReadRecord(ReportManager.ReportTypeStructureType);
 						}
-						else if ((reportCategoryFilter == -1 && !ApplicationConstants.ReportConversionValidImportCategories.Contains((int)reportCategory))
+						else if ((reportCategoryFilter == -1 && !ApplicationGlobal.ApplicationConstants.ReportConversionValidImportCategories.Contains((int)reportCategory))
 							|| (reportCategoryFilter != -1 && reportCategory != (int)reportCategoryFilter))
 						{
 							record = usersdatReader.ReadRecord(ReportManager.ReportTypeStructureType);
@@ -506,7 +506,7 @@ namespace LanbeLia.Reporting.Forms
 					LanbeLia.Settings.ApplicationGlobal.ReportManager.GetBaseReportForCategory(
 										LanbeLia.Settings.ApplicationGlobal.ApplicationConstants.ReportConversionReportDatFile,
 										LanbeLia.Settings.ApplicationGlobal.ApplicationConstants.ReportConversionDictFile,
-                                        ApplicationConstants.ReportConverterType,
+                                        ApplicationGlobal.ApplicationConstants.ReportConverterType,
                                         listReportCategories[fileNameOld],
 										reportNameOld,
 										out reportOld);
@@ -597,7 +597,7 @@ namespace LanbeLia.Reporting.Forms
                             sampleLocation = @"C:\" + ApplicationTypeStrings.GetAbbreviationString(appType);
 						}
                         catch { continue; }
-                        string result = System.IO.Path.Combine(sampleLocation, ApplicationConstants.ReportConversionDictFile);
+                        string result = System.IO.Path.Combine(sampleLocation, ApplicationGlobal.ApplicationConstants.ReportConversionDictFile);
                         if (File.Exists(result))
 						{
                             bizfpcConversionFile = result;
@@ -608,7 +608,7 @@ namespace LanbeLia.Reporting.Forms
                             sampleLocation = @"C:\eq" + ApplicationTypeStrings.GetAbbreviationString(appType);
 						}
                         catch { continue; }
-                        result = System.IO.Path.Combine(sampleLocation, ApplicationConstants.ReportConversionDictFile);
+                        result = System.IO.Path.Combine(sampleLocation, ApplicationGlobal.ApplicationConstants.ReportConversionDictFile);
 						if (File.Exists(result))
 						{
                             bizfpcConversionFile = result;
@@ -619,7 +619,7 @@ namespace LanbeLia.Reporting.Forms
                             sampleLocation = @"C:\eq" + ApplicationTypeStrings.GetAbbreviationString(appType) + "w";
 						}
                         catch { continue; }
-                        result = System.IO.Path.Combine(sampleLocation, ApplicationConstants.ReportConversionDictFile);
+                        result = System.IO.Path.Combine(sampleLocation, ApplicationGlobal.ApplicationConstants.ReportConversionDictFile);
 						if (File.Exists(result))
 						{
                             bizfpcConversionFile = result;
@@ -629,7 +629,7 @@ namespace LanbeLia.Reporting.Forms
 				}
 				if (!File.Exists(bizfpcConversionFile))
 				{
-                    string result = System.IO.Path.Combine(@"C:\eqspeclw", ApplicationConstants.ReportConversionDictFile);
+                    string result = System.IO.Path.Combine(@"C:\eqspeclw", ApplicationGlobal.ApplicationConstants.ReportConversionDictFile);
                     if (File.Exists(result))
 					{
                         bizfpcConversionFile = result;
@@ -640,9 +640,9 @@ namespace LanbeLia.Reporting.Forms
 				{					
 					System.Windows.Forms.DialogResult mbResult = UserInterface.BMessageBox.Show(
 						"Unable to find the file '"
-						+ ApplicationConstants.ReportConversionDictFile
+						+ ApplicationGlobal.ApplicationConstants.ReportConversionDictFile
 						+ "' in the specified folder.  Would you like to specify it's location manually?",
-						"Cannot Find " + ApplicationConstants.ReportConversionDictFile,
+						"Cannot Find " + ApplicationGlobal.ApplicationConstants.ReportConversionDictFile,
                         System.Windows.Forms.MessageBoxButtons.YesNo,
                         System.Windows.Forms.MessageBoxIcon.Question);
 					
@@ -662,8 +662,8 @@ namespace LanbeLia.Reporting.Forms
 						dialog.DefaultExt = "dat";
 						dialog.Filter = "Reports DAT File (" +
 							LanbeLia.Settings.ApplicationGlobal.ApplicationConstants.ReportConversionDictFile + ")|" + 
-                            ApplicationConstants.ReportConversionDictFile;
-						dialog.FileName = ApplicationConstants.ReportConversionDictFile;
+                            ApplicationGlobal.ApplicationConstants.ReportConversionDictFile;
+						dialog.FileName = ApplicationGlobal.ApplicationConstants.ReportConversionDictFile;
 
 						DialogResult result = dialog.ShowDialog();
 
@@ -695,7 +695,7 @@ namespace LanbeLia.Reporting.Forms
 				string miscINIFile = this.OldProgramLocation + "misc.ini";
 				if (!File.Exists(miscINIFile))
 				{
-                    if (File.Exists(System.IO.Path.Combine(this.OldProgramLocation, ApplicationConstants.ReportConversionReportDatFile)))
+                    if (File.Exists(System.IO.Path.Combine(this.OldProgramLocation, ApplicationGlobal.ApplicationConstants.ReportConversionReportDatFile)))
 					{
 						reportDatFileFolder = this.OldProgramLocation;
 					}
@@ -723,7 +723,7 @@ namespace LanbeLia.Reporting.Forms
 				{
                     // Plain concatenation needs a folder ending in a backslash;
                     // GetReportDatFileFolder and the OldProgramLocation getter both supply one.
-                    this._OldReportDatFile = reportDatFileFolder + ApplicationConstants.ReportConversionReportDatFile;
+                    this._OldReportDatFile = reportDatFileFolder + ApplicationGlobal.ApplicationConstants.ReportConversionReportDatFile;
 				}
 				else
 				{
@@ -814,7 +814,7 @@ namespace LanbeLia.Reporting.Forms
 
 			if (!File.Exists(miscINIFile))
 			{				
-                if (File.Exists(System.IO.Path.Combine(oldProgramLocation, ApplicationConstants.ReportConversionReportDatFile)))
+                if (File.Exists(System.IO.Path.Combine(oldProgramLocation, ApplicationGlobal.ApplicationConstants.ReportConversionReportDatFile)))
 				{
 					return oldProgramLocation;
 				}	
@@ -870,13 +870,13 @@ namespace LanbeLia.Reporting.Forms
 				}
 
 				if ((netCommonValue.ToLower() != "none")
-                    && (File.Exists(netCommonValue + ApplicationConstants.ReportConversionReportDatFile)))
+                    && (File.Exists(netCommonValue + ApplicationGlobal.ApplicationConstants.ReportConversionReportDatFile)))
 				{
 					reportDatFileFolder = netCommonValue;
 				}
 			}
 			if (string.IsNullOrEmpty(reportDatFileFolder)
-                && (File.Exists(System.IO.Path.Combine(oldProgramLocation, ApplicationConstants.ReportConversionReportDatFile))))
+                && (File.Exists(System.IO.Path.Combine(oldProgramLocation, ApplicationGlobal.ApplicationConstants.ReportConversionReportDatFile))))
 			{
 				reportDatFileFolder = oldProgramLocation;
 			}
@@ -904,7 +904,7 @@ namespace LanbeLia.Reporting.Forms
 		private bool GetUserSpecifiedReportDatFile()
 		{			
 			System.Windows.Forms.DialogResult mbResult = UserInterface.BMessageBox.Show(
-				"Unable to locate the file '" + ApplicationConstants.ReportConversionReportDatFile + "'.  Would you like to specify the location of this file yourself?",
+				"Unable to locate the file '" + ApplicationGlobal.ApplicationConstants.ReportConversionReportDatFile + "'.  Would you like to specify the location of this file yourself?",
 				"Cannot Find File",
                 System.Windows.Forms.MessageBoxButtons.YesNo,
                 System.Windows.Forms.MessageBoxIcon.Question);
@@ -912,7 +912,7 @@ namespace LanbeLia.Reporting.Forms
 			if (mbResult == System.Windows.Forms.DialogResult.No)
 			{
                 UserInterface.BMessageBox.Show(
-                    "Unable to continue with import.  Could not find file '" + ApplicationConstants.ReportConversionReportDatFile + "'.",
+                    "Unable to continue with import.  Could not find file '" + ApplicationGlobal.ApplicationConstants.ReportConversionReportDatFile + "'.",
                     "Error Importing FPC File",
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
@@ -930,16 +930,16 @@ namespace LanbeLia.Reporting.Forms
 					dialog.CheckFileExists = true;
 					dialog.DefaultExt = "dat";
 					dialog.Filter = "Reports DAT File (*.dat)|*.dat";
-                    dialog.FileName = ApplicationConstants.ReportConversionReportDatFile;
+                    dialog.FileName = ApplicationGlobal.ApplicationConstants.ReportConversionReportDatFile;
 
                     result = dialog.ShowDialog();
                     if (result == DialogResult.OK)
                     {
                         if ((File.Exists(dialog.FileName) && (new FileInfo(dialog.FileName).Length <= 0))
-                            || (System.IO.Path.GetFileName(dialog.FileName) != ApplicationConstants.ReportConversionReportDatFile))
+                            || (System.IO.Path.GetFileName(dialog.FileName) != ApplicationGlobal.ApplicationConstants.ReportConversionReportDatFile))
                         {
                             UserInterface.BMessageBox.Show(
-                                "You have specified an invalid file.  Please select the file '" + ApplicationConstants.ReportConversionReportDatFile + "'.",
+                                "You have specified an invalid file.  Please select the file '" + ApplicationGlobal.ApplicationConstants.ReportConversionReportDatFile + "'.",
                                 "Error",
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Error);
@@ -948,7 +948,7 @@ namespace LanbeLia.Reporting.Forms
                         if (string.IsNullOrEmpty(dialog.FileName))
                         {
                             UserInterface.BMessageBox.Show(
-                                "You did not specify the location of '" + ApplicationConstants.ReportConversionReportDatFile + "'.  Please find the file.",
+                                "You did not specify the location of '" + ApplicationGlobal.ApplicationConstants.ReportConversionReportDatFile + "'.  Please find the file.",
                                 "Error",
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Error);
@@ -962,7 +962,7 @@ namespace LanbeLia.Reporting.Forms
 
 					UserInterface.BMessageBox.Show(
 						"Unable to continue with import.  Could not find file '"
-						+ ApplicationConstants.ReportConversionReportDatFile + "'.",
+						+ ApplicationGlobal.ApplicationConstants.ReportConversionReportDatFile + "'.",
 						"Error Importing FPC File",
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Error);

@@ -120,7 +120,7 @@ namespace LanbeLia.Reporting.Forms
             ReportOptionsControl.RefreshReportPreview += ReportOptionsControl_RefreshReportPreview;
             ReportOptionsControl.InitializeFields(defaultCategoryName);
 
-            ckUseReportPreview.Checked = UserDatabaseSettings.ShowReportSamples;
+            ckUseReportPreview.Checked = ApplicationGlobal.UserDatabaseSettings.ShowReportSamples;
             ckUseReportPreview.CheckedChanged += ckUseReportPreview_CheckedChanged;
 
             tsbBackupAllUserReports.Click += tsbBackupAllUserReports_Click;
@@ -149,7 +149,7 @@ namespace LanbeLia.Reporting.Forms
             // lands after the library item inserted at +1.
             tsbTools.DropDownItems.Insert(tsbTools.DropDownItems.IndexOf(tsbExport) + 1, item);
 
-            if (User.EnterpriseAdministrator || User.SecurityAccess[ApplicationConstants.ApplicationType] == SecurityAccess.Administrator)
+            if (ApplicationGlobal.User.EnterpriseAdministrator || ApplicationGlobal.User.SecurityAccess[ApplicationConstants.ApplicationType] == SecurityAccess.Administrator)
             {
                 item = new ToolStripMenuItem("Lock User Reports from Editing...", null, ManageLockedReports_Click);
                 tsbTools.DropDownItems.Insert(tsbTools.DropDownItems.IndexOf(tsbExport) + 2, item);
@@ -158,7 +158,7 @@ namespace LanbeLia.Reporting.Forms
             item = new ToolStripMenuItem("Send Report Options To BRADETEC", null, SendReportOptionsToBRALANOR_Click);
             tsbTools.DropDownItems.Add(item);
 
-            if (License != null && (License.LicenseType == LicenseType.SqlCombinedSuite || License.LicenseType == LicenseType.InternalSuiteDemo))
+            if (ApplicationGlobal.License != null && (ApplicationGlobal.License.LicenseType == LicenseType.SqlCombinedSuite || ApplicationGlobal.License.LicenseType == LicenseType.InternalSuiteDemo))
             {
                 AddReportImportExportItems();
 
@@ -228,10 +228,10 @@ namespace LanbeLia.Reporting.Forms
                 var remoteFileName = fileName;
                 var remotePath = ApplicationConstants.RemoteFTPPath + "/ReportOptions";
 
-                IxroZa ftpClient = new IxroZa("ftp://ftp.support.example", FtpTools.DefaultN(License), FtpTools.DefaultP(License), 21, false);
-                ftpClient.UseWin32 = AdministrationSettings.UseWin32FTP;
-                ftpClient.UsePassive = AdministrationSettings.UsePassiveFTP;
-                ftpClient.BypassProxy = AdministrationSettings.BypassProxyFTP;
+                IxroZa ftpClient = new IxroZa("ftp://ftp.support.example", FtpTools.DefaultN(ApplicationGlobal.License), FtpTools.DefaultP(ApplicationGlobal.License), 21, false);
+                ftpClient.UseWin32 = ApplicationGlobal.AdministrationSettings.UseWin32FTP;
+                ftpClient.UsePassive = ApplicationGlobal.AdministrationSettings.UsePassiveFTP;
+                ftpClient.BypassProxy = ApplicationGlobal.AdministrationSettings.BypassProxyFTP;
                 ftpClient.RemotePath = remotePath;
 
                 // The parent folders are created one level at a time before the upload, from the
@@ -267,7 +267,7 @@ namespace LanbeLia.Reporting.Forms
         {
             string categoryName = this.ReportOptionsControl.ActiveReportView == null ? string.Empty : this.ReportOptionsControl.ActiveReportView.ReportCategory;
 
-            using (ManageLockedUserReportsForm form = new ManageLockedUserReportsForm(ReportManager, AdministrationSettings, categoryName))
+            using (ManageLockedUserReportsForm form = new ManageLockedUserReportsForm(ReportManager, ApplicationGlobal.AdministrationSettings, categoryName))
             {
                 if (form.ShowDialog() == DialogResult.OK)
                 {
@@ -330,7 +330,7 @@ namespace LanbeLia.Reporting.Forms
             // Support addresses are filled in as the default only for combined-suite licenses on
             // the listed applications. The user can still edit or clear them, and a blank entry
             // cancels the send.
-            if (License != null && License.LicenseType == LicenseType.SqlCombinedSuite)
+            if (ApplicationGlobal.License != null && ApplicationGlobal.License.LicenseType == LicenseType.SqlCombinedSuite)
             {
                 if (ApplicationConstants.ApplicationType == ApplicationType.PayrollV4
                     || ApplicationConstants.ApplicationType == ApplicationType.HumanResourcesV4
@@ -691,7 +691,7 @@ namespace LanbeLia.Reporting.Forms
                 ckUseReportPreview.Visible = false;
                 ckUseReportPreview.Enabled = false;
 
-                UserDatabaseSettings.ShowReportSamples = false;
+                ApplicationGlobal.UserDatabaseSettings.ShowReportSamples = false;
             }
 
             ShowHideSampleWindow();
@@ -721,12 +721,12 @@ namespace LanbeLia.Reporting.Forms
             // is the normal size. The maximized flag is saved in every case.
             if (WindowState != FormWindowState.Maximized)
             {
-                WindowsUserSettings.ReportWindowPosX = Location.X;
-                WindowsUserSettings.ReportWindowPosY = Location.Y;
-                WindowsUserSettings.ReportWindowPosWidth = this.Width;
-                WindowsUserSettings.ReportWindowPosHeight = this.Height;
+                ApplicationGlobal.WindowsUserSettings.ReportWindowPosX = Location.X;
+                ApplicationGlobal.WindowsUserSettings.ReportWindowPosY = Location.Y;
+                ApplicationGlobal.WindowsUserSettings.ReportWindowPosWidth = this.Width;
+                ApplicationGlobal.WindowsUserSettings.ReportWindowPosHeight = this.Height;
             }
-            WindowsUserSettings.ReportWindowPosMaximized = (WindowState == FormWindowState.Maximized);
+            ApplicationGlobal.WindowsUserSettings.ReportWindowPosMaximized = (WindowState == FormWindowState.Maximized);
         }
 
         #endregion // Overrides
@@ -743,10 +743,10 @@ namespace LanbeLia.Reporting.Forms
 
         private void LoadSettings()
         {
-            if (AdministrationSettings == null)
+            if (ApplicationGlobal.AdministrationSettings == null)
             { return; }
 
-            BaseSettingsManager.Load(AdministrationSettings);
+            BaseSettingsManager.Load(ApplicationGlobal.AdministrationSettings);
         }
 
         private void ShowHideSampleWindow()
@@ -815,7 +815,7 @@ namespace LanbeLia.Reporting.Forms
 
         private void RunSelectedReport()
         {
-            if (!SecurityManager.HasAccess(SecurityCategories.Reporting.PrintReports, true))
+            if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Reporting.PrintReports, true))
                 return;
 
             // The finally block below always resets this flag, even on the early returns that
@@ -844,7 +844,7 @@ namespace LanbeLia.Reporting.Forms
                     }
                 }
 
-                if (UserApplicationSettings.DisplayExtraReportOptionsPrompt)
+                if (ApplicationGlobal.UserApplicationSettings.DisplayExtraReportOptionsPrompt)
                 {
                     if (!ReportOptionsControl.OnShowOptionsDialog(true))
                     {
@@ -928,7 +928,7 @@ namespace LanbeLia.Reporting.Forms
 
         private void ImportFPCFile()
         {
-            if (!SecurityManager.HasAccess(SecurityCategories.Reporting.ImportFPCReports, true))
+            if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Reporting.ImportFPCReports, true))
                 return;
 
             if (ApplicationConstants.ReportConverterType == null
@@ -971,8 +971,8 @@ namespace LanbeLia.Reporting.Forms
                         string importedReportCategory;
                         ErrorCode errCd = ReportManager.ImportFPCReport(
                             file,
-                            ApplicationSettings.ReportConversionDictFile,
-                            ApplicationSettings.ReportConversionReportDatFile,
+                            ApplicationGlobal.ApplicationSettings.ReportConversionDictFile,
+                            ApplicationGlobal.ApplicationSettings.ReportConversionReportDatFile,
                             ApplicationConstants.ReportConverterType,
                             out importedReportName, out importedReportCategory);
 
@@ -1094,7 +1094,7 @@ namespace LanbeLia.Reporting.Forms
                     // "_Reports" as the table, which is what tsbAudit_Click queries.
                     auditRecord.ReferenceId = (int)ApplicationConstants.ApplicationType;
                     auditRecord.ReferenceTable = "_Reports";
-                    auditRecord.UserName = User.Username;
+                    auditRecord.UserName = ApplicationGlobal.User.Username;
 
                     for (int i = 0; i < reportsInserted.Count; i++)
                     {
@@ -1181,7 +1181,7 @@ namespace LanbeLia.Reporting.Forms
 
         private void ImportReport()
         {
-            if (!SecurityManager.HasAccess(SecurityCategories.Reporting.ImportZipReports, true))
+            if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Reporting.ImportZipReports, true))
                 return;
 
             using (GetFile form = new GetFile("Select Report Zip To Import", string.Empty))
@@ -1221,7 +1221,7 @@ namespace LanbeLia.Reporting.Forms
 
             auditRecord.ReferenceId = (int)ApplicationConstants.ApplicationType;
             auditRecord.ReferenceTable = "_Reports";
-            auditRecord.UserName = User.Username;
+            auditRecord.UserName = ApplicationGlobal.User.Username;
 
             auditRecord.ReferenceFieldLabel1 = "Category";
             auditRecord.ReferenceField1 = reportCategory;
@@ -1233,7 +1233,7 @@ namespace LanbeLia.Reporting.Forms
 
         private void ExportReport()
         {
-            if (!SecurityManager.HasAccess(SecurityCategories.Reporting.ExportReports, true))
+            if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Reporting.ExportReports, true))
                 return;
             if (ReportOptionsControl.ActiveReportView == null)
             {
@@ -1262,7 +1262,7 @@ namespace LanbeLia.Reporting.Forms
         /// </summary>
         private void RepositionWindow()
         {
-            if (WindowsUserSettings.ReportWindowPosWidth > 0 && WindowsUserSettings.ReportWindowPosHeight > 0)
+            if (ApplicationGlobal.WindowsUserSettings.ReportWindowPosWidth > 0 && ApplicationGlobal.WindowsUserSettings.ReportWindowPosHeight > 0)
             {
                 var maxWidth = 0;
                 var maxHeight = 0;
@@ -1273,43 +1273,43 @@ namespace LanbeLia.Reporting.Forms
                     maxHeight = Math.Max(maxHeight, screen.Bounds.Height);
                 }
 
-                WindowsUserSettings.ReportWindowPosWidth = Math.Min(WindowsUserSettings.ReportWindowPosWidth, maxWidth);
+                ApplicationGlobal.WindowsUserSettings.ReportWindowPosWidth = Math.Min(ApplicationGlobal.WindowsUserSettings.ReportWindowPosWidth, maxWidth);
 
                 if (ckUseReportPreview.Checked)
                 {
                     // With the preview shown, the height is kept at least 585, which is the
                     // minimum ShowHideSampleWindow uses.
-                    WindowsUserSettings.ReportWindowPosHeight = Math.Max(585, Math.Min(WindowsUserSettings.ReportWindowPosHeight, maxHeight));
+                    ApplicationGlobal.WindowsUserSettings.ReportWindowPosHeight = Math.Max(585, Math.Min(ApplicationGlobal.WindowsUserSettings.ReportWindowPosHeight, maxHeight));
                 }
                 else
                 {
-                    WindowsUserSettings.ReportWindowPosHeight = Math.Min(WindowsUserSettings.ReportWindowPosHeight, maxHeight);
+                    ApplicationGlobal.WindowsUserSettings.ReportWindowPosHeight = Math.Min(ApplicationGlobal.WindowsUserSettings.ReportWindowPosHeight, maxHeight);
                 }
 
-                WindowsUserSettings.ReportWindowPosX = Math.Min(WindowsUserSettings.ReportWindowPosX, maxWidth - WindowsUserSettings.ReportWindowPosWidth);
-                WindowsUserSettings.ReportWindowPosY = Math.Min(WindowsUserSettings.ReportWindowPosY, maxHeight - WindowsUserSettings.ReportWindowPosHeight);
+                ApplicationGlobal.WindowsUserSettings.ReportWindowPosX = Math.Min(ApplicationGlobal.WindowsUserSettings.ReportWindowPosX, maxWidth - ApplicationGlobal.WindowsUserSettings.ReportWindowPosWidth);
+                ApplicationGlobal.WindowsUserSettings.ReportWindowPosY = Math.Min(ApplicationGlobal.WindowsUserSettings.ReportWindowPosY, maxHeight - ApplicationGlobal.WindowsUserSettings.ReportWindowPosHeight);
 
                 StartPosition = FormStartPosition.Manual;
-                Location = new Point(WindowsUserSettings.ReportWindowPosX, WindowsUserSettings.ReportWindowPosY);
+                Location = new Point(ApplicationGlobal.WindowsUserSettings.ReportWindowPosX, ApplicationGlobal.WindowsUserSettings.ReportWindowPosY);
 
-                Width = WindowsUserSettings.ReportWindowPosWidth;
-                Height = WindowsUserSettings.ReportWindowPosHeight;
+                Width = ApplicationGlobal.WindowsUserSettings.ReportWindowPosWidth;
+                Height = ApplicationGlobal.WindowsUserSettings.ReportWindowPosHeight;
             }
             else
             {
                 // With no saved size, the window opens maximized and centred on its parent.
-                WindowsUserSettings.ReportWindowPosMaximized = true;
+                ApplicationGlobal.WindowsUserSettings.ReportWindowPosMaximized = true;
                 StartPosition = FormStartPosition.CenterParent;
             }
 
             // The saved maximized flag is applied last, so a maximized window keeps the normal
             // bounds set above for when it is restored.
-            WindowState = (WindowsUserSettings.ReportWindowPosMaximized ? FormWindowState.Maximized : FormWindowState.Normal);
+            WindowState = (ApplicationGlobal.WindowsUserSettings.ReportWindowPosMaximized ? FormWindowState.Maximized : FormWindowState.Normal);
         }
 
         private void AddUserReport()
         {
-            if (!SecurityManager.HasAccess(SecurityCategories.Reporting.AddReports, true))
+            if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Reporting.AddReports, true))
                 return;
 
             if (ReportOptionsControl.ActiveReportView == null)
@@ -1490,7 +1490,7 @@ namespace LanbeLia.Reporting.Forms
 
         private void EditCurrentReport()
         {
-            if (!SecurityManager.HasAccess(SecurityCategories.Reporting.EditReports, true))
+            if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Reporting.EditReports, true))
                 return;
             if (ReportOptionsControl.ActiveReportView == null)
             {
@@ -1507,7 +1507,7 @@ namespace LanbeLia.Reporting.Forms
 
             // A locked report can still be edited by enterprise administrators and application
             // administrators.
-            if (ReportOptionsControl.ActiveReportView.ReportObject.IsLocked(AdministrationSettings) && !User.EnterpriseAdministrator && User.SecurityAccess[ApplicationConstants.ApplicationType] != SecurityAccess.Administrator)
+            if (ReportOptionsControl.ActiveReportView.ReportObject.IsLocked(ApplicationGlobal.AdministrationSettings) && !ApplicationGlobal.User.EnterpriseAdministrator && ApplicationGlobal.User.SecurityAccess[ApplicationConstants.ApplicationType] != SecurityAccess.Administrator)
             {
                 string message = "This report has been locked from editing by an administrator.";
                 string caption = "Information";
@@ -1531,7 +1531,7 @@ namespace LanbeLia.Reporting.Forms
                 }
                 else
                 {
-                    if (License == null || License.IsInternal() == false)
+                    if (ApplicationGlobal.License == null || ApplicationGlobal.License.IsInternal() == false)
                     {
                         string message = "You cannot edit system reports.";
                         string caption = "Information";
@@ -1571,7 +1571,7 @@ namespace LanbeLia.Reporting.Forms
             }
             catch (Exception ex)
             {
-                errorCode = new ErrorCode(false, "Editing the user report failed with the following error: " + ExceptionTools.GetExceptionDetailsString(ex, License));
+                errorCode = new ErrorCode(false, "Editing the user report failed with the following error: " + ExceptionTools.GetExceptionDetailsString(ex, ApplicationGlobal.License));
             }
 
             if (errorCode.Success)
@@ -1589,7 +1589,7 @@ namespace LanbeLia.Reporting.Forms
 
         private void DeleteCurrentReport()
         {
-            if (!SecurityManager.HasAccess(SecurityCategories.Reporting.RemoveReports, true))
+            if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Reporting.RemoveReports, true))
                 return;
             if (ReportOptionsControl.ActiveReportView == null)
             {
@@ -1658,7 +1658,7 @@ namespace LanbeLia.Reporting.Forms
 
         private void RenameCurrentReport()
         {
-            if (!SecurityManager.HasAccess(SecurityCategories.Reporting.RenameReports, true))
+            if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Reporting.RenameReports, true))
                 return;
             if (ReportOptionsControl.ActiveReportView == null)
             {
@@ -2058,7 +2058,7 @@ namespace LanbeLia.Reporting.Forms
                 {
                     rv.Dispose();
                     rv = null;
-                    if (WindowsUserSettings != null && WindowsUserSettings.UseMemoryFlush)
+                    if (ApplicationGlobal.WindowsUserSettings != null && ApplicationGlobal.WindowsUserSettings.UseMemoryFlush)
                         MemoryManagement.FlushMemory();
                 }
             }
@@ -2087,7 +2087,7 @@ namespace LanbeLia.Reporting.Forms
         // new methods for advanced windows group
         private void tsbRestoreAllUserReports_Click(object sender, EventArgs e)
         {
-            if (!SecurityManager.HasAccess(SecurityCategories.Reporting.RestoreUserReports, true))
+            if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Reporting.RestoreUserReports, true))
                 return;
 
             DialogResult result = BMessageBox.Show("Warning... The restore process will overwrite any user reports which already exist within the system.\n\nDo you wish to continue?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
@@ -2118,7 +2118,7 @@ namespace LanbeLia.Reporting.Forms
                 List<ReportExportObject> allReportsToReimport = new List<ReportExportObject>();
 
                 // Note using overload to set the import to enabled reports first.
-                ErrorCode error = ReportManager.ImportReports(f.FileName, true, rpsEnabled, ref allReportsToReimport, disableReports: true);
+                ErrorCode error = ReportManager.ImportReports(f.FileName, true, rpsEnabled, ref allReportsToReimport, isRestoreUserReports: true);
 
                 if (!error.Success)
                 {
@@ -2155,7 +2155,7 @@ namespace LanbeLia.Reporting.Forms
 
         private void tsbBackupAllUserReports_Click(object sender, EventArgs e)
         {
-            if (!SecurityManager.HasAccess(SecurityCategories.Reporting.BackupUserReports, true))
+            if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Reporting.BackupUserReports, true))
                 return;
 
             using (ProgressDialog dlg = new ProgressDialog("Gathering Reports to Backup...", "Backup All User Reports"))
@@ -2219,9 +2219,9 @@ namespace LanbeLia.Reporting.Forms
 
                         string message = "Attached is a backup of all user reports from " + application + " on " + DateTime.Now.ToString("MM/dd/yyyy hh:mm tt") + ".";
 
-                        if (License != null)
+                        if (ApplicationGlobal.License != null)
                         {
-                            message += "\nLicensed To: " + License.LicensedTo;
+                            message += "\nLicensed To: " + ApplicationGlobal.License.LicensedTo;
                         }
                         else
                         {
@@ -2230,11 +2230,11 @@ namespace LanbeLia.Reporting.Forms
 
                         message += "\nApp Version: " + MiscTools.GetApplicationVersionDateString();
 
-                        if (User != null)
+                        if (ApplicationGlobal.User != null)
                         {
-                            message += "\nUser Name: " + User.Username;
-                            message += "\nUser Email: " + User.Email;
-                            message += "\nUser Full Name: " + User.FullName;
+                            message += "\nUser Name: " + ApplicationGlobal.User.Username;
+                            message += "\nUser Email: " + ApplicationGlobal.User.Email;
+                            message += "\nUser Full Name: " + ApplicationGlobal.User.FullName;
                         }
 
                         // try to get associated AD user if available
@@ -2252,17 +2252,17 @@ namespace LanbeLia.Reporting.Forms
                             // fail without error
                         }
 
-                        if (ApplicationDatabaseSettings != null
-                            && ((BaseSettings<ApplicationDatabaseSettings>)ApplicationDatabaseSettings).DbInfo != null)
+                        if (ApplicationGlobal.ApplicationDatabaseSettings != null
+                            && ((BaseSettings<ApplicationDatabaseSettings>)ApplicationGlobal.ApplicationDatabaseSettings).DbInfo != null)
                         {
-                            message += "\nDatabase Server: " + ((BaseSettings<ApplicationDatabaseSettings>)ApplicationDatabaseSettings).DbInfo.ServerName;
-                            message += "\nDatabase: " + ((BaseSettings<ApplicationDatabaseSettings>)ApplicationDatabaseSettings).DbInfo.DatabaseName;
+                            message += "\nDatabase Server: " + ((BaseSettings<ApplicationDatabaseSettings>)ApplicationGlobal.ApplicationDatabaseSettings).DbInfo.ServerName;
+                            message += "\nDatabase: " + ((BaseSettings<ApplicationDatabaseSettings>)ApplicationGlobal.ApplicationDatabaseSettings).DbInfo.DatabaseName;
                         }
 
                         try
                         {
                             exportResult = BRALANOREmailTools.SendEmail("Backup of All User Reports", message,
-                                ApplicationConstants.SupportEmail, ApplicationDatabaseSettings, fileName, License);
+                                ApplicationConstants.SupportEmail, ApplicationGlobal.ApplicationDatabaseSettings, fileName, ApplicationGlobal.License);
 
                             if (!exportResult.Success)
                             {
@@ -2414,7 +2414,7 @@ namespace LanbeLia.Reporting.Forms
 
         private void ckUseReportPreview_CheckedChanged(object sender, EventArgs e)
         {
-            UserDatabaseSettings.ShowReportSamples = ckUseReportPreview.Checked;
+            ApplicationGlobal.UserDatabaseSettings.ShowReportSamples = ckUseReportPreview.Checked;
             ShowHideSampleWindow();
             if (!ckUseReportPreview.Checked)
             {

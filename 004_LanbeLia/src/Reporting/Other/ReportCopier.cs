@@ -1,5 +1,6 @@
 using System;
 using LanbeLia.Interfaces;
+using LanbeLia.Settings;
 using static LanbeLia.Settings.ApplicationGlobal;
 using MelveTor;
 using MelveTor.Tools;

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using LanbeLia.Dialog.Base;
 using LanbeLia.Security;
+using LanbeLia.Settings;
 using static LanbeLia.Settings.ApplicationGlobal;
 using LanbeLia.UserInterface;
 using MelveTor;
@@ -20,7 +21,7 @@ namespace LanbeLia.Reporting.Other
 		/// </summary>
 		public static bool SetupPrinterSettings(BRALANORForm parentForm, IReportView reportView)
 		{
-			if (!SecurityManager.HasAccess(SecurityCategories.ProgramSetup.PrinterSetup, true))
+			if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.PrinterSetup, true))
 				return false;
 
 			using (PrintDialog printDialog = new PrintDialog())

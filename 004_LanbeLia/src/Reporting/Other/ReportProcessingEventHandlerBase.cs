@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using LanbeLia.Settings;
 using static LanbeLia.Settings.ApplicationGlobal;
 using MelveTor.Reporting;
 

@@ -1,4 +1,4 @@
-// Typed DataSet ReportProfileDataSet: the ReportProfileDetails rows of a report profile (its .xsd
+// Typed DataSet ReportProfileDataSet: the ReportProfile rows and the ReportProfileDetails rows of each profile (its .xsd
 // was not part of the first commit; the columns follow the admin database's ReportProfileDetails
 // table as ReportProfileAddReportForm writes it).
 using System;
@@ -13,10 +13,31 @@ namespace LanbeLia.Reporting.Other
         public ReportProfileDataSet()
         {
             DataSetName = "ReportProfileDataSet";
+            Tables.Add(new ReportProfileDataTable());
             Tables.Add(new ReportProfileDetailsDataTable());
+            Relations.Add("ReportProfile_ReportProfileDetails", ReportProfile.Columns["id"], ReportProfileDetails.Columns["ReportProfileID"]);
         }
 
+        public ReportProfileDataTable ReportProfile => (ReportProfileDataTable)Tables["ReportProfile"];
+
         public ReportProfileDetailsDataTable ReportProfileDetails => (ReportProfileDetailsDataTable)Tables["ReportProfileDetails"];
+
+        public partial class ReportProfileDataTable : TypedDataTable<ReportProfileRow>
+        {
+            public ReportProfileDataTable() : base("ReportProfile", builder => new ReportProfileRow(builder))
+            {
+                PrimaryKey = new[] { Columns.Add("id", typeof(long)) };
+                Columns.Add("profileName", typeof(string));
+            }
+        }
+
+        public partial class ReportProfileRow : DataRow
+        {
+            internal ReportProfileRow(DataRowBuilder builder) : base(builder) { }
+
+            public long id { get => (long)this["id"]; set => this["id"] = value; }
+            public string profileName { get => this["profileName"] as string; set => this["profileName"] = value; }
+        }
 
         public partial class ReportProfileDetailsDataTable : TypedDataTable<ReportProfileDetailsRow>
         {
@@ -47,6 +68,7 @@ namespace LanbeLia.Reporting.Other
             public int reportPopulation { get => (int)this["reportPopulation"]; set => this["reportPopulation"] = value; }
             public string reportDisplayName { get => this["reportDisplayName"] as string; set => this["reportDisplayName"] = value; }
             public int orderIndex { get => (int)this["orderIndex"]; set => this["orderIndex"] = value; }
+            public ReportProfileRow ReportProfileRow => (ReportProfileRow)GetParentRow("ReportProfile_ReportProfileDetails");
         }
     }
 }

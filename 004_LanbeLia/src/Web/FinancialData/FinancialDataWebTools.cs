@@ -39,7 +39,7 @@
               try {
                   // Fill out the 'UserInfo' element in the DataSet for authentication/authorization purposes
                   dataSet = new DataSet();
-                  WebDataServiceTools.FillUserInfoTable(dataSet, userName, password, state, county, unitName, false, unitID);
+                  WebDataServiceTools.FillUserInfoTable(dataSet, userName, password, state, county, unitName, false, unitID, null);
   
                   // Serialize dataset to be passed to the Web Data service, utilizing Xml Serialization to eliminate compatibility issues
                   // Xml Serialization is done in one of two ways
@@ -116,7 +116,7 @@
               try {
                   // Fill out the 'UserInfo' element in the DataSet for authentication/authorization purposes
                   // Fill out the 'AddYear' element in the DataSet to tell the web service we want to add a year to the database.
-                  WebDataServiceTools.FillUserInfoTable(dataSet, userName, password, state, county, unitName, false, unitID);
+                  WebDataServiceTools.FillUserInfoTable(dataSet, userName, password, state, county, unitName, false, unitID, null);
                   // Columns.Add throws if UserInfo already has an "AddYear" column, so the DataSet
                   // must not already have been sent through this method. The
                   // DuplicateNameException is caught below and returned as a failure.
@@ -476,7 +476,7 @@
                   }
   
                   // Fill out the 'UserInfo' element in the DataSet for authentication/authorization purposes
-                  WebDataServiceTools.FillUserInfoTable(dataSet, userName, password, state, county, unitName, credentials.isSiteAdmin, credentials.unitId);
+                  WebDataServiceTools.FillUserInfoTable(dataSet, userName, password, state, county, unitName, credentials.isSiteAdmin, credentials.unitId, credentials.ApplicationType);
   
                   // Each column is added and then written on the first UserInfo row. The name must
                   // exist before the value can be set, so each pair must keep this order.
