@@ -81,6 +81,31 @@ namespace System
             return Convert.ChangeType(value, target, CultureInfo.CurrentCulture);
         }
 
+        public static string GetString(this object value)
+        {
+            return MelveTor.Tools.StringTools.GetString(value);
+        }
+
+        public static bool AreEqual(this object first, object second)
+        {
+            return MelveTor.Tools.DataTools.AreEqual(first, second);
+        }
+
+        public static string MaxStringLength(this string str, int length)
+        {
+            return MelveTor.Tools.StringTools.MaxStringLength(str, length);
+        }
+
+        public static string MakeSingular(this string noun)
+        {
+            return MelveTor.Tools.StringTools.MakeSingular(noun);
+        }
+
+        public static string MakePlural(this string noun)
+        {
+            return MelveTor.Tools.StringTools.MakePlural(noun);
+        }
+
         public static bool IsNull(this object value)
         {
             return value == null || Convert.IsDBNull(value);
