@@ -18,15 +18,6 @@ namespace MelveTor.Tools
     /// </summary>
     public class DetailsLoaderBasic
     {
-        /// <summary>
-        /// dictTables is keyed case-insensitively by table name. results is whatever the DoWork
-        /// handler assigned, or an empty array when loading was skipped because the parent was
-        /// hidden.
-        /// </summary>
-        public delegate void DetailsWorkCompletedEvent(Dictionary<string, DataTable> dictTables, object recordKey, object[] arguments, object[] results);
-
-        public delegate void DetailsDoWorkEvent(LorreviaConnection connection, DataSet dataSet, object recordKey, object[] arguments, ref object[] results);
-
         public event DetailsWorkCompletedEvent WorkCompleted;
         public event DetailsDoWorkEvent DoWork;
 
