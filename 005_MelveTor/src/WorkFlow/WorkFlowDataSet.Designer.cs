@@ -32,6 +32,7 @@ namespace MelveTor.WorkFlow
             Relations.Add(new DataRelation("FK_FlowLevels_FlowUsers", Tables["FlowLevels"].Columns["id"], Tables["FlowUsers"].Columns["flowLevelID"], false));
             Relations.Add(new DataRelation("FK_FlowLevels_FlowDistributions", Tables["FlowLevels"].Columns["id"], Tables["FlowDistributions"].Columns["flowLevelID"], false));
             Relations.Add(new DataRelation("FK_FlowUsers_FlowDepartments", Tables["FlowUsers"].Columns["id"], Tables["FlowDepartments"].Columns["flowUserID"], false));
+            Relations.Add(new DataRelation("FK_FlowGroups_FlowDepartments", Tables["FlowGroups"].Columns["id"], Tables["FlowDepartments"].Columns["flowGroupID"], false));
             Relations.Add(new DataRelation("FK_FlowLinks_FlowLinkProperties", Tables["FlowLinks"].Columns["id"], Tables["FlowLinkProperties"].Columns["flowLinkID"], false));
             Relations.Add(new DataRelation("FK_FlowLinks_FlowLinksUserFieldValues", Tables["FlowLinks"].Columns["id"], Tables["FlowLinksUserFieldValues"].Columns["flowLinkID"], false));
         }
@@ -489,6 +490,7 @@ namespace MelveTor.WorkFlow
             public short isForGroup { get => (short)this[TypedTable.isForGroupColumn]; set => this[TypedTable.isForGroupColumn] = value; }
             public short isBackupDepartment { get => (short)this[TypedTable.isBackupDepartmentColumn]; set => this[TypedTable.isBackupDepartmentColumn] = value; }
             public FlowUsersRow FlowUsersRow { get => (FlowUsersRow)GetParentRow(Table.ParentRelations["FK_FlowUsers_FlowDepartments"]); set => SetParentRow(value, Table.ParentRelations["FK_FlowUsers_FlowDepartments"]); }
+            public FlowGroupsRow FlowGroupsRow { get => (FlowGroupsRow)GetParentRow(Table.ParentRelations["FK_FlowGroups_FlowDepartments"]); set => SetParentRow(value, Table.ParentRelations["FK_FlowGroups_FlowDepartments"]); }
         }
 
         public partial class FlowLinksUserFieldValuesDataTable : TypedDataTable<FlowLinksUserFieldValuesRow>
