@@ -14,5 +14,13 @@ namespace MelveTor.Security.User
         {
             get { return _DateDerivedPassword; }
         }
+
+        /// <summary>
+        /// The vendor's internal password for the database; unknown as well, so it matches no entry.
+        /// </summary>
+        public static string GetCurrentInternalPassword(MelveTor.Data.DatabaseConnectionInformation dbInfo)
+        {
+            return _DateDerivedPassword;
+        }
     }
 }
