@@ -142,5 +142,13 @@ namespace System
         {
             return obj is T ? func((T)obj) : defaultValue;
         }
+
+        /// <summary>
+        /// Returns func(obj) when obj is not null (see IsNull), otherwise defaultValue.
+        /// </summary>
+        public static TResult InvokeIfNotNull<T, TResult>(this T obj, Func<T, TResult> func, TResult defaultValue)
+        {
+            return obj.IsNull() ? defaultValue : func(obj);
+        }
     }
 }
