@@ -540,7 +540,7 @@ namespace LanbeLia.UserInterface
                 // the mask's display string with every prompt character turned into '0'. The raw
                 // text is kept only when it is empty or already as long as the mask without its
                 // ending.
-                if (tempGL.Length < gl.BMaskedTextBox.MaskWithoutEnding.Length && gl.InputType == BGLNumber.NumberGLType.Normal && tempGL.Length > 0 && gl.IncludeAllFields)
+                if (tempGL.Length < gl.BMaskedTextBox.MaskWithoutEnding.Length && gl.InputType == BGLNumber.GLInputType.GLNumber && tempGL.Length > 0 && gl.IncludeAllFields)
                 {
                     string mask = gl.BMaskedTextBox.MaskedTextProvider.ToDisplayString();
                     tempGL = mask.Replace(gl.BMaskedTextBox.MaskedTextProvider.PromptChar, '0');

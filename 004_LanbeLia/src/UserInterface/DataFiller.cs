@@ -38,7 +38,7 @@ namespace LanbeLia.UserInterface
         public static void FillComboBox(ComboBox comboBox, System.Type enumType)
         {
             comboBox.Items.Clear();
-            string[] stringsFromEnum = MelveTor.Tools.StringTools.GetSpacedStringsFromEnum(enumType);
+            var stringsFromEnum = MelveTor.Tools.StringTools.GetSpacedStringsFromEnum(enumType);
             foreach (object eachObject in stringsFromEnum)
             {
                 comboBox.Items.Add(eachObject);

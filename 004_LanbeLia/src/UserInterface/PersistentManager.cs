@@ -216,7 +216,7 @@ namespace LanbeLia.UserInterface
             {
                 provider = LorreviaProviderFactory.GetProvider(persistentView.PersistentObject.DbInfo.DBType);
 
-                if (persistentView.PersistentObject.DbInfo.ApplicationType == ApplicationType.UserDefined)
+                if (persistentView.PersistentObject.DbInfo.ApplicationType == MelveTor.ApplicationType.UserDefined)
                 {
                     isApplicationDatabase = false;
                 }

@@ -41,6 +41,21 @@ namespace LanbeLia.UserInterface
         {
         }
 
+        /// <summary>
+        /// Columns, by table, that the form adds for its own use and that saving leaves out.
+        /// </summary>
+        private readonly Dictionary<string, List<string>> _SaveFieldExclusions = new Dictionary<string, List<string>>(StringComparer.InvariantCultureIgnoreCase);
+        public Dictionary<string, List<string>> SaveFieldExclusions
+        {
+            get { return _SaveFieldExclusions; }
+        }
+
+        public void AddFieldExclusionForSave(string fieldName, string tableName)
+        {
+            if (!_SaveFieldExclusions.ContainsKey(tableName)) { _SaveFieldExclusions.Add(tableName, new List<string>()); }
+            if (!_SaveFieldExclusions[tableName].Contains(fieldName)) { _SaveFieldExclusions[tableName].Add(fieldName); }
+        }
+
         private bool _WhenSearchingInactiveIsValid;
         public bool WhenSearchingInactiveIsValid
         {
