@@ -53,7 +53,11 @@ namespace MelveTor
         /// <summary>
         /// The suite's utility programs, which have no application database.
         /// </summary>
-        Utility = 38
+        Utility = 38,
+        // Read by the real-time service parts: a service or connection of no single application,
+        // which is the aggregator service.
+        Unknown = 39,
+        Aggregator = Unknown
     }
 
     /// <summary>
@@ -538,7 +542,8 @@ namespace MelveTor
         Other = 5,
         Town = 6,
         Borough = 7,
-        ParkDistrict = 8
+        ParkDistrict = 8,
+        State = 9
     }
 
     
@@ -654,6 +659,7 @@ namespace MelveTor
         Internal,                    
         Limited,                    
         QaTesting,                    
+        Subscription,
     }
 
     #endregion

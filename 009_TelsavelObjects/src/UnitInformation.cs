@@ -77,7 +77,7 @@ namespace Telsavel.Objects
 
                         #region Connection Information
                         //Get the production application connections.
-                        var connInfo = new DatabaseConnectionInformation(DatabaseType.SqlServer, appType, row.DatabaseServer, row.DatabaseName, row.UserName, row.Password, string.Empty);
+                        var connInfo = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, appType, row.DatabaseServer, row.DatabaseName, row.UserName, row.Password, string.Empty);
 
                         //Get the production alternate connections.
                         DatabaseConnectionInformation altConnInfo = null;
@@ -85,11 +85,11 @@ namespace Telsavel.Objects
                         // server and database name are given.
                         if (!string.IsNullOrEmpty(DataTools.ToType<string>(row["AltDatabaseServer"])) && !string.IsNullOrEmpty(DataTools.ToType<string>(row["AltDatabaseName"])))
                         {
-                            altConnInfo = new DatabaseConnectionInformation(DatabaseType.SqlServer, appType, row.AltDatabaseServer, row.AltDatabaseName, row.AltUserName, row.AltPassword, string.Empty);
+                            altConnInfo = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, appType, row.AltDatabaseServer, row.AltDatabaseName, row.AltUserName, row.AltPassword, string.Empty);
                         }
 
                         //Get the production admin connection
-                        var adminConnInfo = new DatabaseConnectionInformation(DatabaseType.SqlServer, ApplicationType.Unknown, row.AdminDatabaseServer, row.AdminDatabaseName, row.AdminUserName, row.AdminPassword, string.Empty);
+                        var adminConnInfo = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.Unknown, row.AdminDatabaseServer, row.AdminDatabaseName, row.AdminUserName, row.AdminPassword, string.Empty);
 
                         //Create a combined paired object.
                         var paired = new UnitApplicationInformation(adminConnInfo, connInfo, altConnInfo);
@@ -156,7 +156,7 @@ namespace Telsavel.Objects
                             {
                                 ApplicationType = application,
                                 County = "Sampleton",
-                                DatabaseType = DatabaseType.SqlServer,
+                                DatabaseType = DatabaseType.Microsoft_SQL,
                                 ExpirationDate = DateTime.Now.AddMonths(12),
                                 FilePath = licensePath,
                                 IssueDate = DateTime.Now.AddMonths(-12),

@@ -17,6 +17,7 @@ namespace MelveTor.Tools
         public EmailDatabaseSettings EmailSettings;
         public ApplicationDatabaseSettings DBSettings;
         public ProgramLicense License;
+        public bool SMTPBodyIsHTML;
         /// <summary>
         /// The context of the thread that asked for the e-mail, where progress and results are posted.
         /// </summary>

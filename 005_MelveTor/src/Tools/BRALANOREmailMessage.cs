@@ -26,6 +26,7 @@ namespace MelveTor.Tools
         public readonly List<string> MultipleAddresses = new List<string>();
         public readonly List<string> FilesToAttach = new List<string>();
         public EmailDatabaseSettings EmailSettings;
+        public bool IsBodyHtml;
 
         private ApplicationDatabaseSettings _AppDBSettings;
         private ProgramLicense _License;
@@ -44,6 +45,7 @@ namespace MelveTor.Tools
             EmailSettings = args.EmailSettings;
             _AppDBSettings = args.DBSettings;
             _License = args.License;
+            IsBodyHtml = args.SMTPBodyIsHTML;
         }
 
         public void SetAppDBSettings(ApplicationDatabaseSettings appDBSettings)
@@ -74,7 +76,7 @@ namespace MelveTor.Tools
             string name = SenderName.HasNonWhiteSpaceValue() ? SenderName : (settings != null ? settings.EmailSMTPFromName : _AppDBSettings.EmailSMTPFromName);
             try
             {
-                using (var mail = new MailMessage { From = new MailAddress(from, name), Subject = Subject, Body = Body })
+                using (var mail = new MailMessage { From = new MailAddress(from, name), Subject = Subject, Body = Body, IsBodyHtml = IsBodyHtml })
                 using (var client = new SmtpClient(server, port > 0 ? port : 25))
                 {
                     GetRecipients().ForEach(address => mail.To.Add(address));

@@ -10,6 +10,10 @@ namespace MelveTor.Tools
         NoSchemaWithChanges,
         IncludeSchemaWithChanges,
         XMLSerializationWithSchema,
+        // Names the real-time service parts use for the binary form with schema.
+        SchemaAndData = IncludeSchema,
+        WriteEachTableSeparately = IncludeSchema,
+        Binary = IncludeSchema,
     }
 
     /// <summary>

@@ -123,12 +123,12 @@ namespace Telsavel.Objects.Aggregators
                     // Perform the call to the app manager in order to process the reference key collection
                     var appPluginManager = AppManager.Applications[key];
                     TelsavelResponse responseReturnStructure = null;
-                    // When the manager is limited to ApplicationType.All, the call goes over the
+                    // When the manager is limited to ApplicationType.None (the aggregator), the call goes over the
                     // network to the first remote site. The port is its base port plus the
                     // application's number plus 2, so base 9000 and application 3 give 9005.
                     if (AppManager.LimitToApplicationType.HasValue)
                     {
-                        if (AppManager.LimitToApplicationType.Value == ApplicationType.All)
+                        if (AppManager.LimitToApplicationType.Value == ApplicationType.None)
                         {
                             var appHost = AppManager.SiteInformation.DataSet.RemoteSite[0].IpAddress;
                             var applicationPort = AppManager.SiteInformation.DataSet.RemoteSite[0].PortNumber + (int)key + 2;

@@ -191,10 +191,10 @@ namespace Telsavel.Objects.Aggregators
                 case SiteSearchSortType.Name:
                     sortOrder = "Name";
                     break;
-                case SiteSearchSortType.ReferenceKey:
+                case SiteSearchSortType.ParcelNumber:
                     sortOrder = "ReferenceKeyType, ReferenceKey";
                     break;
-                case SiteSearchSortType.RecordKeys:
+                case SiteSearchSortType.RecordKey:
                     sortOrder = "RecordKeyDisplayStrings";
                     break;
             }
@@ -416,7 +416,7 @@ namespace Telsavel.Objects.Aggregators
                 TelsavelResponse responseReturnStructure = null;
                 if (AppManager.LimitToApplicationType.HasValue)
                 {
-                    if (AppManager.LimitToApplicationType.Value == ApplicationType.All)
+                    if (AppManager.LimitToApplicationType.Value == ApplicationType.None)
                     {
                         var appHost = AppManager.SiteInformation.DataSet.RemoteSite[0].IpAddress;
                         var applicationPort = AppManager.SiteInformation.DataSet.RemoteSite[0].PortNumber + (int)key + 2;

@@ -561,30 +561,30 @@ namespace Telsavel.Objects.Tools
                     dllLocation = manager.DataSet.RemoteSite[0].DllLocation;
                 }
 
-                // This map ties each application to its main objects DLL. TimeAttendance points to
+                // This map ties each application to its main objects DLL. Timesheets points to
                 // the same file as Payroll, so that file can show up under both applications.
                 Dictionary<ApplicationType, string> keyDlls = new Dictionary<ApplicationType, string>()
                 {
                     { ApplicationType.AccountsPayable, "CalleDor.AccountsPayableObjects.dll" },
-                    { ApplicationType.AnimalLicensing, "CalleDor.AnimalLicenseObjects.dll" },
+                    { ApplicationType.AnimalLicense, "CalleDor.AnimalLicenseObjects.dll" },
                     { ApplicationType.Assessing, "CalleDor.Assessing.Objects.dll" },
                     { ApplicationType.BuildingDepartment, "CalleDor.BuildingDepartment.Objects.dll" },
-                    { ApplicationType.BusinessLicense, "CalleDor.BusinessLicense.Objects.dll" },
+                    { ApplicationType.BusinessLicensing, "CalleDor.BusinessLicense.Objects.dll" },
                     { ApplicationType.CemeteryManagement, "CalleDor.CemeteryManagementObjects.dll" },
                     { ApplicationType.CitizenRequestForAction, "CalleDor.CitizenRequestForActionObjects.dll" },
-                    { ApplicationType.DlqPersonalProperty, "CalleDor.DlqPersonalObjects.dll" },
-                    { ApplicationType.DlqTax, "CalleDor.DlqTaxObjects.dll" },
+                    { ApplicationType.DelinquentPersonalProperty, "CalleDor.DlqPersonalObjects.dll" },
+                    { ApplicationType.DelinquentTax, "CalleDor.DlqTaxObjects.dll" },
                     { ApplicationType.GeneralLedger, "CalleDor.GeneralLedgerObjects.dll" },
-                    { ApplicationType.HumanResource, "CalleDor.HumanResourceObjects.dll" },
+                    { ApplicationType.HumanResources, "CalleDor.HumanResourceObjects.dll" },
                     { ApplicationType.MiscellaneousReceivables, "CalleDor.MiscellaneousReceivables.Objects.dll" },
                     { ApplicationType.Payroll, "CalleDor.PayrollObjects.dll" },
                     { ApplicationType.PREAudit, "CalleDor.PREAuditObjects.dll" },
                     { ApplicationType.PurchaseOrder, "CalleDor.PurchaseOrderObjects.dll" },
                     { ApplicationType.SpecialAssessment, "CalleDor.SpecialAssessments.Objects.dll" },
                     { ApplicationType.Tax, "CalleDor.TaxObjects.dll" },
-                    { ApplicationType.TimeAttendance, "CalleDor.PayrollObjects.dll" },
+                    { ApplicationType.Timesheets, "CalleDor.PayrollObjects.dll" },
                     { ApplicationType.UtilityBilling, "CalleDor.UtilityBilling.Objects.dll" },
-                    { ApplicationType.WorkOrders, "CalleDor.InventoryManagementObjects.dll" }
+                    { ApplicationType.WorkOrder, "CalleDor.InventoryManagementObjects.dll" }
                 };
 
                 // The columns are added before any early return, so callers always get the same

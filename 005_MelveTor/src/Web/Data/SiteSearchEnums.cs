@@ -9,7 +9,8 @@ namespace MelveTor.Web.Data
         BillingAddress,
         OwnerAddress,
         FormerAddress,
-        SubAddress
+        SubAddress,
+        PermitAddress
     }
 
     public enum SiteSearchNameType
@@ -163,6 +164,7 @@ namespace MelveTor.Web.Data
         BusinessLicenseNumber,
         MiscReceivablesInvoiceNumber,
         BuildingDepartmentInvoiceNumber,
-        LastItem
+        LastItem,
+        PartNumber
     }
 }
