@@ -62,6 +62,9 @@ namespace Telsavel.Objects.Tests
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
 
+            // The settings folder follows the user's configuration folder (under Mono, a part of
+            // its path): a folder of this run's own keeps the file apart from any other on the machine.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
             Directory.CreateDirectory(TELSAVEL_CONSTANTS.GetTELSAVELServerAllUsersDataPath());
             WriteSettings(Unit);
 
@@ -155,9 +158,10 @@ namespace Telsavel.Objects.Tests
         {
             try { Server.Stop(); } catch { }
             Registry.LocalMachine.DeleteSubKeyTree(ServiceKey, false);
-            File.Delete(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE);
             Directory.Delete(DllLocation, true);
-            File.Delete(Path.Combine(Path.GetDirectoryName(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE), "TELSAVEL_Client.pfx"));
+            var common = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+            var settingsFolder = TELSAVEL_CONSTANTS.GetTELSAVELServerAllUsersDataPath().Substring(common.Length + 1);
+            Directory.Delete(Path.Combine(common, settingsFolder.Split('\\', '/')[0]), true);
         }
     }
 }
