@@ -10,6 +10,8 @@ namespace MelveTor.Tools
         NoSchemaWithChanges,
         IncludeSchemaWithChanges,
         XMLSerializationWithSchema,
+        IncludeColumnExpressions,
+        IncludeRelations,
         // Names the real-time service parts use for the binary form with schema.
         SchemaAndData = IncludeSchema,
         WriteEachTableSeparately = IncludeSchema,

@@ -60,7 +60,7 @@ namespace Telsavel.Objects.Tools
                 case NORDEVEXServiceType.TelsavelService:
                     if (appType != null)
                     {
-                        if (appType == ApplicationType.Aggregator)
+                        if (appType == ApplicationType.None)
                         {
                             return "Real-Time Service (Aggregator)";
                         }
@@ -124,7 +124,7 @@ namespace Telsavel.Objects.Tools
                 currentPrefix = serviceNamePrefix;
             }
 
-            if (appType.Value == ApplicationType.Aggregator)
+            if (appType.Value == ApplicationType.None)
             {
                 name = String.Format("{0} Realtime Data Service (Aggregator)", currentPrefix);
             }
@@ -327,7 +327,7 @@ namespace Telsavel.Objects.Tools
         {
             if (appType != null)
             {
-                if (appType == ApplicationType.Aggregator)
+                if (appType == ApplicationType.None)
                 {
                     return "BRALANOR_TELSAVELEvent (Aggregator)";
                 }
@@ -481,9 +481,9 @@ namespace Telsavel.Objects.Tools
             }
 
             // Because Aggregator logs to BRALANOR_TELSAVELEvent (Aggregator) Event Log, we need to return an Aggregator error (if it exists).
-            if (appType.GetValueOrDefault() != ApplicationType.Aggregator)
+            if (appType.GetValueOrDefault() != ApplicationType.None)
             {
-                var aggregatorError = GetEventLogError(NORDEVEXServiceType.TelsavelService, startTime, ApplicationType.Aggregator);
+                var aggregatorError = GetEventLogError(NORDEVEXServiceType.TelsavelService, startTime, ApplicationType.None);
                 if (aggregatorError.HasValue())
                 {
                     return aggregatorError;
