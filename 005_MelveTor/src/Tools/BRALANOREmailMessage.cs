@@ -32,6 +32,7 @@ namespace MelveTor.Tools
         public string SMTPServerName;
         public string SMTPUserName;
         public string SMTPPassword;
+        public bool IsBodyHtml;
 
         private ApplicationDatabaseSettings _AppDBSettings;
         private ProgramLicense _License;
@@ -50,6 +51,7 @@ namespace MelveTor.Tools
             EmailSettings = args.EmailSettings;
             _AppDBSettings = args.DBSettings;
             _License = args.License;
+            IsBodyHtml = args.SMTPBodyIsHTML;
         }
 
         public void SetAppDBSettings(ApplicationDatabaseSettings appDBSettings)
@@ -96,7 +98,7 @@ namespace MelveTor.Tools
         {
             try
             {
-                using (var mail = new MailMessage { From = new MailAddress(from, name), Subject = Subject, Body = Body })
+                using (var mail = new MailMessage { From = new MailAddress(from, name), Subject = Subject, Body = Body, IsBodyHtml = IsBodyHtml })
                 using (var client = new SmtpClient(server, port > 0 ? port : 25))
                 {
                     GetRecipients().ForEach(address => mail.To.Add(address));
