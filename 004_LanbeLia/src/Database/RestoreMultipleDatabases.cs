@@ -109,7 +109,7 @@ namespace LanbeLia.Database
          progressDialog.ShowDialog();
 
          // A non-success Result with a successful ErrorCode shows no message.
-         if ( ( progressDialog.Result != CompletionResult.Success ) || ( !progressDialog.ErrorCode.Success ) )
+         if ( ( progressDialog.Result != CompletionResult.Completed ) || ( !progressDialog.ErrorCode.Success ) )
          {
             if ( !progressDialog.ErrorCode.Success )
             {
@@ -132,7 +132,7 @@ namespace LanbeLia.Database
       private ErrorCode RestoreDatabaseFiles()
       {
          // The security check is skipped when no user is logged in.
-         if ( ( ApplicationGlobal.User != null ) && ( SecurityManager.HasAccess( User.SecurityCategories.Database.BackupDatabase, true ) ) == false )
+         if ( ( ApplicationGlobal.User != null ) && ( SecurityManager.HasAccess( MelveTor.Security.User.SecurityCategories.Database.BackupDatabase, true ) ) == false )
          {
             return new ErrorCode( false, "You do not have security access to restore a database." );
          }
