@@ -407,7 +407,7 @@ namespace LanbeLia.Controls.Common {
 
             // The star is a separate control, so it is invalidated after each label paint to be
             // redrawn beside the fresh text.
-            if (m.Msg == (int)Win32API.Messages.WM_PAINT)
+            if (m.Msg == WindowsAPI.Constants.WM_PAINT)
             {
                 if (pictureStar != null && !pictureStar.IsDisposed)
                 {
@@ -845,17 +845,17 @@ namespace LanbeLia.Controls.Common {
 
                 if (Control is Label)
                 {
-                    bool field = false;
+                    bool @field = false;
 
                     string _RequiredFieldName = "RequiredField";
                     Type controlType = Control.GetType();
                     PropertyInfo pInfo = controlType.GetProperty(_RequiredFieldName);
                     if (pInfo != null)
                     {
-                        field = (bool)pInfo.GetValue(Control, null);
+                        @field = (bool)pInfo.GetValue(Control, null);
                     }
 
-                    if (field)
+                    if (@field)
                     {
                         string _RequiredGraphicWidth = "RequiredGraphicWidth";
                         pInfo = controlType.GetProperty(_RequiredGraphicWidth);
