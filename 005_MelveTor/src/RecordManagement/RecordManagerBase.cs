@@ -223,6 +223,14 @@ namespace MelveTor.RecordManagement
             context.Post(delegate { RecordLoad(Pagination.Current); }, null);
         }
 
+        /// <summary>
+        /// Loads the current record again from the database, for rows changed behind the view.
+        /// </summary>
+        public bool ReloadCurrentRecord()
+        {
+            return RecordLoad(Pagination.Current);
+        }
+
         public bool Next()
         {
             return Move(Pagination.Next);
