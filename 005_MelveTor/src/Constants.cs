@@ -101,7 +101,7 @@ namespace MelveTor
         /// Returns the display name for an application type, or an empty string when the value is
         /// not defined in the enumeration.
         /// </summary>
-        public static string GetString(this ApplicationType type)
+        public static string GetString(ApplicationType type)
         {
             // AdminDatabase is answered with its enum name and never reaches the table lookup.
             if (type == ApplicationType.AdminDatabase)
