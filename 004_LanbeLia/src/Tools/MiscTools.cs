@@ -181,7 +181,7 @@ namespace LanbeLia.Tools
 			}
 			DisplayError(combinedError, promptForReport, titleText, false, showDuplicates);
 		}
-		public static void DisplayError(ErrorCode error, bool promptForReport, bool showDuplicates = false)
+		public static void DisplayError(ErrorCode error, bool promptForReport = false, bool showDuplicates = false)
 		{
 			DisplayError(error, promptForReport, string.Empty, false, showDuplicates);
 		}
@@ -612,7 +612,7 @@ namespace LanbeLia.Tools
 		/// Shows the form as a modal dialog.
 		/// </summary>
 		/// <param name="winForm"></param>
-		public static DialogResult LaunchFormModal(Form winForm, object callingObject)
+		public static DialogResult LaunchFormModal(Form winForm, object callingObject = null)
 		{
 			if (winForm is LanbeLia.Dialog.Base.BRALANORForm)
 			{

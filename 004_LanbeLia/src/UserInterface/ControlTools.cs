@@ -1126,7 +1126,7 @@ namespace LanbeLia.UserInterface
 		/// <summary>
 		/// Binds a property of a data source object to the control's value property.
 		/// </summary>
-		public static void AddObjectLink(Control formControl, string dataSourcePropertyName, object dataSource)
+		public static void AddObjectLink(this Control formControl, string dataSourcePropertyName, object dataSource)
 		{
 			AddObjectLink(formControl, string.Empty, dataSourcePropertyName, dataSource, null, null, true);
 		}
@@ -1134,7 +1134,7 @@ namespace LanbeLia.UserInterface
 		/// <summary>
 		/// Binds a property of a data source object to the given control property.
 		/// </summary>
-		public static void AddObjectLink(Control formControl, string controlProperty, string dataSourcePropertyName, object dataSource)
+		public static void AddObjectLink(this Control formControl, string controlProperty, string dataSourcePropertyName, object dataSource)
 		{
 			AddObjectLink(formControl, controlProperty, dataSourcePropertyName, dataSource, null, null, true);
 		}
@@ -1815,7 +1815,7 @@ namespace LanbeLia.UserInterface
 			}
 		}
 
-		public static void SetReadOnly(Control c, bool readOnly)
+		public static void SetReadOnly(this Control c, bool readOnly)
 		{
 			if (c is BDataGridViewReadOnly)
 			{
