@@ -58,7 +58,7 @@ namespace LanbeLia.WorkFlow
 
             // Emails go out only when the record is not at the pending-category level. At that
             // level the handler returns without any message.
-            long levelID = WorkFlowTools.GetFlowLevelIDForNodeCategory(WorkFlowNodeLevelCategoriesTable.WorkFlowNodeLevelCategory.Pending);
+            long levelID = WorkFlowTools.GetFlowLevelIDForNodeCategory((int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.Start);
             long currenFlowLevelID;
             err = WorkFlowTools.GetCurrentFlowLevelID(RecordRow, out currenFlowLevelID);
             if (!err.Success)

@@ -344,7 +344,7 @@ namespace LanbeLia.WorkFlow
             WorkFlowDataSet.FlowLevelsRow[] levels = approvalControl.SelectedGroup.GetFlowLevelsRows();
             foreach (WorkFlowDataSet.FlowLevelsRow level in levels)
             {
-                if (level.RowState != DataRowState.Deleted && level.nodeCategory == (int)FlowNodeCategoryTypes.Start)
+                if (level.RowState != DataRowState.Deleted && level.nodeCategory == (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.Start)
                 {
                     currentNode = level.id;
                     break;
@@ -728,14 +728,14 @@ namespace LanbeLia.WorkFlow
                         }
                         catch (Exception ex)
                         {
-                            SendErrorTools.SendToBRALANOR(null, ex, "Error in SaveFlowLevels While Reloading Users", true, DataSet);
+                            SendErrorTools.SendToBRALANOR(null, ex, "Error in SaveFlowLevels While Reloading Users", true, DataSet, null);
                         }
 
                         transaction.Commit();
                     }
                     catch (Exception ex)
                     {
-                        SendErrorTools.SendToBRALANOR(null, ex, "Error in SaveFlowLevels", true, DataSet);
+                        SendErrorTools.SendToBRALANOR(null, ex, "Error in SaveFlowLevels", true, DataSet, null);
 
                         if (transaction != null)
                             transaction.Rollback();
@@ -1166,8 +1166,8 @@ namespace LanbeLia.WorkFlow
                     if (!errorCodeIDoNotHaveThingsThatDoNotMakeYouStronger.Success)
                         return errorCodeIDoNotHaveThingsThatDoNotMakeYouStronger;
 
-                    if (levelRow.nodeCategory != (int)FlowNodeCategoryTypes.Complete &&
-                        levelRow.nodeCategory != (int)FlowNodeCategoryTypes.Cancel)
+                    if (levelRow.nodeCategory != (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.End &&
+                        levelRow.nodeCategory != (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.Cancel)
                     {
                         // First see if this node has at least one outbound link with no restrictions
                         // If it does have restrictions, then all parent links should be validated
@@ -1215,21 +1215,21 @@ namespace LanbeLia.WorkFlow
             // A Start level needs nothing in and something out. A Complete level needs something
             // in and nothing out. A Cancel level may have neither. Every other category needs at
             // least one of each.
-            if (levelRow.nodeCategory == (int)FlowNodeCategoryTypes.Start)
+            if (levelRow.nodeCategory == (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.Start)
             {
                 if (parentLinkRows.Length > 0)
                     return new ErrorCode(false, "The start level '" + levelRow.name + "' has a parent level.");
                 else if (childLinkRows.Length == 0)
                     return new ErrorCode(false, "The start level '" + levelRow.name + "' does not link to anything.");
             }
-            else if (levelRow.nodeCategory == (int)FlowNodeCategoryTypes.Complete)
+            else if (levelRow.nodeCategory == (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.End)
             {
                 if (childLinkRows.Length > 0)
                     return new ErrorCode(false, "The completion level '" + levelRow.name + "' has children levels.");
                 else if (parentLinkRows.Length == 0)
                     return new ErrorCode(false, "Nothing links to the completion level '" + levelRow.name + "'.");
             }
-            else if (levelRow.nodeCategory == (int)FlowNodeCategoryTypes.Cancel)
+            else if (levelRow.nodeCategory == (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.Cancel)
             {
                 if (childLinkRows.Length > 0)
                     return new ErrorCode(false, "The cancellation level '" + levelRow.name + "' has children levels.");
@@ -1394,7 +1394,7 @@ namespace LanbeLia.WorkFlow
             WorkFlowDataSet.FlowLevelsRow[] levels = approvalControl.SelectedGroup.GetFlowLevelsRows();
             foreach (WorkFlowDataSet.FlowLevelsRow level in levels)
             {
-                if (level.RowState != DataRowState.Deleted && level.nodeCategory == (int)FlowNodeCategoryTypes.Start)
+                if (level.RowState != DataRowState.Deleted && level.nodeCategory == (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.Start)
                 {
                     currentNode = level.id;
                     break;

@@ -172,7 +172,7 @@ namespace LanbeLia.WorkFlow
 
 								// Only the first conflicting row is named. If its group row cannot
 								// be read, the message says "Unknown".
-								DataRow groupRow = DataTools.GetDataRow(cn, row.FlowGroupsRow.Table.TableName, provider.DelimitEqual("id", dt.Rows[0]["flowGroupID"]));
+								DataRow groupRow = DataTools.GetDataRow(ApplicationGlobal.ApplicationDatabaseSettings.DbInfo, row.FlowGroupsRow.Table.TableName, provider.DelimitEqual("id", dt.Rows[0]["flowGroupID"]));
 
 								if (groupRow != null)
 								{

@@ -364,7 +364,7 @@ namespace LanbeLia.WorkFlow
 	        
 	        // checks other records
             var flowUsers = levelRow.GetFlowUsersRows();
-            var isAdministrator = ApplicationGlobal.User.SecurityAccess[WorkFlowTools.ApplicationType] == User.SecurityAccess.Administrator;
+            var isAdministrator = ApplicationGlobal.User.SecurityAccess[WorkFlowTools.ApplicationType] == MelveTor.Security.User.SecurityAccess.Administrator;
 
             //Has no flow users but has security access to workflow form
             if (flowUsers.Length == 0 & isAdministrator)

@@ -26,6 +26,7 @@ using LanbeLia.Controls.Internal;
 using LanbeLia.Dialog.Base;
 using LanbeLia.Settings;
 using LanbeLia.Tools;
+using LanbeLia.Tools.FogBugz;
 using LanbeLia.UserInterface;
 using MelveTor;
 using MelveTor.Licensing;
@@ -546,7 +547,7 @@ namespace LanbeLia.Dialog.Base
     /// <returns>The control that took focus (or null if it could not advance focus)</returns>
     public virtual Control AdvanceFocus()
     {
-      Control ctrl = this.KeyPressManager.GetNextFocusControl();
+      Control ctrl = this.KeyPressManager.GetNextFocusControl(null);
       if(ctrl != null)
       {
         // When AdvancedToControl has subscribers, candidates are skipped in a loop while a handler
@@ -560,7 +561,7 @@ namespace LanbeLia.Dialog.Base
             shouldSkip = false;
             // Each handler can set shouldSkip. A type rule below can also force a skip even when
             // the handler said no.
-            AdvancedToControl(ctrl, out shouldSkip);
+            AdvancedToControl(ctrl, ref shouldSkip);
             if(ctrl is BRALANORUserControl)
             {
               //don't focus controls that are in bralanor user controls because the

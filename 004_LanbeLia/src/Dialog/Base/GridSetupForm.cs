@@ -531,7 +531,7 @@ namespace LanbeLia.Dialog.Base
             Grid.CellEndEdit += gridList_CellEndEdit;
             Grid.DeletingRow += gridList_DeletingRow;
             Grid.NewRowCanceled += gridList_NewRowCanceled;
-            provider = LorreviaProviderFactory.GetProvider(connectionInformation.DBType);
+            provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider(connectionInformation.DBType);
 
             AddToolsButtons();
 
@@ -1791,7 +1791,7 @@ namespace LanbeLia.Dialog.Base
 
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
-            LorreviaProvider provider = LorreviaProviderFactory.GetProvider(connectionInformation.DBType);
+            LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider(connectionInformation.DBType);
 
             string whereClause = string.Empty;
             if (!string.IsNullOrEmpty(WhereClause))

@@ -98,7 +98,7 @@ namespace LanbeLia.Dialog.Common
         {
             // The list opens only when HasAccess returns true. The link is passed as the control
             // the access message belongs to.
-            if(SecurityManager.HasAccess(User.SecurityCategories.ProgramSetup.WhosLoggedIn, true, llViewUsers, MessageType.BalloonTip))
+            if(SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.WhosLoggedIn, true, llViewUsers, MessageType.BalloonTip))
                 wli.ShowDialog();
 
             Application.DoEvents();

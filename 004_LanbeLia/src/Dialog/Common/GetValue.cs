@@ -43,7 +43,7 @@ namespace LanbeLia.Dialog.Common {
     public bool QuickMode {
       get {
         // While unset, the application-wide default applies.
-        return _QuickMode ?? ApplicationConstants.GetValueDefaultQuickMode;
+        return _QuickMode ?? ApplicationGlobal.ApplicationConstants.GetValueDefaultQuickMode;
       }
       set {
         if (_QuickMode == value)
@@ -159,7 +159,7 @@ namespace LanbeLia.Dialog.Common {
         this.valueControl.TabIndex =0;
         this.btnDateLookup.ResultControl =(valueControl as BDateTextBox);
         this.btnDateLookup.Visible =true;
-        this.valueControl.Size =new Size((int) (74f *ApplicationConstants.GuiScaleFactor), valueControl.Size.Height);
+        this.valueControl.Size =new Size((int) (74f *ApplicationGlobal.ApplicationConstants.GuiScaleFactor), valueControl.Size.Height);
       } else {
         this.btnDateLookup.ResultControl =null;
         this.btnDateLookup.Visible =false;
@@ -244,8 +244,8 @@ namespace LanbeLia.Dialog.Common {
 
       // Scaling runs after base.OnLoad. The control is then centred in the panel. With scale 1.5,
       // panel 26→39 and control 20→30, so it moves down by (39-30)/2 = 4 with integer division.
-      panel1.Height =(int) (panel1.Height *ApplicationConstants.GuiScaleFactor);
-      valueControl.Height =(int) (valueControl.Height *ApplicationConstants.GuiScaleFactor);
+      panel1.Height =(int) (panel1.Height *ApplicationGlobal.ApplicationConstants.GuiScaleFactor);
+      valueControl.Height =(int) (valueControl.Height *ApplicationGlobal.ApplicationConstants.GuiScaleFactor);
       valueControl.Location =new Point(valueControl.Location.X, valueControl.Location.Y +(panel1.Height - valueControl.Height) / 2);
       if (valueControl is BDateTextBox) {
         if ((valueControl as BDateTextBox).HideDay || (valueControl as BDateTextBox).HideDayAndMonth)

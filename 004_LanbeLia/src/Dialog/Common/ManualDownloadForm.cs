@@ -75,8 +75,8 @@ namespace LanbeLia.Dialog.Common
         {
             base.OnLoad(e);
             // Shortcut sequence that enables diagnostics
-            keySeq = new KeySequenceHandler(this,
-                Keys.B, Keys.S, Keys.A, Keys.A, Keys.D, Keys.M, Keys.I, Keys.N);
+            keySeq = new KeySequenceHandler(this, new Keys[] {
+                Keys.B, Keys.S, Keys.A, Keys.A, Keys.D, Keys.M, Keys.I, Keys.N });
             keySeq.KeySequenceSatisfied += new EventHandler(keySeq_KeySequenceSatisfied);
         }
 

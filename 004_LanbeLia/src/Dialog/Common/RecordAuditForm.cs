@@ -141,7 +141,7 @@ namespace LanbeLia.Dialog.Common
 				|| (LinkedRecordId is Guid && LinkedRecordId.Equals(System.Guid.Empty) && AuditTrailType == AuditTrailType.All)
 				|| (lRecordKey < 0 && AuditTrailType == AuditTrailType.All))
 			{
-				var dbProvider = LorreviaProviderFactory.GetProvider(connectionInformation.DBType);
+				var dbProvider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider(connectionInformation.DBType);
 				string whereClause = DataTools.CreateWhereClause(dbProvider, new string[] { "auditType", "referenceTable" }, new object[] { (int)AuditTypes.Deleted, LinkedTableName }, DataTools.WhereClauseType.And);
 				// The Audit table information and view information are shared application-wide.
 				// Their previous where clauses are saved here and written back by
@@ -157,7 +157,7 @@ namespace LanbeLia.Dialog.Common
 			}
 			else
 			{
-				var dbProvider = LorreviaProviderFactory.GetProvider(connectionInformation.DBType);
+				var dbProvider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider(connectionInformation.DBType);
 				string whereClause = DataTools.CreateWhereClause(dbProvider, new string[] { "referenceId", "referenceTable" }, new object[] { LinkedRecordId, LinkedTableName }, DataTools.WhereClauseType.And);
 				
 				// With no table name, rows whose referenceTable is NULL also match, so entries

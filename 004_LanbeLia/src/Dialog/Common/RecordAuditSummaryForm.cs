@@ -281,7 +281,7 @@ namespace LanbeLia.Dialog.Common
 
             // Once cleared for missing access or a missing report manager, the print button stays
             // off for this form.
-            if (ApplicationGlobal.ReportManager == null || !SecurityManager.HasAccess(User.SecurityCategories.Database.ViewMainAuditTable))
+            if (ApplicationGlobal.ReportManager == null || !SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.ViewMainAuditTable))
                 ShowPrintButton = false;
 
             // Print is the only toolbar item, so the whole strip is hidden.
@@ -433,7 +433,7 @@ namespace LanbeLia.Dialog.Common
         {
             DataTable returnTable;
             string commandString = string.Empty;
-            LorreviaProvider provider = LorreviaProviderFactory.GetProvider(ConnectionInformation.DBType);
+            LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider(ConnectionInformation.DBType);
 
             object linkedRecordID = LinkedRecordId;
 
@@ -490,7 +490,7 @@ namespace LanbeLia.Dialog.Common
                                                   provider.DelimitColumn("Audit", "id"),
                                                   provider.DelimitColumn("AuditDetails", "auditid"),
                                                   provider.DelimitColumn("Audit", "auditType"),
-                                                  provider.DelimitValue((int)Auditing.AuditTypes.Remove),
+                                                  provider.DelimitValue((int)MelveTor.Data.Auditing.AuditTypes.Remove),
                                                   provider.DelimitColumn("Audit", "referenceTable"),
                                                   provider.DelimitValue(LinkedTableName),
                                                   provider.DelimitColumn("Audit", "auditDateTime"));
@@ -568,9 +568,9 @@ namespace LanbeLia.Dialog.Common
             // shown.
             if (e.ColumnIndex == 1)
             {
-                Auditing.AuditTypes auditType = gridAuditDetails.Rows[e.RowIndex].Cells["auditType"].Value.ToType<Auditing.AuditTypes>();
+                MelveTor.Data.Auditing.AuditTypes auditType = gridAuditDetails.Rows[e.RowIndex].Cells["auditType"].Value.ToType<MelveTor.Data.Auditing.AuditTypes>();
 
-                if (auditType == Auditing.AuditTypes.Remove)
+                if (auditType == MelveTor.Data.Auditing.AuditTypes.Remove)
                     gridAuditDetails.Rows[e.RowIndex].DefaultCellStyle.BackColor = DeletedRecordColor;
             }
         }

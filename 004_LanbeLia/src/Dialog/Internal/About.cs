@@ -149,7 +149,7 @@ namespace LanbeLia.Dialog.Internal
                     // The entry is added only if missing, so a record already registered under
                     // "UnitList" is never replaced.
                     ApplicationGlobal.TableInformationDictionary["UnitList"] = 
-                        new TableInformation(ApplicationGlobal.User, "UnitList", "id", typeof(long), "unitName", "", null);
+                        new TableInformation(ApplicationGlobal.User, "UnitList", "id", typeof(long), "unitName", "", (DatabaseConnectionInformation)null);
                 }
 
                 panelImpersonate.Visible = true;
@@ -718,7 +718,7 @@ namespace LanbeLia.Dialog.Internal
             this.pictureBox1.BackColor = System.Drawing.Color.Transparent;
             this.pictureBox1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.pictureBox1.Enabled = false;
-            this.pictureBox1.Image = global::Resource.BRALANOR_Logo_small;
+            this.pictureBox1.Image = global::LanbeLia.Resource.BRALANOR_Logo_small;
             this.pictureBox1.Location = new System.Drawing.Point(15, 18);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(177, 64);
@@ -1131,7 +1131,7 @@ namespace LanbeLia.Dialog.Internal
             results.RecordSelected = false;
 
             TableInformation tableInfo = new TableInformation(ApplicationGlobal.User, "UnitList", field, typeof(string),
-                                                              field, null, null);
+                                                              field, null, (DatabaseConnectionInformation)null);
             tableInfo.IndexColumns.Add(field, new TableFieldInformation(TextSearchMethod.BeginningOfWord, field, displayName, true));
             tableInfo.IndexColumns[field].TextSearchMethod = TextSearchMethod.BeginningOfWord;
             // Unit searches also show type and county columns. The type values are shown by name

@@ -277,7 +277,7 @@ namespace LanbeLia.Dialog.Internal
 
                         // OK alone reuses OkCancel with its Cancel button hidden.
                         buttonControl = new Controls.OkCancel();
-                        ((Controls.OkCancel)buttonControl).HorizontalAlignment = Controls.ButtonAlignment.Center;
+                        ((Controls.OkCancel)buttonControl).HorizontalAlignment = LanbeLia.Controls.ButtonAlignment.Center;
                         ((Controls.OkCancel)buttonControl).ShowCancel = false;
                         ((Controls.OkCancel)buttonControl).OkClicked += this.BMessageBoxForm_OkClicked;
                         ((Controls.OkCancel)buttonControl).CancelClicked += this.BMessageBoxForm_CancelClicked;
@@ -286,13 +286,13 @@ namespace LanbeLia.Dialog.Internal
 
                     case MessageBoxButtons.OKCancel:
                         buttonControl = new Controls.OkCancel();
-                        ((Controls.OkCancel)buttonControl).HorizontalAlignment = Controls.ButtonAlignment.Center;
+                        ((Controls.OkCancel)buttonControl).HorizontalAlignment = LanbeLia.Controls.ButtonAlignment.Center;
                         ((Controls.OkCancel)buttonControl).OkClicked += new EventHandler(BMessageBoxForm_OkClicked);
                         break;
 
                     case MessageBoxButtons.RetryCancel:
                         buttonControl = new Controls.RetryCancel();
-                        ((Controls.RetryCancel)buttonControl).HorizontalAlignment = Controls.ButtonAlignment.Center;
+                        ((Controls.RetryCancel)buttonControl).HorizontalAlignment = LanbeLia.Controls.ButtonAlignment.Center;
                         ((Controls.RetryCancel)buttonControl).RetryClicked += new EventHandler(BMessageBoxForm_RetryClicked);
                         ((Controls.RetryCancel)buttonControl).CancelClicked += new EventHandler(BMessageBoxForm_CancelClicked);
                         break;
@@ -301,7 +301,7 @@ namespace LanbeLia.Dialog.Internal
                         // YesNo reuses YesNoCancel with Cancel hidden. A close with no button
                         // pressed is turned into No by OnClosing.
                         buttonControl = new Controls.YesNoCancel();
-                        ((Controls.YesNoCancel)buttonControl).HorizontalAlignment = Controls.ButtonAlignment.Center;
+                        ((Controls.YesNoCancel)buttonControl).HorizontalAlignment = LanbeLia.Controls.ButtonAlignment.Center;
                         ((Controls.YesNoCancel)buttonControl).ShowCancel = false;
                         ((Controls.YesNoCancel)buttonControl).YesClicked += new EventHandler(BMessageBoxForm_YesClicked);
                         ((Controls.YesNoCancel)buttonControl).NoClicked += new EventHandler(BMessageBoxForm_NoClicked);
@@ -309,7 +309,7 @@ namespace LanbeLia.Dialog.Internal
 
                     case MessageBoxButtons.YesNoCancel:
                         buttonControl = new Controls.YesNoCancel();
-                        ((Controls.YesNoCancel)buttonControl).HorizontalAlignment = Controls.ButtonAlignment.Center;
+                        ((Controls.YesNoCancel)buttonControl).HorizontalAlignment = LanbeLia.Controls.ButtonAlignment.Center;
                         ((Controls.YesNoCancel)buttonControl).ShowCancel = true;
                         ((Controls.YesNoCancel)buttonControl).YesClicked += new EventHandler(BMessageBoxForm_YesClicked);
                         ((Controls.YesNoCancel)buttonControl).NoClicked += new EventHandler(BMessageBoxForm_NoClicked);
@@ -318,7 +318,7 @@ namespace LanbeLia.Dialog.Internal
 
                     case MessageBoxButtons.AbortRetryIgnore:
                         buttonControl = new Controls.AbortRetryIgnore();
-                        ((Controls.AbortRetryIgnore)buttonControl).HorizontalAlignment = Controls.ButtonAlignment.Center;
+                        ((Controls.AbortRetryIgnore)buttonControl).HorizontalAlignment = LanbeLia.Controls.ButtonAlignment.Center;
                         ((Controls.AbortRetryIgnore)buttonControl).AbortClicked += new EventHandler(BMessageBoxForm_AbortClicked);
                         ((Controls.AbortRetryIgnore)buttonControl).RetryClicked += new EventHandler(BMessageBoxForm_RetryClicked);
                         ((Controls.AbortRetryIgnore)buttonControl).IgnoreClicked += new EventHandler(BMessageBoxForm_IgnoreClicked);

@@ -124,7 +124,7 @@ namespace LanbeLia.Dialog.Internal
                 }
             }
 
-            LorreviaProvider provider = LorreviaProviderFactory.GetProvider(ApplicationGlobal.DatabaseSettings
+            LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider(ApplicationGlobal.DatabaseSettings
                                                                                      .AdminConnectionInformation.DBType);
 
             // they enter current password when adding a user with thier login, in some cases

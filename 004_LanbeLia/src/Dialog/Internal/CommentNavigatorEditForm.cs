@@ -55,7 +55,7 @@ namespace LanbeLia.Dialog.Internal
 
         private void SetupFilter()
         {
-            LorreviaProvider provider = LorreviaProviderFactory.GetProvider();
+            LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider();
             // The leading " AND (" means this is appended to an existing where clause, while the
             // view clause below stands alone. Both live in application-wide state, so every
             // "GeneralComments" list stays limited to this screen until the form closes.

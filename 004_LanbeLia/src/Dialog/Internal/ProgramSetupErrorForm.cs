@@ -423,7 +423,7 @@ namespace LanbeLia.Dialog.Internal
         /// </summary>
         private void linkLaunchGeneralSettings_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if (LanbeLia.Settings.ApplicationGlobal.User.EnterpriseAdministrator || LanbeLia.Settings.ApplicationGlobal.User.SecurityAccess[LanbeLia.Settings.ApplicationGlobal.ApplicationConstants.ApplicationType] == User.SecurityAccess.AUTHORIZED)
+            if (LanbeLia.Settings.ApplicationGlobal.User.EnterpriseAdministrator || LanbeLia.Settings.ApplicationGlobal.User.SecurityAccess[LanbeLia.Settings.ApplicationGlobal.ApplicationConstants.ApplicationType] == MelveTor.Security.User.SecurityAccess.AUTHORIZED)
             {
                 if (this.GeneralSetupFormType.IsSubclassOf(typeof(LanbeLia.Dialog.Base.BRALANORForm)))
                 {

@@ -128,7 +128,7 @@ namespace LanbeLia.Dialog.Internal
             bool result = true;
             errormessage = string.Empty;
 
-            MelveTor.Data.SqlClient.LorreviaProvider provider = LorreviaProviderFactory.GetProvider();
+            MelveTor.Data.SqlClient.LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider();
 
             // The column name and value are formatted by the provider for the current database
             // type.
@@ -138,7 +138,7 @@ namespace LanbeLia.Dialog.Internal
             {
                 string statement = "DELETE FROM QTextEntries WHERE " + whereClause;
 
-                using (LorreviaCommand command = new LorreviaCommand(ApplicationGlobal.DatabaseSettings.DatabaseType, statement, connection, transaction))
+                using (MelveTor.Data.SqlClient.LorreviaCommand command = new MelveTor.Data.SqlClient.LorreviaCommand(ApplicationGlobal.DatabaseSettings.DatabaseType, statement, connection, transaction))
                 {
                     command.ExecuteNonQuery();
                     result = true;

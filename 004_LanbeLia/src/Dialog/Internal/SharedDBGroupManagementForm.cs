@@ -642,7 +642,7 @@ namespace LanbeLia.Dialog.Internal
 			// Enterprise administrators, or users with Administrator access in the running
 			// application, may change links.
 			if (!ApplicationGlobal.User.EnterpriseAdministrator &&
-                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != User.SecurityAccess.Administrator)
+                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != MelveTor.Security.User.SecurityAccess.Administrator)
 			{
 				string text = "You must be an Administrator to change the current Shared Database Group settings.";
 				string title = "Error";
@@ -1199,7 +1199,7 @@ namespace LanbeLia.Dialog.Internal
 		private void buttonAdd_Click(object sender, EventArgs e)
 		{
 			if (!ApplicationGlobal.User.EnterpriseAdministrator &&
-                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != User.SecurityAccess.Administrator)
+                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != MelveTor.Security.User.SecurityAccess.Administrator)
 			{
 				string text = "You must be an Administrator to add a Shared Database Group.";
 				string title = "Error";
@@ -1301,7 +1301,7 @@ namespace LanbeLia.Dialog.Internal
 		private void buttonDelete_Click(object sender, EventArgs e)
 		{
 			if (!ApplicationGlobal.User.EnterpriseAdministrator &&
-                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != User.SecurityAccess.Administrator)
+                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != MelveTor.Security.User.SecurityAccess.Administrator)
 			{
 				string text = "You must be an Administrator to delete Shared Database Groups.";
 				string title = "Error";
@@ -1375,7 +1375,7 @@ namespace LanbeLia.Dialog.Internal
 		private void buttonRename_Click(object sender, EventArgs e)
 		{
 			if (!ApplicationGlobal.User.EnterpriseAdministrator &&
-                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != User.SecurityAccess.Administrator)
+                ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != MelveTor.Security.User.SecurityAccess.Administrator)
 			{
 				string text = "You must be an Administrator to rename Shared Database Groups.";
 				string title = "Error";

@@ -309,7 +309,7 @@ namespace LanbeLia.Dialog.Internal
             {
                 // Non-enterprise administrators need full access to the selected user's program
                 // type.
-                if (ApplicationGlobal.User.SecurityAccess[userInformation.ApplicationType] != User.SecurityAccess.EntirelyUseable)
+                if (ApplicationGlobal.User.SecurityAccess[userInformation.ApplicationType] != MelveTor.Security.User.SecurityAccess.EntirelyUseable)
                 {
                     BMessageBox.Show("You may not kick this user out because you do not have administrator access to " + userInformation.ApplicationName + " and are not an enterprise administrator.",
                         "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
