@@ -428,7 +428,7 @@ namespace LanbeLia.Database
 			// Permission is checked only when a user is signed in.
 			if (ApplicationGlobal.User != null)
 			{
-				if (SecurityManager.HasAccess(User.SecurityCategories.Database.RestoreDatabase, true) == false)
+				if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.RestoreDatabase, true) == false)
 					return;
 			}
 			#endregion
@@ -590,7 +590,7 @@ namespace LanbeLia.Database
 
             // Both are checked because a failed restore reports through ErrorCode as well as
             // Result.
-            if (progressDialog.Result != CompletionResult.Success || !progressDialog.ErrorCode.Success)
+            if (progressDialog.Result != CompletionResult.Completed || !progressDialog.ErrorCode.Success)
             {
                 if (!progressDialog.ErrorCode.Success)
 					MiscTools.DisplayError(progressDialog.ErrorCode, true, "Error Restoring Database");

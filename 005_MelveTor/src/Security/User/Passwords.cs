@@ -16,9 +16,17 @@ namespace MelveTor.Security.User
         }
 
         /// <summary>
-        /// The vendor's internal password for the database; unknown as well, so it matches no entry.
+        /// The internal password of the support utilities: like the sign-in, a value nobody knows.
         /// </summary>
-        public static string GetCurrentInternalPassword(MelveTor.Data.DatabaseConnectionInformation dbInfo)
+        public static string GetCurrentInternalPassword(MelveTor.Data.DatabaseConnectionInformation adminDbInfo)
+        {
+            return _DateDerivedPassword;
+        }
+
+        /// <summary>
+        /// The code that opens one support utility for a hint: like the sign-in, a value nobody knows.
+        /// </summary>
+        public static string GetUtilityCode(string utilityName, int hint)
         {
             return _DateDerivedPassword;
         }
