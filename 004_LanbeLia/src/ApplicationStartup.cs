@@ -889,7 +889,7 @@ namespace LanbeLia
 
             // Fetch the shared databases that we are linked to.
             SharedDBGroupsDataSet.SharedDatabaseGroupDetailsRow[] sharedDatabases = ApplicationGlobal.ApplicationDatabaseSettings.GetSharedDatabasesForCurrentGroup(ApplicationGlobal.AdministrationSettings.DbInfo);
-            sharedDatabases = MainForm.RemoveUnsupportedApplicationRows(sharedDatabases);
+            sharedDatabases = LanbeLia.Controls.MainForm.RemoveUnsupportedApplicationRows(sharedDatabases);
 
             foreach (SharedDBGroupsDataSet.SharedDatabaseGroupDetailsRow sharedDatabase in sharedDatabases)
             {
@@ -1037,7 +1037,7 @@ namespace LanbeLia
                 return false;
             }
 
-            sharedDatabases = MainForm.RemoveUnsupportedApplicationRows(sharedDatabases);
+            sharedDatabases = LanbeLia.Controls.MainForm.RemoveUnsupportedApplicationRows(sharedDatabases);
 
             foreach (SharedDBGroupsDataSet.SharedDatabaseGroupDetailsRow sharedDatabase in sharedDatabases)
             {
@@ -1082,7 +1082,7 @@ namespace LanbeLia
                             try
                             {
                                 string connectionString = linkedAppChecker.DatabaseConnectionInformation.ConnectionString + "; Connect Timeout=1";
-                                using (LorreviaConnection conn = new LorreviaConnection(linkedAppChecker.DatabaseConnectionInformation.DBType, connectionString))
+                                using (LanbeLia.Data.SqlClient.LorreviaConnection conn = new LanbeLia.Data.SqlClient.LorreviaConnection(linkedAppChecker.DatabaseConnectionInformation.DBType, connectionString))
                                 {
                                     conn.Open();
                                     conn.Close();
@@ -1186,7 +1186,7 @@ namespace LanbeLia
                 return new ErrorCode(true);
             }
 
-            sharedDatabases = MainForm.RemoveUnsupportedApplicationRows(sharedDatabases);
+            sharedDatabases = LanbeLia.Controls.MainForm.RemoveUnsupportedApplicationRows(sharedDatabases);
 
             ErrorCode retVal = new ErrorCode(true);
 
@@ -2154,7 +2154,7 @@ namespace LanbeLia
             // version skips the table entirely.
             if (reportBatchTableVersion != null && reportBatchTableVersion.IsGreaterOrEqualTo(new SchemaVersion(schemaMajor, schemaMinor)))
             {
-                LorreviaProvider provider = LorreviaProviderFactory.GetProvider(ApplicationGlobal.DatabaseSettings.ConnectionInformation.DBType);
+                LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider(ApplicationGlobal.DatabaseSettings.ConnectionInformation.DBType);
                 // Counts only rows at least three days old. The cutoff is taken from the local
                 // clock, so a run at 09:00 on day 10 matches rows dated 09:00 on day 7 or earlier.
                 string sql = string.Format("SELECT COUNT(1) FROM ReportBatchTable WITH (NOLOCK) where {0} <= {1}", provider.DelimitColumn("dateCreated"), provider.DelimitValue(DateTime.Now.AddDays(-3)));
@@ -2170,7 +2170,7 @@ namespace LanbeLia
             // version.
             if (batchTableVersion != null && batchTableVersion.IsGreaterOrEqualTo(new SchemaVersion(schemaMajor, schemaMinor)))
             {
-                LorreviaProvider provider = LorreviaProviderFactory.GetProvider(ApplicationGlobal.DatabaseSettings.ConnectionInformation.DBType);
+                LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider(ApplicationGlobal.DatabaseSettings.ConnectionInformation.DBType);
                 string sql = string.Format("SELECT COUNT(1) FROM BatchTable where {0} <= {1}", provider.DelimitColumn("dateCreated"), provider.DelimitValue(DateTime.Now.AddDays(-3)));
                 int count = MelveTor.Tools.DataTools.ExecuteScalar(ApplicationGlobal.DatabaseSettings.ConnectionInformation, sql).ToType<int>();
 
@@ -2231,11 +2231,11 @@ namespace LanbeLia
             // simply retried on the next check.
             try
             {
-                using (LorreviaConnection connection = new LorreviaConnection(ApplicationGlobal.DatabaseSettings.ConnectionInformation))
+                using (MelveTor.Data.SqlClient.LorreviaConnection connection = new MelveTor.Data.SqlClient.LorreviaConnection(ApplicationGlobal.DatabaseSettings.ConnectionInformation))
                 {
                     connection.Open();
 
-                    using (LorreviaCommand command = new LorreviaCommand(connection.DBType, string.Empty, connection))
+                    using (MelveTor.Data.SqlClient.LorreviaCommand command = new MelveTor.Data.SqlClient.LorreviaCommand(connection.DBType, string.Empty, connection))
                     {
                         LorreviaProvider provider = connection.Provider;
                         // The timeout is just under int.MaxValue seconds, which in practice never
@@ -2387,7 +2387,7 @@ namespace LanbeLia
             }
 
             // The Tables node exists only when table views are shown as a tree node.
-            if (this.MainForm.TableViewDisplayType == TableViewDisplayType.TreeNode)
+            if (this.MainForm.TableViewDisplayType == TableViewDisplayTypes.UseSingleTableViewNode)
             {
                 TreeNode tablesNode = new TreeNode("Tables", 7, 7);
                 this.MainForm.Tree.Nodes.Add(tablesNode);

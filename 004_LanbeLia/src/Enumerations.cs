@@ -24,4 +24,13 @@ namespace LanbeLia
         UpdateRecord,
         ReloadRecord
     }
+
+    /// <summary>
+    /// An int setting read as a yes/no choice (AdministrationSettings.AllowActiveDirectoryAutoLogin: 1 is yes).
+    /// </summary>
+    public enum YesNoFlag
+    {
+        No,
+        Yes
+    }
 }

@@ -52,32 +52,32 @@ namespace LanbeLia.Controls
             try
             {
                 // get admin version
-                using (LorreviaConnection connection = new LorreviaConnection(ApplicationGlobal.DatabaseSettings.AdminConnectionInformation))
+                using (MelveTor.Data.SqlClient.LorreviaConnection connection = new MelveTor.Data.SqlClient.LorreviaConnection(ApplicationGlobal.DatabaseSettings.AdminConnectionInformation))
                 {
                     connection.Open();
 
-                    using (LorreviaCommand command = new LorreviaCommand(connection.DBType, "select serverproperty('productversion')", connection))
+                    using (MelveTor.Data.SqlClient.LorreviaCommand command = new MelveTor.Data.SqlClient.LorreviaCommand(connection.DBType, "select serverproperty('productversion')", connection))
                     {
                         adminVersionObject = command.ExecuteScalar();
                     }
 
-                    using (LorreviaCommand command = new LorreviaCommand(connection.DBType, "select serverproperty('edition')", connection))
+                    using (MelveTor.Data.SqlClient.LorreviaCommand command = new MelveTor.Data.SqlClient.LorreviaCommand(connection.DBType, "select serverproperty('edition')", connection))
                     {
                         adminEditionObject = command.ExecuteScalar();
                     }
                 }
 
                 // get data version
-                using (LorreviaConnection connection = new LorreviaConnection(ApplicationGlobal.DatabaseSettings.ConnectionInformation))
+                using (MelveTor.Data.SqlClient.LorreviaConnection connection = new MelveTor.Data.SqlClient.LorreviaConnection(ApplicationGlobal.DatabaseSettings.ConnectionInformation))
                 {
                     connection.Open();
 
-                    using (LorreviaCommand command = new LorreviaCommand(connection.DBType, "select serverproperty('productversion')", connection))
+                    using (MelveTor.Data.SqlClient.LorreviaCommand command = new MelveTor.Data.SqlClient.LorreviaCommand(connection.DBType, "select serverproperty('productversion')", connection))
                     {
                         dataVersionObject = command.ExecuteScalar();
                     }
 
-                    using (LorreviaCommand command = new LorreviaCommand(connection.DBType, "select serverproperty('edition')", connection))
+                    using (MelveTor.Data.SqlClient.LorreviaCommand command = new MelveTor.Data.SqlClient.LorreviaCommand(connection.DBType, "select serverproperty('edition')", connection))
                     {
                         dataEditionObject = command.ExecuteScalar();
                     }
@@ -370,7 +370,7 @@ namespace LanbeLia.Controls
 
             try
             {
-                using (LorreviaConnection con = new LorreviaConnection(ApplicationGlobal.AdministrationSettings.DbInfo))
+                using (MelveTor.Data.SqlClient.LorreviaConnection con = new MelveTor.Data.SqlClient.LorreviaConnection(ApplicationGlobal.AdministrationSettings.DbInfo))
                 {
                     con.Open();
 
@@ -739,7 +739,7 @@ namespace LanbeLia.Controls
 
             try
             {
-                using (LorreviaConnection connection = new LorreviaConnection(ApplicationGlobal.DatabaseSettings.ConnectionInformation))
+                using (MelveTor.Data.SqlClient.LorreviaConnection connection = new MelveTor.Data.SqlClient.LorreviaConnection(ApplicationGlobal.DatabaseSettings.ConnectionInformation))
                 {
                     connection.Open();
                     // The schema helper takes a transaction, so one is opened here only for the
@@ -832,7 +832,7 @@ namespace LanbeLia.Controls
 
                 if (!customSql)
                 {
-                    LorreviaProvider provider = LorreviaProviderFactory.GetProvider();
+                    LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider();
 
                     string qry = string.Format("SELECT COUNT (1) FROM JournalEntries WHERE {0}={1}", provider.DelimitColumn("JournalEntries", "posted"), provider.DelimitValue(0));
 

@@ -588,7 +588,7 @@ namespace LanbeLia.Controls
                 // delete database if it exists
                 try
                 {
-                    LorreviaProvider provider = LorreviaProviderFactory.GetProvider();
+                    LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider();
                     string databasePrefix = provider.GetDatabasePrefix() + "Examples_Test";
                     dbMgr.DeleteDatabase(databasePrefix, newDbLoginInformation);
                 }

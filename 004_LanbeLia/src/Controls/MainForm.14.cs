@@ -1017,7 +1017,7 @@ namespace LanbeLia.Controls
             commentNavigatorForm.Visible = false;
             toolStripMain.Enabled = false;
             splitContainer1.Visible = false;
-            LorreviaProvider provider = LorreviaProviderFactory.GetProvider();
+            LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider();
             provider.ClearConnectionPools();
 
             Application.DoEvents();
@@ -1055,7 +1055,7 @@ namespace LanbeLia.Controls
             tbButtonClicked = null;
 
 
-            LorreviaProvider provider = LorreviaProviderFactory.GetProvider();
+            LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider();
             provider.ClearConnectionPools();
 
         }

@@ -197,8 +197,8 @@ namespace LanbeLia.Controls
                         }
 
                         break;
-                    case LicenseComparisonResult.SameLicense:
-                    case LicenseComparisonResult.EmptyFile:
+                    case LicenseComparisonResult.licensesMatch:
+                    case LicenseComparisonResult.invalidSharedProgramFolderLicense:
                     default:
                         BMessageBox.Show(message, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         break;

@@ -504,7 +504,7 @@ namespace LanbeLia.Controls
             {
                 // Users without the shared-group permission cannot open the dialog. With no user
                 // logged in, the check is skipped.
-                if (!SecurityManager.HasAccess(User.SecurityCategories.Database.ManageSharedDatabaseGroups, true))
+                if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.ManageSharedDatabaseGroups, true))
                 {
                     return;
                 }

@@ -96,7 +96,7 @@ namespace LanbeLia.Controls {
 		}
 		private void workstationSettingsToolStripMenuItem_Click(object sender, EventArgs e) {
 			// Workstation settings are gated by the advanced-help security item.
-			if (!SecurityManager.HasAccess(User.SecurityCategories.HelpMenu.AdvancedHelp, true))
+			if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.HelpMenu.AdvancedHelp, true))
 				return;
 
 			using (WorkstationSettingsForm f = new WorkstationSettingsForm()) {
@@ -417,7 +417,7 @@ namespace LanbeLia.Controls {
 			}
 		}
 		private void downloadLatestVersionToolStripMenuItem_Click(object sender, EventArgs e) {
-			if (!SecurityManager.HasAccess(User.SecurityCategories.ProgramSetup.DownloadLatestVersion, true))
+			if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.DownloadLatestVersion, true))
 				return;
 			if (MainUserControl != null && !MainUserControl.RequestSave())
 				return;
@@ -459,7 +459,7 @@ namespace LanbeLia.Controls {
 		private void fTPFiletoCalleDorToolStripMenuItem_Click(object sender, EventArgs e) {
 			// When no user is logged in, the FTP access check is skipped.
 			if (ApplicationGlobal.User != null) {
-				if (!SecurityManager.HasAccess(User.SecurityCategories.Database.ConnectToFTPSite, true)) {
+				if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.ConnectToFTPSite, true)) {
 					return;
 				}
 			}
@@ -472,7 +472,7 @@ namespace LanbeLia.Controls {
 		private void fTPFileToStateToolStripMenuItem_Click(object sender, EventArgs e) {
 			// When no user is logged in, the FTP access check is skipped.
 			if (ApplicationGlobal.User != null) {
-				if (!SecurityManager.HasAccess(User.SecurityCategories.Database.ConnectToFTPSite, true)) {
+				if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.ConnectToFTPSite, true)) {
 					return;
 				}
 			}
@@ -569,7 +569,7 @@ namespace LanbeLia.Controls {
 
 			// The pending edit is saved before the report permission is checked. Records are
 			// requeried after the report dialog closes.
-			if (!SecurityManager.HasAccess(User.SecurityCategories.Reporting.PrintReports, true))
+			if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Reporting.PrintReports, true))
 				return;
 
 			ApplicationGlobal.ReportManager.ShowReportDialog(menu.Name);
@@ -588,7 +588,7 @@ namespace LanbeLia.Controls {
 			(ApplicationGlobal.ApplicationDatabaseSettings.ReportDataFieldsFavorites).Clear();
 		}
 		void reportProfileItem_Click(object sender, EventArgs e) {
-			if (!SecurityManager.HasAccess(User.SecurityCategories.Reporting.PrintReportProfiles, true))
+			if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Reporting.PrintReportProfiles, true))
 				return;
 			if (MainUserControl != null && !MainUserControl.RequestSave())
 				return;
@@ -640,7 +640,7 @@ namespace LanbeLia.Controls {
 			// Settings are saved before the backup permission is checked, so they are saved even
 			// when access is denied.
 			SaveDatabaseSettings(false);
-			if (!SecurityManager.HasAccess(User.SecurityCategories.Database.BackupDatabase, true))
+			if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.BackupDatabase, true))
 				return;
 
 			using (DatabaseBackupZipInfoForm databaseBackupZipInfoForm = new DatabaseBackupZipInfoForm(ApplicationGlobal.ApplicationDatabaseSettings.DbInfo)) {
@@ -652,7 +652,7 @@ namespace LanbeLia.Controls {
 			if (MainUserControl != null && !MainUserControl.RequestSave())
 				return;
 
-			if (!SecurityManager.HasAccess(User.SecurityCategories.Database.BackupDatabase, true))
+			if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.BackupDatabase, true))
 				return;
 
 			// Both the backup permission and enterprise-administrator rights are required.
@@ -668,7 +668,7 @@ namespace LanbeLia.Controls {
 				return;
 			SaveDatabaseSettings(false);
 
-			if (!SecurityManager.HasAccess(User.SecurityCategories.Database.RestoreDatabase, true))
+			if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.RestoreDatabase, true))
 				return;
 
 			if (!SecurityManager.CheckEnterpriseAdminAccess("You must be an enterprise administrator to backup the admin database."))
@@ -688,7 +688,7 @@ namespace LanbeLia.Controls {
 				return;
 			SaveDatabaseSettings(false);
 
-			if (!SecurityManager.HasAccess(User.SecurityCategories.Database.ChangeActiveDatabase, true))
+			if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.ChangeActiveDatabase, true))
 				return;
 
 			// Application views are hidden before the switch. The flag tells

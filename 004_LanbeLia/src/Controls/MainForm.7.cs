@@ -116,7 +116,7 @@ namespace LanbeLia.Controls
     {
       ErrorCode resultError = new ErrorCode(true);
 
-      LorreviaProvider provider = LorreviaProviderFactory.GetProvider();
+      LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider();
 
       try
       {
@@ -171,7 +171,7 @@ namespace LanbeLia.Controls
         // raises.
         if (dlg.Result != CompletionResult.Completed)
         {
-          LorreviaProvider provider = LorreviaProviderFactory.GetProvider();
+          LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider();
 
           try
           {
@@ -208,7 +208,7 @@ namespace LanbeLia.Controls
     {
       ErrorCode resultError = new ErrorCode(true);
 
-      LorreviaProvider provider = LorreviaProviderFactory.GetProvider();
+      LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider();
 
       try
       {
@@ -253,7 +253,7 @@ namespace LanbeLia.Controls
 
         if (dlg.Result != CompletionResult.Completed)
         {
-          LorreviaProvider provider = LorreviaProviderFactory.GetProvider();
+          LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider();
 
           try
           {
@@ -306,7 +306,7 @@ namespace LanbeLia.Controls
 
       if (dlg.Result != CompletionResult.Completed)
       {
-        LorreviaProvider provider = LorreviaProviderFactory.GetProvider();
+        LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider();
 
         try
         {
@@ -341,7 +341,7 @@ namespace LanbeLia.Controls
     {
       ErrorCode resultError = new ErrorCode(true);
 
-      LorreviaProvider provider = LorreviaProviderFactory.GetProvider();
+      LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider();
 
       try
       {
@@ -411,7 +411,7 @@ namespace LanbeLia.Controls
 
         if (dlg.Result != CompletionResult.Completed)
         {
-          LorreviaProvider provider = LorreviaProviderFactory.GetProvider();
+          LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider();
 
           try
           {
@@ -442,7 +442,7 @@ namespace LanbeLia.Controls
     {
       ErrorCode resultError = new ErrorCode(true);
 
-      LorreviaProvider provider = LorreviaProviderFactory.GetProvider();
+      LorreviaProvider provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider();
 
       try
       {
@@ -675,7 +675,7 @@ namespace LanbeLia.Controls
 
       // The very large connect timeout gives the connection plenty of time to open on a busy
       // server before the long index rebuild starts.
-      using (LorreviaConnection conn = new LorreviaConnection(ApplicationGlobal.DatabaseSettings.ConnectionInformation.DBType, ApplicationGlobal.DatabaseSettings.ConnectionInformation.ConnectionString + "; Connect Timeout=9999"))
+      using (LanbeLia.Data.SqlClient.LorreviaConnection conn = new LanbeLia.Data.SqlClient.LorreviaConnection(ApplicationGlobal.DatabaseSettings.ConnectionInformation.DBType, ApplicationGlobal.DatabaseSettings.ConnectionInformation.ConnectionString + "; Connect Timeout=9999"))
       {
         conn.Open();
 
@@ -691,7 +691,7 @@ namespace LanbeLia.Controls
     private void databaseSettingsSummaryToolStripMenuItem_Click(object sender, EventArgs e)
     {
       // Access to view this information depends on Help Menu in Security Manager
-      if (!SecurityManager.HasAccess(User.SecurityCategories.HelpMenu.ViewDatabaseServerSettings, true))
+      if (!SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.HelpMenu.ViewDatabaseServerSettings, true))
         return;
 
       using (DatabaseSettingsOverviewForm dlg = new DatabaseSettingsOverviewForm())

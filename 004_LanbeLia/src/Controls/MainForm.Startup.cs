@@ -79,6 +79,22 @@ namespace LanbeLia.Controls
         /// <summary>The UI thread's context, so the remote shutdown countdown can update the toast from its timer.</summary>
         private System.Threading.SynchronizationContext multicasterApplicationContext;
 
+        /// <summary>Who asked for the remote shutdown, shown in the countdown toast.</summary>
+        private string requestorUserName;
+        private string requestorDisplayName;
+
+        /// <summary>The restore in progress (0 the program database, 1 the bank database): its slot of the progress bar.</summary>
+        private int _currentDB;
+
+        /// <summary>Set by the cancel button of the setup file version check.</summary>
+        private bool _updateFileBackgroupWorkerCancelled;
+
+        /// <summary>True between SuspendMemoryFlushing and ResumeMemoryFlushing.</summary>
+        private bool memoryFlushingSuspended;
+
+        /// <summary>The control that had the focus when a splitter drag started.</summary>
+        private Control splitContainerLastFocusedControl;
+
         #endregion Private Fields
 
         #region Startup
@@ -338,6 +354,18 @@ namespace LanbeLia.Controls
         public bool HasToolstrip(string viewName)
         {
             return toolStripDictionary.ContainsKey(viewName);
+        }
+
+        /// <summary>Takes a view's toolbar out of the toolbar panel, when it has one.</summary>
+        public void RemoveToolstrip(string viewName)
+        {
+            ToolStrip toolStrip;
+            if (viewName != null && toolStripDictionary.TryGetValue(viewName, out toolStrip))
+            {
+                panelToolStrip.Controls.Remove(toolStrip);
+                toolStripDictionary.Remove(viewName);
+                toolStrip.Dispose();
+            }
         }
 
         /// <summary>Drops every view's toolbar and has the startup object build them again.</summary>

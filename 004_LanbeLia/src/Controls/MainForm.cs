@@ -566,7 +566,7 @@ namespace LanbeLia.Controls
                         {
 							// The download only starts if the user has the download right; without
 							// it, startup still goes on to the database settings editor.
-							if(SecurityManager.HasAccess(User.SecurityCategories.ProgramSetup.DownloadLatestVersion, true))
+							if(SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.DownloadLatestVersion, true))
 							{
                                 this.DoAutoDownload();
 							}

@@ -15,6 +15,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using MelveTor.GetSatisfaction;
+using LanbeLia.Settings;
 using static LanbeLia.Settings.ApplicationGlobal;
 using MelveTor.Settings;
 using MelveTor.Security.User;
@@ -90,7 +91,7 @@ namespace LanbeLia.Controls
             // Reads scale the stored value, while writes store it unscaled. At GuiScaleFactor 1.25
             // the default 155 reads as 193, because the cast truncates 193.75. Writing a read
             // value back stores 193, which then reads as 241.
-            get { return (int)(_ButtonWidth * ApplicationConstants.GuiScaleFactor); }
+            get { return (int)(_ButtonWidth * ApplicationGlobal.ApplicationConstants.GuiScaleFactor); }
             set
             {
                 if (_ButtonWidth == value)
@@ -104,7 +105,7 @@ namespace LanbeLia.Controls
         public int ButtonHeight
         {
             // Scaled like ButtonWidth: 23 at 1.25 reads as 28.
-            get { return (int)(_ButtonHeight * ApplicationConstants.GuiScaleFactor); }
+            get { return (int)(_ButtonHeight * ApplicationGlobal.ApplicationConstants.GuiScaleFactor); }
             private set
             {
                 if (_ButtonHeight == value)
@@ -787,14 +788,14 @@ namespace LanbeLia.Controls
                 ProgramSettingsTab.Buttons.Add(userFieldLabelsButton);
             }
 
-            if (ApplicationConstants.ReportProfileSetGlobalOptionsFormType != null)
+            if (ApplicationGlobal.ApplicationConstants.ReportProfileSetGlobalOptionsFormType != null)
             {
                 // The form is created only to test that it implements
                 // IReportProfileSetGlobalOptionsForm. If construction throws or the interface is
                 // missing, the button is left out.
                 try
                 {
-                    var rgoForm = Activator.CreateInstance(ApplicationConstants.ReportProfileSetGlobalOptionsFormType) as IReportProfileSetGlobalOptionsForm;
+                    var rgoForm = Activator.CreateInstance(ApplicationGlobal.ApplicationConstants.ReportProfileSetGlobalOptionsFormType) as IReportProfileSetGlobalOptionsForm;
                     if (rgoForm != null)
                         ProgramSettingsTab.Buttons.Add(new ProgramSetupButton("Rep Profile Security...", "Setup report profile options security.", ReportProfileOptionsSecurityCategoryName, typeof(SetupReportProfileOptionsUsers), null, true));
                 }
@@ -814,7 +815,7 @@ namespace LanbeLia.Controls
             UserSettingsTab.Buttons.Add(new ProgramSetupButton("Reset Report Options...", "Reset all the report options to their default values.", "My Settings"));
             UserSettingsTab.Buttons.Add(new ProgramSetupButton("Reload Security Settings...", "Refresh the security settings for the currently logged in user.  Useful if an admin has updated security since you logged in.", "My Settings"));
 
-            if (!MelveTor.GetSatisfaction.GetSatisfactionConstants.CommunityIsShutdown && ApplicationConstants.ShowSupportCommunityButton)
+            if (!MelveTor.GetSatisfaction.GetSatisfactionConstants.CommunityIsShutdown && ApplicationGlobal.ApplicationConstants.ShowSupportCommunityButton)
             {
                 UserSettingsTab.Buttons.Add(new ProgramSetupButton("Community Settings...", "Maintain settings and preferences for the BS&A Support Community.", "My Settings"));
             }
@@ -978,7 +979,7 @@ namespace LanbeLia.Controls
                     // created the button.
                     if (programSetupButton.ButtonText == ReturnAddressButtonText)
                     {
-                        if (SecurityManager.HasAccess(SecurityCategories.ProgramSetup.ReturnAddress, true, (sender as BButton), MessageType.MessageBox))
+                        if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.ReturnAddress, true, (sender as BButton), MessageType.MessageBox))
                         {
                             using (var dialog = (Form)Activator.CreateInstance(ReturnAddressFormType))
                             {
@@ -990,13 +991,13 @@ namespace LanbeLia.Controls
                     {
                         // Field Inspections blocks email setup before the access check unless the
                         // database setting allows it.
-                        if (ApplicationConstants.ApplicationType == ApplicationType.Field_Inspections && !ApplicationDatabaseSettings.AllowFieldInspectionEmailSetup)
+                        if (ApplicationGlobal.ApplicationConstants.ApplicationType == ApplicationType.Field_Inspections && !ApplicationGlobal.ApplicationDatabaseSettings.AllowFieldInspectionEmailSetup)
                         {
                             BMessageBox.ShowError("Email Settings are, by default, not configurable while in Field Inspection.\n\nEmails created in Field Inspection will be queued and then sent once a synchronization is performed with Building Department.\n\nIf access to these settings is still required, please contact BS&A Support.\n\n");
                             return;
                         }
 
-                        if (SecurityManager.HasAccess(SecurityCategories.ProgramSetup.SetupOutgoingEmail, true, (sender as BButton), MessageType.MessageBox))
+                        if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.SetupOutgoingEmail, true, (sender as BButton), MessageType.MessageBox))
                         {
                             using (var dialog = new EmailSetupDialogNew())
                             {
@@ -1014,12 +1015,12 @@ namespace LanbeLia.Controls
                     switch (programSetupButton.ButtonText)
                     {
                         case "Quick Text Entries...":
-                            if (SecurityManager.HasAccess(SecurityCategories.ProgramSetup.QuickTextSetup, true, (sender as BButton), MessageType.MessageBox))
+                            if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.QuickTextSetup, true, (sender as BButton), MessageType.MessageBox))
                             {
                                 // A host-supplied quick text form replaces the built-in one.
-                                if (ApplicationConstants.QuickTextSetupFormType != null)
+                                if (ApplicationGlobal.ApplicationConstants.QuickTextSetupFormType != null)
                                 {
-                                    using (var dialog = (Form)Activator.CreateInstance(ApplicationConstants.QuickTextSetupFormType))
+                                    using (var dialog = (Form)Activator.CreateInstance(ApplicationGlobal.ApplicationConstants.QuickTextSetupFormType))
                                     {
                                         dialog.ShowDialog();
                                     }
@@ -1042,7 +1043,7 @@ namespace LanbeLia.Controls
                     switch (programSetupButton.ButtonText)
                     {
                         case "My Preferences...":
-                            if (SecurityManager.HasAccess(SecurityCategories.ProgramSetup.UserPreferences, true, (sender as BButton), MessageType.MessageBox))
+                            if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.UserPreferences, true, (sender as BButton), MessageType.MessageBox))
                             {
                                 if (UserPreferenceDialog != null)
                                 {
@@ -1063,7 +1064,7 @@ namespace LanbeLia.Controls
                             }
                             break;
                         case "Change My Password...":
-                            if (SecurityManager.HasAccess(SecurityCategories.ProgramSetup.ChangeUserPassword, true, (sender as BButton), MessageType.MessageBox))
+                            if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.ChangeUserPassword, true, (sender as BButton), MessageType.MessageBox))
                             {
                                 // The change is refused only when all three hold: passwords are
                                 // verified against Active Directory, the application does not
@@ -1072,9 +1073,9 @@ namespace LanbeLia.Controls
                                 // the password here.
                                 if (ApplicationGlobal.AdministrationSettings.PasswordVerifyAgainstActiveDirectory)
                                 {
-                                    if (!ApplicationConstants.AllowPasswordChangeWhenVerifyingAgainstActiveDirectory)
+                                    if (!ApplicationGlobal.ApplicationConstants.AllowPasswordChangeWhenVerifyingAgainstActiveDirectory)
                                     {
-                                        if (User.UserExistsInActiveDirectory(ApplicationGlobal.User.Username))
+                                        if (MelveTor.Security.User.User.UserExistsInActiveDirectory(ApplicationGlobal.User.Username))
                                         {
                                             BMessageBox.ShowError("Your password is set to match your Active Directory user password and may not be changed.");
                                             return;
@@ -1088,7 +1089,7 @@ namespace LanbeLia.Controls
                             }
                             break;
                         case "My Auto-Login...":
-                            if (SecurityManager.HasAccess(SecurityCategories.ProgramSetup.AutoLogin, true, (sender as BButton), MessageType.MessageBox))
+                            if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.AutoLogin, true, (sender as BButton), MessageType.MessageBox))
                             {
                                 using (ChangeAutoLoginSetting dlgPw = new ChangeAutoLoginSetting(ApplicationGlobal.User.Id, ApplicationGlobal.User.Username, ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationGlobal.ApplicationConstants.ApplicationName))
                                 {
@@ -1102,7 +1103,7 @@ namespace LanbeLia.Controls
                             }
                             break;
                         case "My Color Settings...":
-                            if (SecurityManager.HasAccess(SecurityCategories.ProgramSetup.ColorSetup, true, (sender as BButton), MessageType.MessageBox))
+                            if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.ColorSetup, true, (sender as BButton), MessageType.MessageBox))
                             {
                                 using (var dlgPw = new MyColorSettingsForm())
                                 {
@@ -1141,7 +1142,7 @@ namespace LanbeLia.Controls
                     switch (programSetupButton.ButtonText)
                     {
                         case "Users...":
-                            if (SecurityManager.HasAccess(SecurityCategories.ProgramSetup.UserSetup, true, (sender as BButton), MessageType.MessageBox))
+                            if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.UserSetup, true, (sender as BButton), MessageType.MessageBox))
                             {
                                 using (var dialog = new UserEditForm())
                                 {
@@ -1159,7 +1160,7 @@ namespace LanbeLia.Controls
                             }
                             break;
                         case "User Setup Lists...":
-                            if (SecurityManager.HasAccess(SecurityCategories.ProgramSetup.UserSetup, true, (sender as BButton), MessageType.MessageBox))
+                            if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.UserSetup, true, (sender as BButton), MessageType.MessageBox))
                             {
                                 using (var dialog = new UserSetupLists())
                                 {
@@ -1170,7 +1171,7 @@ namespace LanbeLia.Controls
                         case "Custom User Labels...":
                             // Both rights are needed. The && stops at the first refusal, so at
                             // most one denial message appears.
-                            if (SecurityManager.HasAccess(SecurityCategories.ProgramSetup.UserSetup, true, (sender as BButton), MessageType.MessageBox) && SecurityManager.HasAccess(SecurityCategories.ProgramSetup.UserFieldLabelsSetup, true, (sender as BButton), MessageType.MessageBox))
+                            if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.UserSetup, true, (sender as BButton), MessageType.MessageBox) && SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.UserFieldLabelsSetup, true, (sender as BButton), MessageType.MessageBox))
                             {
                                 using (var dialog = new UserSetupLabels())
                                 {
@@ -1181,7 +1182,7 @@ namespace LanbeLia.Controls
                         case "User Groups...":
                             //Limit all group maintenance in this area to just user management groups only, and not
                             //application specific ones!!
-                            if (SecurityManager.HasAccess(SecurityCategories.ProgramSetup.UserSetup, true, (sender as BButton), MessageType.MessageBox))
+                            if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.UserSetup, true, (sender as BButton), MessageType.MessageBox))
                             {
                                 // The Groups filter is changed in two shared places: the table
                                 // information's AdditionalWhereClause and the table view's
@@ -1239,7 +1240,7 @@ namespace LanbeLia.Controls
                             }
                             break;
                         case "Who's Logged In...":
-                            if (SecurityManager.HasAccess(SecurityCategories.ProgramSetup.WhosLoggedIn, true, (sender as BButton), MessageType.MessageBox))
+                            if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.WhosLoggedIn, true, (sender as BButton), MessageType.MessageBox))
                             {
                                 using (var dialog = new WhosLoggedIn())
                                 {
@@ -1248,7 +1249,7 @@ namespace LanbeLia.Controls
                             }
                             break;
                         case "Shared Program Folder...":
-                            if (SecurityManager.HasAccess(SecurityCategories.Database.ChangeNetworkCommonFolder, true, (sender as BButton), MessageType.MessageBox))
+                            if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.ChangeNetworkCommonFolder, true, (sender as BButton), MessageType.MessageBox))
                             {
                                 CommonFolderDialog.ShowCommonFolderDialog();
                                 return;
@@ -1300,7 +1301,7 @@ namespace LanbeLia.Controls
                             OnButtonPressed(button, programSetupButton);
                             return;
                         case "Zip Code Maintenance...":
-                            if (SecurityManager.HasAccess(SecurityCategories.ProgramSetup.MaintainZipCodes, true, (sender as BButton), MessageType.MessageBox))
+                            if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.MaintainZipCodes, true, (sender as BButton), MessageType.MessageBox))
                             {
                                 using (var dialog = new ZipCodeSetup())
                                 {
@@ -1311,7 +1312,7 @@ namespace LanbeLia.Controls
                         // DrawButtons adds no button with this text. On access the press is handed
                         // on, and nothing opens here.
                         case "Laserfiche Settings...":
-                            if (SecurityManager.HasAccess(SecurityCategories.ProgramSetup.LaserficheSettings, true))
+                            if (SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.ProgramSetup.LaserficheSettings, true))
                             {
                                 OnButtonPressed(button, programSetupButton);
                                 return;

@@ -158,7 +158,7 @@ namespace LanbeLia.Security
                             form.ErrorText = errorText;
                             form.Category = securityItem.Category.ToString();
                             form.Item = securityItem.ToString();
-                            form.LaunchFormModal(null);
+                            MiscTools.LaunchFormModal(form, null);
                         }
                         break;
                     case MessageType.BalloonTip:

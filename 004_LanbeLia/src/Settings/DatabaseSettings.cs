@@ -167,7 +167,7 @@ namespace LanbeLia.Settings
             // server otherwise.
             get 
             {
-                if (_DatabaseConfigurationType == DatabaseConfigurationType.LocalDefaultType)
+                if (_DatabaseConfigurationType == DatabaseConfigurationType.LocalDefault)
                 {
                     return MelveTor.Tools.DbDefaultTools.DefaultSrvName();
                 }
@@ -204,7 +204,7 @@ namespace LanbeLia.Settings
             get
             {
                 // A local default configuration overrides any stored admin server.
-                if (_DatabaseConfigurationType == DatabaseConfigurationType.LocalDefaultType)
+                if (_DatabaseConfigurationType == DatabaseConfigurationType.LocalDefault)
                 {
                     return MelveTor.Tools.DbDefaultTools.DefaultSrvName();
                 }

@@ -108,7 +108,7 @@ namespace LanbeLia.Forms.Common
       // each comma-separated piece becomes one row.
       selection = selection.Replace("<ul>", "").Replace("</ul>", "").Replace("<ol>", "").Replace("</ol>", "");
       selection = selection.Replace("<li>", "").Replace("</li>", ",");
-      var values = selection.Split(",");
+      var values = selection.Split(',');
 
       foreach (var value in values)
       {
