@@ -372,23 +372,23 @@ namespace LanbeLia.Reporting.Forms
 					SortedList<string, string> listReports = new SortedList<string, string>();
 					Dictionary<string, int> listReportCategories = new Dictionary<string, int>(StringComparer.InvariantCultureIgnoreCase);
 					
-					object record = usersdatReader.ReadRecord(ReportManager.ReportTypeStructureType);
+					object record = usersdatReader.ReadRecord(ApplicationGlobal.ReportManager.ReportTypeStructureType);
 					List<string> listFinishedFileNames = new List<string>();
 					// Every branch below reads the next record before looping. The loop ends on
 					// the first unsuccessful read or a null record.
 					while ((usersdatReader.Status == (int)BtrieveFileReader.StatusCodes.Successful)
 						&& (record != null))
 					{
-						int reportType = ReportManager.GetReportType(record);
-						int reportCategory = ReportManager.GetReportCategory(record);
-						string reportFilename = ReportManager.GetReportFileName(record);
-						string reportName = ReportManager.GetReportName(record);
+						int reportType = ApplicationGlobal.ReportManager.GetReportType(record);
+						int reportCategory = ApplicationGlobal.ReportManager.GetReportCategory(record);
+						string reportFilename = ApplicationGlobal.ReportManager.GetReportFileName(record);
+						string reportName = ApplicationGlobal.ReportManager.GetReportName(record);
                         // Records of type 1, or records naming the old direct report file in any
                         // case, are never listed.
                         if ((reportType == 1)
                             || (reportFilename.ToLower() == ApplicationGlobal.ApplicationConstants.ReportConversionOldDirectReportFilename.ToLower()))//Procedure module
 						{
-							record = usersdatReader.ReadRecord(ReportManager.ReportTypeStructureType);
+							record = usersdatReader.ReadRecord(ApplicationGlobal.ReportManager.ReportTypeStructureType);
 						}
 						else if (string.IsNullOrEmpty(reportFilename))
 						{
@@ -407,16 +407,16 @@ namespace LanbeLia.Reporting.Forms
 									}
 								}
 							}
-							record = usersdatReader.ReadRecord(ReportManager.ReportTypeStructureType);
+							record = usersdatReader.ReadRecord(ApplicationGlobal.ReportManager.ReportTypeStructureType);
 						}
 						else if ((reportCategoryFilter == -1 && !ApplicationGlobal.ApplicationConstants.ReportConversionValidImportCategories.Contains((int)reportCategory))
 							|| (reportCategoryFilter != -1 && reportCategory != (int)reportCategoryFilter))
 						{
-							record = usersdatReader.ReadRecord(ReportManager.ReportTypeStructureType);
+							record = usersdatReader.ReadRecord(ApplicationGlobal.ReportManager.ReportTypeStructureType);
 						}
 						else if (listFinishedFileNames.Contains(reportFilename))
 						{
-							record = usersdatReader.ReadRecord(ReportManager.ReportTypeStructureType);
+							record = usersdatReader.ReadRecord(ApplicationGlobal.ReportManager.ReportTypeStructureType);
 						}
 						else
 						{							
@@ -432,7 +432,7 @@ namespace LanbeLia.Reporting.Forms
 								listFinishedFileNames.Add(reportFilename);
 							}
 
-							record = usersdatReader.ReadRecord(ReportManager.ReportTypeStructureType);
+							record = usersdatReader.ReadRecord(ApplicationGlobal.ReportManager.ReportTypeStructureType);
 						}
 					}
 					// SortedList enumerates in key order, so names appear alphabetically and the

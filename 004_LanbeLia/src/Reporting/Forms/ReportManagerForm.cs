@@ -18,6 +18,7 @@ using LanbeLia.Reporting.Controls;
 using LanbeLia.Reporting.Other;
 using LanbeLia.Security;
 using static LanbeLia.Settings.ApplicationGlobal;
+using ApplicationGlobal = LanbeLia.Settings.ApplicationGlobal;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;
 
@@ -267,7 +268,7 @@ namespace LanbeLia.Reporting.Forms
         {
             string categoryName = this.ReportOptionsControl.ActiveReportView == null ? string.Empty : this.ReportOptionsControl.ActiveReportView.ReportCategory;
 
-            using (ManageLockedUserReportsForm form = new ManageLockedUserReportsForm(ReportManager, ApplicationGlobal.AdministrationSettings, categoryName))
+            using (ManageLockedUserReportsForm form = new ManageLockedUserReportsForm(ApplicationGlobal.ReportManager, ApplicationGlobal.AdministrationSettings, categoryName))
             {
                 if (form.ShowDialog() == DialogResult.OK)
                 {
@@ -279,7 +280,7 @@ namespace LanbeLia.Reporting.Forms
         {
             string categoryName = this.ReportOptionsControl.ActiveReportView == null ? string.Empty : this.ReportOptionsControl.ActiveReportView.ReportCategory;
 
-            using (var form = new ReportLibrary(ReportManager, LanbeLia.Settings.ApplicationGlobal.UserApplicationSettings, categoryName))
+            using (var form = new ReportLibrary(ApplicationGlobal.ReportManager, LanbeLia.Settings.ApplicationGlobal.UserApplicationSettings, categoryName))
             {
                 if (form.ShowDialog() == DialogResult.OK)
                 {
@@ -490,10 +491,10 @@ namespace LanbeLia.Reporting.Forms
             {
                 foreach (ReportObject reportObject in reportObjects)
                 {
-                    using (var reportView = ReportManager.GetReportInstance(reportObject.ReportCategoryName, reportObject.Name, -1, false))
+                    using (var reportView = ApplicationGlobal.ReportManager.GetReportInstance(reportObject.ReportCategoryName, reportObject.Name, -1, false))
                     {
                         string exportedFileName;
-                        ErrorCode expErrorCode = ReportManager.ExportReportForFalcon(reportView, out exportedFileName);
+                        ErrorCode expErrorCode = ApplicationGlobal.ReportManager.ExportReportForFalcon(reportView, out exportedFileName);
 
                         if (!expErrorCode.Success)
                         {
@@ -566,7 +567,7 @@ namespace LanbeLia.Reporting.Forms
             }
 
             string exportedFileName;
-            ErrorCode errorCode = ReportManager.ExportReportForFalcon(this.ReportOptionsControl.ActiveReportView, out exportedFileName);
+            ErrorCode errorCode = ApplicationGlobal.ReportManager.ExportReportForFalcon(this.ReportOptionsControl.ActiveReportView, out exportedFileName);
 
             if (!errorCode.Success)
             {
@@ -879,7 +880,7 @@ namespace LanbeLia.Reporting.Forms
                     reportDestination = ReportOptionsControl.ActiveReportView.ReportOptions.ReportDestination;
                 }
 
-                ErrorCode errorCode = ReportManager.RunReport(ReportOptionsControl.ActiveReportView, true);
+                ErrorCode errorCode = ApplicationGlobal.ReportManager.RunReport(ReportOptionsControl.ActiveReportView, true);
 
                 if (!errorCode.Success)
                 {
@@ -969,7 +970,7 @@ namespace LanbeLia.Reporting.Forms
                         file = form.FilesToImport[i];
                         string importedReportName;
                         string importedReportCategory;
-                        ErrorCode errCd = ReportManager.ImportFPCReport(
+                        ErrorCode errCd = ApplicationGlobal.ReportManager.ImportFPCReport(
                             file,
                             ApplicationGlobal.ApplicationSettings.ReportConversionDictFile,
                             ApplicationGlobal.ApplicationSettings.ReportConversionReportDatFile,
@@ -1008,7 +1009,7 @@ namespace LanbeLia.Reporting.Forms
                                 // one is free in the imported report's category. The loop also
                                 // stops when the candidate equals the name the converter already
                                 // gave the report, because that name belongs to the report itself.
-                                while (ReportManager.Categories[importedReportCategory].CategoryContainsReportName(returnedDupeName) && importedReportName != returnedDupeName)
+                                while (ApplicationGlobal.ReportManager.Categories[importedReportCategory].CategoryContainsReportName(returnedDupeName) && importedReportName != returnedDupeName)
                                 {
                                     returnedDupeName = importedReportNotImplyingDupeNameYet + "_" + countOfDupeNames.ToString();
 
@@ -1018,7 +1019,7 @@ namespace LanbeLia.Reporting.Forms
                                 // The name produced by the loop is passed through
                                 // GetCustomConvertedReportName afterwards, so the final name may
                                 // differ from the one checked for duplicates.
-                                returnedDupeName = ReportManager.GetCustomConvertedReportName(returnedDupeName);
+                                returnedDupeName = ApplicationGlobal.ReportManager.GetCustomConvertedReportName(returnedDupeName);
 
                                 using (var conn = new LorreviaConnection(DatabaseSettings.AdminConnectionInformation))
                                 {
@@ -1054,7 +1055,7 @@ namespace LanbeLia.Reporting.Forms
                                     }
                                 }
                                 // reload the reports
-                                ReportManager.LoadUserReports();
+                                ApplicationGlobal.ReportManager.LoadUserReports();
                                 importedReportName = returnedDupeName;
 
                             }
@@ -1070,7 +1071,7 @@ namespace LanbeLia.Reporting.Forms
 
                             reportsInserted.Add(importedReportName);
                             reportCategoriesInserted.Add(importedReportCategory);
-                            fpcConversionWarningsList.Add(ReportManager.FPC_ConversionWarnings);
+                            fpcConversionWarningsList.Add(ApplicationGlobal.ReportManager.FPC_ConversionWarnings);
                         }
                     }
 
@@ -1326,9 +1327,9 @@ namespace LanbeLia.Reporting.Forms
             }
 
             string selectedCategory = ReportOptionsControl.ActiveReportView.ReportCategory;
-            ReportCategory selectedReportCategory = ReportManager.Categories[selectedCategory];
+            ReportCategory selectedReportCategory = ApplicationGlobal.ReportManager.Categories[selectedCategory];
 
-            string[] userEditableReports = ReportManager.GetUserEditableReports(selectedReportCategory);
+            string[] userEditableReports = ApplicationGlobal.ReportManager.GetUserEditableReports(selectedReportCategory);
 
             string baseOnReportName = string.Empty;
 
@@ -1338,7 +1339,7 @@ namespace LanbeLia.Reporting.Forms
                 // A picker of user-editable reports is shown unless blank reports are allowed and
                 // the category defines a blank report name. In that case the add-report form,
                 // which can also produce a blank report, is used instead.
-                if (!ReportManager.AllowAddingBlankReports
+                if (!ApplicationGlobal.ReportManager.AllowAddingBlankReports
                     || string.IsNullOrEmpty(selectedReportCategory.BlankReportNameForCategory))
                 {
                     // shouldn't happen as can add blank reports except for inventory which requires paramete
@@ -1362,7 +1363,7 @@ namespace LanbeLia.Reporting.Forms
                         baseOnReportName = dlg.SelectedValue.ToType<string>();
 
                         reportCreationParameters.AddBlankReport = false;
-                        reportCreationParameters.BaseReportToCopy = ReportManager.GetReportInstanceToBaseAddedReportOn(selectedCategory, baseOnReportName);
+                        reportCreationParameters.BaseReportToCopy = ApplicationGlobal.ReportManager.GetReportInstanceToBaseAddedReportOn(selectedCategory, baseOnReportName);
                     }
                 }
 
@@ -1389,7 +1390,7 @@ namespace LanbeLia.Reporting.Forms
                         else
                             baseOnReportName = selectedReportCategory.BlankReportNameForCategory;
 
-                        reportCreationParameters.BaseReportToCopy = ReportManager.GetReportInstanceToBaseAddedReportOn(selectedCategory, baseOnReportName);
+                        reportCreationParameters.BaseReportToCopy = ApplicationGlobal.ReportManager.GetReportInstanceToBaseAddedReportOn(selectedCategory, baseOnReportName);
                     }
                 }
 
@@ -1567,7 +1568,7 @@ namespace LanbeLia.Reporting.Forms
 
             try
             {
-                errorCode = ReportManager.EditUserReport(this.ReportOptionsControl.ActiveReportView);
+                errorCode = ApplicationGlobal.ReportManager.EditUserReport(this.ReportOptionsControl.ActiveReportView);
             }
             catch (Exception ex)
             {
@@ -1637,7 +1638,7 @@ namespace LanbeLia.Reporting.Forms
             // The category is captured before deletion. It is then used to reselect within the
             // same category with no report chosen.
             string categoryName = ReportOptionsControl.ActiveReportView.ReportCategory;
-            ErrorCode deleteResult = ReportManager.DeleteUserReport(ReportOptionsControl.ActiveReportView);
+            ErrorCode deleteResult = ApplicationGlobal.ReportManager.DeleteUserReport(ReportOptionsControl.ActiveReportView);
 
             if (deleteResult.Success)
             {
@@ -1695,7 +1696,7 @@ namespace LanbeLia.Reporting.Forms
 
                 if (!string.IsNullOrEmpty(newName))
                 {
-                    ErrorCode errorCode = ReportManager.RenameUserReport(ReportOptionsControl.ActiveReportView, newName);
+                    ErrorCode errorCode = ApplicationGlobal.ReportManager.RenameUserReport(ReportOptionsControl.ActiveReportView, newName);
 
                     if (errorCode.Success)
                     {
@@ -1792,7 +1793,7 @@ namespace LanbeLia.Reporting.Forms
                 else
                 {
                     string selectedCategory = ReportOptionsControl.ActiveReportView.ReportCategory;
-                    ReportCategory selectedReportCategory = ReportManager.Categories[selectedCategory];
+                    ReportCategory selectedReportCategory = ApplicationGlobal.ReportManager.Categories[selectedCategory];
 
                     bool reportWithName = false;
 
@@ -2118,7 +2119,7 @@ namespace LanbeLia.Reporting.Forms
                 List<ReportExportObject> allReportsToReimport = new List<ReportExportObject>();
 
                 // Note using overload to set the import to enabled reports first.
-                ErrorCode error = ReportManager.ImportReports(f.FileName, true, rpsEnabled, ref allReportsToReimport, isRestoreUserReports: true);
+                ErrorCode error = ApplicationGlobal.ReportManager.ImportReports(f.FileName, true, rpsEnabled, ref allReportsToReimport, isRestoreUserReports: true);
 
                 if (!error.Success)
                 {
@@ -2136,7 +2137,7 @@ namespace LanbeLia.Reporting.Forms
                 // Results have been reset from earlier export.
                 allReportsToReimport.Clear();
 
-                error = ReportManager.ImportReports(f.FileName, false, rpsEnabled, ref allReportsToReimport, true);
+                error = ApplicationGlobal.ReportManager.ImportReports(f.FileName, false, rpsEnabled, ref allReportsToReimport, true);
 
                 if (!error.Success)
                 {
@@ -2206,7 +2207,7 @@ namespace LanbeLia.Reporting.Forms
             try
             {
                 string fileName;
-                ErrorCode exportResult = ReportManager.ExportReports(reportsToBackup, folder, out fileName, true);
+                ErrorCode exportResult = ApplicationGlobal.ReportManager.ExportReports(reportsToBackup, folder, out fileName, true);
 
                 if (exportResult.Success)
                 {
