@@ -241,7 +241,7 @@ namespace LanbeLia.Database
             DialogResult = DialogResult.None;
 
             // When no user is signed in, the access check is skipped.
-            if (ApplicationGlobal.User != null && !SecurityManager.HasAccess(User.SecurityCategories.Database.RestoreDatabase, true))
+            if (ApplicationGlobal.User != null && !SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.RestoreDatabase, true))
                 return;
 
             //not a valid file
@@ -321,7 +321,7 @@ namespace LanbeLia.Database
 
             // Either check can fail on its own: DoWork records a failed restore in Result and
             // ErrorCode, and the error is shown only when ErrorCode reports a failure.
-            if (progressDialog.Result != CompletionResult.Success || !progressDialog.ErrorCode.Success)
+            if (progressDialog.Result != CompletionResult.Completed || !progressDialog.ErrorCode.Success)
             {
                 if (!progressDialog.ErrorCode.Success)
                     MiscTools.DisplayError(progressDialog.ErrorCode, true, "Error Restoring Database");

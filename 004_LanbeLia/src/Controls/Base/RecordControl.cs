@@ -3234,7 +3234,7 @@ public class RecordControl : BindableControl, IRecordView, MelveTor.Interfaces.I
     /// </summary>
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
-        if ((msg.Msg == MelveTor.Win32.Messages.WM_KEYDOWN) || (msg.Msg == MelveTor.Win32.Messages.WM_SYSKEYDOWN))
+        if ((msg.Msg == WindowsAPI.WM_KEYDOWN) || (msg.Msg == WindowsAPI.WM_SYSKEYDOWN))
         {
             // The second test always holds when keyData is exactly Tab, so in effect only a plain
             // Tab is handled here.
@@ -3956,7 +3956,7 @@ public class RecordControl : BindableControl, IRecordView, MelveTor.Interfaces.I
             buttonBuilder.AddSeperator();
         }
 
-        buttonBuilder.AddButton("A&udit", "View audit information for this " + RecordManager.TableInfo.RecordTypeName, ToolBarImage.Report, "Audit", ToolStripItemDisplayStyle.ImageAndText);
+        buttonBuilder.AddButton("A&udit", "View audit information for this " + RecordManager.TableInfo.RecordTypeName, ToolBarImage.Reports, "Audit", ToolStripItemDisplayStyle.ImageAndText);
         BToolStrip ts = new BToolStrip();
         ToolStripItem[] tsbTempArray = buttonBuilder.GetButtons();
 

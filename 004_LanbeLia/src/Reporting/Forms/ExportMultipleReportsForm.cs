@@ -57,7 +57,7 @@ namespace LanbeLia.Reporting.Forms
                 }
             }
 
-            this.bTablePicker1.AddColumn("reportName", "Report Name", GridColumnTypes.Text, "reportName", 0, true);
+            this.bTablePicker1.AddColumn("reportName", "Report Name", GridColumnTypes.TextBox, "reportName", 0, true);
             this.bTablePicker1.SetDataTable(this.eTable);
         }
 

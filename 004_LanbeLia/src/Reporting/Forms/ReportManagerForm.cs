@@ -150,7 +150,7 @@ namespace LanbeLia.Reporting.Forms
             // lands after the library item inserted at +1.
             tsbTools.DropDownItems.Insert(tsbTools.DropDownItems.IndexOf(tsbExport) + 1, item);
 
-            if (ApplicationGlobal.User.EnterpriseAdministrator || ApplicationGlobal.User.SecurityAccess[ApplicationConstants.ApplicationType] == SecurityAccess.Administrator)
+            if (ApplicationGlobal.User.EnterpriseAdministrator || ApplicationGlobal.User.SecurityAccess[ApplicationConstants.ApplicationType] == SecurityAccess.AdministratorAccess)
             {
                 item = new ToolStripMenuItem("Lock User Reports from Editing...", null, ManageLockedReports_Click);
                 tsbTools.DropDownItems.Insert(tsbTools.DropDownItems.IndexOf(tsbExport) + 2, item);
@@ -891,7 +891,7 @@ namespace LanbeLia.Reporting.Forms
                 // and the file actually exists on disk.
                 if (!string.IsNullOrEmpty(reportOutputFilename)
                     && File.Exists(reportOutputFilename)
-                    && (reportDestination == ReportDestination.Excel)
+                    && (reportDestination == ReportDestination.Spreadsheet)
                     && (errorCode.Success)
                     )
                 {
@@ -1088,7 +1088,7 @@ namespace LanbeLia.Reporting.Forms
 
                     AuditRecord auditRecord = new AuditRecord();
                     auditRecord.AuditDate = DateTime.Now;
-                    auditRecord.AuditType = AuditTypes.Create;
+                    auditRecord.AuditType = AuditTypes.InsertRecord;
                     auditRecord.Description = "Report(s) Imported";
 
                     // Report audits use the numeric application type as the reference id and
@@ -1112,7 +1112,7 @@ namespace LanbeLia.Reporting.Forms
                             string.Format("Name: {0, -40}  Category: {1} {2}\n", reportsInserted[i], reportCategoriesInserted[i], warnings);
 
                         // auditing
-                        auditRecord.Details.Add(new AuditDetailItem(auditRecord.ReferenceId, auditRecord.ReferenceTable, "ReportName", "Report Name / Category", string.Empty, string.Format("Name: {0} / Category: {1}", reportsInserted[i], reportCategoriesInserted[i]), AuditTypes.Create));
+                        auditRecord.Details.Add(new AuditDetailItem(auditRecord.ReferenceId, auditRecord.ReferenceTable, "ReportName", "Report Name / Category", string.Empty, string.Format("Name: {0} / Category: {1}", reportsInserted[i], reportCategoriesInserted[i]), AuditTypes.InsertRecord));
 
                         // warnings
                         if (fpcConversionWarningsList[i] != null && fpcConversionWarningsList[i].WarningCount > 0)
@@ -1217,7 +1217,7 @@ namespace LanbeLia.Reporting.Forms
         {
             AuditRecord auditRecord = new AuditRecord();
             auditRecord.AuditDate = DateTime.Now;
-            auditRecord.AuditType = AuditTypes.Create;
+            auditRecord.AuditType = AuditTypes.InsertRecord;
             auditRecord.Description = description;
 
             auditRecord.ReferenceId = (int)ApplicationConstants.ApplicationType;
@@ -1227,7 +1227,7 @@ namespace LanbeLia.Reporting.Forms
             auditRecord.ReferenceFieldLabel1 = "Category";
             auditRecord.ReferenceField1 = reportCategory;
 
-            auditRecord.Details.Add(new AuditDetailItem(auditRecord.ReferenceId, auditRecord.ReferenceTable, "ReportName", "Report Name", oldReportName, newReportName, AuditTypes.Create));
+            auditRecord.Details.Add(new AuditDetailItem(auditRecord.ReferenceId, auditRecord.ReferenceTable, "ReportName", "Report Name", oldReportName, newReportName, AuditTypes.InsertRecord));
 
             AuditManager.InsertAuditRecord(auditRecord, DatabaseSettings.AdminConnectionInformation);
         }
@@ -1508,7 +1508,7 @@ namespace LanbeLia.Reporting.Forms
 
             // A locked report can still be edited by enterprise administrators and application
             // administrators.
-            if (ReportOptionsControl.ActiveReportView.ReportObject.IsLocked(ApplicationGlobal.AdministrationSettings) && !ApplicationGlobal.User.EnterpriseAdministrator && ApplicationGlobal.User.SecurityAccess[ApplicationConstants.ApplicationType] != SecurityAccess.Administrator)
+            if (ReportOptionsControl.ActiveReportView.ReportObject.IsLocked(ApplicationGlobal.AdministrationSettings) && !ApplicationGlobal.User.EnterpriseAdministrator && ApplicationGlobal.User.SecurityAccess[ApplicationConstants.ApplicationType] != SecurityAccess.AdministratorAccess)
             {
                 string message = "This report has been locked from editing by an administrator.";
                 string caption = "Information";
