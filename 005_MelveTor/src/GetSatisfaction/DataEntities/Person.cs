@@ -5,5 +5,6 @@ namespace MelveTor.GetSatisfaction.DataEntities
     /// </summary>
     public class Person
     {
+        public string avatar_url_large { get; set; }
     }
 }
