@@ -8,7 +8,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 
 using LanbeLia.Controls.Common;
@@ -887,38 +886,25 @@ namespace LanbeLia.Reporting
                 ImageCodecInfo jpeg = ImageCodecInfo.GetImageEncoders().First(codec => codec.FormatID == ImageFormat.Jpeg.Guid);
                 var parameters = new EncoderParameters(1);
                 parameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)imageQuality);
-                var culture = System.Globalization.CultureInfo.InvariantCulture;
-                using (var file = new FileStream(saveFileName, FileMode.Create))
+                using (var document = new PdfSharp.Pdf.PdfDocument())
                 {
-                    var offsets = new List<long>();
-                    Action<string> write = text => { byte[] bytes = Encoding.ASCII.GetBytes(text); file.Write(bytes, 0, bytes.Length); };
-                    Action<string> writeObject = text => { offsets.Add(file.Position); write(text); };
-                    write("%PDF-1.4\n");
-                    writeObject("1 0 obj << /Type /Catalog /Pages 2 0 R >> endobj\n");
-                    writeObject("2 0 obj << /Type /Pages /Count " + listImages.Count + " /Kids [" + string.Join(" ", listImages.Select((image, index) => (3 + index * 3) + " 0 R").ToArray()) + "] >> endobj\n");
-                    for (int index = 0; index < listImages.Count; index++)
+                    foreach (Image image in listImages)
                     {
-                        Image image = listImages[index];
-                        int page = 3 + index * 3;
-                        string width = (image.Width * 72f / image.HorizontalResolution).ToString("0.##", culture);
-                        string height = (image.Height * 72f / image.VerticalResolution).ToString("0.##", culture);
-                        byte[] jpegBytes;
                         using (var stream = new MemoryStream())
                         {
                             image.Save(stream, jpeg, parameters);
-                            jpegBytes = stream.ToArray();
+                            stream.Position = 0;
+                            using (PdfSharp.Drawing.XImage pageImage = PdfSharp.Drawing.XImage.FromStream(stream))
+                            {
+                                PdfSharp.Pdf.PdfPage page = document.AddPage();
+                                page.Width = PdfSharp.Drawing.XUnit.FromPoint(pageImage.PointWidth);
+                                page.Height = PdfSharp.Drawing.XUnit.FromPoint(pageImage.PointHeight);
+                                using (PdfSharp.Drawing.XGraphics graphics = PdfSharp.Drawing.XGraphics.FromPdfPage(page))
+                                    graphics.DrawImage(pageImage, 0, 0);
+                            }
                         }
-                        string content = "q " + width + " 0 0 " + height + " 0 0 cm /Im Do Q";
-                        writeObject(page + " 0 obj << /Type /Page /Parent 2 0 R /MediaBox [0 0 " + width + " " + height + "] /Resources << /XObject << /Im " + (page + 1) + " 0 R >> >> /Contents " + (page + 2) + " 0 R >> endobj\n");
-                        writeObject((page + 1) + " 0 obj << /Type /XObject /Subtype /Image /Width " + image.Width + " /Height " + image.Height
-                                    + " /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /DCTDecode /Length " + jpegBytes.Length + " >> stream\n");
-                        file.Write(jpegBytes, 0, jpegBytes.Length);
-                        write("\nendstream endobj\n");
-                        writeObject((page + 2) + " 0 obj << /Length " + content.Length + " >> stream\n" + content + "\nendstream endobj\n");
                     }
-                    long xref = file.Position;
-                    write("xref\n0 " + (offsets.Count + 1) + "\n0000000000 65535 f \n" + string.Concat(offsets.Select(offset => offset.ToString("D10") + " 00000 n \n").ToArray()));
-                    write("trailer << /Size " + (offsets.Count + 1) + " /Root 1 0 R >>\nstartxref\n" + xref + "\n%%EOF\n");
+                    document.Save(saveFileName);
                 }
                 return new ErrorCode(true);
             }

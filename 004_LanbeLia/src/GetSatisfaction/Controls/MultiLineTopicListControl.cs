@@ -71,7 +71,7 @@ namespace LanbeLia.GetSatisfaction.Controls
                 if (txtSearch != null) txtSearch.Visible = searchVis;
                 if (lblSearch != null) lblSearch.Visible = searchVis;
                 if (cbShowAllResults != null) cbShowAllResults.Visible = searchVis;
-                topic.HeaderText = _TopicType.GetEnumDescription();
+                topic.HeaderText = _TopicType.GetDescription();
                 // Changing type switches the refresh timer on or off to match the new type.
                 RestartRefreshTimer();
             }
@@ -411,15 +411,15 @@ namespace LanbeLia.GetSatisfaction.Controls
                         {
                             c.ForeColor = Color.DimGray;
                             string statusString = row.status;
-                            if (row.style.Equals(TopicStyle.Question.GetEnumDescription(), StringComparison.InvariantCultureIgnoreCase))
+                            if (row.style.Equals(TopicStyle.Question.GetDescription(), StringComparison.InvariantCultureIgnoreCase))
                             {
                                 statusString = "Answered";
                             }
-                            else if (row.style.Equals(TopicStyle.Problem.GetEnumDescription(), StringComparison.InvariantCultureIgnoreCase))
+                            else if (row.style.Equals(TopicStyle.Problem.GetDescription(), StringComparison.InvariantCultureIgnoreCase))
                             {
                                 statusString = "Solved";
                             }
-                            else if (row.style.Equals(TopicStyle.Idea.GetEnumDescription(), StringComparison.InvariantCultureIgnoreCase))
+                            else if (row.style.Equals(TopicStyle.Idea.GetDescription(), StringComparison.InvariantCultureIgnoreCase))
                             {
                                 statusString = "Implemented";
                             }
@@ -456,23 +456,23 @@ namespace LanbeLia.GetSatisfaction.Controls
                 // line boxes overlap by one pixel.
                 top = (top + height) - 1;
             }
-            if (row.style.Equals(TopicStyle.Question.GetEnumDescription(), StringComparison.InvariantCultureIgnoreCase))
+            if (row.style.Equals(TopicStyle.Question.GetDescription(), StringComparison.InvariantCultureIgnoreCase))
             {
                 g.DrawImage(GetSatisfactionResources.Question, e.CellBounds.X + 5, e.CellBounds.Y + 5);
             }
-            else if (row.style.Equals(TopicStyle.Problem.GetEnumDescription(), StringComparison.InvariantCultureIgnoreCase))
+            else if (row.style.Equals(TopicStyle.Problem.GetDescription(), StringComparison.InvariantCultureIgnoreCase))
             {
                 g.DrawImage(GetSatisfactionResources.Problem, e.CellBounds.X + 5, e.CellBounds.Y + 5);
             }
-            else if (row.style.Equals(TopicStyle.Idea.GetEnumDescription(), StringComparison.InvariantCultureIgnoreCase))
+            else if (row.style.Equals(TopicStyle.Idea.GetDescription(), StringComparison.InvariantCultureIgnoreCase))
             {
                 g.DrawImage(GetSatisfactionResources.Feedback, e.CellBounds.X + 5, e.CellBounds.Y + 5);
             }
-            else if (row.style.Equals(TopicStyle.Praise.GetEnumDescription(), StringComparison.InvariantCultureIgnoreCase))
+            else if (row.style.Equals(TopicStyle.Praise.GetDescription(), StringComparison.InvariantCultureIgnoreCase))
             {
                 g.DrawImage(GetSatisfactionResources.praise, e.CellBounds.X + 5, e.CellBounds.Y + 5);
             }
-            else if (row.style.Equals(TopicStyle.Update.GetEnumDescription(), StringComparison.InvariantCultureIgnoreCase))
+            else if (row.style.Equals(TopicStyle.Update.GetDescription(), StringComparison.InvariantCultureIgnoreCase))
             {
                 g.DrawImage(GetSatisfactionResources.Update, e.CellBounds.X + 5, e.CellBounds.Y + 5);
             }
