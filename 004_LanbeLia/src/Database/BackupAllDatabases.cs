@@ -161,7 +161,7 @@ namespace LanbeLia.Database
                             appName, 
                             (int) t, 
                             row.databaseName,
-                            (int) CheckedState.CheckedOn
+                            (int) CheckState.Checked
                         });
                 }
             }
@@ -219,9 +219,9 @@ namespace LanbeLia.Database
 
             foreach (System.Data.DataRow r in gridDetails.BoundDataTable.Rows)
             {
-                // Any value other than CheckedOff counts as included, so a third checkbox state
+                // Any value other than Unchecked counts as included, so a third checkbox state
                 // still selects the database.
-                if (r["include"].ToType<short>() != (int) CheckedState.CheckedOff)
+                if (r["include"].ToType<short>() != (int) CheckState.Unchecked)
                 {
                     dbs.Add(r["applicationtype"].ToType<ApplicationType>(), string.Empty);
                 }
@@ -358,7 +358,7 @@ namespace LanbeLia.Database
 
                 foreach (System.Data.DataRow r in gridDetails.BoundDataTable.Rows)
                 {
-                    if (r["include"].ToType<short>() != (int)CheckedState.CheckedOff)
+                    if (r["include"].ToType<short>() != (int)CheckState.Unchecked)
                     {
                         dbs.Add(r["applicationtype"].ToType<ApplicationType>(), string.Empty);
                     }
@@ -392,7 +392,7 @@ namespace LanbeLia.Database
         {
             foreach (System.Data.DataRow r in gridDetails.BoundDataTable.Rows)
             {
-                r["include"] = (int) CheckedState.CheckedOff;
+                r["include"] = (int) CheckState.Unchecked;
             }
 
             // The rows are changed in the bound table directly, so the grid is redrawn to show the
@@ -404,7 +404,7 @@ namespace LanbeLia.Database
         {
             foreach (System.Data.DataRow r in gridDetails.BoundDataTable.Rows)
             {
-                r["include"] = (int) CheckedState.CheckedOn;
+                r["include"] = (int) CheckState.Checked;
             }
 
             gridDetails.Refresh();

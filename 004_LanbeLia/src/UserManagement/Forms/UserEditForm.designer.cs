@@ -161,7 +161,7 @@ namespace LanbeLia.UserManagement.Forms
             this.tbUserName.BGLNumber.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tbUserName.BGLNumber.EmptyValueMessage = "Before you can save the user you must enter a User Name.";
             this.tbUserName.BGLNumber.Font = new System.Drawing.Font("Tahoma", 8.25F);
-            this.tbUserName.BGLNumber.InvalidLookupAction = MelveTor.InvalidLookupAction.StrictPromptLookup;
+            this.tbUserName.BGLNumber.InvalidLookupAction = LanbeLia.InvalidLookupAction.StrictPromptLookup;
             this.tbUserName.BGLNumber.Location = new System.Drawing.Point(0, 0);
             this.tbUserName.BGLNumber.MinimumSize = new System.Drawing.Size(50, 22);
             this.tbUserName.BGLNumber.Name = "GLNumber";
@@ -621,7 +621,7 @@ namespace LanbeLia.UserManagement.Forms
             this.lbUserField2.ForeColorOverride = System.Drawing.SystemColors.ControlText;
             this.lbUserField2.GetDataRowOverride = null;
             this.lbUserField2.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.lbUserField2.InvalidLookupAction = MelveTor.InvalidLookupAction.PromptLookup;
+            this.lbUserField2.InvalidLookupAction = LanbeLia.InvalidLookupAction.PromptLookup;
             this.lbUserField2.Location = new System.Drawing.Point(570, 78);
             this.lbUserField2.Name = "lbUserField2";
             this.lbUserField2.ReadOnly = false;
@@ -675,7 +675,7 @@ namespace LanbeLia.UserManagement.Forms
             this.lbUserField1.ForeColorOverride = System.Drawing.SystemColors.ControlText;
             this.lbUserField1.GetDataRowOverride = null;
             this.lbUserField1.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.lbUserField1.InvalidLookupAction = MelveTor.InvalidLookupAction.PromptLookup;
+            this.lbUserField1.InvalidLookupAction = LanbeLia.InvalidLookupAction.PromptLookup;
             this.lbUserField1.Location = new System.Drawing.Point(570, 51);
             this.lbUserField1.Name = "lbUserField1";
             this.lbUserField1.ReadOnly = false;
@@ -728,7 +728,7 @@ namespace LanbeLia.UserManagement.Forms
             this.lbOffice.ForeColorOverride = System.Drawing.SystemColors.ControlText;
             this.lbOffice.GetDataRowOverride = null;
             this.lbOffice.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.lbOffice.InvalidLookupAction = MelveTor.InvalidLookupAction.PromptLookup;
+            this.lbOffice.InvalidLookupAction = LanbeLia.InvalidLookupAction.PromptLookup;
             this.lbOffice.Location = new System.Drawing.Point(269, 105);
             this.lbOffice.Name = "lbOffice";
             this.lbOffice.ReadOnly = false;
@@ -781,7 +781,7 @@ namespace LanbeLia.UserManagement.Forms
             this.lbDepartment.ForeColorOverride = System.Drawing.SystemColors.ControlText;
             this.lbDepartment.GetDataRowOverride = null;
             this.lbDepartment.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.lbDepartment.InvalidLookupAction = MelveTor.InvalidLookupAction.PromptLookup;
+            this.lbDepartment.InvalidLookupAction = LanbeLia.InvalidLookupAction.PromptLookup;
             this.lbDepartment.Location = new System.Drawing.Point(269, 78);
             this.lbDepartment.Name = "lbDepartment";
             this.lbDepartment.ReadOnly = false;
@@ -834,7 +834,7 @@ namespace LanbeLia.UserManagement.Forms
             this.lbTitle.ForeColorOverride = System.Drawing.SystemColors.ControlText;
             this.lbTitle.GetDataRowOverride = null;
             this.lbTitle.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.lbTitle.InvalidLookupAction = MelveTor.InvalidLookupAction.PromptLookup;
+            this.lbTitle.InvalidLookupAction = LanbeLia.InvalidLookupAction.PromptLookup;
             this.lbTitle.Location = new System.Drawing.Point(269, 51);
             this.lbTitle.Name = "lbTitle";
             this.lbTitle.ReadOnly = false;
