@@ -752,7 +752,8 @@ namespace MelveTor
         ParkDistrict = 8,
         CommonBankAccount = 9,
         CountyVehicleTaxCommission = 10,
-        Unit = 11
+        Unit = 11,
+        State = 12
     }
 
     
@@ -898,7 +899,8 @@ namespace MelveTor
         StandardYearLicensed,
         Trial,
         UpdateLogAdmin,
-        UpdateLogTest                    
+        UpdateLogTest,
+        Subscription
     }
 
     #endregion

@@ -11,7 +11,11 @@ namespace MelveTor.Tools
         IncludeSchemaWithChanges,
         XMLSerializationWithSchema,
         IncludeColumnExpressions,
-        IncludeRelations
+        IncludeRelations,
+        // Names the real-time service parts use for the binary form with schema.
+        SchemaAndData = IncludeSchema,
+        WriteEachTableSeparately = IncludeSchema,
+        Binary = IncludeSchema,
     }
 
     /// <summary>
