@@ -13,6 +13,8 @@ namespace MelveTor.RecordManagement
         NonRecordTable,
         RecordAudit,
         RecordAuditing,
-        RecordTable
+        RecordTable,
+        All,
+        Master
     }
 }

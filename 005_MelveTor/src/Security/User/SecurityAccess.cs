@@ -15,6 +15,8 @@ namespace MelveTor.Security.User
 		Normal = 6,
 		Restricted = 7,
 		Supervisor = 8,
-		WriteRead = 9
+		WriteRead = 9,
+		AUTHORIZED = 10,
+		EntirelyUseable = 11
 	}
 }
