@@ -295,7 +295,7 @@ namespace LanbeLia.WorkFlow
                 return;
             }
             
-            if (!UseSaveCancel && ObjectEditMode != ObjectEditMode.ReadOnly)
+            if (!UseSaveCancel && ObjectEditMode != ObjectEditMode.View)
             {
                 DoSave();
                 DialogResult = DialogResult.None;

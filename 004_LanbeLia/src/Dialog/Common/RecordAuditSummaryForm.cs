@@ -127,7 +127,7 @@ namespace LanbeLia.Dialog.Common
                 _ShowDisplayOptionDropDown = value;
 
                 // For the general system audit the combo stays hidden whatever this property says.
-                if (AuditTrailType == AuditTrailType.GeneralSystemAudit)
+                if (AuditTrailType == AuditTrailType.General)
                     return;
 
                 if (!value)
@@ -247,7 +247,7 @@ namespace LanbeLia.Dialog.Common
 
                 // Visibility here does not consult ShowDisplayOptionDropDown, so whichever of the
                 // two setters runs last decides.
-                if (value == AuditTrailType.GeneralSystemAudit)
+                if (value == AuditTrailType.General)
                 {
                     cbDisplayOptions.Visible = false;
                     lbDisplayOption.Visible = false;
@@ -288,7 +288,7 @@ namespace LanbeLia.Dialog.Common
             if (!ShowPrintButton)
                 bToolStrip1.Visible = false;
 
-            if (AuditTrailType.Equals(AuditTrailType.GeneralSystemAudit))
+            if (AuditTrailType.Equals(AuditTrailType.General))
                 Text = "\"" + DisplayName.ToTitleCase() + "\" Audit Trail";
             else
             {
@@ -490,7 +490,7 @@ namespace LanbeLia.Dialog.Common
                                                   provider.DelimitColumn("Audit", "id"),
                                                   provider.DelimitColumn("AuditDetails", "auditid"),
                                                   provider.DelimitColumn("Audit", "auditType"),
-                                                  provider.DelimitValue((int)MelveTor.Data.Auditing.AuditTypes.Remove),
+                                                  provider.DelimitValue((int)MelveTor.Data.Auditing.AuditTypes.DeleteRecord),
                                                   provider.DelimitColumn("Audit", "referenceTable"),
                                                   provider.DelimitValue(LinkedTableName),
                                                   provider.DelimitColumn("Audit", "auditDateTime"));
@@ -570,7 +570,7 @@ namespace LanbeLia.Dialog.Common
             {
                 MelveTor.Data.Auditing.AuditTypes auditType = gridAuditDetails.Rows[e.RowIndex].Cells["auditType"].Value.ToType<MelveTor.Data.Auditing.AuditTypes>();
 
-                if (auditType == MelveTor.Data.Auditing.AuditTypes.Remove)
+                if (auditType == MelveTor.Data.Auditing.AuditTypes.DeleteRecord)
                     gridAuditDetails.Rows[e.RowIndex].DefaultCellStyle.BackColor = DeletedRecordColor;
             }
         }

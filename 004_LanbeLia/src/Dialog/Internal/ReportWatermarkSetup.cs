@@ -122,7 +122,7 @@ namespace LanbeLia.Dialog.Internal
 
                 // Only a non-local database brings up the local-file warning. Answering Yes
                 // continues with the save.
-                if (ApplicationGlobal.DatabaseSettings.DatabaseConfigurationType != LanbeLia.Settings.DatabaseConfigurationType.Local)
+                if (ApplicationGlobal.DatabaseSettings.DatabaseConfigurationType != LanbeLia.Settings.DatabaseConfigurationType.LocalDefault)
                 {
                     bool networkCheckForUnc = FileTools.IsPathOnDriveType(Path.GetDirectoryName(tbWatermarkImageFile.Text), FileTools.DriveType.Network);
                     bool networkCheckForSharedPath = FileTools.IsPathOnDriveType(Path.GetDirectoryName(tbWatermarkImageFile.Text), FileTools.DriveType.Localdisk);
