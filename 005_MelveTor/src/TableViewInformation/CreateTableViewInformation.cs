@@ -8,7 +8,7 @@ namespace MelveTor.TableViewInformation
     /// <summary>
     /// The table views every program has: the startup calls each public parameterless method by
     /// reflection, and each adds the view of one table of the table dictionary (the audit trail,
-    /// comments, users, groups and zip codes that the framework's dialogs look up by name).
+    /// comments, shared program folder, users, groups and zip codes that the framework's dialogs look up by name).
     /// A table the dictionary does not hold gets no view.
     /// </summary>
     public class CreateTableViewInformation : CreateTableViewInformationBase
@@ -18,9 +18,14 @@ namespace MelveTor.TableViewInformation
         {
         }
 
-        public void Audit()
+        public void AuditRecords()
         {
             AddView("Audit");
+        }
+
+        public void SharedProgramFolder()
+        {
+            AddView("SharedProgramFolder");
         }
 
         public void GeneralComments()
