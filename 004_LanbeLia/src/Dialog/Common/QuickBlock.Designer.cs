@@ -334,7 +334,7 @@ namespace LanbeLia.Dialog.Common
             this.ttComboSortIndex.BGLNumber.IncludeFund = true;
             this.ttComboSortIndex.BGLNumber.IncludeProject = true;
             this.ttComboSortIndex.BGLNumber.InputType = LanbeLia.Controls.Common.BGLNumber.GLInputType.GLNumber;
-            this.ttComboSortIndex.BGLNumber.InvalidLookupAction = LanbeLia.Controls.Common.InvalidLookupAction.StrictPromptLookup;
+            this.ttComboSortIndex.BGLNumber.InvalidLookupAction = LanbeLia.InvalidLookupAction.StrictPromptLookup;
             this.ttComboSortIndex.BGLNumber.LeaveInEditMode = false;
             this.ttComboSortIndex.BGLNumber.Location = new System.Drawing.Point(0, 0);
             this.ttComboSortIndex.BGLNumber.MinimumSize = new System.Drawing.Size(50, 21);
@@ -379,7 +379,7 @@ namespace LanbeLia.Dialog.Common
             this.ttComboSortIndex.BLookupMaskedTextBox.EditingControlValueChanged = false;
             this.ttComboSortIndex.BLookupMaskedTextBox.EmptyValueMessage = "";
             this.ttComboSortIndex.BLookupMaskedTextBox.InputMask = "";
-            this.ttComboSortIndex.BLookupMaskedTextBox.InvalidLookupAction = LanbeLia.Controls.Common.InvalidLookupAction.StrictAutoLookup;
+            this.ttComboSortIndex.BLookupMaskedTextBox.InvalidLookupAction = LanbeLia.InvalidLookupAction.StrictAutoLookup;
             this.ttComboSortIndex.BLookupMaskedTextBox.LeaveInEditMode = false;
             this.ttComboSortIndex.BLookupMaskedTextBox.Location = new System.Drawing.Point(0, 0);
             this.ttComboSortIndex.BLookupMaskedTextBox.MaskList = new string[0];
@@ -408,7 +408,7 @@ namespace LanbeLia.Dialog.Common
             this.ttComboSortIndex.BLookupTextBox.EditingControlRowIndex = 0;
             this.ttComboSortIndex.BLookupTextBox.EditingControlValueChanged = false;
             this.ttComboSortIndex.BLookupTextBox.EmptyValueMessage = "";
-            this.ttComboSortIndex.BLookupTextBox.InvalidLookupAction = LanbeLia.Controls.Common.InvalidLookupAction.StrictAutoLookup;
+            this.ttComboSortIndex.BLookupTextBox.InvalidLookupAction = LanbeLia.InvalidLookupAction.StrictAutoLookup;
             this.ttComboSortIndex.BLookupTextBox.LeaveInEditMode = false;
             this.ttComboSortIndex.BLookupTextBox.Location = new System.Drawing.Point(0, 0);
             this.ttComboSortIndex.BLookupTextBox.MinimumSize = new System.Drawing.Size(50, 21);
