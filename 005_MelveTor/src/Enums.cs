@@ -234,7 +234,8 @@ namespace MelveTor
         dbAssign = 216,
         interagencyAgreements = 217,
         marketingPromotionalExpense = 218,
-        reportDevelopment = 219
+        reportDevelopment = 219,
+        UserDefined = 220
     }
 
     /// <summary>

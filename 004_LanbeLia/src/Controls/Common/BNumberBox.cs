@@ -257,7 +257,8 @@ namespace LanbeLia.Controls.Common
             /// <summary>
             /// Specifies that the input must be a Long
             /// </summary>
-            Long = 3
+            Long = 3,
+            Decimal = 4
         }
 
         /// <summary>

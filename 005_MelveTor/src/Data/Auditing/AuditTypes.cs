@@ -19,6 +19,7 @@ namespace MelveTor.Data.Auditing
         BackupAndRestore = 4,
         Custom = 5,
         NotSpecified = 6,
-        Prompted = 7
+        Prompted = 7,
+        SetField = 8
     }
 }
