@@ -9,8 +9,8 @@ namespace LanbeLia.Dialog.Common
 {
 	/// <summary>
 	/// Asks the user to pick one item of a list. OK (or a double click) closes with
-	/// DialogResult.OK; SelectedValue and SelectedIndex give the pick. The first item is picked
-	/// when the dialog opens.
+	/// DialogResult.OK; SelectedValue and SelectedIndex give the pick. The first item (or the
+	/// SelectedIndex set before) is picked when the dialog opens.
 	/// </summary>
 	public class GetListItem : BRALANORForm
 	{
@@ -47,14 +47,22 @@ namespace LanbeLia.Dialog.Common
 		public int SelectedIndex
 		{
 			get { return lbItemSelectionList.SelectedIndex; }
+			set { _SelectedIndex = value; }
 		}
+
+		private int _SelectedIndex = 0;
+
+		/// <summary>The list is sized on load to show at most this many items without scrolling.</summary>
+		public int MaximumDisplayedItems { get; set; } = 5;
 
 		protected override void OnLoad(EventArgs e)
 		{
 			lbItemSelectionList.Items.AddRange(_ItemList);
 			if (lbItemSelectionList.Items.Count > 0)
 			{
-				lbItemSelectionList.SelectedIndex = 0;
+				lbItemSelectionList.SelectedIndex = _SelectedIndex >= 0 && _SelectedIndex < lbItemSelectionList.Items.Count ? _SelectedIndex : 0;
+				// The list is anchored on all sides, so the form grows or shrinks with it.
+				Height += lbItemSelectionList.ItemHeight * Math.Min(MaximumDisplayedItems, lbItemSelectionList.Items.Count) + 4 - lbItemSelectionList.Height;
 			}
 			base.OnLoad(e);
 		}
