@@ -235,7 +235,23 @@ namespace MelveTor
         interagencyAgreements = 217,
         marketingPromotionalExpense = 218,
         reportDevelopment = 219,
-        UserDefined = 220
+        UserDefined = 220,
+        Bank_Loan = 221,
+        QuickTest = 222,
+        Budget = 223,
+        Clerk = 224,
+        CityManager = 225,
+        CourtAdmin = 226,
+        DefinedPensionBenefit = 227,
+        DelinquentCollection = 228,
+        FixedAsset = 229,
+        MFServer = 230,
+        TimeStatement = 231,
+        MunicipalReports = 232,
+        PersonalProperty = 233,
+        SubsidiaryAccounts = 234,
+        IncidentManagement = 235,
+        DirectAccess = 236
     }
 
     /// <summary>

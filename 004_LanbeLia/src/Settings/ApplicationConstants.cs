@@ -263,7 +263,7 @@ namespace LanbeLia.Settings
                     {ApplicationType.SubsidiaryAccounts, "SA_SecuritySettingsDefinitions.pdf"},
                     {ApplicationType.Tax, "Tax_SecuritySettingsDefinitions.pdf"},
                     {ApplicationType.UtilityBilling, "UB_SecuritySettingsDefinitions.pdf"},
-                    {ApplicationType.WorkOrders, "WO_SecuritySettingsDefinitions.pdf"},
+                    {ApplicationType.WorkOrder, "WO_SecuritySettingsDefinitions.pdf"},
                     {ApplicationType.IncidentManagement, "IM_SecuritySettingsDefinitions.pdf"},
                     {ApplicationType.DirectAccess, "DA_SecuritySettingsDefinitions.pdf"},
                 };
