@@ -23,6 +23,7 @@ using MelveTor.Data;
 using MelveTor.Reporting;
 using MelveTor.Reporting.DataSets;
 using MelveTor.Reporting.Options;
+using MelveTor.Settings;
 using MelveTor.Tools;
 
 namespace LanbeLia.Reporting
@@ -328,11 +329,26 @@ namespace LanbeLia.Reporting
                 };
                 long id = DataTools.ToType<long>(DataTools.InsertRecord(ApplicationGlobal.DatabaseSettings.AdminConnectionInformation, "UserReports", values));
                 baseObject.Category.LoadUserReport(id);
+                if (reportCreationParameters.CopyReportOptionsAndFilters && baseReport.ReportOptions != null)
+                    CopyReportOptions(baseReport, reportCreationParameters.NewReportName);
                 return new ErrorCode(true);
             }
             catch (Exception ex)
             {
                 return new ErrorCode(false, "Creating the report '" + reportCreationParameters.NewReportName + "' failed.", ex.Message);
+            }
+        }
+
+        /// <summary>The new report keeps the base report's options, its filters among them.</summary>
+        void CopyReportOptions(IReportView baseReport, string newReportName)
+        {
+            using (IReportView newReport = GetReportInstance(baseReport.ReportCategory, newReportName, -1, false))
+            {
+                if (newReport == null)
+                    return;
+                baseReport.ReportOptions.ReportView = newReport;
+                BaseSettingsManager.Save(baseReport.ReportOptions);
+                baseReport.ReportOptions.ReportView = baseReport;
             }
         }
 
