@@ -1815,7 +1815,7 @@ namespace LanbeLia.UserInterface
 			}
 		}
 
-		public static void SetReadOnly(Control c, bool readOnly)
+		public static void SetReadOnly(this Control c, bool readOnly)
 		{
 			if (c is BDataGridViewReadOnly)
 			{
