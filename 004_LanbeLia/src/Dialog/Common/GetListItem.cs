@@ -9,12 +9,15 @@ namespace LanbeLia.Dialog.Common
 {
 	/// <summary>
 	/// Asks the user to pick one item of a list. OK (or a double click) closes with
-	/// DialogResult.OK; SelectedValue and SelectedIndex give the pick. The first item is picked
-	/// when the dialog opens.
+	/// DialogResult.OK; SelectedValue and SelectedIndex give the pick. The item set in
+	/// SelectedIndex (else the first) is picked when the dialog opens, and the list is sized to
+	/// show at most MaximumDisplayedItems items.
 	/// </summary>
 	public class GetListItem : BRALANORForm
 	{
 		private readonly object[] _ItemList;
+		private int _InitialIndex;
+		private int _MaximumDisplayedItems = 10;
 		private BListBox lbItemSelectionList;
 		private BLabel labelSelect;
 		private BevelLine bevelLine1;
@@ -47,6 +50,20 @@ namespace LanbeLia.Dialog.Common
 		public int SelectedIndex
 		{
 			get { return lbItemSelectionList.SelectedIndex; }
+			set
+			{
+				_InitialIndex = value;
+				if (value < lbItemSelectionList.Items.Count)
+				{
+					lbItemSelectionList.SelectedIndex = value;
+				}
+			}
+		}
+
+		public int MaximumDisplayedItems
+		{
+			get { return _MaximumDisplayedItems; }
+			set { _MaximumDisplayedItems = value; }
 		}
 
 		protected override void OnLoad(EventArgs e)
@@ -54,7 +71,10 @@ namespace LanbeLia.Dialog.Common
 			lbItemSelectionList.Items.AddRange(_ItemList);
 			if (lbItemSelectionList.Items.Count > 0)
 			{
-				lbItemSelectionList.SelectedIndex = 0;
+				// The list gets one spare row; the rest of the form keeps its height.
+				int heightAdjust = Height - lbItemSelectionList.Height;
+				Height = heightAdjust + lbItemSelectionList.GetItemHeight(0) * (Math.Min(_MaximumDisplayedItems, lbItemSelectionList.Items.Count) + 1);
+				lbItemSelectionList.SelectedIndex = _InitialIndex >= 0 && _InitialIndex < lbItemSelectionList.Items.Count ? _InitialIndex : 0;
 			}
 			base.OnLoad(e);
 		}
