@@ -612,7 +612,7 @@ namespace LanbeLia.Tools
 		/// Shows the form as a modal dialog.
 		/// </summary>
 		/// <param name="winForm"></param>
-		public static DialogResult LaunchFormModal(Form winForm, object callingObject = null)
+		public static DialogResult LaunchFormModal(this Form winForm, object callingObject = null)
 		{
 			if (winForm is LanbeLia.Dialog.Base.BRALANORForm)
 			{

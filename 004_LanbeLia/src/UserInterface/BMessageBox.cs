@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using MelveTor;
+using LanbeLia.Dialog;
 using LanbeLia.Dialog.Common;
 using LanbeLia.Tools;
 using LanbeLia.Dialog.Internal;
