@@ -658,8 +658,8 @@ namespace LanbeLia.Controls
                 LicenseVerificationTools verificationTools = new LicenseVerificationTools();
                 LicenseVeficiationResultWrapper compareResult = verificationTools.CompareSharedProgramFolderLicenseToLocalLicense(ApplicationGlobal.ApplicationSettings, ApplicationGlobal.ApplicationDatabaseSettings.DbInfo, ApplicationGlobal.License);
 
-                // Only a strictly newer shared licence replaces the local one.
-                if (compareResult._licenseCompareResultEnum == LicenseComparisonResult.SharedLicenseIsNewer)
+                // A shared licence that differs from the local one replaces it.
+                if (compareResult._licenseCompareResultEnum == LicenseComparisonResult.licensesDoNotMatch)
                 {
                     MelveTor.ErrorCode copyResult = verificationTools.CopyLicenseFromSharedProgramFolderToLocalFolder();
 

@@ -163,11 +163,11 @@ namespace LanbeLia.Controls
 
                 string message = result.GetResultMessage();
 
-                // Only LocalLicenseNotFound offers to copy the shared license. Every other result,
+                // Only a shared license that differs from the local one is offered for copying. Every other result,
                 // including unlisted ones, just shows the result message.
                 switch (result._licenseCompareResultEnum)
                 {
-                    case LicenseComparisonResult.LocalLicenseNotFound:
+                    case LicenseComparisonResult.licensesDoNotMatch:
                         message += "\r\n\r\nWould you like to use the shared program license?";
 
                         if (BMessageBox.Show(message, "Copy Shared Program Folder license", MessageBoxButtons.YesNo) == DialogResult.Yes)
