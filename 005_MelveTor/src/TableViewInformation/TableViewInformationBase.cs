@@ -125,6 +125,19 @@ namespace MelveTor.TableViewInformation
 		#region Public Functions
 
 		/// <summary>
+		/// The cursor the data list reads through, set by a lookup before it shows the list.
+		/// </summary>
+		public ICursor DataListCursor { get; set; }
+
+		/// <summary>
+		/// Opens a cursor on this table's database that reads committed data only.
+		/// </summary>
+		public ICursor GetCommittedDataCursor()
+		{
+			return new CommittedDataCursor(this.ConnectionInformation);
+		}
+
+		/// <summary>
 		/// Gets the connection information. This will return the ConnectionInformation object 
 		/// created by tableInformation if the ConnectionInformationDelegate is not pointing to another object.
 		/// </summary>

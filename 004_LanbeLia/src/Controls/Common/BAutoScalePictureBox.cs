@@ -15,6 +15,13 @@ namespace LanbeLia.Controls.Common
 	{
 		private bool _Scaled;
 
+		/// <summary>The picture box's size mode under the framework's own names (ScaleImage is Zoom).</summary>
+		public new PhotoBoxSizeMode SizeMode
+		{
+			get { return (PhotoBoxSizeMode)base.SizeMode; }
+			set { base.SizeMode = (PictureBoxSizeMode)value; }
+		}
+
 		protected override void OnCreateControl()
 		{
 			base.OnCreateControl();
@@ -31,7 +38,7 @@ namespace LanbeLia.Controls.Common
 				return;
 			}
 			Size = new Size((int)(Width * factor), (int)(Height * factor));
-			SizeMode = PictureBoxSizeMode.Zoom;
+			base.SizeMode = PictureBoxSizeMode.Zoom;
 		}
 	}
 }
