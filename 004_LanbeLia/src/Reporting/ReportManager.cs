@@ -534,7 +534,8 @@ namespace LanbeLia.Reporting
 
         /// <summary>
         /// Loads the report's data and sends it to the destination of its options: the screen, the
-        /// printer, or its output file. The report's processing handler may cancel the run.
+        /// printer, or its output file (asked for when it has none). The report's processing
+        /// handler may cancel the run.
         /// </summary>
         public ErrorCode RunReport(IReportView reportView, bool showProgress, bool ignoreSecurity)
         {
@@ -545,6 +546,8 @@ namespace LanbeLia.Reporting
                 return new ErrorCode(false, message);
             if (!reportView.ValidateOptions())
                 return new ErrorCode(false, "The options of the report '" + reportView.ReportName + "' are not valid.");
+            if (!HasFilePathIsRequiredAndFilePathIsValid(reportView))
+                return new ErrorCode(false, "The report '" + reportView.ReportName + "' was not run: no file was chosen to save it to.");
 
             IReportProcessingEventHandlerBase handler = GetReportProcessingEventHandler(reportView);
             try

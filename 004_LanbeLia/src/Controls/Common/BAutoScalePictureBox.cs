@@ -15,6 +15,15 @@ namespace LanbeLia.Controls.Common
 	{
 		private bool _Scaled;
 
+		/// <summary>
+		/// How the image is placed; the modes are the picture box's own, ScaleImage being its Zoom.
+		/// </summary>
+		public new PhotoBoxSizeMode SizeMode
+		{
+			get { return (PhotoBoxSizeMode)base.SizeMode; }
+			set { base.SizeMode = (PictureBoxSizeMode)value; }
+		}
+
 		protected override void OnCreateControl()
 		{
 			base.OnCreateControl();
@@ -31,7 +40,7 @@ namespace LanbeLia.Controls.Common
 				return;
 			}
 			Size = new Size((int)(Width * factor), (int)(Height * factor));
-			SizeMode = PictureBoxSizeMode.Zoom;
+			base.SizeMode = PictureBoxSizeMode.Zoom;
 		}
 	}
 }
