@@ -15,8 +15,9 @@ namespace LanbeLia.Reporting.Forms
     /// <summary>
     /// The advanced filters of a report's master table: the ticked filters limit the report's
     /// population, all or any of them; each filter is a named list of conditions (EditFilterDialog,
-    /// EditConditionDialog). Filters and conditions are the admin database's ReportFilters and
-    /// FilterConditions rows; the choice of filters is kept in the report's options.
+    /// EditConditionDialog), and saved filter sets can be loaded. Filters and conditions are the
+    /// admin database's ReportFilters and FilterConditions rows; the choice of filters is kept in
+    /// the report's options.
     /// </summary>
     public class ReportFilterDialog : BRALANORForm
     {
@@ -49,6 +50,7 @@ namespace LanbeLia.Reporting.Forms
             AddButton(buttons, "Add Condition...", AddCondition);
             AddButton(buttons, "Edit Condition...", EditCondition);
             AddButton(buttons, "Delete Condition", DeleteCondition);
+            AddButton(buttons, "Load Saved Filters...", LoadSavedFilters);
             AddButton(buttons, "Close", (sender, e) => Close());
             Controls.Add(listConditions);
             Controls.Add(listFilters);
@@ -201,6 +203,38 @@ namespace LanbeLia.Reporting.Forms
             SelectedFilter.Conditions.Remove(condition);
             ShowConditions();
             HasChanges = true;
+        }
+
+        /// <summary>
+        /// Adds the filters of a saved filter set of the master table to the report's filters,
+        /// ticked as they were saved, with the set's all/any choice.
+        /// </summary>
+        void LoadSavedFilters(object sender, EventArgs e)
+        {
+            var savedFilters = ReportFilterManager.LoadSavedReportFilters(reportView.ApplicationType, reportView.AdminConnectionInformation, reportView.MasterTableName);
+            using (var dialog = new ReportFilterManagementDialog(reportFilterManager, reportView, savedFilters, "Select the saved filters to load:", false))
+            {
+                if (dialog.ShowDialog() != DialogResult.OK || string.IsNullOrEmpty(dialog.SelectedFiltersXML))
+                    return;
+                List<ReportFilter> filters;
+                FilterConditionOperator filterOperator;
+                List<long> tickedFilterIds;
+                ErrorCode error = GetReportFiltersFromXMLString(dialog.SelectedFiltersXML, reportView, out filters, out filterOperator, dialog.SelectedFiltersName, out tickedFilterIds, false);
+                if (!error.Success)
+                {
+                    MiscTools.DisplayError(error, true, false);
+                    return;
+                }
+                foreach (ReportFilter filter in filters)
+                {
+                    bool ticked = tickedFilterIds.Contains(filter.Id);
+                    filter.Insert();
+                    reportFilterManager.ReportFilters[filter.Id] = filter;
+                    listFilters.Items.Add(filter, ticked);
+                }
+                comboOperator.SelectedIndex = (int)filterOperator;
+                HasChanges = true;
+            }
         }
 
         /// <summary>
