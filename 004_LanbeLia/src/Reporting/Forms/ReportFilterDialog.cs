@@ -1,21 +1,25 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 
 using LanbeLia.Dialog.Base;
 using LanbeLia.Settings;
 using LanbeLia.Tools;
 using LanbeLia.UserInterface;
 using MelveTor;
+using MelveTor.Data;
 using MelveTor.Reporting;
+using MelveTor.Tools;
 
 namespace LanbeLia.Reporting.Forms
 {
     /// <summary>
-    /// The advanced filters of a report's master table: the ticked filters limit the report's
+    /// The advanced filters of a report on its master table: the ticked filters limit the report's
     /// population, all or any of them; each filter is a named list of conditions (EditFilterDialog,
-    /// EditConditionDialog), and saved filter sets can be loaded. Filters and conditions are the
+    /// EditConditionDialog), and saved as a filter set or loaded from one. Filters and conditions are the
     /// admin database's ReportFilters and FilterConditions rows; the choice of filters is kept in
     /// the report's options.
     /// </summary>
@@ -51,6 +55,7 @@ namespace LanbeLia.Reporting.Forms
             AddButton(buttons, "Edit Condition...", EditCondition);
             AddButton(buttons, "Delete Condition", DeleteCondition);
             AddButton(buttons, "Load Saved Filters...", LoadSavedFilters);
+            AddButton(buttons, "Save Filters...", SaveFilters);
             AddButton(buttons, "Close", (sender, e) => Close());
             Controls.Add(listConditions);
             Controls.Add(listFilters);
@@ -71,11 +76,11 @@ namespace LanbeLia.Reporting.Forms
             panel.Controls.Add(button);
         }
 
-        /// <summary>A filter of the report's master table, for every report or for this one.</summary>
+        /// <summary>A filter of this report (and report profile entry) on its master table.</summary>
         bool IsReportFilter(ReportFilter filter)
         {
             return string.Equals(filter.MasterTableName, reportView.MasterTableName, StringComparison.InvariantCultureIgnoreCase)
-                   && (string.IsNullOrEmpty(filter.ReportName) || filter.ReportName == reportView.ReportName);
+                   && filter.ReportName == reportView.ReportName && filter.ReportProfileDetailId == ReportCategory.GetReportProfileID(reportView);
         }
 
         ReportFilter SelectedFilter
@@ -113,8 +118,9 @@ namespace LanbeLia.Reporting.Forms
                 {
                     Name = dialog.FilterName,
                     MasterTableName = reportView.MasterTableName,
-                    ReportName = string.Empty,
-                    ReportProfileDetailId = -1,
+                    ReportName = reportView.ReportName,
+                    ReportProfileDetailId = ReportCategory.GetReportProfileID(reportView),
+                    UserId = -1,
                     ConditionOperator = FilterConditionOperator.All
                 };
                 if (!filter.Insert())
@@ -235,6 +241,93 @@ namespace LanbeLia.Reporting.Forms
                 comboOperator.SelectedIndex = (int)filterOperator;
                 HasChanges = true;
             }
+        }
+
+        /// <summary>
+        /// Saves the master table's filters, which of them are ticked and the all/any choice as a
+        /// filter set under a new name or over a saved one.
+        /// </summary>
+        void SaveFilters(object sender, EventArgs e)
+        {
+            DatabaseConnectionInformation admin = reportView.AdminConnectionInformation;
+            var savedFilters = ReportFilterManager.LoadSavedReportFilters(reportView.ApplicationType, admin, reportView.MasterTableName);
+            using (var dialog = new ReportFilterSaveForm(reportFilterManager, reportView, savedFilters, string.Empty))
+            {
+                if (dialog.ShowDialog() != DialogResult.OK)
+                    return;
+                string xml = GetFiltersXMLString(dialog.SelectedName);
+                var savedSet = new Dictionary<string, object>
+                {
+                    { "name", dialog.SelectedName },
+                    { "application", (int)reportView.ApplicationType },
+                    { "MasterTableName", reportView.MasterTableName }
+                };
+                if (dialog.ExistingQuery)
+                {
+                    DataTools.UpdateRecord(admin, "SavedReportFilters", new Dictionary<string, object> { { "filtersXMLData", xml } }, savedSet);
+                }
+                else
+                {
+                    savedSet.Add("filtersXMLData", xml);
+                    DataTools.InsertRecord(admin, "SavedReportFilters", savedSet);
+                }
+            }
+        }
+
+        /// <summary>The filter set as GetReportFiltersFromXMLString reads it.</summary>
+        string GetFiltersXMLString(string queryName)
+        {
+            var text = new MemoryStream();
+            using (XmlWriter xml = XmlWriter.Create(text, new XmlWriterSettings { Indent = true, Encoding = new System.Text.UTF8Encoding(false) }))
+            {
+                xml.WriteStartDocument();
+                xml.WriteStartElement("ReportFilters");
+                xml.WriteStartElement("Application");
+                xml.WriteElementString("ApplicationType", reportView.ApplicationType.ToString());
+                xml.WriteEndElement();
+                xml.WriteStartElement("Queries");
+                xml.WriteStartElement("Query");
+                xml.WriteElementString("QueryName", queryName);
+                foreach (ReportFilter filter in listFilters.Items)
+                {
+                    xml.WriteStartElement("ReportFilter");
+                    xml.WriteElementString("filterID", filter.Id.ToString());
+                    xml.WriteElementString("filterName", filter.Name);
+                    xml.WriteElementString("FilterConditionOperator", filter.ConditionOperator.ToString());
+                    xml.WriteElementString("masterTableName", filter.MasterTableName);
+                    xml.WriteStartElement("FilterConditions");
+                    foreach (FilterCondition condition in filter.Conditions)
+                    {
+                        xml.WriteStartElement("FilterCondition");
+                        xml.WriteElementString("conditionFieldName", condition.FieldName);
+                        xml.WriteElementString("conditionFieldTable", condition.FieldTable);
+                        xml.WriteElementString("conditionDisplayName", condition.DisplayName);
+                        xml.WriteElementString("conditionOperator", condition.Operator.ToString());
+                        xml.WriteElementString("conditionValue", condition.Value == null ? "*NULL*" : StringTools.GetString(condition.Value));
+                        xml.WriteElementString("conditionValueType", condition.ValueType.ToString());
+                        xml.WriteElementString("conditionValueDisplayString", condition.ValueDisplayString);
+                        xml.WriteElementString("conditionValue2", condition.Value2 == null ? "*NULL*" : StringTools.GetString(condition.Value2));
+                        xml.WriteElementString("conditionValue2DisplayString", condition.Value2DisplayString);
+                        xml.WriteElementString("conditionFilterConditionDateModifierNumber", condition.FilterConditionDateModifierNumber.ToString());
+                        xml.WriteElementString("conditionFilterConditionDateModifierType", condition.FilterConditionDateModifierType.ToString());
+                        xml.WriteElementString("conditionFilterConditionDateModifierBeforeAfter", condition.FilterConditionDateModifierBeforeAfter.ToString());
+                        xml.WriteElementString("conditionPeriodSpecifier", condition.PeriodSpecifier.ToString());
+                        xml.WriteElementString("conditionPeriodNumber", condition.PeriodNumber.ToString());
+                        xml.WriteElementString("conditionPeriodType", condition.PeriodType.ToString());
+                        xml.WriteEndElement();
+                    }
+                    xml.WriteEndElement();
+                    xml.WriteEndElement();
+                }
+                xml.WriteStartElement("EnabledFilters");
+                foreach (ReportFilter filter in listFilters.CheckedItems)
+                    xml.WriteElementString("filterID", filter.Id.ToString());
+                xml.WriteEndElement();
+                xml.WriteStartElement("MasterFilterConditionOperator");
+                xml.WriteElementString("MasterFilterConditionOperatorValue", reportView.ReportOptions.FilterConditionOperator.ToString());
+                xml.WriteEndDocument();
+            }
+            return new System.Text.UTF8Encoding(false).GetString(text.ToArray());
         }
 
         /// <summary>
