@@ -15,7 +15,9 @@ namespace LanbeLia.Controls.Common
 	{
 		private bool _Scaled;
 
-		/// <summary>The picture box's size mode under the framework's own names (ScaleImage is Zoom).</summary>
+		/// <summary>
+		/// How the image is placed; the modes are the picture box's own, ScaleImage being its Zoom.
+		/// </summary>
 		public new PhotoBoxSizeMode SizeMode
 		{
 			get { return (PhotoBoxSizeMode)base.SizeMode; }
