@@ -12,9 +12,13 @@ namespace MelveTor.ProgramLinking
     /// </summary>
     public static partial class ExternalApplicationObjects
     {
+        /// <summary>
+        /// Gives null when the type or its assembly is not found, as the callers that offer a linked
+        /// module's entries only when it is installed check.
+        /// </summary>
         public static Type LoadType(string typeName, string assemblyName)
         {
-            return LoadType(typeName, assemblyName, false);
+            return LoadType(typeName, assemblyName, true);
         }
 
         /// <summary>
