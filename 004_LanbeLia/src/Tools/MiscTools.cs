@@ -108,9 +108,9 @@ namespace LanbeLia.Tools
 		{
 			string tempString = Application.UserAppDataPath;
 
-			int endOfPathPosition = tempString.LastIndexOf("\\");
+			int endOfPathPosition = tempString.LastIndexOf(Path.DirectorySeparatorChar);
 
-			tempString = tempString.Substring(0, endOfPathPosition) + "\\";
+			tempString = tempString.Substring(0, endOfPathPosition) + Path.DirectorySeparatorChar;
 
 			return tempString;
 		}

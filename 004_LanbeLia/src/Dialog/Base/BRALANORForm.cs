@@ -2483,8 +2483,8 @@ namespace LanbeLia.Dialog.Base
     protected override void SetVisibleCore(bool value)
     {
       // When the process is not interactive, the form is always kept hidden, whatever visibility
-      // was requested.
-      base.SetVisibleCore(Environment.UserInteractive ? value : false);
+      // was requested. Mono reports every process as not interactive, so there the request stands.
+      base.SetVisibleCore(Environment.UserInteractive || Type.GetType("Mono.Runtime") != null ? value : false);
     }
 
 
