@@ -1,7 +1,9 @@
 namespace TemplateProject
 {
+    using System;
     using System.Windows.Forms;
     using LanbeLia;
+    using LanbeLia.UserInterface;
     using LanbeLia.Interfaces;
     using LanbeLia.Reporting;
     using LanbeLia.Settings;
@@ -43,28 +45,44 @@ namespace TemplateProject
         public override void LoadApplicationSettings()
         {
             ApplicationGlobal.ApplicationSettings = new ApplicationSettings(ApplicationGlobal.DatabaseSettings.AdminConnectionInformation, ApplicationGlobal.ApplicationConstants.ApplicationType);
-            BaseSettingsManager.Load(ApplicationGlobal.ApplicationSettings);
+            LoadSettings(ApplicationGlobal.ApplicationSettings, "Application Settings");
         }
 
         /// <summary>Loads the user's settings for the program from the admin database.</summary>
         public override void LoadUserApplicationSettings()
         {
             ApplicationGlobal.UserApplicationSettings = new UserApplicationSettings(ApplicationGlobal.DatabaseSettings.AdminConnectionInformation, ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationGlobal.User.Id);
-            BaseSettingsManager.Load(ApplicationGlobal.UserApplicationSettings);
+            LoadSettings(ApplicationGlobal.UserApplicationSettings, "User Application Settings");
         }
 
         /// <summary>Loads the user's settings from the program's database.</summary>
         public override void LoadUserDatabaseSettings()
         {
             ApplicationGlobal.UserDatabaseSettings = new UserDatabaseSettings(ApplicationGlobal.User.Id, ApplicationGlobal.DatabaseSettings.ConnectionInformation, ApplicationGlobal.ApplicationConstants.ApplicationType);
-            BaseSettingsManager.Load(ApplicationGlobal.UserDatabaseSettings);
+            LoadSettings(ApplicationGlobal.UserDatabaseSettings, "User Database Settings");
         }
 
         /// <summary>Loads the settings stored in the program's database.</summary>
         public override void LoadApplicationDatabaseSettings()
         {
             ApplicationGlobal.ApplicationDatabaseSettings = new ApplicationDatabaseSettings(ApplicationGlobal.DatabaseSettings.ConnectionInformation);
-            BaseSettingsManager.Load(ApplicationGlobal.ApplicationDatabaseSettings);
+            LoadSettings(ApplicationGlobal.ApplicationDatabaseSettings, "Application Database Settings");
+        }
+
+        /// <summary>
+        /// Loads settings from their database as MainForm loads the administration settings: a
+        /// database that cannot be reached is reported and the settings keep their values.
+        /// </summary>
+        private static void LoadSettings(object settings, string name)
+        {
+            try
+            {
+                BaseSettingsManager.Load(settings);
+            }
+            catch (Exception exception)
+            {
+                BMessageBoxWithDetails.ShowError("Error loading " + name + " from Database", exception);
+            }
         }
 
         /// <summary>Loads the framework's security categories.</summary>

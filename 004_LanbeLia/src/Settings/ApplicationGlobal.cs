@@ -536,7 +536,7 @@ namespace LanbeLia.Settings
 
         #region Database Settings
 
-        private static DatabaseSettings _DatabaseSettings;
+        private static DatabaseSettings _DatabaseSettings = new DatabaseSettings();
 
 
         /// <summary>

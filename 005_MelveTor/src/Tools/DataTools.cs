@@ -612,17 +612,25 @@ namespace MelveTor.Tools
 
         /// <summary>
         /// Reads the instance property; older servers lack it, so the folder of master's file is used.
+        /// A server that cannot be reached gives no folder (the settings read it again later).
         /// </summary>
         static string GetServerFolder(string serverName, string login, string password, string property, string extension)
         {
             var dbInfo = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.None, serverName, "master", login, password, string.Empty, false);
-            string folder = ExecuteScalar(dbInfo, "SELECT CONVERT(nvarchar(512), SERVERPROPERTY('" + property + "'))").ToType<string>();
-            if (folder.IsNullOrEmpty())
+            try
             {
-                string file = ExecuteScalar(dbInfo, "SELECT physical_name FROM sys.master_files WHERE database_id = 1 AND physical_name LIKE '%." + extension + "'").ToType<string>();
-                folder = file.IsNullOrEmpty() ? string.Empty : file.Substring(0, file.LastIndexOf('\\') + 1);
+                string folder = ExecuteScalar(dbInfo, "SELECT CONVERT(nvarchar(512), SERVERPROPERTY('" + property + "'))").ToType<string>();
+                if (folder.IsNullOrEmpty())
+                {
+                    string file = ExecuteScalar(dbInfo, "SELECT physical_name FROM sys.master_files WHERE database_id = 1 AND physical_name LIKE '%." + extension + "'").ToType<string>();
+                    folder = file.IsNullOrEmpty() ? string.Empty : file.Substring(0, file.LastIndexOf('\\') + 1);
+                }
+                return folder;
             }
-            return folder;
+            catch (System.Data.Common.DbException)
+            {
+                return string.Empty;
+            }
         }
 
         #endregion

@@ -42,10 +42,11 @@ namespace MelveTor.Tools
 
             Type t = typeof(SystemEvents);
             // Reads a private static field of SystemEvents by name; this depends on the
-            // framework's internal layout and fails with a null FieldInfo if that field is absent.
+            // framework's internal layout. A runtime without that field (Mono) keeps no such list.
             FieldInfo fieldInfo = t.GetField("_handlers",
                 BindingFlags.NonPublic | BindingFlags.Static |
                 BindingFlags.GetField | BindingFlags.FlattenHierarchy);
+            if (fieldInfo == null) return null;
             object pHandlersField = fieldInfo.GetValue(null);
 
             IDictionary pHandlersFieldDictionary = pHandlersField as IDictionary;

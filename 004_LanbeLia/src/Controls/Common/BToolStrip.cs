@@ -66,7 +66,8 @@ namespace LanbeLia.Controls.Common
 
                 // The field holds a static array of delegates shared by all tool strips. Each
                 // delegate's invocation list is scanned for entries whose target is this strip.
-                Delegate[] handlers = eventHandlersInfo.GetValue(null) as Delegate[];
+                // A runtime without that field (Mono) keeps no such array.
+                Delegate[] handlers = eventHandlersInfo?.GetValue(null) as Delegate[];
                 if (handlers != null)
                 {
                     foreach (Delegate handler in handlers)
