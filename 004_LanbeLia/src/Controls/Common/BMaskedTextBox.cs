@@ -204,7 +204,15 @@ namespace LanbeLia.Controls.Common
 			if (!string.IsNullOrEmpty(this.OptionalEnding))
 			{
 				this.ignoreTextChange = true;
-				this.Mask = GetMask(this.Text);
+				// Mono's Mask setter empties the text, even for the same mask, so the text is put back.
+				string text = this.Text, newMask = GetMask(text);
+				if (this.Mask != newMask)
+				{
+					this.Mask = newMask;
+					this.SkipLiterals = true;
+					base.Text = text;
+					this.SkipLiterals = false;
+				}
 				this.ignoreTextChange = false;
 			}
 		}
