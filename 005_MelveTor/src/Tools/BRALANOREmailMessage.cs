@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Mail;
 using System.Runtime.InteropServices;
+using System.Threading;
 using MelveTor.Licensing;
 using MelveTor.Settings;
 using MelveTor.Tools.Email;
@@ -32,6 +33,17 @@ namespace MelveTor.Tools
         public string SMTPServerName;
         public string SMTPUserName;
         public string SMTPPassword;
+        public int SMTPPort = 25;
+        public bool SMTPEnableSsl;
+        /// <summary>
+        /// With UseDefaultSMTPCredentials set, the login above is used only when UseUserSuppliedUserName is set too.
+        /// </summary>
+        public bool UseDefaultSMTPCredentials;
+        public bool UseUserSuppliedUserName;
+        /// <summary>
+        /// The caller's UI thread: a MAPI send from another thread runs there.
+        /// </summary>
+        public SynchronizationContext Context;
         public bool IsBodyHtml;
 
         private ApplicationDatabaseSettings _AppDBSettings;
@@ -78,7 +90,8 @@ namespace MelveTor.Tools
             EmailDatabaseSettings settings = EmailSettings;
             if (SMTPServerName.HasNonWhiteSpaceValue())
             {
-                return SendEmailThroughSMTP(SMTPServerName, 25, FromAddress, SenderName, false, SMTPUserName.HasNonWhiteSpaceValue() ? new NetworkCredential(SMTPUserName, SMTPPassword) : null);
+                bool useLogin = SMTPUserName.HasNonWhiteSpaceValue() && (UseUserSuppliedUserName || !UseDefaultSMTPCredentials);
+                return SendEmailThroughSMTP(SMTPServerName, SMTPPort, FromAddress, SenderName, SMTPEnableSsl, useLogin ? new NetworkCredential(SMTPUserName, SMTPPassword) : null);
             }
             string server = settings != null ? settings.EmailSMTPServer : _AppDBSettings.EmailSMTPServer;
             int port = settings != null ? settings.EmailSMTPPort : _AppDBSettings.EmailSMTPPort;
@@ -219,6 +232,15 @@ namespace MelveTor.Tools
         /// </summary>
         public ErrorCode SendEmailThroughMAPI(IntPtr parentWindow, bool sendWithoutShowing)
         {
+            SynchronizationContext context = Context;
+            if (context != null && SynchronizationContext.Current != context)
+            {
+                ErrorCode result = null;
+                Context = null;
+                context.Send(state => result = SendEmailThroughMAPI(parentWindow, sendWithoutShowing), null);
+                Context = context;
+                return result;
+            }
             var blocks = new List<IntPtr>();
             try
             {
