@@ -366,7 +366,7 @@ namespace Telsavel.Administration
                         supportedApps = DotNetApplicationSettingsManager.GetSupportedApplications();
                     }
 
-                    supportedApps.Insert(0, ApplicationType.Unknown);
+                    supportedApps.Insert(0, ApplicationType.None);
 
                     foreach (ApplicationType appType in supportedApps)
                     {
@@ -458,7 +458,7 @@ namespace Telsavel.Administration
                     supportedApps = DotNetApplicationSettingsManager.GetSupportedApplications();
                 }
 
-                supportedApps.Insert(0, ApplicationType.Unknown);
+                supportedApps.Insert(0, ApplicationType.None);
 
                 foreach (ApplicationType appType in supportedApps)
                 {
@@ -502,7 +502,7 @@ namespace Telsavel.Administration
                     supportedApps = DotNetApplicationSettingsManager.GetSupportedApplications();
                 }
 
-                supportedApps.Insert(0, ApplicationType.Unknown);
+                supportedApps.Insert(0, ApplicationType.None);
 
                 foreach (ApplicationType appType in supportedApps)
                 {
@@ -585,7 +585,7 @@ namespace Telsavel.Administration
                 return;
             }
 
-            string aggregatorServiceName = ServiceTools.GetTelsavelServiceName(ApplicationType.Unknown, false, true);
+            string aggregatorServiceName = ServiceTools.GetTelsavelServiceName(ApplicationType.None, false, true);
             string dllWatcherServiceName = ServiceTools.GetDLLWatcherServiceName(false, true);
             List<ApplicationType> supportedApps = DotNetApplicationSettingsManager.GetSupportedApplications();
 

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using LanbeLia.Controls.Common;
 using LanbeLia.Dialog.Common;
+using LanbeLia.UserInterface;
 using MelveTor;
 using Telsavel.Administration.Forms;
 using Telsavel.Objects.DataSets;

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using LanbeLia.Controls.Base;
 using LanbeLia.Controls.Common;
 using LanbeLia.Dialog.Common;
+using LanbeLia.UserInterface;
 using MelveTor;
 using Telsavel.Administration.Forms;
 using Telsavel.Objects;
@@ -55,7 +56,7 @@ namespace Telsavel.Administration.Controls
         {
             ApplicationType? appType = null;
             if (this.multipleServiceUnitSetup != null && this.ServiceType == NORDEVEXServiceType.TELSAVEL)
-                appType = ApplicationType.Unknown;
+                appType = ApplicationType.None;
             this.ServiceManager = new NORDEVEXServiceManager(this.ServiceType, appType);
             if (appType.HasValue && !this.multipleServiceUnitSetup.ServiceManagerDictionary.ContainsKey(appType.Value))
                 this.multipleServiceUnitSetup.ServiceManagerDictionary.Add(appType.Value, this.ServiceManager);

@@ -630,11 +630,11 @@ namespace Telsavel.Administration.Controls
 
                     bt.Format(
                         this.tsbNext,
-                        BalloonTipType.Information,
+                        BalloonTipType.MessageBalloon,
                         Title,
                         message,
                         BalloonAlignment.TopLeft,
-                        BalloonTipIcon.Exclamation);
+                        BalloonTipIcon.Warning);
 
                     bt.Show();
                 }
@@ -657,11 +657,11 @@ namespace Telsavel.Administration.Controls
                     bt.BalloonShowDuration = 1500;
                     bt.Format(
                         this.tsbPrevious,
-                        BalloonTipType.Information,
+                        BalloonTipType.MessageBalloon,
                         Title,
                         message,
                         BalloonAlignment.TopLeft,
-                        BalloonTipIcon.Exclamation);
+                        BalloonTipIcon.Warning);
 
                     bt.Show();
                 }
@@ -795,7 +795,7 @@ namespace Telsavel.Administration.Controls
             }
 
             // The grid shows only this unit's application rows.
-            string unitIdFilter = LorreviaProviderFactory.GetProvider(DatabaseType.SqlServer).DelimitEqual(
+            string unitIdFilter = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL).DelimitEqual(
                 DataSet.ApplicationSettings.UnitIdColumn.ColumnName,
                 CurrentRow.UnitId);
 
@@ -944,7 +944,7 @@ namespace Telsavel.Administration.Controls
                     bt.BalloonShowDuration = 1500;
                     bt.Format(
                         toolStripButton1,
-                        BalloonTipType.Information,
+                        BalloonTipType.MessageBalloon,
                         Title,
                         Message,
                         BalloonAlignment.BottomLeft,

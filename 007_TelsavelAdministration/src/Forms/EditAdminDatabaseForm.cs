@@ -71,7 +71,7 @@ namespace Telsavel.Administration.Forms
                 this.Unit.DefaultAdminPassword = DbDefaultTools.DefaultP();
             }
 
-            this.dbAdmin.SetInitialValues(new DatabaseConnectionInformation(DatabaseType.SQLServer, ApplicationType.None, this.Unit.DefaultAdminDatabaseServer, this.Unit.DefaultAdminDatabaseName, this.Unit.DefaultAdminUserName, this.Unit.DefaultAdminPassword, string.Empty));
+            this.dbAdmin.SetInitialValues(new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.None, this.Unit.DefaultAdminDatabaseServer, this.Unit.DefaultAdminDatabaseName, this.Unit.DefaultAdminUserName, this.Unit.DefaultAdminPassword, string.Empty));
         }
 
         private void dbAdmin_ConnectedStatusChanged(bool connected)
@@ -112,7 +112,7 @@ namespace Telsavel.Administration.Forms
                 this.Unit.DefaultAdminDatabaseServer = this.dbAdmin.DatabaseServer;
                 this.Unit.DefaultAdminUserName = this.dbAdmin.DatabaseLogin;
                 this.Unit.DefaultAdminPassword = this.dbAdmin.DatabasePassword;
-                this.Unit.DefaultAdminDatabaseType = (int)DatabaseType.SQLServer;
+                this.Unit.DefaultAdminDatabaseType = (int)DatabaseType.Microsoft_SQL;
                 this.Unit.DefaultAdminDatabaseName = this.dbAdmin.DatabaseName;
 
                 foreach (DotNetApplicationSettings.ApplicationSettingsRow row in this.Unit.GetApplicationSettingsRows())
@@ -125,7 +125,7 @@ namespace Telsavel.Administration.Forms
                         row.AdminDatabaseServer = this.dbAdmin.DatabaseServer;
                         row.AdminUserName = this.dbAdmin.DatabaseLogin;
                         row.AdminPassword = this.dbAdmin.DatabasePassword;
-                        row.AdminDatabaseType = (int)DatabaseType.SQLServer;
+                        row.AdminDatabaseType = (int)DatabaseType.Microsoft_SQL;
                         row.AdminDatabaseName = this.dbAdmin.DatabaseName;
                         // Each updated row is marked unchanged right away, so it no longer shows
                         // as modified in the dataset.
@@ -139,7 +139,7 @@ namespace Telsavel.Administration.Forms
             {
                 // The order here must match the unpacking in BackgroundWorker_DoWork: server,
                 // login, password, type, name.
-                object[] args = new object[] { this.dbAdmin.DatabaseServer, this.dbAdmin.DatabaseLogin, this.dbAdmin.DatabasePassword, (int)DatabaseType.SQLServer, this.dbAdmin.DatabaseName };
+                object[] args = new object[] { this.dbAdmin.DatabaseServer, this.dbAdmin.DatabaseLogin, this.dbAdmin.DatabasePassword, (int)DatabaseType.Microsoft_SQL, this.dbAdmin.DatabaseName };
                 // The library folder is looked up only when a RemoteSite row exists and its
                 // DllLocation is blank after trimming.
                 using (ProgressDialog dialog = new ProgressDialog("Checking Admin Database for Valid Dll Location Path...", "Admin Database Check", args))

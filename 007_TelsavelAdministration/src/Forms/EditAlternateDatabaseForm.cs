@@ -55,7 +55,7 @@ namespace Telsavel.Administration.Forms
 
             // Values are read by column name with ToType, so null fields become defaults instead
             // of throwing.
-            DatabaseConnectionInformation connection = new DatabaseConnectionInformation(DatabaseType.SQLServer,
+            DatabaseConnectionInformation connection = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL,
                     (ApplicationType)this.AppSetting["ApplicationId"].ToType<int>(),
                     this.AppSetting["AltDatabaseServer"].ToType<string>(),
                     this.AppSetting["AltDatabaseName"].ToType<string>(),
@@ -106,7 +106,7 @@ namespace Telsavel.Administration.Forms
                 this.AppSetting.AltDatabaseServer = clear ? string.Empty : this.dbAlternate.DatabaseServer;
                 this.AppSetting.AltUserName = clear ? string.Empty : this.dbAlternate.DatabaseLogin;
                 this.AppSetting.AltPassword = clear ? string.Empty : this.dbAlternate.DatabasePassword;
-                this.AppSetting.AltDatabaseType = (int)DatabaseType.SQLServer;
+                this.AppSetting.AltDatabaseType = (int)DatabaseType.Microsoft_SQL;
                 this.AppSetting.AltDatabaseName = clear ? string.Empty : this.dbAlternate.DatabaseName;
             }
         }

@@ -8,6 +8,7 @@ using LanbeLia.Controls.Internal;
 using LanbeLia.Dialog.Common;
 using MelveTor;
 using MelveTor.Data;
+using MelveTor.Data.SqlClient;
 using Telsavel.Objects.DataSets;
 
 namespace Telsavel.Administration.Forms
@@ -42,7 +43,7 @@ namespace Telsavel.Administration.Forms
             btnOk.Enabled = false;
             dbApplication.ConnectedStatusChanged += connected => btnOk.Enabled = connected;
             dbApplication.DisableControlsForConnect += enable => btnCancel.Enabled = btnAlternate.Enabled = enable;
-            dbApplication.SetInitialValues(new DatabaseConnectionInformation(DatabaseType.SQLServer, (ApplicationType)AppSetting.ApplicationId,
+            dbApplication.SetInitialValues(new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, (ApplicationType)AppSetting.ApplicationId,
                 AppSetting.DatabaseServer, AppSetting.DatabaseName, AppSetting.UserName, AppSetting.Password, string.Empty));
             lbAdminDatabase.Text = string.Format("Administration Database:  {0} / {1}", AppSetting.AdminDatabaseServer, AppSetting.AdminDatabaseName);
         }
@@ -59,7 +60,7 @@ namespace Telsavel.Administration.Forms
             AppSetting.UserName = dbApplication.DatabaseLogin;
             AppSetting.Password = dbApplication.DatabasePassword;
             AppSetting.DatabaseName = dbApplication.DatabaseName;
-            AppSetting.DatabaseType = (int)DatabaseType.SQLServer;
+            AppSetting.DatabaseType = (int)DatabaseType.Microsoft_SQL;
         }
 
         private void btnAlternate_Click(object sender, EventArgs e)

@@ -65,8 +65,8 @@ namespace Telsavel.Administration.Forms
     private void LoadData()
     {
       this.LoadDependencies();
-      this.bTablePicker1.AddColumn("serviceName", "Name", GridColumnTypes.Label, "serviceName");
-      this.bTablePicker1.AddColumn("serviceDesc", "Description", GridColumnTypes.Label, "serviceDesc");
+      this.bTablePicker1.AddColumn("serviceName", "Name", GridColumnTypes.TextBox, "serviceName", 0, true);
+      this.bTablePicker1.AddColumn("serviceDesc", "Description", GridColumnTypes.TextBox, "serviceDesc", 0, true);
       this.bTablePicker1.SetDataTable(this.dependencyTable);
       this.bTablePicker1.MoveLeft += new LanbeLia.Controls.Common.OnMoveToLeftTable(this.bTablePicker1_MoveItem);
       this.bTablePicker1.MoveRight += new LanbeLia.Controls.Common.OnMoveToRightTable(this.bTablePicker1_MoveItem);
@@ -267,8 +267,8 @@ namespace Telsavel.Administration.Forms
         var appTypes = Telsavel.Objects.DataSets.DotNetApplicationSettingsManager.GetSupportedApplications();
         var errorOccurred = false;
 
-        //Add the AssetManagementPro Service
-        appTypes.Add(ApplicationType.AssetManagementPro);
+        //Add the Aggregator Service
+        appTypes.Add(ApplicationType.None);
 
         //For EnterpriseServices We need to set the dependencies for all of the services that we have installed on the system at once
         foreach (var appType in appTypes)
@@ -277,7 +277,7 @@ namespace Telsavel.Administration.Forms
           var adjustedDependencyList = dependencyList;
 
           //If the application type of the service is base (aka TELSAVEL) remove the reference to itself as it is not there and we cannot depend on ourself
-          if (appType == ApplicationType.AssetManagementPro)
+          if (appType == ApplicationType.None)
           {
             // The self-reference is stored with a leading "/" separator, so removing "/"+quoted
             // name drops it; a name that starts the list has no leading "/" and is left in place.

@@ -94,8 +94,8 @@ namespace Telsavel.Administration.Forms {
 			if (dbApp.Connected) {
 
 				var params1 = new DatabaseConnectionInformation(
-					DatabaseType.SqlServer,
-					ApplicationType.Undefined,
+					DatabaseType.Microsoft_SQL,
+					ApplicationType.None,
 					dbApp.DatabaseServer,
 					dbApp.DatabaseName,
 					dbApp.DatabaseLogin,
@@ -152,7 +152,7 @@ namespace Telsavel.Administration.Forms {
 							setting.DatabaseServer = dbApp.DatabaseServer;
 							setting.UserName = dbApp.DatabaseLogin;
 							setting.Password = dbApp.DatabasePassword;
-							setting.DatabaseType = (int)DatabaseType.SqlServer;
+							setting.DatabaseType = (int)DatabaseType.Microsoft_SQL;
 							setting.DatabaseName = dataRow["databaseName"].ToType<string>();
 						}
 
@@ -259,7 +259,7 @@ namespace Telsavel.Administration.Forms {
 
 			foreach (ApplicationType ApplicationType in applicationTypes) {
 				var automated_services_installed = false;
-				var provider = LorreviaProviderFactory.GetProvider(DatabaseType.SqlServer, ApplicationType);
+				var provider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL, ApplicationType);
 				var dbName = string.Empty;
 				var dbServer = string.Empty;
 
@@ -294,7 +294,7 @@ namespace Telsavel.Administration.Forms {
 				//for this app, find databases on this server to use.
 				try {
 					var params1 = new DatabaseConnectionInformation(
-						DatabaseType.SqlServer,
+						DatabaseType.Microsoft_SQL,
 						ApplicationType,
 						database_connect_info.ServerName,
 						database_connect_info.DatabaseName,

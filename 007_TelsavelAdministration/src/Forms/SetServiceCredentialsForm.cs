@@ -152,7 +152,7 @@ namespace Telsavel.Administration.Forms
             {
                 // Entries with no application, such as the master service, are labelled by their
                 // service type.
-                var stillBusy = String.Join(", ", processes.Where(bw => bw.Value.IsBusy).Select(bw => bw.Key.application == ApplicationType.Unknown ? bw.Key.serviceType.ToString() : bw.Key.application.GetAbbreviationString()).ToArray());
+                var stillBusy = String.Join(", ", processes.Where(bw => bw.Value.IsBusy).Select(bw => bw.Key.application == ApplicationType.None ? bw.Key.serviceType.ToString() : bw.Key.application.GetAbbreviationString()).ToArray());
                 // The percentage is finished workers over all workers. For example, 3 of 4 done
                 // gives 75. The message lists the services still running.
                 pd.BackgroundWorker.ReportProgress((int)(processes.Count(bw => !bw.Value.IsBusy) / (double)processes.Count * 100), stillBusy);

@@ -246,15 +246,15 @@ namespace Telsavel.Administration.Forms
             {
                 if (column.DataType == typeof(double) || column.DataType == typeof(decimal))
                 {
-                    var newColumn = BDoubleBufferDataGridView.GetNewColumnFromType(GridColumnTypes.Decimal1000s);
+                    var newColumn = BDoubleBufferDataGridView.GetNewColumnFromType(GridColumnTypes.NumberBox);
                     newColumn.Name = column.ColumnName;
                     newColumn.DataPropertyName = column.ColumnName;
-                    ((DataGridViewBNumberBoxColumn)newColumn).InputType = DataGridViewBNumberBoxColumn.NumEditType.Decimal;
+                    ((DataGridViewBNumberBoxColumn)newColumn).InputType = DataGridViewBNumberBoxColumn.NumEditType.Double;
                     gridSearchResults.Columns.Add(newColumn);
                 }
                 else if (column.DataType == typeof(int) || column.DataType == typeof(long))
                 {
-                    var newColumn = BDoubleBufferDataGridView.GetNewColumnFromType(GridColumnTypes.Decimal1000s);
+                    var newColumn = BDoubleBufferDataGridView.GetNewColumnFromType(GridColumnTypes.NumberBox);
                     newColumn.Name = column.ColumnName;
                     newColumn.DataPropertyName = column.ColumnName;
                     ((DataGridViewBNumberBoxColumn)newColumn).DecimalPlaces = 0;
@@ -263,14 +263,14 @@ namespace Telsavel.Administration.Forms
                 }
                 else if (column.DataType == typeof(DateTime))
                 {
-                    var newColumn = BDoubleBufferDataGridView.GetNewColumnFromType(GridColumnTypes.DateTime);
+                    var newColumn = BDoubleBufferDataGridView.GetNewColumnFromType(GridColumnTypes.DateBox);
                     newColumn.Name = column.ColumnName;
                     newColumn.DataPropertyName = column.ColumnName;
                     gridSearchResults.Columns.Add(newColumn);
                 }
                 else
                 {
-                    var newColumn = BDoubleBufferDataGridView.GetNewColumnFromType(GridColumnTypes.Label);
+                    var newColumn = BDoubleBufferDataGridView.GetNewColumnFromType(GridColumnTypes.TextBox);
                     newColumn.Name = column.ColumnName;
                     newColumn.DataPropertyName = column.ColumnName;
                     gridSearchResults.Columns.Add(newColumn);
