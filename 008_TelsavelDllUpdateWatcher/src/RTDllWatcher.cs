@@ -267,7 +267,7 @@ namespace Telsavel.DllUpdateWatcher
                             }
                             catch (Exception ex)
                             {
-                                var msg = string.Format("An error occurred while attempting to setup a DLL watcher for Unit '{0}' Application '{1}'", unitRow.UnitName, appType.GetString());
+                                var msg = string.Format("An error occurred while attempting to setup a DLL watcher for Unit '{0}' Application '{1}'", unitRow.UnitName, ApplicationTypeStrings.GetString(appType));
                                 if (log.IsWarnEnabled)
                                     log.Warn(msg);
                                 tmpError.CombineErrorCode(new ErrorCode(msg, ex));
@@ -320,7 +320,7 @@ namespace Telsavel.DllUpdateWatcher
         /// </summary> 
         private void SetupApplicationDllWatcher(ApplicationType appType)
         {
-            var dllPath = Path.Combine(this.DllLocation, appType.GetString());
+            var dllPath = Path.Combine(this.DllLocation, ApplicationTypeStrings.GetString(appType));
             if (DllFileWatcher.DirectoriesToWatch.Contains(dllPath))
                 return;
 
@@ -353,7 +353,7 @@ namespace Telsavel.DllUpdateWatcher
         private void Watcher_OnNotifyRestartRequired(string dll_path, ApplicationType? applicationType)
         {
             if (log.IsInfoEnabled)
-                log.Info($"Restart required notification.  dll path: {dll_path} appType: {(applicationType.HasValue ? applicationType.Value.GetString() : "NULL")}");
+                log.Info($"Restart required notification.  dll path: {dll_path} appType: {(applicationType.HasValue ? ApplicationTypeStrings.GetString(applicationType.Value) : "NULL")}");
 
             TELSAVELRestartMonitor monitor = null;
 
