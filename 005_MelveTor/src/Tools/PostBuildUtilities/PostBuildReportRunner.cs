@@ -140,7 +140,7 @@ namespace MelveTor.Tools.PostBuildUtilities
                 // The dictionary indexer throws if the group has no entry for this application.
                 // Entries with no database name for their application are skipped silently.
                 if (app != ApplicationType.AdminDatabase && 
-                    app != ApplicationType.UnKnown && 
+                    app != ApplicationType.Unknown && 
                     _dictAppInfo[app].DBInfo != null &&
                     !string.IsNullOrEmpty(_dictAppInfo[app].DBInfo.DatabaseName))
                 {
@@ -336,7 +336,7 @@ namespace MelveTor.Tools.PostBuildUtilities
                 {
                     return new ErrorCode(false, "Error parsing report run info xml: Report node found with no report options xml specified");
                 }
-                if (reportRunInfo.Application == ApplicationType.UnKnown)
+                if (reportRunInfo.Application == ApplicationType.Unknown)
                 {
                     return new ErrorCode(false, "Error parsing report run info xml: Report node found with no report application specified");
                 }
