@@ -156,7 +156,15 @@ namespace MelveTor.Tools
 
         public bool OutlookIsAvailable()
         {
-            return Type.GetTypeFromProgID("Outlook.Application", false) != null;
+            try
+            {
+                return Type.GetTypeFromProgID("Outlook.Application", false) != null;
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no COM activation and throws here instead of answering null.
+                return false;
+            }
         }
 
         /// <summary>
