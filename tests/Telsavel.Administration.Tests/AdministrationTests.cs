@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using LanbeLia.Dialog;
+using LanbeLia.Dialog.Common;
+using MelveTor;
+using Telsavel.Administration.Forms;
+using Telsavel.Objects;
+using Telsavel.Objects.DataSets;
+using Telsavel.Objects.Tools;
+using Xunit;
+
+namespace Telsavel.Administration.Tests
+{
+    public class AdministrationTests
+    {
+        /// <summary>
+        /// Shows the window on a UI thread of its own, runs the user's step once it is shown, and
+        /// answers the program's modal dialogs from a timer: a GetValue prompt gets the next of
+        /// the given answers, a message box is read and closed (Yes where it asks). Returns the
+        /// messages shown.
+        /// </summary>
+        private static List<string> RunWindow(Func<Form> create, Action<Form> step, params string[] answers)
+        {
+            var messages = new List<string>();
+            var answerQueue = new Queue<string>(answers);
+            Exception error = null;
+            var ui = new Thread(() =>
+            {
+                try
+                {
+                    var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    timer.Tick += (sender, e) =>
+                    {
+                        foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        {
+                            if (dialog is GetValue prompt)
+                            {
+                                prompt.Value = answerQueue.Dequeue();
+                                prompt.DialogResult = DialogResult.OK;
+                            }
+                            else if (dialog is BMessageBoxForm box)
+                            {
+                                messages.Add(box.Message);
+                                box.DialogResult = box.Message.Contains("?") ? DialogResult.Yes : DialogResult.OK;
+                            }
+                        }
+                    };
+                    timer.Start();
+                    Form window = create();
+                    window.Shown += (sender, e) => window.BeginInvoke(new Action(() =>
+                    {
+                        step(window);
+                        window.Close();
+                    }));
+                    Application.Run(window);
+                    timer.Dispose();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(TimeSpan.FromSeconds(90)), "the window did not close");
+            Assert.Null(error);
+            return messages;
+        }
+
+        /// <summary>
+        /// The main window's Add Unit asks for the name, adds the unit with a row for every
+        /// supported application and saves UnitSettings.xml, where a new manager reads it back.
+        /// </summary>
+        [Fact]
+        public void AddedUnitIsSavedAndReadBack()
+        {
+            // The settings folder follows the user's configuration folder (under Mono, a part of its path).
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            // Mono has no service manager (ServiceController.GetServices() throws NotImplementedException):
+            // the service names are taken as Windows finds them when the services are not installed.
+            ServiceTools.GetDLLWatcherServiceName(true, true);
+            foreach (ApplicationType app in DotNetApplicationSettingsManager.GetSupportedApplications().Concat(new[] { ApplicationType.None }))
+                ServiceTools.GetTelsavelServiceName(app, true, true);
+            using (var settings = new DotNetApplicationSettings())
+            {
+                var manager = new DotNetApplicationSettingsManager(settings);
+                manager.AddUnit("Lansing");
+                Assert.True(manager.Save(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE).Success);
+            }
+
+            // Closing the window saves the settings with the certificate beside them; a test host has no entry
+            // assembly to name that folder, so the save fails there and the program's question whether to
+            // close anyway is answered Yes. The unit was saved by Add Unit itself.
+            RunWindow(() => new MainForm(new[] { "/RunInSingleServiceMode=true" }), window =>
+            {
+                var toolStrip = window.Controls.Find("toolStrip1", true).OfType<ToolStrip>().Single(strip => strip.Items.ContainsKey("tsbAdd"));
+                toolStrip.Items["tsbAdd"].PerformClick();
+            }, "Okemos");
+
+            using (var settings = new DotNetApplicationSettings())
+            {
+                Assert.True(new DotNetApplicationSettingsManager(settings).Load(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE).Success);
+                Assert.Equal(new[] { "Lansing", "Okemos" }, settings.Unit.Select(unit => unit.UnitName).ToArray());
+                var okemos = settings.Unit.Single(unit => unit.UnitName == "Okemos");
+                Assert.Equal(DotNetApplicationSettingsManager.GetSupportedApplications().Select(app => (int)app).OrderBy(id => id),
+                    okemos.GetApplicationSettingsRows().Select(row => row.ApplicationId).OrderBy(id => id));
+            }
+        }
+
+        /// <summary>
+        /// The e-mail settings' Test button sends the test mail through the SMTP server the dialog
+        /// shows (a listener of the test on 127.0.0.1) and reports success.
+        /// </summary>
+        [Fact]
+        public void TestMailGoesThroughTheSmtpServer()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var received = new StringBuilder();
+            Task server = Task.Run(() =>
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                using (var reader = new StreamReader(client.GetStream(), Encoding.ASCII))
+                using (var writer = new StreamWriter(client.GetStream(), Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" })
+                {
+                    writer.WriteLine("220 127.0.0.1");
+                    for (string line = reader.ReadLine(); line != null && !line.StartsWith("QUIT"); line = reader.ReadLine())
+                    {
+                        received.AppendLine(line);
+                        if (line.StartsWith("DATA"))
+                        {
+                            writer.WriteLine("354 end with .");
+                            for (line = reader.ReadLine(); line != "."; line = reader.ReadLine())
+                                received.AppendLine(line);
+                        }
+                        writer.WriteLine("250 ok");
+                    }
+                    writer.WriteLine("221 bye");
+                }
+            });
+
+            List<string> messages;
+            using (var settings = new DotNetApplicationSettings())
+            {
+                var site = settings.RemoteSite.NewRemoteSiteRow();
+                site.EmailSystemType = 2;
+                site.EmailSMTPServer = "127.0.0.1";
+                site.EmailSMTPPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+                site.EmailSMTPFromAddress = "rts@lansing.example";
+                settings.RemoteSite.AddRemoteSiteRow(site);
+                messages = RunWindow(() => new EmailSetupDialog(site),
+                    dialog => ((Button)dialog.Controls.Find("btnTestSettings", true).Single()).PerformClick(), "clerk@lansing.example");
+            }
+            listener.Stop();
+
+            Assert.True(server.Wait(TimeSpan.FromSeconds(10)));
+            Assert.Equal(new[] { "Test Email Successfully Sent." }, messages);
+            Assert.Contains("RCPT TO:<clerk@lansing.example>", received.ToString());
+            Assert.Contains("Subject: BRALANOR Email Test", received.ToString());
+        }
+    }
+}
