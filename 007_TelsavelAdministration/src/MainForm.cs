@@ -737,7 +737,9 @@ NOTE:  This will clear any existing settings if you are unsure what you would li
 
             if (DataSet.Unit.Count <= 0)
             {
+                // Saved at once: the unit tab reloads the file before each change.
                 SettingsManager.AddUnit("Default");
+                SettingsManager.Save();
             }
 
             this._BindingSource = new BindingSource(DataSet, DataSet.RemoteSite.TableName);

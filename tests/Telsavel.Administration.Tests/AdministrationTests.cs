@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -76,11 +77,12 @@ namespace Telsavel.Administration.Tests
         }
 
         /// <summary>
-        /// The main window's Add Unit asks for the name, adds the unit with a row for every
-        /// supported application and saves UnitSettings.xml, where a new manager reads it back.
+        /// On a first start the main window makes the unit "Default"; renaming it and Add Unit
+        /// each save UnitSettings.xml (the unit tab reloads the file before each change), and a
+        /// new manager reads both units back, the added one with a row for every supported application.
         /// </summary>
         [Fact]
-        public void AddedUnitIsSavedAndReadBack()
+        public void UnitsAreSavedAndReadBack()
         {
             // The settings folder follows the user's configuration folder (under Mono, a part of its path).
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
@@ -89,21 +91,18 @@ namespace Telsavel.Administration.Tests
             ServiceTools.GetDLLWatcherServiceName(true, true);
             foreach (ApplicationType app in DotNetApplicationSettingsManager.GetSupportedApplications().Concat(new[] { ApplicationType.None }))
                 ServiceTools.GetTelsavelServiceName(app, true, true);
-            using (var settings = new DotNetApplicationSettings())
-            {
-                var manager = new DotNetApplicationSettingsManager(settings);
-                manager.AddUnit("Lansing");
-                Assert.True(manager.Save(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE).Success);
-            }
 
             // Closing the window saves the settings with the certificate beside them; a test host has no entry
             // assembly to name that folder, so the save fails there and the program's question whether to
-            // close anyway is answered Yes. The unit was saved by Add Unit itself.
+            // close anyway is answered Yes. The units were saved by the rename and Add Unit themselves.
             RunWindow(() => new MainForm(new[] { "/RunInSingleServiceMode=true" }), window =>
             {
+                var unitName = (LinkLabel)window.Controls.Find("bLinkLabelUnitName", true).Single();
+                typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(unitName, new object[] { new LinkLabelLinkClickedEventArgs(unitName.Links[0]) });
                 var toolStrip = window.Controls.Find("toolStrip1", true).OfType<ToolStrip>().Single(strip => strip.Items.ContainsKey("tsbAdd"));
                 toolStrip.Items["tsbAdd"].PerformClick();
-            }, "Okemos");
+            }, "Lansing", "Okemos");
 
             using (var settings = new DotNetApplicationSettings())
             {
