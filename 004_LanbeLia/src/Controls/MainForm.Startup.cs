@@ -120,7 +120,7 @@ namespace LanbeLia.Controls
         /// Starts the program and starts it again after a logout. Before the login: the splash,
         /// the application constants, the local database settings, the licence, MSDTC and the
         /// demo databases; then the login and the database checks (AuthenticateUser); then the
-        /// views, menus, toolbars, tech support utilities and timers.
+        /// security items, views, menus, toolbars, tech support utilities and timers.
         /// </summary>
         public void DoStartup()
         {
@@ -156,6 +156,7 @@ namespace LanbeLia.Controls
 
             if (!_LoggedOut)
             {
+                _Startup.LoadSecurity();
                 _Startup.LoadTechSupportUtilities();
                 _Startup.InitializeMainForm();
             }
