@@ -143,7 +143,8 @@ namespace LanbeLia.Dialog.Internal
 		/// <summary>
 		/// Signs in with the values set on the dialog: the program user of the alternate
 		/// Active Directory name when one is used, by name alone when no password is required,
-		/// else with the hashed or the plain password. Returns User.Authenticated.
+		/// else with the hashed or the plain password, then by the application's own check
+		/// (ApplicationStartup.DoAdditionalLoginVerification). Returns User.Authenticated.
 		/// </summary>
 		public bool AttemptLogin()
 		{
@@ -174,6 +175,14 @@ namespace LanbeLia.Dialog.Internal
 			catch (Exception ex)
 			{
 				System.Diagnostics.Trace.WriteLine("Login failed: " + ex.Message);
+				_User.UnAuthenticate();
+			}
+
+			// The application may refuse a user the admin database accepted.
+			string errorMessage = string.Empty;
+			if (_User.Authenticated && !ApplicationGlobal.MainForm.Startup.DoAdditionalLoginVerification(_User, ref errorMessage))
+			{
+				BMessageBox.ShowError(errorMessage);
 				_User.UnAuthenticate();
 			}
 
