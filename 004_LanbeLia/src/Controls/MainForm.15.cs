@@ -174,6 +174,7 @@ namespace LanbeLia.Controls
             }
 
             LanbeLia.UserInterface.NavigationStackManager.NavigationItemSelected += navigationStackManager_NavigationItemSelected;
+            _TableViewSubControl.TableViewChanged += _TableViewSubControl_TableViewChanged;
 
             // A fix to allow tooltips to show especially if you move the splitter.
             splitContainer1.MouseDown += splitContainer1_MouseDown;
