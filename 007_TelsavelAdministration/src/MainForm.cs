@@ -366,7 +366,7 @@ namespace Telsavel.Administration
                         supportedApps = DotNetApplicationSettingsManager.GetSupportedApplications();
                     }
 
-                    supportedApps.Insert(0, ApplicationType.Unknown);
+                    supportedApps.Insert(0, ApplicationType.None);
 
                     foreach (ApplicationType appType in supportedApps)
                     {
@@ -458,7 +458,7 @@ namespace Telsavel.Administration
                     supportedApps = DotNetApplicationSettingsManager.GetSupportedApplications();
                 }
 
-                supportedApps.Insert(0, ApplicationType.Unknown);
+                supportedApps.Insert(0, ApplicationType.None);
 
                 foreach (ApplicationType appType in supportedApps)
                 {
@@ -502,7 +502,7 @@ namespace Telsavel.Administration
                     supportedApps = DotNetApplicationSettingsManager.GetSupportedApplications();
                 }
 
-                supportedApps.Insert(0, ApplicationType.Unknown);
+                supportedApps.Insert(0, ApplicationType.None);
 
                 foreach (ApplicationType appType in supportedApps)
                 {
@@ -585,7 +585,7 @@ namespace Telsavel.Administration
                 return;
             }
 
-            string aggregatorServiceName = ServiceTools.GetTelsavelServiceName(ApplicationType.Unknown, false, true);
+            string aggregatorServiceName = ServiceTools.GetTelsavelServiceName(ApplicationType.None, false, true);
             string dllWatcherServiceName = ServiceTools.GetDLLWatcherServiceName(false, true);
             List<ApplicationType> supportedApps = DotNetApplicationSettingsManager.GetSupportedApplications();
 
@@ -737,7 +737,9 @@ NOTE:  This will clear any existing settings if you are unsure what you would li
 
             if (DataSet.Unit.Count <= 0)
             {
+                // Saved at once: the unit tab reloads the file before each change.
                 SettingsManager.AddUnit("Default");
+                SettingsManager.Save();
             }
 
             this._BindingSource = new BindingSource(DataSet, DataSet.RemoteSite.TableName);
