@@ -53,8 +53,8 @@ namespace CalleDor.LanbeLia.Tests
                 Assert.Equal("2024-03-15", box.TextANSIDate);
 
                 // Typed text keeps the time of day; a two digit year is in this century.
-                box.Text = "04/01/30";
-                Assert.Equal(new DateTime(2030, 4, 1, 10, 30, 0), box.DateTime);
+                box.Text = "04/01/55";
+                Assert.Equal(new DateTime(2055, 4, 1, 10, 30, 0), box.DateTime);
                 box.Text = "13/45/2024";
                 Assert.Null(box.DateTime);
 
