@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using LanbeLia.Controls.Common;
 using LanbeLia.Dialog.Base;
 using Xunit;
