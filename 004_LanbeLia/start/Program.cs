@@ -11,6 +11,9 @@ namespace TemplateProject
         [STAThread]
         public static void Main(string[] args)
         {
+            // The framework's own handlers report an unhandled exception to the user.
+            Application.ThreadException += LanbeLia.Tools.ProgramExceptionTools.Application_ThreadException;
+            AppDomain.CurrentDomain.UnhandledException += LanbeLia.Tools.ProgramExceptionTools.CurrentDomain_UnhandledException;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new TemplateProjectForm(args));
