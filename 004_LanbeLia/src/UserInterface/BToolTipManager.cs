@@ -16,25 +16,9 @@ namespace LanbeLia.UserInterface
         /// <summary>
         /// Looked up once when the type is first used; null if the component is not registered yet.
         /// </summary>
-        static Type objToolTipManagerClassType = FindToolTipManagerType();
+        static Type objToolTipManagerClassType = COMTools.GetTypeFromProgID("VXPLib.VXPTooltipManager");
         static Dictionary<System.Windows.Forms.Control, object> dictToolTipManagers = new Dictionary<System.Windows.Forms.Control, object>();
         static Dictionary<System.Windows.Forms.Control, int> dictToolTipManagerCount = new Dictionary<System.Windows.Forms.Control, int>();
-
-        /// <summary>
-        /// The ProgID lookup: null when the component is not registered. Mono has no COM activation
-        /// and throws here instead of answering null.
-        /// </summary>
-        private static Type FindToolTipManagerType()
-        {
-            try
-            {
-                return System.Type.GetTypeFromProgID("VXPLib.VXPTooltipManager");
-            }
-            catch (NotImplementedException)
-            {
-                return null;
-            }
-        }
 
         /// <summary>
         /// Repeats the ProgID lookup while the type is still null, so a registration done later by
@@ -44,7 +28,7 @@ namespace LanbeLia.UserInterface
         {
             //If they were not registered at startup, try again
             if (objToolTipManagerClassType == null)
-                objToolTipManagerClassType = FindToolTipManagerType();
+                objToolTipManagerClassType = COMTools.GetTypeFromProgID("VXPLib.VXPTooltipManager");
 
             //We've tried twice to find the tooltip class.  Do not try third time; quit.
             if (objToolTipManagerClassType == null)

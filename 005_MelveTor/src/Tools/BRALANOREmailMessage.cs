@@ -156,15 +156,7 @@ namespace MelveTor.Tools
 
         public bool OutlookIsAvailable()
         {
-            try
-            {
-                return Type.GetTypeFromProgID("Outlook.Application", false) != null;
-            }
-            catch (NotImplementedException)
-            {
-                // Mono has no COM activation and throws here instead of answering null.
-                return false;
-            }
+            return COMTools.GetTypeFromProgID("Outlook.Application") != null;
         }
 
         /// <summary>

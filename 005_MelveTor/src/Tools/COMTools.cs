@@ -6,6 +6,22 @@ namespace MelveTor.Tools
 	public static class COMTools
 	{
 		/// <summary>
+		/// The type registered for a ProgID, or null when none is registered. Mono has no COM
+		/// activation and throws here instead of answering null.
+		/// </summary>
+		public static System.Type GetTypeFromProgID(string progID)
+		{
+			try
+			{
+				return System.Type.GetTypeFromProgID(progID);
+			}
+			catch (System.NotImplementedException)
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
 		/// Calls a com object propoerty set
 		/// </summary>
 		/// <param name="obj">COM object</param>
