@@ -885,7 +885,7 @@ namespace MelveTor.Tools
             {
                 using (var responseStream = response.GetResponseStream())
                 {
-                    using (Stream fs = localFileInfo.OpenWrite())
+                    using (Stream fs = localFileInfo.Create())
                     {
                         try
                         {
@@ -923,7 +923,7 @@ namespace MelveTor.Tools
             using (var sftp = new Renci.SshNet.SftpClient(HostName, Port, UserName, Password))
             {
                 sftp.Connect();
-                using (Stream fs = localFileInfo.OpenWrite())
+                using (Stream fs = localFileInfo.Create())
                 {
                     try
                     {
@@ -1027,14 +1027,15 @@ namespace MelveTor.Tools
             request.BeginGetRequestStream(EndGetStreamCallback, ftpState);
             waitObject.WaitOne();
 
-            // After a cancel, the partial remote file is removed. A failed delete is only recorded
-            // in LastFtpUploadErrorMessage and does not stop the method.
-            if (_cancelledUpload)
+            // After a cancel, the partial remote file is removed and the upload reports false. A
+            // failed delete is only recorded in LastFtpUploadErrorMessage and does not stop the method.
+            bool cancelled = _cancelledUpload;
+            if (cancelled)
             {
                 try
                 {
                     _cancelledUpload = false;
-                    DeleteFile(targetFile);
+                    DeleteFile(remoteFileAndPath);
                 }
                 catch (Exception ex)
                 {
@@ -1052,7 +1053,7 @@ namespace MelveTor.Tools
             }
             else
             {
-                retVal = true;
+                retVal = !cancelled;
             }
 
             return retVal;

@@ -25,6 +25,9 @@ namespace CalleDor.MelveTor.Tests.Tools
                     Assert.True(ftp.Download("report.txt", local));
                     Assert.Equal("totals", File.ReadAllText(local));
                     Assert.Throws<System.ApplicationException>(() => ftp.Download("report.txt", local));
+                    File.WriteAllText(local, new string('x', 5000));
+                    Assert.True(ftp.Download("report.txt", local, true));
+                    Assert.Equal("totals", File.ReadAllText(local));
                 }
                 finally
                 {
@@ -40,6 +43,28 @@ namespace CalleDor.MelveTor.Tests.Tools
                 Assert.False(ftp.DirectoryExists("out"));
                 Assert.True(ftp.DirectoryExists("out", true));
                 Assert.True(Directory.Exists(Path.Combine(server.Folder, "out")));
+            }
+        }
+
+        /// <summary>A cancelled upload removes its partial file from the server and reports false.</summary>
+        [Fact]
+        public void CancelledUploadRemovesThePartialFile()
+        {
+            using (var server = new FtpServer())
+            {
+                var ftp = new IxroZa("127.0.0.1", FtpServer.User, FtpServer.Password, server.Port, "/", false, false) { UsePassive = true, RemotePath = "in" };
+                ftp.OnFileUploadDataSent += (sender, e) => e.Cancel = e.BytesTransferred >= 4096;
+                string local = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+                try
+                {
+                    File.WriteAllText(local, new string('x', 100000));
+                    Assert.False(ftp.UploadFile(local));
+                    Assert.Empty(Directory.GetFiles(Path.Combine(server.Folder, "in")));
+                }
+                finally
+                {
+                    File.Delete(local);
+                }
             }
         }
 
