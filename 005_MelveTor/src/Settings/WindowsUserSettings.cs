@@ -550,7 +550,6 @@ namespace MelveTor.Settings {
 
         /// <summary>
         /// Values are assigned straight to the fields, so the setters' equality checks never run.
-        /// The copy keeps its constructor defaults for any field not assigned here.
         /// </summary>
         protected virtual void FillCopy(Settings.WindowsUserSettings copy) {
             copy._TreeViewWidth = this._TreeViewWidth;
@@ -570,6 +569,19 @@ namespace MelveTor.Settings {
             copy._CalcExpressionEditorPosHeight = this._CalcExpressionEditorPosHeight;
             copy._CalcExpressionEditorPosWidth = this._CalcExpressionEditorPosWidth;
             copy._LastHardwareWarningDate = this._LastHardwareWarningDate;
+            copy._UseMemoryFlush = this._UseMemoryFlush;
+            copy._DoInspectionTreeViewWidth = this._DoInspectionTreeViewWidth;
+            copy._AttachmentWindowSizeMode = this._AttachmentWindowSizeMode;
+            copy._AttachmentWindowPosMaximized = this._AttachmentWindowPosMaximized;
+            copy._AttachmentWindowPosX = this._AttachmentWindowPosX;
+            copy._AttachmentWindowPosY = this._AttachmentWindowPosY;
+            copy._AttachmentWindowPosHeight = this._AttachmentWindowPosHeight;
+            copy._AttachmentWindowPosWidth = this._AttachmentWindowPosWidth;
+            copy._HelpVideoWindowPosMaximized = this._HelpVideoWindowPosMaximized;
+            copy._HelpVideoWindowPosX = this._HelpVideoWindowPosX;
+            copy._HelpVideoWindowPosY = this._HelpVideoWindowPosY;
+            copy._HelpVideoWindowPosHeight = this._HelpVideoWindowPosHeight;
+            copy._HelpVideoWindowPosWidth = this._HelpVideoWindowPosWidth;
         }
         #endregion
 
