@@ -70,6 +70,8 @@ namespace MelveTor.Tools
       #endregion
 
       bool isFixedWidth;
+      // The line that took the last field: the next field on it is separated even when that field was empty.
+      StringBuilder lineWithField;
 
       #region Constructors
       public AsciiExporter(string fileAndPath, string tableName, ExportFieldsType exportFieldsType, bool isFixedWidth)
@@ -123,7 +125,7 @@ namespace MelveTor.Tools
                fieldFormat = "n2";
             }
 
-            AddCustomColumnAttribute(new CustomColumnAttributes(tableInformation.TableName, col.ColumnName, col.MaxLength));
+            AddCustomColumnAttribute(new CustomColumnAttributes(tableInformation.TableName, col.ColumnName, fieldFormat, col.MaxLength));
          }
       }
 
@@ -245,10 +247,11 @@ namespace MelveTor.Tools
             asciiData = asciiData.Replace("\"", "\"\"");
          }
 
-         if (sb.Length > 0)
+         if (sb.Length > 0 || sb == this.lineWithField)
          {
             sb.Append(this.AsciiDelimiter);
          }
+         this.lineWithField = sb;
 
          sb.Append("\"" + asciiData + "\"");
       }
@@ -269,10 +272,11 @@ namespace MelveTor.Tools
             asciiData = asciiData.Replace("\"", "\"\"");
          }
 
-         if (sb.Length > 0)
+         if (sb.Length > 0 || sb == this.lineWithField)
          {
             sb.Append(this.AsciiDelimiter);
          }
+         this.lineWithField = sb;
 
          if (column.DataType == typeof(string) || this.UseQuotesOnAllFields)
          {

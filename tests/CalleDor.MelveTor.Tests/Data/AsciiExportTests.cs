@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Text;
 using MelveTor;
+using MelveTor.Data;
 using MelveTor.Tools;
 using Xunit;
 
@@ -49,6 +50,26 @@ namespace CalleDor.MelveTor.Tests.Data
                 new CustomColumnAttributes("Vendors", "paid", 0) { DateFormatString = "yyyyMMdd" },
                 new CustomColumnAttributes("Vendors", "amount", "0.00", 0) { ImpliedDecimals = true });
             Assert.Equal("\"Acme \"\"Tools\"\"\",20240131,3,12550", line);
+        }
+
+        [Fact]
+        public void KeepsTheSeparatorOfAnEmptyFirstFieldAndUsesTheSchemaFormats()
+        {
+            var table = new DataTable("Vendors");
+            table.Columns.Add("count", typeof(int));
+            table.Columns.Add("name", typeof(string));
+            table.Columns.Add("amount", typeof(decimal));
+            table.Rows.Add(DBNull.Value, "a", 5m);
+            Assert.Equal(",\"a\",5", Export(table, false));
+
+            table = Vendors();
+            table.Rows[0]["amount"] = 125.54m;
+            var info = new TableInformation(null, "Vendors", "id", typeof(long), "name", string.Empty, (DatabaseConnectionInformation)null);
+            info.IndexColumns["amount"] = new TableFieldInformation(typeof(decimal), "amount", "Amount") { CellFormat = "0.0" };
+            var schema = new AsciiExporter(null, "Vendors", ExportFieldsType.Exclusive, false);
+            schema.AddColumnAttributesFromSchema(info, table);
+            Assert.Equal("\"Acme \"\"Tools\"\"\",01/31/2024,3,125.5",
+                         Export(table, false, schema.GetAttribute("Vendors", "paid"), schema.GetAttribute("Vendors", "amount")));
         }
 
         [Fact]
