@@ -61,6 +61,7 @@ namespace CalleDor.MelveTor.Tests.Core
             DateTime? day = new DateTime(2021, 5, 6, 13, 45, 0);
             Assert.Equal(new DateTime(2021, 5, 6), DataTools.GetMinDateDayValue(day));
             Assert.Equal("'2021-05-06 23:59:59.997'", provider.DelimitValue(DataTools.GetMaxDateDayValue(day)));
+            Assert.Equal("'1753-01-01 00:00:00.000'", provider.DelimitValue(DateTime.MinValue));
         }
 
         [Fact]

@@ -1137,20 +1137,7 @@ namespace MelveTor.Data.SqlClient
                 return "NULL";
             }
 
-            // For a boxed DateTime, "is DateTime?" and "is DateTime" both succeed, so this branch
-            // takes every date. It formats the value without clamping it to MinDate and MaxDate.
-            // The clamping branch below is therefore never reached for a boxed value.
-            if (value is DateTime?)
-            {
-                // This is a date so delimit with date delimiters
-                valueStartDelim = DateStartDelimiter;
-                valueEndDelim = DateEndDelimiter;
-
-                // Convert value object to string.
-                var dataTime = DataTools.ToType<DateTime>(value);
-                resultStr = dataTime.ToString(DateFormat);
-            }
-            else if (value is DateTime)
+            if (value is DateTime)
             {
                 // This is a date so delimit with date delimiters
                 valueStartDelim = DateStartDelimiter;
