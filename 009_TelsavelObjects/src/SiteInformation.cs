@@ -514,12 +514,9 @@ namespace Telsavel.Objects
                     return nordevexUnits.FirstOrDefault();
             }
 
-            // When no name matches, falls back to the unit keyed "Default", or null if none
-            // exists. Keys are stored as "Name,Id", so this only finds a key written exactly as
-            // "Default".
-            var defaultUnitInfo = (UnitInformation)null;
-            UnitInfo.TryGetValue("Default", out defaultUnitInfo);
-            return defaultUnitInfo;
+            // When no name matches, falls back to the unit named "Default", or null if none
+            // exists.
+            return UnitInfo.Values.FirstOrDefault(v => v.UnitName.EqualsIgnoreCase("Default"));
         }
 
     }

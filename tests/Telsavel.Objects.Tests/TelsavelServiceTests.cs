@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
@@ -119,6 +120,25 @@ namespace Telsavel.Objects.Tests
             // Without a licence file the plug-in is given the placeholder licence.
             Assert.Equal("MI", results.Rows[0]["State"]);
             Assert.Equal(Assessing + "=1 MAIN ST", results.Rows[0]["RecordKeys"]);
+        }
+
+        [Fact]
+        public void UnknownUnitIsAnsweredByTheDefaultUnit()
+        {
+            var refresh = typeof(TelsavelServer).GetMethod("OnCustomCommand", BindingFlags.Instance | BindingFlags.NonPublic);
+            host.WriteSettings(TelsavelHostFixture.Unit, "Default");
+            refresh.Invoke(host.Server, new object[] { 128 });
+            try
+            {
+                Assert.Equal("DefaultDb", TelsavelHostFixture.ReadTable(host.Client.ExecuteCommand("Holt", Assessing, 7, "clerk", null, null)).Rows[0]["DatabaseName"]);
+            }
+            finally
+            {
+                // A reload only adds units: the default unit is taken out again for the other tests.
+                var units = host.Server.ApplicationManager.SiteInformation.UnitInfo;
+                foreach (var key in units.Keys.Where(k => k.StartsWith("Default,")).ToList())
+                    units.Remove(key);
+            }
         }
 
         [Fact]
