@@ -179,6 +179,7 @@ namespace Telsavel.Objects
             {
                 loadWarningResult.CombineErrorCode(loadError);
             });
+            warning = loadWarningResult;
 
             return loadResult;
         }
