@@ -113,13 +113,21 @@ namespace MelveTor.ProgramLinking
         }
 
         /// <summary>
-        /// The schema checker of the application, made with the arguments that collect its findings.
+        /// The schema checker of the application, made with the arguments that collect its findings,
+        /// holding the application's database settings and the admin connection.
         /// </summary>
         public static SchemaCheckerBase GetSchemaChecker(ApplicationType application, ApplicationDatabaseSettings applicationDatabaseSettings,
                                                          DatabaseConnectionInformation adminConnectionInformation, SchemaChangesEventArgs schemaArgs)
         {
             Type checkerType = FindApplicationType(application, typeof(SchemaCheckerBase));
-            return checkerType == null ? null : (SchemaCheckerBase)Activator.CreateInstance(checkerType, schemaArgs);
+            if (checkerType == null)
+            {
+                return null;
+            }
+            SchemaCheckerBase checker = (SchemaCheckerBase)Activator.CreateInstance(checkerType, schemaArgs);
+            checker.ApplicationDatabaseSettingsObject = applicationDatabaseSettings;
+            checker.AdminDatabaseConnectionInformation = adminConnectionInformation;
+            return checker;
         }
 
         /// <summary>

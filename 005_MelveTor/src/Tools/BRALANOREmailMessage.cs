@@ -64,6 +64,7 @@ namespace MelveTor.Tools
             _AppDBSettings = args.DBSettings;
             _License = args.License;
             IsBodyHtml = args.SMTPBodyIsHTML;
+            Context = args.Context;
         }
 
         public void SetAppDBSettings(ApplicationDatabaseSettings appDBSettings)

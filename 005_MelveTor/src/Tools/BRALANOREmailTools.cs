@@ -74,7 +74,7 @@ namespace MelveTor.Tools
 
         public static ErrorCode SendEmail(string subject, string body, string toAddress, List<string> filesToAttach, ApplicationDatabaseSettings dbSettings, SynchronizationContext context, ProgramLicense license)
         {
-            var message = new BRALANOREmailMessage(subject, body, toAddress, null);
+            var message = new BRALANOREmailMessage(subject, body, toAddress, null) { Context = context };
             message.SetAppDBSettings(dbSettings);
             message.FilesToAttach.AddRange(filesToAttach ?? new List<string>());
             return Send(message, dbSettings, null, license);
@@ -82,7 +82,7 @@ namespace MelveTor.Tools
 
         public static ErrorCode SendEmail(string subject, string body, string toAddress, List<string> filesToAttach, EmailDatabaseSettings emailSettings, SynchronizationContext context, ProgramLicense license)
         {
-            var message = new BRALANOREmailMessage(subject, body, toAddress, null) { EmailSettings = emailSettings };
+            var message = new BRALANOREmailMessage(subject, body, toAddress, null) { EmailSettings = emailSettings, Context = context };
             message.FilesToAttach.AddRange(filesToAttach ?? new List<string>());
             return Send(message, null, emailSettings, license);
         }
