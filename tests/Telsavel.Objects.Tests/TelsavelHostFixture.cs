@@ -76,7 +76,7 @@ namespace Telsavel.Objects.Tests
             // The plug-in is deployed to the site's DLL folder; the service copies it to ApplicationDLLs\Assessing.
             var pluginDir = Path.Combine(DllLocation, "Assessing");
             Directory.CreateDirectory(pluginDir);
-            File.Copy(Path.Combine(baseDir, "CalleDor.Assessing.IsCommandHandler.dll"), Path.Combine(pluginDir, "CalleDor.Assessing.IsCommandHandler.dll"), true);
+            File.Copy(Path.Combine(baseDir, "CalleDor.Assessing.Objects.dll"), Path.Combine(pluginDir, "CalleDor.Assessing.Objects.dll"), true);
 
             using (var key = Registry.LocalMachine.CreateSubKey(ServiceKey))
                 key.SetValue("ImagePath", typeof(TelsavelServer).Assembly.Location);

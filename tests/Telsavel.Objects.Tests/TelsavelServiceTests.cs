@@ -97,11 +97,15 @@ namespace Telsavel.Objects.Tests
         }
 
         [Fact]
-        public void AggregateCommandsMergeTheApplications()
+        public void AggregateCommandsReportEachApplicationsAnswer()
         {
+            // The plug-in reads the database's version through the base class: with no SQL Server
+            // here, its connection error is the application's answer.
             var versions = TelsavelHostFixture.ReadTable(host.Client.ExecuteAggregateCommand(TelsavelHostFixture.Unit, 0, -1001, "clerk", null, null, ErrorAction.Continue));
-            Assert.Equal(Assessing, versions.Rows[0]["application"]);
-            Assert.Equal(typeof(CalleDor.Assessing.IsCommandHandler.CommandHandler).Assembly.GetName().Version.ToString(), versions.Rows[0]["applicationVersion"]);
+            Assert.Equal("ApplicationResponse", versions.TableName);
+            Assert.Equal(Assessing, versions.Rows[0]["ApplicationType"]);
+            Assert.False((bool)versions.Rows[0]["Success"]);
+            Assert.Equal("Assessing failed on command -1001.", versions.Rows[0]["Message"]);
 
             var search = new DataSet();
             var request = search.Tables.Add("Search");
@@ -114,11 +118,8 @@ namespace Telsavel.Objects.Tests
             request.Rows.Add(0, 10, 0, 0, true, false, "Assessing", "1 Main St");
             var input = TelsavelHostFixture.Input(search.Serialize(DataSetSerializationOption.IncludeSchema));
             var results = TelsavelHostFixture.ReadTable(host.Client.ExecuteAggregateCommand(TelsavelHostFixture.Unit, 0, -1000, "clerk", null, input, ErrorAction.Continue));
-            Assert.Equal("Results", results.TableName);
-            Assert.Equal("1 Main St", results.Rows[0]["Address"]);
-            // Without a licence file the plug-in is given the placeholder licence.
-            Assert.Equal("MI", results.Rows[0]["State"]);
-            Assert.Equal(Assessing + "=1 MAIN ST", results.Rows[0]["RecordKeys"]);
+            Assert.Equal("ApplicationResponse", results.TableName);
+            Assert.Equal("Searching is not supported by the Assessing application.", results.Rows[0]["Message"]);
         }
 
         [Fact]

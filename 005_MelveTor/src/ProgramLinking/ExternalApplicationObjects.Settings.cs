@@ -47,8 +47,8 @@ namespace MelveTor.ProgramLinking
         /// </summary>
         private static Type FindApplicationType(ApplicationType application, Type baseType)
         {
-            string assemblyName;
-            if (!ObjectsAssemblies.TryGetValue(ApplicationDatabaseSettings.GetModifiedApplicationType(application), out assemblyName))
+            string assemblyName = GetObjectsAssemblyName(application);
+            if (assemblyName == null)
             {
                 return null;
             }
@@ -69,7 +69,21 @@ namespace MelveTor.ProgramLinking
             {
                 return null;
             }
+            return FindSubclass(assembly, baseType);
+        }
+
+        private static Type FindSubclass(Assembly assembly, Type baseType)
+        {
             return assembly.GetExportedTypes().FirstOrDefault(type => !type.IsAbstract && baseType.IsAssignableFrom(type));
+        }
+
+        /// <summary>
+        /// The name of the application's objects assembly, or null when the application has none.
+        /// </summary>
+        private static string GetObjectsAssemblyName(ApplicationType application)
+        {
+            string assemblyName;
+            return ObjectsAssemblies.TryGetValue(ApplicationDatabaseSettings.GetModifiedApplicationType(application), out assemblyName) ? assemblyName : null;
         }
 
         public static Type GetSettingsTypeFromAppType(ApplicationType application)

@@ -400,6 +400,26 @@ namespace MelveTor.Tools
             return table;
         }
 
+        /// <summary>
+        /// All columns of the table's rows whose columns equal all whereValues, given as parameters.
+        /// </summary>
+        public static DataTable GetDataTable(this DatabaseConnectionInformation dbInfo, string tableName, Dictionary<string, object> whereValues)
+        {
+            using (var connection = Open(dbInfo))
+            using (var command = CreateCommand(connection, null, string.Empty))
+            {
+                LorreviaProvider provider = connection.Provider;
+                List<string> markers = AddParameters(command, connection.DBType, whereValues.Values);
+                command.CommandText = "SELECT * FROM " + provider.DelimitTable(tableName) + " WHERE "
+                                      + string.Join(" AND ", whereValues.Keys.Select((column, index) => provider.DelimitColumn(column) + " = " + markers[index]).ToArray());
+                var dataSet = new DataSet();
+                new LorreviaDataAdapter(connection.DBType, command).Fill(dataSet);
+                DataTable table = FirstTable(dataSet);
+                table.TableName = tableName;
+                return table;
+            }
+        }
+
         static DataTable FirstTable(DataSet dataSet)
         {
             return dataSet.Tables.Count > 0 ? dataSet.Tables[0] : null;

@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using MelveTor;
+using MelveTor.ProgramLinking;
 
 namespace Telsavel.Objects.DataSets
 {
@@ -162,13 +163,13 @@ namespace Telsavel.Objects.DataSets
         }
 
         /// <summary>
-        /// The plug-in of an application: assembly "CalleDor.&lt;Application&gt;.IsCommandHandler"
-        /// holding the ISCommandHandlerBase subclass "&lt;assembly&gt;.CommandHandler".
+        /// The plug-in of an application: the assembly where ExternalApplicationObjects finds the
+        /// application's command handler; with no type name, the plug-in manager takes the
+        /// ISCommandHandlerBase subclass that the assembly holds.
         /// </summary>
         public static BAssemblyInfo GetIsCommandHandlerTypeInformation(ApplicationType applicationType)
         {
-            var assemblyName = "CalleDor." + applicationType + ".IsCommandHandler";
-            return new BAssemblyInfo(assemblyName, assemblyName + ".CommandHandler");
+            return new BAssemblyInfo(ExternalApplicationObjects.GetIsCommandHandlerAssemblyName(applicationType), null);
         }
     }
 }

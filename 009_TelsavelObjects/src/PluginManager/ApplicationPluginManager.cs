@@ -1,9 +1,14 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using log4net;
 using MelveTor;
+using MelveTor.ProgramLinking;
+using MelveTor.Tools;
 using MelveTor.Web;
 
 namespace Telsavel.Objects.PluginManager
@@ -59,15 +64,20 @@ namespace Telsavel.Objects.PluginManager
         }
 
         /// <summary>
-        /// With updateDLLs set, first copies the application's DLLs from the site's DLL folder
-        /// (RemoteSite.DllLocation\&lt;Application&gt;) over the local ones.
+        /// With updateDLLs set, first copies the application's DLLs over the local ones: from the
+        /// admin database when the site gets them from there, else from the site's DLL folder
+        /// (RemoteSite.DllLocation\&lt;Application&gt;).
         /// </summary>
         public ErrorCode Initialize(bool updateDLLs)
         {
             try
             {
                 var networkFolder = _SiteInformation.GetDLLNetworkFolder();
-                if (updateDLLs && !_SiteInformation.IsUsingDebugDLLPath(ApplicationType) && !networkFolder.IsNullOrEmpty())
+                if (updateDLLs && !_SiteInformation.IsUsingDebugDLLPath(ApplicationType) && _SiteInformation.GetRetrieveDLLsFromAdminDatabaseFlag())
+                {
+                    CopyDLLsFromAdminDatabase();
+                }
+                else if (updateDLLs && !_SiteInformation.IsUsingDebugDLLPath(ApplicationType) && !networkFolder.IsNullOrEmpty())
                 {
                     var sourceFolder = Path.Combine(networkFolder, ApplicationTypeStrings.GetString(ApplicationType));
                     if (Directory.Exists(sourceFolder))
@@ -87,9 +97,9 @@ namespace Telsavel.Objects.PluginManager
                 }
 
                 _Assembly = Assembly.LoadFrom(fileName);
-                _HandlerType = _Assembly.GetType(_IsCommandHandlerType, false);
+                _HandlerType = _IsCommandHandlerType == null ? ExternalApplicationObjects.GetIsCommandHandlerType(_Assembly) : _Assembly.GetType(_IsCommandHandlerType, false);
                 if (_HandlerType == null || !typeof(ISCommandHandlerBase).IsAssignableFrom(_HandlerType))
-                    return new ErrorCode(false, string.Format("'{0}' does not hold the command handler '{1}'.", fileName, _IsCommandHandlerType));
+                    return new ErrorCode(false, string.Format("'{0}' does not hold the command handler '{1}'.", fileName, _IsCommandHandlerType ?? typeof(ISCommandHandlerBase).Name));
 
                 return new ErrorCode();
             }
@@ -97,6 +107,23 @@ namespace Telsavel.Objects.PluginManager
             {
                 return new ErrorCode(string.Format("Unable to load the plug-in of {0}.", ApplicationType), ex);
             }
+        }
+
+        /// <summary>
+        /// Writes the application's files, as the application stores them in the admin table
+        /// DLLsForRealTimeService (its plug-in and licence), into the plug-in folder; they are read
+        /// on the admin connection of the first unit that uses the application.
+        /// </summary>
+        private void CopyDLLsFromAdminDatabase()
+        {
+            var adminConnection = _SiteInformation.UnitInfo.Values.Select(unit => unit.GetUnitApplicationInformation(ApplicationType))
+                                                  .Where(info => info != null && info.AdminConnectionInformation != null)
+                                                  .Select(info => info.AdminConnectionInformation).FirstOrDefault();
+            if (adminConnection == null)
+                return;
+            var files = adminConnection.GetDataTable("DLLsForRealTimeService", new Dictionary<string, object> { { "application", (int)ApplicationType } });
+            foreach (DataRow row in files.Rows)
+                File.WriteAllBytes(Path.Combine(GetDLLFolder(), Path.GetFileName(row["fileName"].ToType<string>())), (byte[])row["fileContents"]);
         }
 
         private ISCommandHandlerBase CreateHandler(string unitName, string isUser, byte[] userData)
