@@ -18,6 +18,12 @@ namespace CalleDor.Assessing.Objects
     {
         public CommandHandler(Dictionary<string, object> values) : base(values) { }
 
+        // The schema commands of the base class load the application's settings through the library's own manager.
+        public override IsSettingsManager OnCreateIsSettingsManager()
+        {
+            return new IsSettingsManager(this);
+        }
+
         public override byte[] ProcessCommand(int functionId, byte[] paramBytes)
         {
             return Answer(functionId, paramBytes == null ? string.Empty : Encoding.ASCII.GetString(paramBytes), paramBytes);
