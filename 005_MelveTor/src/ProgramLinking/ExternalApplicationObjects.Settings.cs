@@ -47,8 +47,8 @@ namespace MelveTor.ProgramLinking
         /// </summary>
         private static Type FindApplicationType(ApplicationType application, Type baseType)
         {
-            string assemblyName;
-            if (!ObjectsAssemblies.TryGetValue(ApplicationDatabaseSettings.GetModifiedApplicationType(application), out assemblyName))
+            string assemblyName = GetObjectsAssemblyName(application);
+            if (assemblyName == null)
             {
                 return null;
             }
@@ -69,7 +69,21 @@ namespace MelveTor.ProgramLinking
             {
                 return null;
             }
+            return FindSubclass(assembly, baseType);
+        }
+
+        private static Type FindSubclass(Assembly assembly, Type baseType)
+        {
             return assembly.GetExportedTypes().FirstOrDefault(type => !type.IsAbstract && baseType.IsAssignableFrom(type));
+        }
+
+        /// <summary>
+        /// The name of the application's objects assembly, or null when the application has none.
+        /// </summary>
+        private static string GetObjectsAssemblyName(ApplicationType application)
+        {
+            string assemblyName;
+            return ObjectsAssemblies.TryGetValue(ApplicationDatabaseSettings.GetModifiedApplicationType(application), out assemblyName) ? assemblyName : null;
         }
 
         public static Type GetSettingsTypeFromAppType(ApplicationType application)
@@ -113,13 +127,21 @@ namespace MelveTor.ProgramLinking
         }
 
         /// <summary>
-        /// The schema checker of the application, made with the arguments that collect its findings.
+        /// The schema checker of the application, made with the arguments that collect its findings,
+        /// holding the application's database settings and the admin connection.
         /// </summary>
         public static SchemaCheckerBase GetSchemaChecker(ApplicationType application, ApplicationDatabaseSettings applicationDatabaseSettings,
                                                          DatabaseConnectionInformation adminConnectionInformation, SchemaChangesEventArgs schemaArgs)
         {
             Type checkerType = FindApplicationType(application, typeof(SchemaCheckerBase));
-            return checkerType == null ? null : (SchemaCheckerBase)Activator.CreateInstance(checkerType, schemaArgs);
+            if (checkerType == null)
+            {
+                return null;
+            }
+            SchemaCheckerBase checker = (SchemaCheckerBase)Activator.CreateInstance(checkerType, schemaArgs);
+            checker.ApplicationDatabaseSettingsObject = applicationDatabaseSettings;
+            checker.AdminDatabaseConnectionInformation = adminConnectionInformation;
+            return checker;
         }
 
         /// <summary>
