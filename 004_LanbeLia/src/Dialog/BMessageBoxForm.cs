@@ -372,6 +372,13 @@ namespace LanbeLia.Dialog
             }
         }
 
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            // No bounds below the MinimumSize that ResizeDialog computes: Mono's AutoSize layout
+            // would size the form to its docked button panel alone, which then covers the label.
+            base.SetBoundsCore(x, y, Math.Max(width, this.MinimumSize.Width), Math.Max(height, this.MinimumSize.Height), specified);
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             if (this._PlayAlertSound)
