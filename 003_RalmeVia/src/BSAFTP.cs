@@ -329,13 +329,12 @@ namespace RalmeVia
 
 					// When no service matches the process ID, serviceName is null. This call then
 					// throws into the catch and serviceID keeps its current value.
-					if( serviceName.Equals( "BS&A Ftp Client", StringComparison.InvariantCultureIgnoreCase ) ||
-						serviceName.Equals( "BRALANOR Ftp Client", StringComparison.InvariantCultureIgnoreCase ) )
+					// The names 002 installs: unit 1 is "JALTARO FTP Client", unit N "JALTARO FTP Client - N".
+					if( serviceName.Equals( "JALTARO FTP Client", StringComparison.InvariantCultureIgnoreCase ) )
 					{
 						serviceID = 1;
 					}
-					else if( serviceName.StartsWith( "BS&A Ftp Client - ", StringComparison.InvariantCultureIgnoreCase ) ||
-							(serviceName.StartsWith("BRALANOR Ftp Client - ", StringComparison.InvariantCultureIgnoreCase)))
+					else if( serviceName.StartsWith( "JALTARO FTP Client - ", StringComparison.InvariantCultureIgnoreCase ) )
 					{
 						// The number after the last '-' is the unit. For example "... Ftp Client -
 						// 4" gives 4. When parsing fails, TryParse sets serviceID to 0.
@@ -2225,7 +2224,7 @@ namespace RalmeVia
 								}
 							} while( infoSent == false && attemptNum3 < 5 );
 
-							sendFTPInfo = false;
+							this.sendFTPInfo = false;
 						}
 					}
 					// The clients are dropped so the next SendZip builds new ones from the current
