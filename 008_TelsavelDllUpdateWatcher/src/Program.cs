@@ -1,3 +1,4 @@
+using System.IO;
 using System.ServiceProcess;
 using log4net;
 using log4net.Config;
@@ -11,6 +12,7 @@ namespace Telsavel.DllUpdateWatcher
 	{
 		static void Main()
 		{
+			XmlConfigurator.ConfigureAndWatch(new FileInfo(System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile));
 			var log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 			log4net.ThreadContext.Properties["app"] = "DllWatcher";
 			if (log.IsInfoEnabled) log.Info("Starting Dll Watcher");

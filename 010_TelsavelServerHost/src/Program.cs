@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.ServiceProcess;
+using log4net.Config;
 using MelveTor;
 using Telsavel.Objects.Tools;
 
@@ -12,6 +14,7 @@ namespace Telsavel.ServerHost
 		/// </summary>
 		static void Main()
 		{
+			XmlConfigurator.ConfigureAndWatch(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log4net.xml")));
 			// this is how this service switches what type of TELSAVELService it acts as
 			var args = System.Environment.GetCommandLineArgs();
 			ApplicationType? app = null;
