@@ -82,8 +82,8 @@ namespace Telsavel.Objects
                 if (_IsInstalled != null) { return _IsInstalled.Value; }
                 try
                 {
-                    return ServiceController.GetServices().Any(s => s.ServiceName.EqualsIgnoreCase(ServiceTools.GetServiceName(ServiceType, ApplicationType, false, false)))
-                        || ServiceController.GetServices().Any(s => s.ServiceName.EqualsIgnoreCase(ServiceTools.GetServiceName(ServiceType, ApplicationType, true, false)));
+                    return ServiceTools.IsServiceInstalled(ServiceTools.GetServiceName(ServiceType, ApplicationType, false, false))
+                        || ServiceTools.IsServiceInstalled(ServiceTools.GetServiceName(ServiceType, ApplicationType, true, false));
                 }
                 catch
                 {

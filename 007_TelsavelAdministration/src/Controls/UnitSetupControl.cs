@@ -135,17 +135,14 @@ namespace Telsavel.Administration.Controls
             statusColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
             statusColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
 
+            this.Grid.Columns.Add(statusColumn);
+
             // Install and Uninstall have empty headers. Only Start and Stop get header text.
+            // Each link column is added to the grid as it is created.
             DataGridViewBLinkLabelColumn columnStart = CreateLinkColumn("columnStartService", "Start", "Start", columnStartService_MouseClick);
             DataGridViewBLinkLabelColumn columnStop = CreateLinkColumn("columnStopService", "Stop", "Stop", columnStopService_MouseClick);
             DataGridViewBLinkLabelColumn columnInstall = CreateLinkColumn("columnInstallService", String.Empty, "Install", columnInstallService_MouseClick);
             DataGridViewBLinkLabelColumn columnUninstall = CreateLinkColumn("columnUninstallService", String.Empty, "Uninstall", columnUninstallService_MouseClick);
-
-            this.Grid.Columns.Add(statusColumn);
-            this.Grid.Columns.Add(columnStart);
-            this.Grid.Columns.Add(columnStop);
-            this.Grid.Columns.Add(columnInstall);
-            this.Grid.Columns.Add(columnUninstall);
 
             // populate the dictionary
             foreach (ApplicationType application in DotNetApplicationSettingsManager.GetSupportedApplications())
@@ -164,6 +161,8 @@ namespace Telsavel.Administration.Controls
             column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
             column.HeaderText = headerText;
             column.Name = columnName;
+            // Mono sets a link column's text on the rows of its grid, so the column is in the grid first.
+            this.Grid.Columns.Add(column);
             column.Text = linkText;
             column.UseColumnTextForLinkValue = true;
             column.Width = 60;

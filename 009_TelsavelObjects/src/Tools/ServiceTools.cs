@@ -137,7 +137,7 @@ namespace Telsavel.Objects.Tools
             // the older "JALTARO Online" name. The result is therefore whichever name is actually
             // installed, with the old name as the default when neither exists. The name check
             // ignores case.
-            if (!forceNewName && !ServiceController.GetServices().Any(s => s.ServiceName.EqualsIgnoreCase(name)))
+            if (!forceNewName && !IsServiceInstalled(name))
             {
                 name = name.Replace(serviceNamePrefixNORDEVEX, serviceNamePrefix);
             }
@@ -171,7 +171,7 @@ namespace Telsavel.Objects.Tools
             var name = string.Format("{0} Realtime DLL Watcher", currentPrefix);
             // The same fallback as for the real-time service: use the old prefix unless a service
             // with the AccessMyGov name is installed.
-            if (!forceNewName && !ServiceController.GetServices().Any(s => s.ServiceName.EqualsIgnoreCase(name)))
+            if (!forceNewName && !IsServiceInstalled(name))
             {
                 name = name.Replace(serviceNamePrefixNORDEVEX, serviceNamePrefix);
             }
@@ -182,6 +182,22 @@ namespace Telsavel.Objects.Tools
             }
 
             return name;
+        }
+
+        /// <summary>
+        /// Whether a service of this name (case ignored) is installed. Mono has no service manager
+        /// and throws NotImplementedException when asked for the installed services: there, none is.
+        /// </summary>
+        public static bool IsServiceInstalled(string serviceName)
+        {
+            try
+            {
+                return ServiceController.GetServices().Any(s => s.ServiceName.EqualsIgnoreCase(serviceName));
+            }
+            catch (NotImplementedException)
+            {
+                return false;
+            }
         }
 
         /// <summary>
