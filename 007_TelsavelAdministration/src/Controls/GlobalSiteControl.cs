@@ -40,7 +40,11 @@ namespace Telsavel.Administration.Controls
         {
             this.loading = true;
             if (DataSet.RemoteSite.Count == 0)
+            {
+                // Saved at once, as the first unit is: the unit tab reloads the file before each change.
                 DataSet.RemoteSite.AddRemoteSiteRow(DataSet.RemoteSite.NewRemoteSiteRow());
+                SettingsManager.Save();
+            }
 
             AddDbLink(tbIpAddress, DataSet.RemoteSite.Columns["IpAddress"]);
             AddDbLink(tbPort, DataSet.RemoteSite.Columns["PortNumber"]);
