@@ -414,7 +414,7 @@ namespace Telsavel.Administration
                 return;
             }
 
-            string filterPath = Path.Combine(ServiceTools.GetServiceDirectory(), "JALTARO Online Events.xml");
+            string filterPath = Path.Combine(ServiceTools.GetServiceDirectory(), "BS&A Online Events.xml");
 
             if (!File.Exists(filterPath))
             {

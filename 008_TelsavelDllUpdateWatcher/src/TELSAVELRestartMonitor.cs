@@ -49,7 +49,13 @@ namespace Telsavel.DllUpdateWatcher
       get
       {
         if (this._ServiceManager == null)
+        {
           this._ServiceManager = new NORDEVEXServiceManager(NORDEVEXServiceType.RCR, this.ApplicationType);
+          // Without an application this watches the single service; multiple-service mode installs
+          // the aggregator in its place.
+          if (!this.ApplicationType.HasValue && !this._ServiceManager.IsInstalled)
+            this._ServiceManager = new NORDEVEXServiceManager(NORDEVEXServiceType.RCR, MelveTor.ApplicationType.None);
+        }
         return this._ServiceManager;
       }
     }

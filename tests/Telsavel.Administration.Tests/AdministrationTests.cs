@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -11,11 +12,9 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using LanbeLia.Dialog;
 using LanbeLia.Dialog.Common;
-using MelveTor;
 using Telsavel.Administration.Forms;
 using Telsavel.Objects;
 using Telsavel.Objects.DataSets;
-using Telsavel.Objects.Tools;
 using Xunit;
 
 namespace Telsavel.Administration.Tests
@@ -23,7 +22,20 @@ namespace Telsavel.Administration.Tests
     public class AdministrationTests
     {
         /// <summary>
-        /// Shows the window on a UI thread of its own, runs the user's step once it is shown, and
+        /// Mono's Windows Forms hands the end of background work to the first UI thread of the
+        /// process, so every window of these tests runs on that one thread.
+        /// </summary>
+        private static readonly BlockingCollection<Action> uiThreadWork = new BlockingCollection<Action>();
+
+        static AdministrationTests()
+        {
+            var ui = new Thread(() => { foreach (Action work in uiThreadWork.GetConsumingEnumerable()) work(); }) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+        }
+
+        /// <summary>
+        /// Shows the window on the UI thread, runs the user's step once it is shown, and
         /// answers the program's modal dialogs from a timer: a GetValue prompt gets the next of
         /// the given answers, a message box is read and closed (Yes where it asks). Returns the
         /// messages shown.
@@ -33,7 +45,8 @@ namespace Telsavel.Administration.Tests
             var messages = new List<string>();
             var answerQueue = new Queue<string>(answers);
             Exception error = null;
-            var ui = new Thread(() =>
+            var closed = new ManualResetEventSlim();
+            uiThreadWork.Add(() =>
             {
                 try
                 {
@@ -68,34 +81,30 @@ namespace Telsavel.Administration.Tests
                 {
                     error = ex;
                 }
+                closed.Set();
             });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Assert.True(ui.Join(TimeSpan.FromSeconds(90)), "the window did not close");
+            Assert.True(closed.Wait(TimeSpan.FromSeconds(90)), "the window did not close");
             Assert.Null(error);
             return messages;
         }
 
         /// <summary>
-        /// On a first start the main window makes the unit "Default"; renaming it and Add Unit
-        /// each save UnitSettings.xml (the unit tab reloads the file before each change), and a
-        /// new manager reads both units back, the added one with a row for every supported application.
+        /// Started as the program starts, without arguments (one service per application, where
+        /// Mono's missing service manager answers "not installed"), the main window makes the unit
+        /// "Default" on a first start; renaming it and Add Unit each save UnitSettings.xml (the
+        /// unit tab reloads the file before each change), and a new manager reads both units back,
+        /// the added one with a row for every supported application.
         /// </summary>
         [Fact]
         public void UnitsAreSavedAndReadBack()
         {
             // The settings folder follows the user's configuration folder (under Mono, a part of its path).
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-            // Mono has no service manager (ServiceController.GetServices() throws NotImplementedException):
-            // the service names are taken as Windows finds them when the services are not installed.
-            ServiceTools.GetDLLWatcherServiceName(true, true);
-            foreach (ApplicationType app in DotNetApplicationSettingsManager.GetSupportedApplications().Concat(new[] { ApplicationType.None }))
-                ServiceTools.GetTelsavelServiceName(app, true, true);
 
             // Closing the window saves the settings with the certificate beside them; a test host has no entry
             // assembly to name that folder, so the save fails there and the program's question whether to
             // close anyway is answered Yes. The units were saved by the rename and Add Unit themselves.
-            RunWindow(() => new MainForm(new[] { "/RunInSingleServiceMode=true" }), window =>
+            RunWindow(() => new MainForm(new string[0]), window =>
             {
                 var unitName = (LinkLabel)window.Controls.Find("bLinkLabelUnitName", true).Single();
                 typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -111,6 +120,44 @@ namespace Telsavel.Administration.Tests
                 var okemos = settings.Unit.Single(unit => unit.UnitName == "Okemos");
                 Assert.Equal(DotNetApplicationSettingsManager.GetSupportedApplications().Select(app => (int)app).OrderBy(id => id),
                     okemos.GetApplicationSettingsRows().Select(row => row.ApplicationId).OrderBy(id => id));
+            }
+        }
+
+        /// <summary>
+        /// On a first start the site row is saved with the unit Default: a site setting saved on
+        /// the Global Site Settings tab after a unit-tab change (each reloads the settings file)
+        /// stays on that tab across the next one, and in the file.
+        /// </summary>
+        [Fact]
+        public void SiteSettingIsKeptAcrossUnitTabChanges()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+
+            bool notifyShown = false;
+            RunWindow(() => new MainForm(new[] { "/RunInSingleServiceMode=true" }), window =>
+            {
+                var tabs = (TabControl)window.Controls.Find("tabControl1", true).Single();
+                var unitName = (LinkLabel)window.Controls.Find("bLinkLabelUnitName", true).Single();
+                var clickUnitName = typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance);
+                clickUnitName.Invoke(unitName, new object[] { new LinkLabelLinkClickedEventArgs(unitName.Links[0]) });
+                tabs.SelectedIndex = 1;
+                var site = (Controls.GlobalSiteControl)window.Controls.Find("globalSiteControl1", true).Single();
+                var notify = site.Controls.OfType<CheckBox>().Single(box => box.Text.StartsWith("Notify"));
+                notify.Checked = true;
+                site.Controls.OfType<Button>().Single(button => button.Text == "&Save").PerformClick();
+                tabs.SelectedIndex = 0;
+                clickUnitName.Invoke(unitName, new object[] { new LinkLabelLinkClickedEventArgs(unitName.Links[0]) });
+                tabs.SelectedIndex = 1;
+                notifyShown = site.RemoteSite.NotifyOnDynamicIpAddressChange && notify.Checked;
+                tabs.SelectedIndex = 0;
+            }, "Lansing", "Okemos");
+
+            Assert.True(notifyShown);
+            using (var settings = new DotNetApplicationSettings())
+            {
+                Assert.True(new DotNetApplicationSettingsManager(settings).Load(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE).Success);
+                Assert.True(settings.RemoteSite.Single().NotifyOnDynamicIpAddressChange);
+                Assert.Equal("Okemos", settings.Unit.Single().UnitName);
             }
         }
 

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.ServiceModel;
 using System.Text;
 using System.Threading;
@@ -14,7 +13,6 @@ using MelveTor;
 using MelveTor.Web;
 using Telsavel.Objects;
 using Telsavel.Objects.DataSets;
-using Telsavel.Objects.Tools;
 using Telsavel.ServiceController;
 using Xunit;
 
@@ -41,11 +39,6 @@ namespace Telsavel.DllUpdateWatcher.Tests
             // (XDG_CONFIG_HOME under Mono): this run keeps its own UnitSettings.xml apart from the
             // other Telsavel tests that may run beside it.
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "Telsavel.DllUpdateWatcher.Tests"));
-            // Mono has no service manager (ServiceController.GetServices() throws
-            // NotImplementedException): the watcher's service name is given as Windows finds it
-            // when the service is not installed.
-            typeof(ServiceTools).GetField("dllWatcherServiceName", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, ServiceTools.GetDLLWatcherServiceName(true, false));
         }
 
         private RTDllWatcher StartWatcher(bool dllsFromAdminDatabase = false, bool notifyOnIpChange = false)

@@ -51,8 +51,9 @@ namespace Telsavel.Administration.Controls
             AddDbLink(tbDllLocation, DataSet.RemoteSite.Columns["DllLocation"]);
             AddDbLink(tbDynamicIp, DataSet.RemoteSite.DynamicIpAddressColumn);
             gridEmailAddresses.DataSource = new BindingSource(DataSet, DataSet.ErrorEmailAddresses.TableName);
-            BindingSource.CurrentItemChanged += (sender, e) => this.Editing |= !this.loading;
-            DataSet.ErrorEmailAddresses.RowChanged += (sender, e) => this.Editing |= !this.loading;
+            // Changes made while the tab is hidden are the unit tab's reloads of the settings file, not edits.
+            BindingSource.CurrentItemChanged += (sender, e) => this.Editing |= !this.loading && this.Visible;
+            DataSet.ErrorEmailAddresses.RowChanged += (sender, e) => this.Editing |= !this.loading && this.Visible;
         }
 
         protected override void OnBindingsSet()
