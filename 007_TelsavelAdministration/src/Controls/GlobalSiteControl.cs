@@ -40,15 +40,20 @@ namespace Telsavel.Administration.Controls
         {
             this.loading = true;
             if (DataSet.RemoteSite.Count == 0)
+            {
+                // Saved at once, as the first unit is: the unit tab reloads the file before each change.
                 DataSet.RemoteSite.AddRemoteSiteRow(DataSet.RemoteSite.NewRemoteSiteRow());
+                SettingsManager.Save();
+            }
 
             AddDbLink(tbIpAddress, DataSet.RemoteSite.Columns["IpAddress"]);
             AddDbLink(tbPort, DataSet.RemoteSite.Columns["PortNumber"]);
             AddDbLink(tbDllLocation, DataSet.RemoteSite.Columns["DllLocation"]);
             AddDbLink(tbDynamicIp, DataSet.RemoteSite.DynamicIpAddressColumn);
             gridEmailAddresses.DataSource = new BindingSource(DataSet, DataSet.ErrorEmailAddresses.TableName);
-            BindingSource.CurrentItemChanged += (sender, e) => this.Editing |= !this.loading;
-            DataSet.ErrorEmailAddresses.RowChanged += (sender, e) => this.Editing |= !this.loading;
+            // Changes made while the tab is hidden are the unit tab's reloads of the settings file, not edits.
+            BindingSource.CurrentItemChanged += (sender, e) => this.Editing |= !this.loading && this.Visible;
+            DataSet.ErrorEmailAddresses.RowChanged += (sender, e) => this.Editing |= !this.loading && this.Visible;
         }
 
         protected override void OnBindingsSet()
