@@ -639,7 +639,8 @@ namespace Telsavel.Administration
 
                 string[] resources = thisExe.GetManifestResourceNames();
 
-                string allUsersDataPath = MiscTools.GetAllUsersDataPath();
+                // Beside the settings file, where the server host loads its certificate.
+                string allUsersDataPath = Path.GetDirectoryName(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE);
 
                 foreach (string resource in resources)
                 {

@@ -101,10 +101,8 @@ namespace Telsavel.Administration.Tests
             // The settings folder follows the user's configuration folder (under Mono, a part of its path).
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
 
-            // Closing the window saves the settings with the certificate beside them; a test host has no entry
-            // assembly to name that folder, so the save fails there and the program's question whether to
-            // close anyway is answered Yes. The units were saved by the rename and Add Unit themselves.
-            RunWindow(() => new MainForm(new string[0]), window =>
+            // Closing the window saves the settings with the certificate beside them, where the server host loads it.
+            var messages = RunWindow(() => new MainForm(new string[0]), window =>
             {
                 var unitName = (LinkLabel)window.Controls.Find("bLinkLabelUnitName", true).Single();
                 typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -113,6 +111,8 @@ namespace Telsavel.Administration.Tests
                 toolStrip.Items["tsbAdd"].PerformClick();
             }, "Lansing", "Okemos");
 
+            Assert.Empty(messages);
+            Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE), "TELSAVEL_Client.pfx")));
             using (var settings = new DotNetApplicationSettings())
             {
                 Assert.True(new DotNetApplicationSettingsManager(settings).Load(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE).Success);
