@@ -99,7 +99,9 @@ namespace LanbeLia.Controls.Common
         /// </summary>
         public static void RemoveClickEvent(ToolStripItem toolStripItem)
         {
-            FieldInfo f1 = typeof(ToolStripItem).GetField("EventClick", BindingFlags.Static | BindingFlags.NonPublic);
+            // The Click event's key: "EventClick" in the .NET Framework, "ClickEvent" in Mono.
+            FieldInfo f1 = typeof(ToolStripItem).GetField("EventClick", BindingFlags.Static | BindingFlags.NonPublic)
+                           ?? typeof(ToolStripItem).GetField("ClickEvent", BindingFlags.Static | BindingFlags.NonPublic);
             object obj = f1.GetValue(toolStripItem);
             PropertyInfo pi = toolStripItem.GetType().GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance);
             EventHandlerList list = (EventHandlerList)pi.GetValue(toolStripItem, null);
