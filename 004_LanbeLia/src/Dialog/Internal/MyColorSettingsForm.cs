@@ -6,14 +6,16 @@ using LanbeLia.Controls;
 using LanbeLia.Controls.Common;
 using LanbeLia.Dialog.Base;
 using LanbeLia.Settings;
+using LanbeLia.UserInterface;
 using MelveTor.Security.User;
 
 namespace LanbeLia.Dialog.Internal
 {
 	/// <summary>
 	/// The user's own program colours: one line per colour setting, each changed with a colour
-	/// picker and kept on the user's profile; the grid colours have their own dialog. Closing with
-	/// OK has the program repaint in the new colours.
+	/// picker and kept on the user's profile; the grid colours have their own dialog. OK saves the
+	/// user's colours to the admin database, which the next login reads back; the program then
+	/// repaints in the new colours.
 	/// </summary>
 	public class MyColorSettingsForm : BRALANORForm
 	{
@@ -38,7 +40,7 @@ namespace LanbeLia.Dialog.Internal
 			btnRestoreDefaults.Click += new EventHandler(btnRestoreDefaults_Click);
 			okCancel1.ShowCancel = false;
 			okCancel1.SetAcceptCancelButtons(this);
-			okCancel1.OkClicked += (sender, e) => { DialogResult = DialogResult.OK; Close(); };
+			okCancel1.OkClicked += (sender, e) => SaveColors();
 			if (lbColors.Items.Count > 0)
 			{
 				lbColors.SelectedIndex = 0;
@@ -70,6 +72,20 @@ namespace LanbeLia.Dialog.Internal
 					ApplicationGlobal.User.SetUserFieldColor(SelectedKey.Value, dialog.Color);
 					ShowSwatch();
 				}
+			}
+		}
+
+		private void SaveColors()
+		{
+			if (ApplicationGlobal.User.SaveColors(ApplicationGlobal.DatabaseSettings.AdminConnectionInformation))
+			{
+				DialogResult = DialogResult.OK;
+				Close();
+			}
+			else
+			{
+				BMessageBox.Show("Error:  Failed attempting to save your colors.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				DialogResult = DialogResult.None;
 			}
 		}
 
