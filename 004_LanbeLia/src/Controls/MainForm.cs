@@ -442,6 +442,14 @@ namespace LanbeLia.Controls
 
             }
             
+            // A database named on the command line (/DB=) becomes the user's program database
+            // once, as the active database dialog sets it, before that database is tested below.
+            if (!string.IsNullOrEmpty(_DatabaseToOpen))
+            {
+                Settings.ApplicationGlobal.User.SetApplicationDatabase(Settings.ApplicationGlobal.DatabaseSettings.AdminConnectionInformation,
+                    Settings.ApplicationGlobal.ApplicationConstants.ApplicationType, _DatabaseToOpen);
+                _DatabaseToOpen = string.Empty;
+            }
 
             // From here on, ApplicationGlobal.User must have been set inside the login block
             // above; every path that leaves that block without setting it has already returned.
