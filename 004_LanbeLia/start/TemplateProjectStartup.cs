@@ -10,6 +10,7 @@ namespace TemplateProject
     using MelveTor;
     using MelveTor.Security.User;
     using MelveTor.Settings;
+    using MelveTor.Tools.Email;
 
     /// <summary>
     /// The startup of the framework's own program, the Template Project: it fills what
@@ -29,11 +30,12 @@ namespace TemplateProject
             return null;
         }
 
-        /// <summary>Sets the application type and its name.</summary>
+        /// <summary>Sets the application type, its name and its support address.</summary>
         public override void SetApplicationConstants()
         {
             ApplicationGlobal.ApplicationConstants.ApplicationType = ApplicationType.TemplateProject;
             ApplicationGlobal.ApplicationConstants.ApplicationName = ApplicationTypeStrings.GetString(ApplicationType.TemplateProject);
+            ApplicationGlobal.ApplicationConstants.SupportEmail = ApplicationSupportEmail.GetApplicationSupportEmail(ApplicationType.TemplateProject);
         }
 
         /// <summary>The program has no reports of its own; the report manager loads the framework's.</summary>
