@@ -7,7 +7,14 @@ using Xunit;
 
 namespace CalleDor.LanbeLia.Tests
 {
+    /// <summary>Runs alone: under Mono, its modal dialog shown while other classes make forms on parallel threads crashed the test host.</summary>
+    [CollectionDefinition("ShowsModalDialogs", DisableParallelization = true)]
+    public class ShowsModalDialogs
+    {
+    }
+
     /// <summary>The user's colours dialog: OK saves the colours to the admin database, and a failed save is reported.</summary>
+    [Collection("ShowsModalDialogs")]
     public class ColorSettingsTests
     {
         [Fact]
