@@ -74,6 +74,17 @@ namespace Telsavel.Administration.Tests
                         step(window);
                         window.Close();
                     }));
+                    // Mono posts a quit message for each message the last window's loop handled while
+                    // it closed, and this loop would end at once on one left queued: let them through
+                    // up to a message posted after them.
+                    bool drained = false;
+                    using (var marker = new Control())
+                    {
+                        marker.CreateControl();
+                        marker.BeginInvoke(new Action(() => drained = true));
+                        while (!drained)
+                            Application.DoEvents();
+                    }
                     Application.Run(window);
                     timer.Dispose();
                 }
