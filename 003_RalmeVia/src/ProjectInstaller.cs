@@ -16,7 +16,6 @@ namespace RalmeVia
 	public class ProjectInstaller
 		: Installer
 	{
-		private System.ComponentModel.IContainer components = null;
 		private System.ServiceProcess.ServiceProcessInstaller serviceProcessInstaller1;
 		private System.ServiceProcess.ServiceInstaller serviceInstaller1;
 
@@ -73,15 +72,6 @@ namespace RalmeVia
 			}
 
 			base.OnBeforeInstall(savedState);
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
 		}
 		#endregion
 

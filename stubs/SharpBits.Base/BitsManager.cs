@@ -165,7 +165,6 @@ namespace SharpBits.Base
 
         private void Transfer()
         {
-            bool transferred = false;
             progress.BytesTransferred = 0;
             progress.BytesTotal = 0;
             try
@@ -197,7 +196,6 @@ namespace SharpBits.Base
                     lock (sync)
                         client = null;
                     progress.BytesTransferred = done;
-                    transferred = !cancelled;
                 }
             }
             catch (Exception ex)
@@ -212,7 +210,7 @@ namespace SharpBits.Base
             }
             if (cancelled)
                 RemoveTemporaryFiles();
-            else if (transferred && OnJobTransferred != null && Raises(NotificationFlags.JobTransferred))
+            else if (OnJobTransferred != null && Raises(NotificationFlags.JobTransferred))
                 OnJobTransferred(this, new JobNotificationEventArgs());
         }
 

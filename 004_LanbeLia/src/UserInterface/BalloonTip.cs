@@ -88,12 +88,12 @@ namespace LanbeLia.UserInterface
             _parentToolStripButton = null;
             _balloonTipType = BalloonTipType.MessageBalloon;
 
+            // Try to create a tooltip instance then test for failure
+            objClassType = COMTools.GetTypeFromProgID("VXPLib.VXPTooltip");
             bool registerFailed = false;
 
             try
             {
-                // Try to create a tooltip instance then test for failure (Mono has no ProgIDs and throws)
-                objClassType = System.Type.GetTypeFromProgID("VXPLib.VXPTooltip");
                 if (objClassType != null)
                 {
                     objToolTip = System.Activator.CreateInstance(objClassType);
