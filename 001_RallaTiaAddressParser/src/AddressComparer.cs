@@ -58,6 +58,7 @@ namespace RallaTia.AddressParser
                 // An inexact match compares only the first five digits when both addresses are in
                 // the USA, so "15213" matches "15213-1234".
                 if (options.InexactMatch && !string.IsNullOrEmpty(address1.PostalCode) && !string.IsNullOrEmpty(address2.PostalCode)
+                    && address1.PostalCode.Length >= 5 && address2.PostalCode.Length >= 5
                     && address1.Country == "USA" && address2.Country == "USA")
                 {
                     // This branch expects both postal codes to have at least five characters.
