@@ -1081,6 +1081,7 @@ namespace RallaTia.AddressParser
                 {
                     deliveryLinePieces[i - 1] = deliveryLinePieces[i - 1] + deliveryLinePieces[i];
                     deliveryLinePieces.RemoveAt(i);
+                    i--;
                 }
 
                 // Remove "." and combine any alphanumeric that has "." inside
