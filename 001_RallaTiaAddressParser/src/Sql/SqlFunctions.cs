@@ -128,7 +128,12 @@ namespace RallaTia.AddressParser.Sql
         {
             var helper = new ProperCase();
 
-            // A SQL NULL reaches the helper as the text "Null", not as null.
+            // A SQL NULL is returned as SQL NULL without reaching the helper.
+            if (sentence.IsNull)
+            {
+                return SqlString.Null;
+            }
+
             return new SqlString(helper.ProperSentence(sentence.ToString()));
         }
 
@@ -159,7 +164,7 @@ namespace RallaTia.AddressParser.Sql
             try
             {
                 var parser = NewAddressHandler();
-                var parsedAddress = parser.Parse(Address.ToString());
+                var parsedAddress = Address.IsNull ? null : parser.Parse(Address.ToString());
 
                 // Always exactly one row. A null parse result still yields one row, with every
                 // column NULL.
@@ -315,7 +320,7 @@ namespace RallaTia.AddressParser.Sql
             {
                 var parser = NewDeliveryLineHandler();
                 // False here, unlike the match functions, which pass true for the same argument.
-                var parsedDeliverLine = parser.Parse(DeliveryLine.ToString(), ParseType.CanadaPost, false);
+                var parsedDeliverLine = DeliveryLine.IsNull ? null : parser.Parse(DeliveryLine.ToString(), ParseType.CanadaPost, false);
 
                 return new object[] { parsedDeliverLine };
             }
@@ -343,7 +348,7 @@ namespace RallaTia.AddressParser.Sql
             try
             {
                 var parser = NewDeliveryLineHandler();
-                var parsedDeliverLine = parser.Parse(DeliveryLine.ToString(), ParseType.USPSPublication28, false);
+                var parsedDeliverLine = DeliveryLine.IsNull ? null : parser.Parse(DeliveryLine.ToString(), ParseType.USPSPublication28, false);
 
                 // One row always; a failed parse gives a row of NULLs.
                 return new object[] { parsedDeliverLine };
