@@ -651,13 +651,6 @@ namespace IxroZa
 						{
 							zipLocTextBox.Text = reader.GetString(2);
 						}
-
-						if(zipLocTextBox.Text == null || zipLocTextBox.Text.Length == 0)
-						{
-							// The save here writes every control as it stands now, including
-							// settings whose rows have not been read yet.
-							defaultZipLoc_Click(null, null);
-						}
 					}
 					
 					if(reader.GetString(1) == "FTPMode")
