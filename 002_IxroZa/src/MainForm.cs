@@ -582,7 +582,7 @@ namespace IxroZa
 						// CurrentUnit is stored as text and must parse as an int, or the exception
 						// handler runs and unitID keeps its previous value.
 						this.unitID = Convert.ToInt32(reader.GetString(0));
-						this.unitsCombo.Text="Default";
+						this.unitsCombo.Text=GetUnitName(this.unitID);
 					}
 				}
 
@@ -1598,7 +1598,7 @@ namespace IxroZa
 
 			ServiceController serviceController = new System.ServiceProcess.ServiceController(serviceName);
 
-			if(serviceController.Status == ServiceControllerStatus.Stopped)
+			if(HasStatus(serviceController, ServiceControllerStatus.Stopped))
 			{
 				try
 				{
@@ -1742,7 +1742,7 @@ namespace IxroZa
 				
 			// This does nothing unless the service is currently running. Callers start a stopped
 			// service themselves.
-			if(((object)serviceController.Status).Equals(ServiceControllerStatus.Running))
+			if(HasStatus(serviceController, ServiceControllerStatus.Running))
 			{
 				try
 				{
@@ -1768,6 +1768,18 @@ namespace IxroZa
 				}
 			}
 
+		}
+
+		private static bool HasStatus(ServiceController serviceController, ServiceControllerStatus status)
+		{
+			try
+			{
+				return serviceController.Status == status;
+			}
+			catch(InvalidOperationException)
+			{
+				return false;
+			}
 		}
 
 		private void testFTP_Click(object sender, System.EventArgs e)
@@ -1803,7 +1815,7 @@ namespace IxroZa
 			ServiceController serviceController = new System.ServiceProcess.ServiceController(serviceName);
             string[] args;
 
-			if(((object)serviceController.Status).Equals(ServiceControllerStatus.Stopped))
+			if(HasStatus(serviceController, ServiceControllerStatus.Stopped))
 			{
 				try
 				{
@@ -2139,7 +2151,7 @@ namespace IxroZa
 			ServiceController serviceController = new System.ServiceProcess.ServiceController(serviceName);
 			string[] args;
 
-			if(((object)serviceController.Status).Equals(ServiceControllerStatus.Stopped))
+			if(HasStatus(serviceController, ServiceControllerStatus.Stopped))
 			{
 				try
 				{
