@@ -146,7 +146,7 @@ namespace IxroZa
                 //finally remove the client files:
                 try
                 {
-                    string currentDir = Application.StartupPath;
+                    string currentDir = workingPath;
                     
                     string[] mDBFiles = Directory.GetFiles(currentDir, "*.mdb");
                     foreach (string file in mDBFiles)
