@@ -1605,7 +1605,7 @@ namespace IxroZa
 					// The service always receives the current unit ID as its only start argument.
 					serviceController.Start(new string[] { unitID.ToString() });
 					UpdateServiceStatus();
-					serviceController.WaitForStatus(ServiceControllerStatus.Running);
+					serviceController.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
 					UpdateServiceStatus();
 				}
 				catch
@@ -1688,7 +1688,7 @@ namespace IxroZa
 
 						serviceController.Start(argsNew);
 						UpdateServiceStatus();
-						serviceController.WaitForStatus(ServiceControllerStatus.Running);
+						serviceController.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
 						UpdateServiceStatus();
 					}
 					catch
@@ -1756,7 +1756,7 @@ namespace IxroZa
 
 					serviceController.Start(argsNew);
 					UpdateServiceStatus();
-					serviceController.WaitForStatus(ServiceControllerStatus.Running);
+					serviceController.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
 					UpdateServiceStatus();
 				}
 				catch
@@ -1822,7 +1822,7 @@ namespace IxroZa
                     args = new string[] { unitID.ToString() };
 					serviceController.Start(args);
 					UpdateServiceStatus();
-					serviceController.WaitForStatus(ServiceControllerStatus.Running);
+					serviceController.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
 					UpdateServiceStatus();
 				}
 				catch
@@ -2158,7 +2158,7 @@ namespace IxroZa
 					args = new string[]{unitID.ToString()};
 					serviceController.Start(args);
 					UpdateServiceStatus();
-					serviceController.WaitForStatus(ServiceControllerStatus.Running);
+					serviceController.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
 					UpdateServiceStatus();
 				}
 				catch

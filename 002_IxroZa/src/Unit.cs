@@ -545,9 +545,9 @@ namespace IxroZa
 							try
 							{
 								sc.Start();
-								// Waits until the service is Running before moving to the next
-								// unit, so services start one at a time.
-								sc.WaitForStatus(ServiceControllerStatus.Running);
+								// Waits up to 30 seconds for the service to be Running before moving
+								// to the next unit, so services start one at a time.
+								sc.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
 							}
 							catch{}
 						}				
