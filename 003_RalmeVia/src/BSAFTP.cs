@@ -354,12 +354,14 @@ namespace RalmeVia
 			this.SetupTimer();
 			base.OnStart( args );
 
-			// CheckTest zips and sends inline, so OnStart returns only after a requested test
-			// upload ends.
-			this.CheckTest();
-			// Send-all and single-app requests are handed to timers, so those uploads start two
-			// seconds later, off the start-up thread.
-			this.CheckSendAll();
+			// A requested test zips and sends on a worker thread, so OnStart returns at once.
+			// Send-all and single-app requests are checked after the test ends and are handed to
+			// timers, so those uploads start two seconds later, off the start-up thread.
+			System.Threading.ThreadPool.QueueUserWorkItem( delegate
+			{
+				this.CheckTest();
+				this.CheckSendAll();
+			} );
 
             if( runFTPTest)
             {
@@ -1321,6 +1323,7 @@ namespace RalmeVia
 			{
 				try
 				{
+					Directory.CreateDirectory( serverBRALANORTempPath );
 					string fileListPath = Path.Combine( serverBRALANORTempPath, "FILELIST.BRALANOR" );
 
 					if( File.Exists( fileListPath ) )
@@ -1381,6 +1384,7 @@ namespace RalmeVia
 			{
 				try
 				{
+					Directory.CreateDirectory( serverBRALANORTempPath );
 					string testFile = Path.Combine( serverBRALANORTempPath, "TEST.TXT" );
 					if( !File.Exists( testFile ) )
 					{
@@ -1410,7 +1414,7 @@ namespace RalmeVia
 			}
 
 			// Waits up to 3,600,000 ms (60 minutes) for zipper_FinishedZipping, or for an error
-			// path in DotNetZipProcess that sets the handle itself. On timeout the exception
+			// path in DotNetZipProcess or PervasiveZipProcess that sets the handle itself. On timeout the exception
 			// reaches TimerElapsed, which reports "Error Zipping Files".
 			if(  !this.zipWaitHandle.WaitOne( 3600000 ) )
 			{
@@ -1520,6 +1524,7 @@ namespace RalmeVia
 			if( numErrors >= filesToUpload.Count )
 			{
 				this.UpdateStatus( appID, "Could not find files for FTP" );
+				this.zipWaitHandle.Set();
 				return fileCopyPath;
 			}
 
@@ -1537,9 +1542,14 @@ namespace RalmeVia
 				{
 					zipper.ZipFiles( tempDir );
 				}
+				else
+				{
+					this.zipWaitHandle.Set();
+				}
 			}
 			catch( Exception ex )
 			{
+				this.zipWaitHandle.Set();
 				this.UpdateStatus( appID, "Error Zipping Files" );
 				error.HandleException( ex );
 				return fileCopyPath;
@@ -2084,6 +2094,7 @@ namespace RalmeVia
 							}
 							try
 							{
+								attemptNum2++;
 								this.UpdateStatus( appID, "Sending .FIN File" );
 
 								if( finFtp == null )
@@ -2111,7 +2122,6 @@ namespace RalmeVia
 											this.error.HandleException( ex );
 										}
 									}
-									attemptNum2++;
 									finFtp.OnFileUploadDataSent += new IxroZa.FtpTransferDelegate( finFtp_OnFileUploadDataSent );
 									completionSuccess = finFtp.UploadFile( localKeyFile, remoteKeyFile );
 								}
@@ -2232,11 +2242,16 @@ namespace RalmeVia
 					ftp = null;
 					finFtp = null;
 					infoFtp = null;
+
+					if( !sentSuccess )
+					{
+						return;
+					}
 				}
 			}
 
-            // Reached after the default and BITS paths and after a successful old-client upload.
-            // The old-client failures return earlier.
+            // Reached after the BITS path and after a successful default or old-client upload.
+            // The default and old-client failures return earlier.
             this.UpdateLastFTPDate(appID, myConnection, attahcments);
 
 			try
