@@ -955,9 +955,9 @@ namespace LanbeLia
         {
             (MainForm as MainForm).QuitProgram(false);
 
-            // Restarts the same executable with the current user name and password as command-line
-            // arguments, so the new instance can log in directly.
-            Process.Start(Process.GetCurrentProcess().ProcessName, "/u=" + ApplicationGlobal.User.Username + " /p=" + ((MainForm)ApplicationGlobal.MainForm).Password);
+            // Restarts the same executable with the current user name as a command-line
+            // argument; the new instance asks for the password at login.
+            Process.Start(Process.GetCurrentProcess().ProcessName, "/u=" + ApplicationGlobal.User.Username);
         }
 
         /// <summary>

@@ -188,7 +188,7 @@ namespace LanbeLia.Tools
                 //
                 databaseManager.EditSettings(true, MelveTor.DatabaseErrorType.UnknownDatabaseError);
 
-                Process.Start(Process.GetCurrentProcess().ProcessName, "/u=" + mainForm.Username + " /p=" + mainForm.Password +
+                Process.Start(Process.GetCurrentProcess().ProcessName, "/u=" + mainForm.Username +
                     " /RespawnedDueToError");
             }
             else
