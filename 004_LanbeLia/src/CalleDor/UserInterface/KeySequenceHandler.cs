@@ -21,7 +21,7 @@ namespace CalleDor.UserInterface
         public double Timeout
         {
             get { return _Timeout; }
-            set { _Timeout = value; }
+            set { _Timeout = value; timer.Interval = value; }
         }
 
         public event EventHandler KeySequenceSatisfied;
