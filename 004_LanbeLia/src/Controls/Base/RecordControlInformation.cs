@@ -133,6 +133,7 @@ namespace LanbeLia.Controls.Base
                 }
 
                 this._ShowImage = value;
+                this.Invalidate();
             }
         }
 
@@ -182,7 +183,7 @@ namespace LanbeLia.Controls.Base
 
                 // A visible child panel would paint over the image drawn on this surface, so the
                 // panel is hidden and its location is reused as the image rectangle.
-                if (this.Image != null)
+                if (this.Image != null && this.ShowImage)
                 {
                     this.panelImage.Visible = false;
                     imageRectangle.Location = panelImage.Location;
