@@ -371,7 +371,10 @@ namespace LanbeLia.Controls.Common
             if (bindableView1 == null)
                 return;
 
-            bindableView1.SetupBindings -= new EventHandler(bindableView_SetupBindings);
+            if (parentItem is BindableChildForm)
+                (parentItem as BindableChildForm).SetupBinding -= new EventHandler(bindableView_SetupBindings);
+            else
+                bindableView1.SetupBindings -= new EventHandler(bindableView_SetupBindings);
             object data = bindableView1.BindableObject;
 
 
