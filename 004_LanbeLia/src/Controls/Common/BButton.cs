@@ -536,7 +536,7 @@ namespace LanbeLia.Controls.Common
                 // another comment, so it is ignored.
                 foreach (string fieldName in commentFieldAndKeyFilters.Keys)
                 {
-                    if (!e.Row[fieldName].Equals(commentFieldAndKeyFilters[fieldName]))
+                    if (!string.Equals(DataTools.ToType<string>(e.Row[fieldName]), DataTools.ToType<string>(commentFieldAndKeyFilters[fieldName])))
 	                {
 		                return;
 	                }
@@ -545,8 +545,8 @@ namespace LanbeLia.Controls.Common
             }
 
             // ProposedValue is used because the row does not yet hold the new value during
-            // ColumnChanged.
-            object statusFieldValue = e.ProposedValue;
+            // ColumnChanged. When another watched column changes, the status field is read from the row.
+            object statusFieldValue = (e.Column.ColumnName.ToLower() == statusField.ToLower()) ? e.ProposedValue : e.Row[statusField];
 
             if (GetStatusFieldValueEvent != null)
             {
