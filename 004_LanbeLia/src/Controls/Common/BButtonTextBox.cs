@@ -311,12 +311,12 @@ namespace LanbeLia.Controls.Common
         {
             get
             {
-                return _Text;
+                return TextBox != null ? TextBox.Text : _Text;
             }
             set
             {
-                // The getter returns the last value assigned here, not the inner box's current
-                // text, so typing in the box does not change Text.
+                // The getter reads the inner box's current text, so typing in the box changes
+                // Text.
                 _Text = value;
                 TextBox.Text = value;
             }
