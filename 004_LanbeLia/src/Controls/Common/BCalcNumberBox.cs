@@ -321,6 +321,8 @@ namespace LanbeLia.Controls.Common
             if (!char.IsControl(keyChar))
             {
                 EditMode = true;
+                if (!EditMode)
+                    return;
 
                 // We except the first keypress to start editing, so preselect the ALL the text ....
                 SelectionStart = 0;
