@@ -229,6 +229,9 @@ namespace LanbeLia.Controls.Common
 		/// </summary>
 		private void DoLookup()
 		{
+			if ( _ZipControl == null || _StateControl == null ) {
+				return; // No controls to do a lookup with
+			}
 			// The lookup is skipped when the zip box uses the Canadian mask.
 			if ( ZipControl != null && (ZipControl is BZipTextBox) && (ZipControl as BZipTextBox).IsCanadianMask == true ) {
 				return;

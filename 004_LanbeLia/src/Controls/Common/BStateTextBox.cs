@@ -145,8 +145,10 @@ namespace LanbeLia.Controls.Common
 
         private void DoLookup()
         {
-            // Canadian codes are not looked up from the state box. The method then dereferences
-            // _ZipControl and _CityControl, so both must be set whenever validation is on.
+            if ((_ZipControl == null) || (_CityControl == null))
+                return;
+
+            // Canadian codes are not looked up from the state box.
             if ((ZipControl != null) && (ZipControl is BZipTextBox) && ((ZipControl as BZipTextBox).IsCanadianMask == true))
                 return;
 
