@@ -83,7 +83,7 @@ namespace LanbeLia.UserInterface
                         // Forwards the wheel message to the panel so it scrolls even though
                         // another window has focus.
                         SendMessage(
-                        control.Handle.ToInt32(), m.Msg, m.WParam.ToInt32(), m.LParam.ToInt32());
+                        control.Handle.ToInt32(), m.Msg, unchecked((int)m.WParam.ToInt64()), unchecked((int)m.LParam.ToInt64()));
                         // Returning true swallows the original message so the focused control does
                         // not also scroll.
                         return true;

@@ -1462,7 +1462,7 @@ namespace LanbeLia.Controls.Common
 			{
 				if (ReadOnly)
 				{
-					Point ptMouse = new System.Drawing.Point(m.LParam.ToInt32());
+					Point ptMouse = new System.Drawing.Point(unchecked((int)m.LParam.ToInt64()));
 					ptMouse = PointToClient(ptMouse);
 
 					if (_rectDropDown.Contains(ptMouse))

@@ -495,7 +495,7 @@ namespace LanbeLia.Controls.Common
             if (m.Msg == 0x0084)
             {
                 // LParam packs the screen x and y into one value, and Point(int) splits them.
-                Point p = new Point(m.LParam.ToInt32());
+                Point p = new Point(unchecked((int)m.LParam.ToInt64()));
                 p = this.PointToClient(p);
                 // The spinner column is reported as border, so clicks there arrive as the
                 // non-client mouse messages handled below rather than going to the text. Returns
@@ -523,7 +523,7 @@ namespace LanbeLia.Controls.Common
                     this.mouseOver = -1;
                     if (this.MaskList != null && this.MaskList.Length > 0)
                     {
-                        Point coord = new Point(m.LParam.ToInt32());
+                        Point coord = new Point(unchecked((int)m.LParam.ToInt64()));
                         coord = this.PointToClient(coord);
                         int pos = this.Bounds.Width;
                         // The hit zone is one pixel wider than spinWidth.
@@ -542,7 +542,7 @@ namespace LanbeLia.Controls.Common
 
                 if (m.Msg == 0x00a1)
                 {
-                    Point coord = new Point(m.LParam.ToInt32());
+                    Point coord = new Point(unchecked((int)m.LParam.ToInt64()));
                     coord = this.PointToClient(coord);
                     int pos = this.Bounds.Width;
                     if (coord.X >= pos - this.spinWidth - 1 && this.ReadOnly == false)
@@ -562,7 +562,7 @@ namespace LanbeLia.Controls.Common
                     // way.
                     if (this.mouseButtonDown >= 1)
                     {
-                        Point coord = new Point(m.LParam.ToInt32());
+                        Point coord = new Point(unchecked((int)m.LParam.ToInt64()));
                         coord = this.PointToClient(coord);
                         int pos = this.Bounds.Width;
                         if (coord.X >= pos - this.spinWidth - 1 && !this.ReadOnly)
