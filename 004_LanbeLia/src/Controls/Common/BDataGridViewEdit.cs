@@ -648,7 +648,7 @@ namespace LanbeLia.Controls.Common {
 
 						// Appends the escape hint only when a cancelling message lacks one; with
 						// an empty message this gives the hint alone on one line.
-						if (!validateArgs.errorMessage.ToLower().Contains("escape") && validateArgs.cancel) {
+						if ((validateArgs.errorMessage == null || !validateArgs.errorMessage.ToLower().Contains("escape")) && validateArgs.cancel) {
 							if (!string.IsNullOrEmpty(validateArgs.errorMessage)) {
 								validateArgs.errorMessage += "\n";
 							}
