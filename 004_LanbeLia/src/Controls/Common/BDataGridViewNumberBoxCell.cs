@@ -1331,7 +1331,10 @@ namespace LanbeLia.Controls.Common
             else
                 val = DataTools.ToType<DateTime>(Result);
 
-            _ResultControl.InitializePreviousDate();
+            if (_ResultControl != null)
+            {
+                _ResultControl.InitializePreviousDate();
+            }
 
             //Deal with the new calendar
             using (CalendarPicker cal = new CalendarPicker(val, this))
