@@ -1197,10 +1197,11 @@ namespace LanbeLia.Controls.Common
 							else
 							{
 								// Set day to maximum number of days to force a user into fixing everything
-								CurrentText = Text.Substring(0, 3) + (MaxDaysInMonth).ToString();
-								if (CurrentText.Length > 5)
+								var remainingText = CurrentText.Substring(5, CurrentText.Length - 5);
+								CurrentText = CurrentText.Substring(0, 3) + (MaxDaysInMonth).ToString();
+								if (remainingText.Length > 0)
 								{
-									CurrentText = CurrentText + CurrentText.Substring(5, CurrentText.Length - 5);
+									CurrentText = CurrentText + remainingText;
 								}
 							}
 
