@@ -284,7 +284,7 @@ namespace LanbeLia.Controls.Common
                 }
                 else
                 {
-                    DateLookupButton.Visible = DateTextbox.Visible;
+                    DateLookupButton.Visible = DateTextbox.Visible && !HideLookupButton;
                 }
             }
         }
