@@ -2425,28 +2425,35 @@ namespace LanbeLia.Controls.Common
 
             using (ProjectLookupForm frm = new ProjectLookupForm())
             {
-                selectingGLNumberFromList = true;
-                DialogResult result = frm.ShowDialog();
-
-                if (result != DialogResult.OK)
+                try
                 {
-                    return;
+                    selectingGLNumberFromList = true;
+                    DialogResult result = frm.ShowDialog();
+
+                    if (result != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    if (frm.SelectedDataRow == null)
+                    {
+                        return;
+                    }
+
+                    LorreviaProvider bProvider =
+                        LorreviaProviderFactory.GetProvider(GLConnectionInfo.DBType);
+
+                    string project = frm.SelectedDataRow["project"].ToType<string>();
+
+                    string whereClause =
+                        bProvider.DelimitEqual("GL_GeneralLedger", "project",
+                        project);
+
+                    SelectGLNumberFromList(whereClause, project, string.Empty);
                 }
-                if (frm.SelectedDataRow == null)
+                finally
                 {
-                    return;
+                    selectingGLNumberFromList = false;
                 }
-
-                LorreviaProvider bProvider =
-                    LorreviaProviderFactory.GetProvider(GLConnectionInfo.DBType);
-
-                string project = frm.SelectedDataRow["project"].ToType<string>();
-
-                string whereClause =
-                    bProvider.DelimitEqual("GL_GeneralLedger", "project",
-                    project);
-
-                SelectGLNumberFromList(whereClause, project, string.Empty);
             }
         }
 
@@ -3143,7 +3150,7 @@ namespace LanbeLia.Controls.Common
                     }
                     // The ending is whatever follows the required part. Example: mask 00-000-0000
                     // with required part 00-000 gives the ending -0000.
-                    if (glFormat.Project.Length > 0)
+                    if (glFormat.Project.Length > 0 && mask.Length > maskWithoutProject.Length)
                     {
                         //The LightMask Developer only lets you enter an optional ending after the last literal
                         //that occurs right before input
