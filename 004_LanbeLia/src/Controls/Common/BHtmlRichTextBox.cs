@@ -61,11 +61,10 @@ namespace LanbeLia.Controls.Common
             string clipboardText = rtb.Text;
 
             // If it was a paste operation (inserted text directly followed by original text), fix clipboard text
-            if (Text.Substring(position).StartsWith(clipboardText))
+            if (clipboardText.Contains("\n") && Text.Substring(position).StartsWith(clipboardText))
             {
-                Text = Text.Substring(0, position)
-                     + clipboardText.Replace("\n", "<br/>\n")
-                     + Text.Substring(position + clipboardText.Length);
+                Select(position, clipboardText.Length);
+                SelectedText = clipboardText.Replace("\n", "<br/>\n");
             }
         }
     }
