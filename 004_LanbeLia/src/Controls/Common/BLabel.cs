@@ -812,6 +812,7 @@ namespace LanbeLia.Controls.Common {
         {
             this.components = new System.ComponentModel.Container();
             this.SuspendLayout();
+            this.ResumeLayout(false);
         }
 
 
