@@ -672,7 +672,7 @@ namespace LanbeLia.Controls.Common
                 }
                 else
                 {
-                    var provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider(TableViewInformation.ConnectionInformation.DBType);
+                    var provider = LanbeLia.Data.SqlClient.LorreviaProviderFactory.GetProvider(_GetConnectionInformationDelegate().DBType);
                     var whereClause = string.Format("{0} = {1}", provider.DelimitColumn(TableName, _ResultField),
                                                     provider.DelimitValue(ResultControl.Text));
                     if (GetLookupWhereClause != null)
