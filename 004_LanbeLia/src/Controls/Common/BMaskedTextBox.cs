@@ -1196,6 +1196,11 @@ namespace LanbeLia.Controls.Common
 				if (!EditMode)
 				{
 					EditMode = true;
+					if (!EditMode)
+					{
+						e.SuppressKeyPress = true;
+						return;
+					}
 					this.Text = string.Empty;
 					this.SelectionStart = 0;
 				}
@@ -1274,6 +1279,11 @@ namespace LanbeLia.Controls.Common
 						// from here on out, we need to make this quick...
 
 						EditMode = true;
+						if (!EditMode)
+						{
+							e.Handled = true;
+							return;
+						}
 						// The whole value is selected so the first typed character replaces it.
 						SelectionStart = 0;
 						SelectionLength = this.Text.Length;
