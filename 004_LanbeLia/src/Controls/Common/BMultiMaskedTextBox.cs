@@ -133,7 +133,11 @@ namespace LanbeLia.Controls.Common
                 // When masks exist, the mask is re-chosen to fit the current text. With none, the
                 // current Mask is kept.
                 if (_MaskList.Count > 0)
-                    this.Mask = GuessMask(this.Text);
+                {
+                    string text = this.Text;
+                    this.Mask = GuessMask(text);
+                    base.Text = text;
+                }
                 // The size change makes Windows recalculate the frame, so the spinner area is
                 // reserved or released to match the new number of masks.
                 this.Width--;//fore the text box to be redrawn with the valid details.
@@ -174,7 +178,7 @@ namespace LanbeLia.Controls.Common
 
         private void _MaskList_ListChanged()
         {
-            if (this._MaskList.Count > 0)
+            if (this._MaskList.Count > 0 && !this._MaskList.Contains(this.Mask))
                 this.Mask = this._MaskList[0];
         }
 
@@ -328,7 +332,6 @@ namespace LanbeLia.Controls.Common
             if (e.Handled) return;
             if (this.EditMode == false)
             {
-                base.OnKeyDown(e);
                 return;
             }
         
