@@ -1590,7 +1590,7 @@ namespace LanbeLia.Controls.Common
             bool returnVal = true;
 
             if (((Maximum > 0) && (Maximum > (double.MaxValue / System.Math.Pow(10, DecimalPlaces)))) ||
-                ((Minimum > 0) && (Minimum > (double.MinValue / System.Math.Pow(10, DecimalPlaces)))) ||
+                ((Minimum > 0) && (Minimum > (double.MaxValue / System.Math.Pow(10, DecimalPlaces)))) ||
                 ((Maximum < 0) && (Maximum < (double.MinValue / System.Math.Pow(10, DecimalPlaces)))) ||
                 ((Minimum < 0) && (Minimum < (double.MinValue / System.Math.Pow(10, DecimalPlaces)))) ||
                 ((Value > 0) && (Value > (double.MaxValue / System.Math.Pow(10, DecimalPlaces)))) ||
@@ -2554,7 +2554,7 @@ namespace LanbeLia.Controls.Common
             string rightRemainder = string.Empty;
             if (this.SelectionLength > 0)
             {
-                rightRemainder = Text.Substring(leftDecimalIndex + 1, Math.Max(0, this.SelectionStart - this.SelectionLength - leftDecimalIndex)) + decimalPart + this.Text.Substring(this.SelectionStart + this.SelectionLength, this.Text.Length - this.SelectionStart - this.SelectionLength);
+                rightRemainder = Text.Substring(leftDecimalIndex + 1, Math.Max(0, this.SelectionStart - leftDecimalIndex - 1)) + decimalPart + this.Text.Substring(this.SelectionStart + this.SelectionLength, this.Text.Length - this.SelectionStart - this.SelectionLength);
             }
             else
             {
