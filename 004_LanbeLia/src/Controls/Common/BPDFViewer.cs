@@ -211,6 +211,10 @@ namespace LanbeLia.Controls.Common
 		/// </summary>
 		public void GoNextPage()
 		{
+			if ( pdfPageView == null ) {
+				return;
+			}
+
 			pdfPageView.GoToNextPage();
 		}
 
@@ -219,6 +223,10 @@ namespace LanbeLia.Controls.Common
 		/// </summary>
 		public void GoPrevPage()
 		{
+			if ( pdfPageView == null ) {
+				return;
+			}
+
 			pdfPageView.GoToPrevPage();
 		}
 
@@ -227,6 +235,10 @@ namespace LanbeLia.Controls.Common
 		/// </summary>
 		public void GoToFirstPage()
 		{
+			if ( pdfPageView == null ) {
+				return;
+			}
+
 			pdfPageView.GoToFirstPage();
 		}
 
@@ -235,6 +247,10 @@ namespace LanbeLia.Controls.Common
 		/// </summary>
 		public void GoToLastPage()
 		{
+			if ( pdfPageView == null ) {
+				return;
+			}
+
 			pdfPageView.GoToLastPage();
 		}
 	}
