@@ -144,8 +144,8 @@ namespace LanbeLia.Controls.Common
 
                 double test = 0;
                 string valueToSet = value;
-                // Any text that parses as a double is formatted again here with DecimalPlaces,
-                // including text Render has already formatted.
+                // Any text assigned here that parses as a double is formatted again with
+                // DecimalPlaces.
                 if (double.TryParse(valueToSet, out test))
                 {
                     valueToSet = StringTools.RenderNumberText(test, true, DecimalPlaces, UseComma, UseDollarSign, false);
@@ -259,8 +259,8 @@ namespace LanbeLia.Controls.Common
 
             if (this.Text != a)
             {
-                // The assignment passes through the Text override above.
-                this.Text = a;
+                // The assignment goes to the base Label, so the text is not formatted again.
+                base.Text = a;
             }
 
             PaintControl();
