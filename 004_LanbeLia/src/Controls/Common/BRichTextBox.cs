@@ -425,6 +425,10 @@ namespace LanbeLia.Controls.Common
             }
 
             EditMode = true;
+            if (!EditMode)
+            {
+                return;
+            }
             this.SelectionStart = 0;
             this.SelectionLength = this.Text.Length;
             this.Text = keyChar.ToString();
@@ -816,6 +820,11 @@ namespace LanbeLia.Controls.Common
                 // stops the form's Tab navigation. In read-only boxes Tab moves focus as usual.
                 if(keyData == Keys.Tab && !ReadOnly)
                 {
+                    EnterEditMode();
+                    if (!EditMode)
+                    {
+                        return true;
+                    }
                     string pre = this.Text.Substring(0, this.SelectionStart);
                     string post = this.Text.Substring(this.SelectionStart);
                     this.Text = pre + "\t" + post;
@@ -857,6 +866,11 @@ namespace LanbeLia.Controls.Common
                     {
                         EditMode = !EditMode;
                         PaintControl();
+                        if (!EditMode)
+                        {
+                            e.Handled = true;
+                            return;
+                        }
                     }
 
                     if (this.Text.Length < this.MaxLength)
