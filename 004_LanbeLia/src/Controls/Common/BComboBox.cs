@@ -495,6 +495,10 @@ namespace LanbeLia.Controls.Common
 			}
 
 			EditMode = true;
+			if (!EditMode)
+			{
+				return;
+			}
 			this.Text = keyChar.ToString();
 
 			PaintControl();

@@ -705,6 +705,12 @@ namespace LanbeLia.Controls.Common
             // with that key, leaving the caret after it. Control characters are ignored so that
             // navigation keys do not start an edit.
             EditMode = true;
+
+            if ( !EditMode )
+            {
+                return;
+            }
+
             SelectionStart = 0;
             SelectionLength = Text.Length;
 

@@ -835,6 +835,10 @@ namespace LanbeLia.Controls.Common
 			}
 
 			this.EditMode = true;
+			if (!this.EditMode)
+			{
+				return;
+			}
 
 			this.SelectionStart = 0;
 			this.SelectionLength = this.Text.Length;
