@@ -271,6 +271,11 @@ namespace LanbeLia.Controls.Common
 
         private void SetTime(TimeSpan timeSpan)
         {
+            if (ResultControl == null)
+            {
+                return;
+            }
+
             ResultControl.SetTime(timeSpan, true);
             if ((this.TopLevelControl != null) && (this.TopLevelControl is LanbeLia.Dialog.Base.BRALANORForm))
             {
