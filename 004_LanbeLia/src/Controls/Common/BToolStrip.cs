@@ -70,13 +70,15 @@ namespace LanbeLia.Controls.Common
                 Delegate[] handlers = eventHandlersInfo?.GetValue(null) as Delegate[];
                 if (handlers != null)
                 {
-                    foreach (Delegate handler in handlers)
+                    for (int i = 0; i < handlers.Length; i++)
                     {
+                        Delegate handler = handlers[i];
+                        if (handler == null) continue;
                         foreach (Delegate innerHandler in handler.GetInvocationList())
                         {
                             if (innerHandler.Target == this)
                             {
-                                Delegate.Remove(handler, innerHandler);
+                                handlers[i] = Delegate.Remove(handlers[i], innerHandler);
                             }
                         }
                     }
