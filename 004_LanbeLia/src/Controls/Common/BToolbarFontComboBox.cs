@@ -167,6 +167,7 @@ namespace LanbeLia.Controls.Common
         {
             // Set the drop down menus width to the widest item in the list.
             DropDownWidth = _maxWidth + 30;
+            base.OnDropDown(e);
         }
 
         /// <summary>
