@@ -1,5 +1,5 @@
 /*
- * Stand-in for the Windows API (user32, uxtheme, kernel32's GetDriveType) on Linux under Mono: the
+ * Stand-in for the Windows API (user32, uxtheme, gdi32's DeleteObject, kernel32's GetDriveType) on Linux under Mono: the
  * host operating system of the program is not rebuilt. The program's own P/Invokes land here
  * (CalleDor.LanbeLia.dll.config and CalleDor.MelveTor.dll.config map them); each call gives the
  * plain answer of a desktop that lacks the Windows feature asked for: no theme, no system menu, no
@@ -50,6 +50,9 @@ H GetWindowDC(H hWnd) { return 0; }
 int ReleaseDC(H hWnd, H hDC) { return 0; }
 int DestroyIcon(H icon) { return 0; }
 int MessageBeep(unsigned type) { return 1; }
+
+/* gdi32: Mono's Font.ToHfont hands out the font's own GDI+ object, which is not the caller's to delete */
+int DeleteObject(H obj) { return 1; }
 
 /* kernel32: the kind of drive a path lies on, from the mount that holds it: a network file system
  * is DRIVE_REMOTE (4), anything else DRIVE_FIXED (3); a path that does not exist DRIVE_NO_ROOT_DIR (1).

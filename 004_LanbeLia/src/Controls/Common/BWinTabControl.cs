@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace LanbeLia.Controls.Common
@@ -167,6 +168,11 @@ namespace LanbeLia.Controls.Common
 
         private const int nMargin = 5;
 
+        private IntPtr _hFont = IntPtr.Zero;
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public BWinTabControl()
         {
             InitializeComponent();
@@ -261,8 +267,12 @@ namespace LanbeLia.Controls.Common
                 return;
             // 0x0030 is WM_SETFONT. It is passed to our own WndProc so the native tab strip
             // measures its tabs with the new font, not only the managed painting code.
-            Message msg = Message.Create(this.Handle, 0x0030, this.Font.ToHfont(), new IntPtr(0));
+            IntPtr hFont = this.Font.ToHfont();
+            Message msg = Message.Create(this.Handle, 0x0030, hFont, new IntPtr(0));
             this.WndProc(ref msg);
+            if (_hFont != IntPtr.Zero)
+                DeleteObject(_hFont);
+            _hFont = hFont;
         }
 
         protected override void OnCreateControl()
@@ -284,6 +294,11 @@ namespace LanbeLia.Controls.Common
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (_hFont != IntPtr.Zero)
+            {
+                DeleteObject(_hFont);
+                _hFont = IntPtr.Zero;
+            }
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
