@@ -92,8 +92,15 @@ namespace LanbeLia.Controls.Common
                 {
                     if (this.Mask == CanadianMask)
                     {
-                        Mask = USAMask;
-                        UpdateControlMask();
+                        if (_DoValidateAndLookup == false)
+                        {
+                            SetValidation();
+                        }
+                        else
+                        {
+                            Mask = USAMask;
+                            UpdateControlMask();
+                        }
                     }
                 }
                 else if ((val.Length > 0) && (Char.IsLetter(value[0])) && (Mask != CanadianMask))
