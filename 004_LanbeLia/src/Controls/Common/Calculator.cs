@@ -201,6 +201,7 @@ namespace LanbeLia.Controls.Common
                         break;
                     }
             }
+            SetParenEnabling();
         }
         public void SetParenEnabling()
         {
@@ -450,6 +451,7 @@ namespace LanbeLia.Controls.Common
                         btnRightParentheses.Enabled = true;
                         btnDecimal.Enabled = true;
                         gpSigns.Enabled = true;
+                        CheckForDecimal();
                         break;
                     }
                 case 'F':
