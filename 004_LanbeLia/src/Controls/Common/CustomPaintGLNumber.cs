@@ -64,6 +64,8 @@ namespace LanbeLia.Controls.Common
         public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
         [DllImport("User32", SetLastError=true)]
         static extern int SetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, int X, int Y, int cx, int cy, int uFlags) ;
+        [DllImport("User32.dll")]
+        static extern bool GetWindowRect(IntPtr hWnd, out RECT lpRect);
         #endregion
 
         //Local objects
@@ -314,8 +316,10 @@ namespace LanbeLia.Controls.Common
                 {
                     // LParam carries screen x in the low word and y in the high word; the
                     // Point(int) constructor splits them.
-                    Point pos = new Point(m.LParam.ToInt32());
-                    pos = EditControl.PointToClient(pos);
+                    Point pos = new Point(unchecked((int)m.LParam.ToInt64()));
+                    RECT windowRect;
+                    GetWindowRect(this.Handle, out windowRect);
+                    pos = new Point(pos.X - windowRect.Left, pos.Y - windowRect.Top);
                     if (_rectDropDown.Contains(pos))
                     {
                         // Returning here skips both base.WndProc calls, so this result is what the
@@ -336,12 +340,14 @@ namespace LanbeLia.Controls.Common
         /// </summary>
         public void FreeResources()
         {
-            // Detaches the record events and stops subclassing. tbGLNumber is null afterwards, so
+            // Detaches the record and edit control events and stops subclassing. tbGLNumber is null afterwards, so
             // EditControl and the width-nudge handlers must not run on this instance again.
             if (tbGLNumber != null)
             {
                 tbGLNumber.RecordLoaded -= new RecordLoadedEventHandler(tbGLNumber_RecordLoaded);
                 tbGLNumber.RecordCleared -= new EventHandler(tbGLNumber_RecordCleared);
+                tbGLNumber.EditControl.TextChanged -= new EventHandler(EditControl_TextChanged);
+                tbGLNumber.EditControl.BackColorChanged -= new EventHandler(tbGLNumber_BackColorChanged);
             }
             IntPtr hwnd = this.Handle;
             ReleaseHandle();
