@@ -169,7 +169,8 @@ namespace LanbeLia.Controls.Common
 
             // The color comes from the parent column at clone time, not from this cell. A color
             // set on a single cell is therefore not carried into the clone.
-            toRet.AsteriskColor = parent.AsteriskColor;
+            if (parent != null)
+                toRet.AsteriskColor = parent.AsteriskColor;
             return toRet;
         }
 
@@ -182,7 +183,7 @@ namespace LanbeLia.Controls.Common
         {
             // retrieve the value indicating whether to show the asterisk
             // first, check to make sure we need to even have this value
-            if(Parent.AsteriskDataPropertyName.Length <= 0 ||
+            if(Parent == null || Parent.AsteriskDataPropertyName.Length <= 0 ||
                 rowIndex < 0 || DataGridView == null)
                 return base.GetValue(rowIndex);
 
@@ -190,7 +191,7 @@ namespace LanbeLia.Controls.Common
             BDoubleBufferDataGridView bDataGridView = null;
             // Only a BDoubleBufferDataGridView exposes BoundDataTable and BindingSource, which the
             // lookup below needs.
-            if (DataGridView != null && (DataGridView as BDoubleBufferDataGridView).BoundDataTable != null)
+            if (DataGridView is BDoubleBufferDataGridView && (DataGridView as BDoubleBufferDataGridView).BoundDataTable != null)
                 bDataGridView = DataGridView as BDoubleBufferDataGridView;
 
             // if we have a bound datagridview and the value exists in the specified field

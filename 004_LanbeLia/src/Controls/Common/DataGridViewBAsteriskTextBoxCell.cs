@@ -78,10 +78,9 @@ namespace LanbeLia.Controls.Common
         /// <returns></returns>
         protected override object GetValue(int rowIndex)
         {
-            // AsteriskDataPropertyName is read before the other guards, so a cell built with no
-            // parent column throws here; an empty name falls back to the plain value and leaves
-            // ShowAsterisk as it was.
-            if (this.Parent.AsteriskDataPropertyName.Length <= 0 ||
+            // A cell built with no parent column or an empty name falls back to the plain value
+            // and leaves ShowAsterisk as it was.
+            if (this.Parent == null || this.Parent.AsteriskDataPropertyName.Length <= 0 ||
                 rowIndex < 0 ||
                 this.DataGridView == null)
                 return base.GetValue(rowIndex);
