@@ -207,8 +207,11 @@ namespace LanbeLia.Controls.Common
             toRet.parent = parent;
 
             // Color and symbol come from the parent column at clone time, not from this cell.
-            toRet.AsteriskColor = parent.AsteriskColor;
-            toRet.AsteriskSymbol = parent.AsteriskSymbol;
+            if (parent != null)
+            {
+                toRet.AsteriskColor = parent.AsteriskColor;
+                toRet.AsteriskSymbol = parent.AsteriskSymbol;
+            }
 
             return toRet;
         }
@@ -222,7 +225,7 @@ namespace LanbeLia.Controls.Common
         {
             // retrieve the value indicating whether to show the asterisk
             // first, check to make sure we need to even have this value
-            if (Parent.AsteriskDataPropertyName.Length <= 0  ||
+            if (Parent == null || Parent.AsteriskDataPropertyName.Length <= 0  ||
                 rowIndex < 0 || DataGridView == null)
                     return base.GetValue(rowIndex);
 
@@ -230,7 +233,7 @@ namespace LanbeLia.Controls.Common
             BDoubleBufferDataGridView bDataGridView = null;
             // Only a BDoubleBufferDataGridView exposes BoundDataTable and BindingSource, which the
             // lookup below needs.
-            if(DataGridView != null && (DataGridView as BDoubleBufferDataGridView).BoundDataTable != null)
+            if(DataGridView is BDoubleBufferDataGridView && (DataGridView as BDoubleBufferDataGridView).BoundDataTable != null)
                 bDataGridView = DataGridView as BDoubleBufferDataGridView;
 
             // if we have a bound datagridview and the value exists in the specified field
