@@ -89,7 +89,7 @@ namespace LanbeLia.Controls.Common
             // BoundDataTable; any other grid keeps the flag as it was last set.
             LanbeLia.Controls.Internal.BDoubleBufferDataGridView dataGrid = null;
             if (this.DataGridView != null)
-                if ((this.DataGridView as LanbeLia.Controls.Internal.BDoubleBufferDataGridView).BoundDataTable != null)
+                if (this.DataGridView is LanbeLia.Controls.Internal.BDoubleBufferDataGridView && (this.DataGridView as LanbeLia.Controls.Internal.BDoubleBufferDataGridView).BoundDataTable != null)
                     dataGrid = this.DataGridView as LanbeLia.Controls.Internal.BDoubleBufferDataGridView;
 
             if (dataGrid != null && dataGrid.BoundDataTable.Columns.Contains(this.Parent.AsteriskDataPropertyName))
