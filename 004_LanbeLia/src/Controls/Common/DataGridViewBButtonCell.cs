@@ -61,7 +61,7 @@ namespace LanbeLia.Controls.Common
 			{
 				if (_AllowReadOnlyClick.HasValue)
 					return _AllowReadOnlyClick.Value;
-				return parent.AllowReadOnlyClick;
+				return parent != null && parent.AllowReadOnlyClick;
 			}
 			set
 			{
@@ -231,10 +231,10 @@ namespace LanbeLia.Controls.Common
 			DataGridViewBButtonCell obj = (DataGridViewBButtonCell)base.Clone();
 			obj.parent = this.parent;
 			obj.CellVisible = this.CellVisible;
-			obj.AllowReadOnlyClick = this.AllowReadOnlyClick;
+			obj._AllowReadOnlyClick = this._AllowReadOnlyClick;
 			obj._Image = this._Image;
 
-			if (obj.UseColumnTextForButtonValue)
+			if (obj.UseColumnTextForButtonValue && this.parent != null)
 			{
 				obj.ButtonText = this.parent.ButtonText;
 			}
@@ -486,7 +486,7 @@ namespace LanbeLia.Controls.Common
 
 			// When the column has status images, they replace the cell image; a null status image
 			// means no image, even if Image is set.
-			if (parent.HasStatusImage())
+			if (parent != null && parent.HasStatusImage())
 			{
 				Image image = parent.GetStatusImage(rowIndex);
 				if (image != null)
