@@ -169,7 +169,12 @@ namespace LanbeLia.Controls.Common
 				// Hit tests assume borders of (0,0,1,1) rather than the border widths used when
 				// painting.
 				Rectangle DefaultBorderWidths = new Rectangle(0, 0, 1, 1);
-				if (GetCheckBoxRectangle(this.DataGridView.CreateGraphics(), DefaultBorderWidths, this.ContentBounds).Contains(e.Location))
+				Rectangle hoverArea;
+				using (Graphics hoverGraphics = this.DataGridView.CreateGraphics())
+				{
+					hoverArea = GetCheckBoxRectangle(hoverGraphics, DefaultBorderWidths, this.ContentBounds);
+				}
+				if (hoverArea.Contains(e.Location))
 				{
 					mouseOver = e.RowIndex;
 				}
