@@ -277,7 +277,7 @@ namespace LanbeLia.Controls.Common {
             bool readOnly = DataGridHelpers.IsCellReadOnly( this, dataGridView, parent, rowIndex, columnIndex );
 
             if( ( paintParts & DataGridViewPaintParts.Background ) == DataGridViewPaintParts.Background ) {
-                DataGridHelpers.DrawCellBackground( graphics, this.DataGridView, this.Selected, !readOnly, cellBounds, rowIndex, cellStyle );
+                DataGridHelpers.DrawCellBackground( graphics, this.DataGridView, selected, !readOnly, cellBounds, rowIndex, cellStyle );
             }
             if( ( paintParts & DataGridViewPaintParts.Border ) == DataGridViewPaintParts.Border ) {
                 this.PaintBorder( graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle );
@@ -309,7 +309,7 @@ namespace LanbeLia.Controls.Common {
                         newText = formattedValue.ToString();
                     }
                 }
-                DataGridHelpers.DrawText( CellType.Date, graphics, dataGridView, this.Selected, dataGridView.Enabled, readOnly, cellBounds, rowIndex, columnIndex, cellStyle, ref newText );
+                DataGridHelpers.DrawText( CellType.Date, graphics, dataGridView, selected, dataGridView.Enabled, readOnly, cellBounds, rowIndex, columnIndex, cellStyle, ref newText );
             }
         }
         /// <summary>
