@@ -88,7 +88,8 @@ namespace LanbeLia.Controls.Common
             DataGridViewBLinkLabelCell cell = (DataGridViewBLinkLabelCell)base.Clone();
             cell.parent = this.parent;
             // This writes back the same parent column value.
-            cell.AllowReadOnlyClick = this.AllowReadOnlyClick;
+            if (this.parent != null)
+                cell.AllowReadOnlyClick = this.AllowReadOnlyClick;
             return cell;
         }
 
