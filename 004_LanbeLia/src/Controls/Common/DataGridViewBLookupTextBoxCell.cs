@@ -842,6 +842,7 @@ namespace LanbeLia.Controls.Common
         public virtual void CleanupEvents(Control control)
         {
             BEditAndLookupBase ctrl = control as BEditAndLookupBase;
+            ctrl.UserClickedEditRecord -= this.UserClickedEditRecord;
             ctrl.ValidateRecordLoaded -= this.ValidateRecordLoaded;
             ctrl.RecordLoaded -= this.RecordLoaded;
             ctrl.RecordCleared -= this.RecordCleared;
