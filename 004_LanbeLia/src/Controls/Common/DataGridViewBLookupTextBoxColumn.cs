@@ -505,11 +505,8 @@ namespace LanbeLia.Controls.Common
         }
 
         /// <summary>
-        /// Clone copies only the members listed here; PadCharacter, PadNumbersOnly, PadLength,
-        /// EditControlType, InitializeControl, GetConnectionInformationDelegate, GetLookupFields,
-        /// OnLookingUp, OnGetSearchResults, OnIsValidValue, OnIsValidValueWithCount,
-        /// OnSuppressUserPrompt and ShowSearchResultsIfMultipleRowsMatchValid keep the values a new
-        /// column starts with, so a new property has to be added here if clones must share it.
+        /// Clone copies only the members listed here, so a new property has to be added here if
+        /// clones must share it.
         /// </summary>
         public override object Clone()
         {
@@ -533,6 +530,19 @@ namespace LanbeLia.Controls.Common
             // check in their setters; the result is the same because the clone starts with null.
             newobj._OnGetSearchDialogHeaderText = this._OnGetSearchDialogHeaderText;
             newobj._GetLookupWhereClause = this._GetLookupWhereClause;
+            newobj._PadCharacter = this._PadCharacter;
+            newobj._PadNumbersOnly = this._PadNumbersOnly;
+            newobj._PadLength = this._PadLength;
+            newobj._EditControlType = this._EditControlType;
+            newobj._InitializeControl = this._InitializeControl;
+            newobj._GetConnectionInformationDelegate = this._GetConnectionInformationDelegate;
+            newobj._GetLookupFields = this._GetLookupFields;
+            newobj._OnLookingUp = this._OnLookingUp;
+            newobj._OnGetSearchResults = this._OnGetSearchResults;
+            newobj._OnIsValidValue = this._OnIsValidValue;
+            newobj._OnIsValidValueWithCount = this._OnIsValidValueWithCount;
+            newobj._OnSuppressUserPrompt = this._OnSuppressUserPrompt;
+            newobj._ShowSearchResultsIfMultipleRowsMatchValid = this._ShowSearchResultsIfMultipleRowsMatchValid;
                 
             return newobj;
         }
