@@ -1002,7 +1002,7 @@ namespace LanbeLia.Controls.Common
             // column's own property.
             if (parent != null && parent.DataPropertyName != dataPropertyName && !string.IsNullOrEmpty(dataPropertyName))
             {
-                if (DataGridView != null && (DataGridView as BDoubleBufferDataGridView).BoundDataTable != null)
+                if (DataGridView is BDoubleBufferDataGridView && (DataGridView as BDoubleBufferDataGridView).BoundDataTable != null)
                 {
                     BDoubleBufferDataGridView bralanorDGV = DataGridView as BDoubleBufferDataGridView;
                     if (bralanorDGV.BoundDataTable.Columns.Contains(dataPropertyName))
