@@ -26,11 +26,12 @@ namespace LanbeLia.Controls.Common
     {
       get
       {
-        return parent.IgnoreForceCaps;
+        return parent != null && parent.IgnoreForceCaps;
       }
       set
       {
-        parent.IgnoreForceCaps = value;
+        if (parent != null)
+          parent.IgnoreForceCaps = value;
       }
     }
 
