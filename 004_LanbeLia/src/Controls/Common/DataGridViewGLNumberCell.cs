@@ -173,7 +173,7 @@ namespace LanbeLia.Controls.Common
                                     // moving the current cell, and the dirty flag is restored on
                                     // BDataGridViewEdit afterwards, so switching cells does not
                                     // commit or drop the pending new row.
-                                    if (gridView.CurrentCell.RowIndex == gridView.NewRowIndex && gridView.IsCurrentRowDirty)
+                                    if (gridView.CurrentCell != null && gridView.CurrentCell.RowIndex == gridView.NewRowIndex && gridView.IsCurrentRowDirty)
                                     {
                                         gridView.NotifyCurrentCellDirty(false);
                                         didNotifyDirty = true;
