@@ -43,7 +43,7 @@ namespace LanbeLia.Controls.Common
         /// Clone must copy every field set in the designer or in code, because grids create columns
         /// from clones. The Include flags, GrantCodeColumnName, OnIsValidValueWithCount,
         /// OnGetSearchResults, PaddingGlNumber, GetGrantCodeForRow and the MouseClick subscribers
-        /// are not copied, so clones fall back to their defaults for these.
+        /// are copied as well.
         /// </summary>
         public override object Clone()
         {
@@ -58,6 +58,16 @@ namespace LanbeLia.Controls.Common
             column._InputType = _InputType;
             column._UseAccessFilters = _UseAccessFilters;
             column._AllowInactiveGLNumbers = _AllowInactiveGLNumbers;
+            column._IncludeFund = _IncludeFund;
+            column._IncludeDepartment = _IncludeDepartment;
+            column._IncludeAccount = _IncludeAccount;
+            column._IncludeProject = _IncludeProject;
+            column._GrantCodeColumnName = _GrantCodeColumnName;
+            column.OnIsValidValueWithCount = OnIsValidValueWithCount;
+            column.OnGetSearchResults = OnGetSearchResults;
+            column.PaddingGlNumber = PaddingGlNumber;
+            column.GetGrantCodeForRow = GetGrantCodeForRow;
+            column.MouseClick = MouseClick;
 
             return column;
         }
