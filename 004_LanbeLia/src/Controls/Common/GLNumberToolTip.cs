@@ -29,7 +29,7 @@ namespace LanbeLia.Controls.Common
                 projectCode = LanbeLia.Settings.ApplicationGlobal.ApplicationDatabaseSettings.GLFormat.ParseProject(glNumber);
             }
 
-            string department = LanbeLia.Settings.ApplicationGlobal.ApplicationDatabaseSettings.GLFormat.ParseDepartment(glNumber);
+            string department = LanbeLia.Settings.ApplicationGlobal.ApplicationDatabaseSettings.GLFormat != null ? LanbeLia.Settings.ApplicationGlobal.ApplicationDatabaseSettings.GLFormat.ParseDepartment(glNumber) : string.Empty;
 
             // Each lookup queries the database at most once per code per instance. Later calls
             // read the cache.
@@ -157,7 +157,7 @@ namespace LanbeLia.Controls.Common
                 projectCode = LanbeLia.Settings.ApplicationGlobal.ApplicationDatabaseSettings.GLFormat.ParseProject(glNumber);
             }
 
-            string department = LanbeLia.Settings.ApplicationGlobal.ApplicationDatabaseSettings.GLFormat.ParseDepartment(glNumber);
+            string department = LanbeLia.Settings.ApplicationGlobal.ApplicationDatabaseSettings.GLFormat != null ? LanbeLia.Settings.ApplicationGlobal.ApplicationDatabaseSettings.GLFormat.ParseDepartment(glNumber) : string.Empty;
 
             string glDescription = GetGLNumberDescription(glNumber);
             // An empty grantCode returns an empty description without a query.
