@@ -614,6 +614,11 @@ namespace LanbeLia.Controls.Common
 				return;
 			}
 
+			if (e.Error != null || e.Cancelled)
+			{
+				return;
+			}
+
             // data has successfully loaded
             loadedData = true;
 			
@@ -908,7 +913,7 @@ namespace LanbeLia.Controls.Common
 					if (column.Visible && !column.Frozen)
 					{
 						column.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-						column.FillWeight = columnWidths[column] * 100 / totalColumnWidth;
+						column.FillWeight = (float)columnWidths[column] * 100 / totalColumnWidth;
 					}
 				}
 			}
