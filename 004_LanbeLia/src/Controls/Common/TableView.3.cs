@@ -67,7 +67,12 @@ namespace LanbeLia.Controls.Common
             // Repositioning makes sense only after a first load has set the row count and cache.
             if (!loadedData) { return; }
 
-            TableInformation tableInformation = ApplicationGlobal.TableInformationDictionary[tableViewInformationObject.TableName] as TableInformation;
+            TableInformation tableInformation = null;
+            if (ApplicationGlobal.TableInformationDictionary.ContainsKey(tableViewInformationObject.TableName))
+            { tableInformation = ApplicationGlobal.TableInformationDictionary[tableViewInformationObject.TableName] as TableInformation; }
+            else if (this.TableViewInformation != null)
+            { tableInformation = this.TableViewInformation.TableInformation; }
+            if (tableInformation == null) { return; }
             // This array uses a different order from the sync arguments (key value first), and it
             // must match what parentChangedWorker_DoWork reads.
             object[] args = new object[4] { tableInformation.KeyValue, tableInformation.SortField, tableInformation.SortValue, tableInformation.KeyField };
@@ -313,6 +318,7 @@ namespace LanbeLia.Controls.Common
 
                         //Update the grid
                         tableViewDataCache.UpdateCacheWithData(totalRecords, countCommand, sortField, keyField, fieldValueUpdates);
+                        selectedRecordIndex = tableViewDataCache.GetSelectedRecordIndex(countCommand, totalRecords);
                     }
                 }
 
