@@ -309,9 +309,9 @@ namespace LanbeLia.Controls.Common
                         }
 
                         string confirmText = "This utility may affect many " + StringTools.MakePlural(setFieldDisplayValue) + ".  Do you wish to continue?";
-                        if (!string.IsNullOrEmpty(ti.SetFieldsCollection[columnName1].SetFieldAdditionalInfoText))
+                        if (!string.IsNullOrEmpty(ti.SetFieldsCollection[selectedColumnName].SetFieldAdditionalInfoText))
                         {
-                            confirmText = confirmText + "\n\n" + ti.SetFieldsCollection[columnName1].SetFieldAdditionalInfoText;
+                            confirmText = confirmText + "\n\n" + ti.SetFieldsCollection[selectedColumnName].SetFieldAdditionalInfoText;
                         }
                         if (BMessageBox.Show(confirmText, "Confirm Set Fields", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                         {
@@ -319,9 +319,9 @@ namespace LanbeLia.Controls.Common
                         }
 
                         // See if there are any validations that need to be done
-                        if (ti.SetFieldsCollection[columnName1].ValidateSetFieldValue != null)
+                        if (ti.SetFieldsCollection[selectedColumnName].ValidateSetFieldValue != null)
                         {
-                            ErrorCode ec = ti.SetFieldsCollection[columnName1].ValidateSetFieldValue(ApplicationGlobal.ApplicationDatabaseSettings, columnName1, newValue);
+                            ErrorCode ec = ti.SetFieldsCollection[selectedColumnName].ValidateSetFieldValue(ApplicationGlobal.ApplicationDatabaseSettings, columnName1, newValue);
                             if (!ec.Success)
                             {
                                 MiscTools.DisplayError(ec, true);
@@ -532,7 +532,10 @@ namespace LanbeLia.Controls.Common
                     // Audit rows are written before the update so the old values can still be read
                     // from the table; running the update first would make oldValue equal newValue
                     // in every detail row.
-                    DataTools.ExecuteNonQuery(conn, transaction, auditString);
+                    using (setFieldsCommand = new LorreviaCommand(conn.Provider.DatabaseType, auditString, conn, transaction))
+                    {
+                        setFieldsCommand.ExecuteNonQuery();
+                    }
 
                     string fromSelectColumn = conn.Provider.DelimitColumn(tableViewInformationObject.TableInformation.TableName, columnName1);
                     string addedValueColumn = conn.Provider.DelimitValue(newValue);
@@ -633,7 +636,10 @@ namespace LanbeLia.Controls.Common
                     // The update is the last step inside the transaction; if any step throws, the
                     // rollback below removes the Audit and AuditDetails rows too, so no trail
                     // exists for a change that did not happen.
-                    updatedRecords = DataTools.ExecuteNonQuery(conn, transaction, cs.ToString());
+                    using (setFieldsCommand = new LorreviaCommand(conn.Provider.DatabaseType, cs.ToString(), conn, transaction))
+                    {
+                        updatedRecords = setFieldsCommand.ExecuteNonQuery();
+                    }
 
                     transaction.Commit();
                 }
