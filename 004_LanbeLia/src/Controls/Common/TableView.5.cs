@@ -103,13 +103,13 @@ namespace LanbeLia.Controls.Common
       // are removed.
       whereClause = Regex.Replace(whereClause, @"\[[a-zA-Z_]*\]\.\[", @"[");
 
-      // This shares cachedRowsFromDataSet with GetRowFromDataSet but ignores lastUsedDataSetSort.
-      // A cache built here is unsorted, and the sort still triggers a reselect there because
-      // lastUsedDataSetSort differs.
+      // This shares cachedRowsFromDataSet with GetRowFromDataSet. A cache built here is unsorted,
+      // so lastUsedDataSetSort is cleared to make GetRowFromDataSet reselect with its sort.
       if ((lastUsedDataSetFilter != whereClause) || (cachedRowsFromDataSet == null))
       {
         cachedRowsFromDataSet = TableViewInit.DataSet.Tables[TableName].Select(whereClause);
         lastUsedDataSetFilter = whereClause;
+        lastUsedDataSetSort = null;
       }
 
       var rows = this.cachedRowsFromDataSet;
@@ -315,11 +315,17 @@ namespace LanbeLia.Controls.Common
       else
       {
         DataTable dataTable = TableViewInit.DataSet.Tables[TableName];
-        // The key is inserted without quotes, which only works for numeric keys.
-        DataRow[] rows = dataTable.Select(tableViewInformationObject.UniqueKeyName + " = " + selectedKey.ToString());
+        // Text keys are quoted; other keys are inserted as they are.
+        string keyText = selectedKey is string ? "'" + selectedKey.ToString().Replace("'", "''") + "'" : selectedKey.ToString();
+        DataRow[] rows = dataTable.Select(tableViewInformationObject.UniqueKeyName + " = " + keyText);
 
-        if (rows != null && rows.Length > 0)
-          GotoRowIndex(rows[0].Table.Rows.IndexOf(rows[0]));
+        if (rows != null && rows.Length > 0 && GetDataSetRowCount() > 0)
+        {
+          GetRowFromDataSet(0);
+          int index = Array.IndexOf(cachedRowsFromDataSet, rows[0]);
+          if (index >= 0)
+            GotoRowIndex(index);
+        }
       }
     }
 
