@@ -349,6 +349,7 @@ namespace LanbeLia.Controls.Common {
                 rowItem = tableViewDataCache.RetrieveDataRow(dataGridViewRecords.SelectedRows[0].Index, dataGridViewRecords.Rows.Count);
                 this.startBlockRow = dataGridViewRecords.SelectedRows[0].Index;
             }
+            if (rowItem == null) return;
             // When the index has an alternate sort column, the block stores that column's name and
             // value, so ContainsRecord compares against the same column.
             object blockDataValue = rowItem[SortColumnName];
