@@ -194,6 +194,14 @@ namespace LanbeLia.Controls.Common
             // The worker can finish after the control has been closed; updating a disposed grid
             // would throw, so this returns early.
             if (Disposing || IsDisposed) { return; }
+            if (e.Error != null)
+            {
+                EnableProgressBar(false);
+                this.dataGridViewRecords.CellValueNeeded += dataGridViewRecords_CellValueNeeded;
+                this.dataGridViewRecords.RowPrePaint += dataGridViewRecords_RowPrePaint;
+                dataGridViewRecords.Visible = true;
+                return;
+            }
             loadedData = true;
 
             object[] results = e.Result as object[];

@@ -176,11 +176,14 @@ namespace LanbeLia.Controls.Common
             }
             catch { }
 
-            dataGridViewRecords.Rows.Add();
-            dataGridViewRecords.Rows[0].DefaultCellStyle.BackColor = Color.White;
-            dataGridViewRecords.Rows[0].DefaultCellStyle.ForeColor = Color.Black;
+            if (totalRecords > 0 && dataGridViewRecords.Columns.Count > 0)
+            {
+                dataGridViewRecords.Rows.Add();
+                dataGridViewRecords.Rows[0].DefaultCellStyle.BackColor = Color.White;
+                dataGridViewRecords.Rows[0].DefaultCellStyle.ForeColor = Color.Black;
 
-            if (totalRecords > 1) dataGridViewRecords.Rows.AddCopies(0, totalRecords - 1);
+                if (totalRecords > 1) dataGridViewRecords.Rows.AddCopies(0, totalRecords - 1);
+            }
 
             dataGridViewRecords.Invalidate();
 
@@ -609,6 +612,21 @@ namespace LanbeLia.Controls.Common
             // The control may be closed while the worker runs; touching the grid then would fail.
             if (Disposing || IsDisposed)
             {
+                return;
+            }
+
+            if (e.Error != null)
+            {
+                this.EnableProgressBar(false);
+
+                this.labelProgress.Text = "Loading Data... Please wait...";
+
+                dataGridViewRecords.CellValueNeeded +=
+                    dataGridViewRecords_CellValueNeeded;
+                dataGridViewRecords.RowPrePaint +=
+                    dataGridViewRecords_RowPrePaint;
+
+                this.dataGridViewRecords.Visible = true;
                 return;
             }
 
