@@ -845,7 +845,7 @@ namespace LanbeLia.Controls.Common
             }
 
             // Double clicks on the check box column never open the record.
-            if (this.dataGridViewRecords.Columns[e.ColumnIndex].Name == "selectCheckBox")
+            if (e.ColumnIndex >= 0 && this.dataGridViewRecords.Columns[e.ColumnIndex].Name == "selectCheckBox")
             {
                 return;
             }
