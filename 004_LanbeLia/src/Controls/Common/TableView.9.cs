@@ -182,6 +182,7 @@ namespace LanbeLia.Controls.Common
         {
             // The worker can finish after the control is gone, so its result is dropped then.
             if (this.Disposing || this.IsDisposed) return;
+            if (e.Error != null || e.Cancelled) return;
             
             object[] result = (object[])e.Result;
 
@@ -433,7 +434,7 @@ namespace LanbeLia.Controls.Common
 
                 if (this.TableViewInit.AllowBlocking)
                 {
-                    tStripHighlightBlocked.Enabled = !this.Block.IsClear;
+                    tStripHighlightBlocked.Enabled = this.Block != null && !this.Block.IsClear;
                     tStripHighlightBlocked.Text = "Highlight Blocked " + StringTools.MakePlural(StringTools.MakeSingular(tableViewInformationObject.TableInformation.RecordTypeName)) + " in GIS";
                 }
 
@@ -622,7 +623,7 @@ namespace LanbeLia.Controls.Common
                 {
                     filterMask = tableViewInformationObject.TableInformation.IndexColumns[selectedColumnName].SearchMaskDelegate();
                 }
-                if (filterMask == null && !string.IsNullOrEmpty(tableViewInformationObject.TableInformation.IndexColumns[selectedColumnName].SearchMask))
+                if (string.IsNullOrEmpty(filterMask) && !string.IsNullOrEmpty(tableViewInformationObject.TableInformation.IndexColumns[selectedColumnName].SearchMask))
                 {
                     filterMask = tableViewInformationObject.TableInformation.IndexColumns[selectedColumnName].SearchMask;
                 }
