@@ -332,7 +332,7 @@ namespace LanbeLia.Controls.Common
                     {
                         comboIndex.SelectedItem = dataGridViewRecords.Columns[0].HeaderText;
                     }
-                    else
+                    else if (comboIndex.Items.Count > 0)
                     {
                         comboIndex.SelectedIndex = 0;
                     }
