@@ -604,7 +604,9 @@ namespace LanbeLia.Controls
 			// these lines run those event handlers.
 			if (!this.DesignMode)
 			{
-				this.CustomGridRowType = this.OnCustomGridRowTypeRequested(new HandledEventArgs());
+				Type requestedRowType = this.OnCustomGridRowTypeRequested(new HandledEventArgs());
+				if (requestedRowType != null)
+					this.CustomGridRowType = requestedRowType;
 
 				// this line ensures the custom header/footer type is called, but we don't need to
 				// do anything with it.				
@@ -1076,9 +1078,8 @@ namespace LanbeLia.Controls
             // record control with its corresponding RecordControl record.
             Control parentControl = this;
             Type controlType = parentControl.GetType();
-            // Only an ancestor whose exact type is RecordControl matches, because the type
-            // comparison is an equality test. Subclasses of RecordControl are passed over.
-            while (controlType != typeof(RecordControl))
+            // An ancestor that is a RecordControl or derives from it matches.
+            while (!typeof(RecordControl).IsAssignableFrom(controlType))
             {
                 if (parentControl.Parent != null)
                 {
@@ -1089,7 +1090,7 @@ namespace LanbeLia.Controls
                     break;
             }
 
-            if (controlType == typeof(RecordControl) && parentControl != null)
+            if (typeof(RecordControl).IsAssignableFrom(controlType) && parentControl != null)
                 (parentControl as RecordControl).RecordEditMode = RecordEditMode.Edit;
 
             // Here's the real auto-magic.  By adding this item
@@ -1247,9 +1248,9 @@ namespace LanbeLia.Controls
             // Find the parent RecordControl object, if there is one.
             Control parentControl = this;
             Type controlType = parentControl.GetType();
-            // The same exact-type walk as AddNewRow. Without a RecordControl ancestor the grid
+            // The same walk as AddNewRow. Without a RecordControl ancestor the grid
             // counts as editable.
-            while (controlType != typeof(RecordControl))
+            while (!typeof(RecordControl).IsAssignableFrom(controlType))
             {
                 if (parentControl.Parent != null)
                 {
@@ -1260,7 +1261,7 @@ namespace LanbeLia.Controls
                     break;
             }
 
-            if (controlType == typeof(RecordControl) && parentControl != null && ((parentControl as RecordControl).RecordEditMode == RecordEditMode.View)) return false;
+            if (typeof(RecordControl).IsAssignableFrom(controlType) && parentControl != null && ((parentControl as RecordControl).RecordEditMode == RecordEditMode.View)) return false;
             return true;
         }
 
