@@ -224,6 +224,7 @@ namespace LanbeLia.Controls.Common
             dataGridViewBNumberBoxColumn._Maximum = this._Maximum;
             dataGridViewBNumberBoxColumn._Minimum = this._Minimum;
             dataGridViewBNumberBoxColumn._SuppressZeros = this._SuppressZeros;
+            dataGridViewBNumberBoxColumn._OnlySuppressZerosForReadOnly = this._OnlySuppressZerosForReadOnly;
             dataGridViewBNumberBoxColumn._InputType = this._InputType;
             dataGridViewBNumberBoxColumn._DoCellEditing = this._DoCellEditing;
             // The delegate reference is shared between clones, not duplicated.
