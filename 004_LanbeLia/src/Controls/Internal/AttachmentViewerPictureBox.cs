@@ -490,7 +490,13 @@ namespace LanbeLia.Controls.Internal
                     return tempImg;
                 else
                 {
+                  Image original = tempImg;
                   Get96DPIVersionOfImage(ref tempImg);
+                  if (ReferenceEquals(original, tempImg))
+                  {
+                      tempImg = new Bitmap(original);
+                      original.Dispose();
+                  }
                   return tempImg;
                 }
             }
