@@ -1077,7 +1077,7 @@ namespace LanbeLia.Controls.Internal
                 {
                     if (validateOnly)
                     {
-                        if (!string.IsNullOrEmpty(ResultField) && record.Table.Columns.Contains(ResultField))
+                        if (!string.IsNullOrEmpty(ResultField) && record != null && record.Table.Columns.Contains(ResultField))
                         {
                             if (!this.EditControl.Text.Equals(record[ResultField].ToString()))
                             {
@@ -2362,6 +2362,7 @@ namespace LanbeLia.Controls.Internal
                         if (!this.DoValidateRecord(record, previousValue))
                         {
                             leaveInEditModeOnFail = true;
+                            loadedRecord = false;
 
                             if (this.EditingControlDataGridView == null || !leaveEditMode)
                             {
