@@ -90,7 +90,7 @@ namespace LanbeLia.Controls.Internal
                 return;
             }
 
-            if (!ownerControl.Visible && labelUnderline.Visible)
+            if (!ownerControl.Visible)
             {
                 labelUnderline.Visible = false;
                 return;
