@@ -437,11 +437,11 @@ namespace LanbeLia.Controls.Internal
             {
                 foreColor = (Color)dataGridView.Rows[rowIndex].Tag;
             }
-            // The last row is the new-row placeholder only when users can add rows. For a
-            // read-only or disabled grid the index is pushed past the end so that no real row
-            // matches.
+            // The last row is the new-row placeholder only when users can add rows. For a grid
+            // that does not allow adding rows, or is read-only or disabled, the index is pushed
+            // past the end so that no real row matches.
             int newRowIndex = dataGridView.Rows.Count - 1;
-            if (dataGridView.ReadOnly || !dataGridView.Enabled)
+            if (dataGridView.ReadOnly || !dataGridView.Enabled || !dataGridView.AllowUserToAddRows)
                 newRowIndex++;
 
             // Placeholder text on the new row is blanked unless the grid edits in place and an
