@@ -58,18 +58,25 @@ namespace LanbeLia.Controls.Internal
                     || this.OwningControl.Parent.GetType().IsSubclassOf(typeof(Controls.Common.BToggleTextBox))))
 				{
 					Control parent = this.OwningControl.Parent;
+					Control outermost = parent;
 
 					while (parent != null &&
 						(parent.GetType() == typeof(TableLayoutPanel)
 						|| parent.GetType().IsSubclassOf(typeof(TableLayoutPanel))
 						|| parent.GetType() == typeof(Controls.Common.BToggleTextBox)))
 					{
+						outermost = parent;
 						parent = parent.Parent;
 					}
 
 					if (parent == null)
 					{
-						this.OwningControl.Parent.ParentChanged += new EventHandler(Parent_ParentChanged);
+						outermost.ParentChanged += new EventHandler(Parent_ParentChanged);
+					}
+					else
+					{
+						AddChildControlToParent(parent);
+						this.MoveControl();
 					}
 				}
 				else
