@@ -873,6 +873,7 @@ namespace LanbeLia.Controls
 
             if (ipTBButtonBuffer == IntPtr.Zero)
             {
+                Kernel32.CloseHandle(hProcess);
                 return false;
             }
 
@@ -886,6 +887,8 @@ namespace LanbeLia.Controls
                 int dataSize = (int)User32.SendMessage(hToolbar, 0x0417, (IntPtr)i, ipTBButtonBuffer);
                 if (dataSize == 0)
                 {
+                    Kernel32.VirtualFreeEx(hProcess, ipTBButtonBuffer, UIntPtr.Zero, 0x8000);
+                    Kernel32.CloseHandle(hProcess);
                     return false;
                 }
 
@@ -897,6 +900,8 @@ namespace LanbeLia.Controls
 
                 if (!result1)
                 {
+                    Kernel32.VirtualFreeEx(hProcess, ipTBButtonBuffer, UIntPtr.Zero, 0x8000);
+                    Kernel32.CloseHandle(hProcess);
                     return false;
                 }
             }
@@ -913,6 +918,8 @@ namespace LanbeLia.Controls
                 // count when the copied bytes are turned into a string.
                 if (charLength == -1)
                 {
+                    Kernel32.VirtualFreeEx(hProcess, ipTBButtonBuffer, UIntPtr.Zero, 0x8000);
+                    Kernel32.CloseHandle(hProcess);
                     return false;
                 }
 
@@ -926,6 +933,8 @@ namespace LanbeLia.Controls
 
                 if (!result2)
                 {
+                    Kernel32.VirtualFreeEx(hProcess, ipTBButtonBuffer, UIntPtr.Zero, 0x8000);
+                    Kernel32.CloseHandle(hProcess);
                     return false;
                 }
 
@@ -954,6 +963,8 @@ namespace LanbeLia.Controls
 
                 if (!result2)
                 {
+                    Kernel32.VirtualFreeEx(hProcess, ipTBButtonBuffer, UIntPtr.Zero, 0x8000);
+                    Kernel32.CloseHandle(hProcess);
                     return false;
                 }
 
@@ -961,6 +972,8 @@ namespace LanbeLia.Controls
                 // unreadable rather than giving a partial handle.
                 if (bytesRead != 4)
                 {
+                    Kernel32.VirtualFreeEx(hProcess, ipTBButtonBuffer, UIntPtr.Zero, 0x8000);
+                    Kernel32.CloseHandle(hProcess);
                     return false;
                 }
 
