@@ -28,7 +28,7 @@ namespace LanbeLia.Controls
         {
             base.OnParentChanged(e);
 
-            if (this.Parent != null)
+            if (this.Parent != null && this.ParentForm != null)
             {
                 // The parent form must be a BRALANORForm, or this cast throws
                 // InvalidCastException.
