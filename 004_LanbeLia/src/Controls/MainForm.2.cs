@@ -133,7 +133,7 @@ namespace LanbeLia.Controls
                         {
                             sqlCmd.Parameters.Add("@application", SqlDbType.VarChar).Value = row.application;
                             sqlCmd.Parameters.Add("@fileName", SqlDbType.Text).Value = row.fileName;
-                            sqlCmd.Parameters.Add("@lastUpdateTime", SqlDbType.VarChar).Value = row.lastUpdateTime;
+                            sqlCmd.Parameters.Add("@lastUpdateTime", SqlDbType.DateTime).Value = row.lastUpdateTime;
                             sqlCmd.Parameters.Add("@versionNumber", SqlDbType.VarChar).Value = row.versionNumber;
                             // The Image parameter size is set to the byte length of the file being
                             // inserted.
@@ -281,9 +281,8 @@ namespace LanbeLia.Controls
                     };
                 bw.RunWorkerCompleted += (sender, e) => 
                     {
-                        // e.Result is null if DoWork threw. In that case it is traced as "Copied
-                        // IS files" and no error box is shown.
-                        var result = e.Result as ErrorCode;
+                        // If DoWork threw, the exception is shown and traced as a failure.
+                        var result = e.Error != null ? new ErrorCode(false, "Error copying IS files", ExceptionTools.GetExceptionDetailsString(e.Error, ApplicationGlobal.License)) : e.Result as ErrorCode;
                         string traceString;
                         if (result != null && result.Failed)
                         {
