@@ -278,7 +278,10 @@ namespace LanbeLia.Controls
         {
             this.BuildViewMenu();
 
-            this._Startup.CustomizeViewMenu();
+            if (this._Startup != null)
+            {
+                this._Startup.CustomizeViewMenu();
+            }
 
             if (this.TaskMenuItems != null)
             {
@@ -545,13 +548,15 @@ namespace LanbeLia.Controls
                     // settings are saved below, later starts take the ProgramSettings.dat branch.
                     File.Delete(Path.Combine(MiscTools.GetAllUsersDataPath(), "DefaultProgramSettings.xml"));
 
-                    // The lock file goes in a subfolder of the common application data folder. If
-                    // that subfolder is missing, File.Create throws and the save below is skipped.
+                    // The lock file goes in a subfolder of the common application data folder,
+                    // which is created first when it is missing.
                     if (dbSettingsRow.CreateDbLockFile)
                     {
                         string fileName = "db.lock";
 
                         string appData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Northwind Apps");
+
+                        Directory.CreateDirectory(appData);
 
                         fileName = Path.Combine(appData, fileName);
 
