@@ -151,7 +151,7 @@ namespace LanbeLia.Controls
                                 // the way that importing a database works currently is that it sets the newly imported database as the apps default database and loads the settings for the new database.
                                 // this causes a problem when the user chooses not to change to the newly imported database because it saves it's app settings and connects
                                 // back to the original db. We have to use this hack to get it connecting properly
-                                String originalDBName = ApplicationGlobal.ApplicationDatabaseSettings.DbInfo.DatabaseName;
+                                String originalDBName = previousAppDbName;
 
                                 // The restore dialog makes the restored database the application's
                                 // default and loads its settings. To keep the user on the original
