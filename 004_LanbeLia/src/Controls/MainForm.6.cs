@@ -291,12 +291,14 @@ namespace LanbeLia.Controls {
 					updateDb = PromptForSchemaChanges( args );
 				}
 
-				// Declining restores the previous connection on both the settings and the user,
-				// then reloads settings. This leaves the program on the database it was using
+				// Declining restores the previous connection on the settings and on any logged-in
+				// user, then reloads settings. This leaves the program on the database it was using
 				// before the switch.
 				if ( !updateDb ) {
 					ApplicationGlobal.DatabaseSettings.SetApplicationDatabaseConnectionServerInformation( oldDatabaseInformation );
-					ApplicationGlobal.User.SetApplicationDatabase( oldServerInformation, ApplicationGlobal.ApplicationConstants.ApplicationType, oldDatabaseInformation.DatabaseName );
+					if ( ApplicationGlobal.User != null ) {
+						ApplicationGlobal.User.SetApplicationDatabase( oldServerInformation, ApplicationGlobal.ApplicationConstants.ApplicationType, oldDatabaseInformation.DatabaseName );
+					}
 					_Startup.LoadApplicationDatabaseSettings();
 					ShowApplicationViews();
 					SetTitleBar();
