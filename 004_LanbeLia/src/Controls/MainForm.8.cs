@@ -545,7 +545,7 @@ namespace LanbeLia.Controls
                             sw.Close();
                         }
 
-                        StringBuilder shortFile = new StringBuilder();
+                        StringBuilder shortFile = new StringBuilder(260);
                         WindowsAPI.GetShortPathName(batFilePathAndName, shortFile, 260);
 
                         procInfo = new ProcessStartInfo("cmd.exe");
