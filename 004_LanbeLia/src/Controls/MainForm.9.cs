@@ -287,7 +287,7 @@ namespace LanbeLia.Controls
 
             ErrorCode errorCode = new ErrorCode(true);
             errorCode.CombineErrorCode(CompareCommonDirectorySettingsToLocalCopy(out compareResult));
-            if (errorCode.Success && compareResult == ProgramUpdateTools.CompareResults.ApplicationIsSame)
+            if (errorCode.Success && compareResult == ProgramUpdateTools.CompareResults.ApplicationIsNewer)
                 errorCode.CombineErrorCode(CopyLocalSettingsDocumentToCommonFolder());
 
             return errorCode;
@@ -684,7 +684,7 @@ namespace LanbeLia.Controls
 
             ErrorCode errorCode = new ErrorCode(true);
             errorCode.CombineErrorCode(CompareCommonDirectoryManualToLocalCopy(out compareResult));
-            if (errorCode.Success && compareResult == ProgramUpdateTools.CompareResults.ApplicationIsSame)
+            if (errorCode.Success && compareResult == ProgramUpdateTools.CompareResults.ApplicationIsNewer)
                 errorCode.CombineErrorCode(CopyLocalManualToCommonFolder());
 
             return errorCode;
