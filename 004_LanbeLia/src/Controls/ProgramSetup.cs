@@ -485,18 +485,22 @@ namespace LanbeLia.Controls
             // into some group. The else branch then adds an empty flow panel.
             if (groupBoxes.Count > 0)
             {
-                // There are two rows per group: a header row and a button row. With headers hidden
+                // Each group has a header row and one or more button rows. With headers hidden
                 // no row styles are added, and rows take default styles.
                 tableLayoutPanel.RowCount = groupBoxes.Count * 2;
 
                 if (programSetupTab.HideHeaderText == false)
                 {
-                    for (int i = 0; i < groupBoxes.Count; i++)
+                    foreach (var groupButtons in groupBoxes.Values)
                     {
                         // 22 is the header row's starting height. AddGroupsAndButtons switches it
                         // to AutoSize when the header is placed.
                         tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 22));
-                        tableLayoutPanel.RowStyles.Add(new RowStyle());
+                        int buttonRows = groupButtons.Count(b => b.EndOfRow);
+                        if (!groupButtons[groupButtons.Count - 1].EndOfRow)
+                            buttonRows += 1;
+                        for (int i = 0; i < buttonRows; i++)
+                            tableLayoutPanel.RowStyles.Add(new RowStyle());
                     }
                 }
 
