@@ -354,10 +354,10 @@ namespace LanbeLia.Controls
             // Yes becomes the accept button even when it is hidden.
             parentForm.AcceptButton = buttonYes;
 
-            // Visible also reads false while this control or a parent is not shown, so a call made
-            // before the form is displayed picks No. Because each button carries a DialogResult,
+            // ShowCancel is read rather than Visible, so a call made before the form is displayed
+            // still picks Cancel. Because each button carries a DialogResult,
             // pressing Esc on a modal form closes it with Cancel or No.
-            if(buttonCancel.Visible)
+            if(_ShowCancel)
                 parentForm.CancelButton = buttonCancel;
             else
                 parentForm.CancelButton = buttonNo;
