@@ -87,9 +87,16 @@ namespace LanbeLia.Database
             backupName += DateTime.Now.ToString("MMddyyyy");
             backupName += ".zip";
 
-            tbFileName.Text = Path.Combine(ApplicationGlobal.UserApplicationSettings.LastBackupLocation, backupName);
-            tbExportZipFile.Text = ApplicationGlobal.UserApplicationSettings.LastSettingsExportLocation;
-            tbImportFileXml.Text = ApplicationGlobal.UserApplicationSettings.LastSettingsImportLocation;
+            if (ApplicationGlobal.UserApplicationSettings != null)
+            {
+                tbFileName.Text = Path.Combine(ApplicationGlobal.UserApplicationSettings.LastBackupLocation, backupName);
+                tbExportZipFile.Text = ApplicationGlobal.UserApplicationSettings.LastSettingsExportLocation;
+                tbImportFileXml.Text = ApplicationGlobal.UserApplicationSettings.LastSettingsImportLocation;
+            }
+            else
+            {
+                tbFileName.Text = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), backupName);
+            }
 
             llSelectAll.LinkClicked += new LinkLabelLinkClickedEventHandler(llSelectAll_LinkClicked);
             llSelectNone.LinkClicked += new LinkLabelLinkClickedEventHandler(llSelectNone_LinkClicked);
