@@ -221,8 +221,8 @@ namespace LanbeLia.Database
 
 		private void worker_LoadDatabaseArrayCompleted(Object sender, RunWorkerCompletedEventArgs e)
 		{
-			// A null result closes the dialog, since there is nothing to choose from.
-			if (e.Result != null)
+			// A load error or a null result closes the dialog, since there is nothing to choose from.
+			if (e.Error == null && e.Result != null)
 			{
 				var listOfDatabases = ((List<string>)e.Result);
 
@@ -255,7 +255,7 @@ namespace LanbeLia.Database
 				}
 
 				// If no name matches, the first database in the list is selected.
-				if (comboDatabases.SelectedIndex == -1)
+				if (comboDatabases.SelectedIndex == -1 && comboDatabases.Items.Count > 0)
 				{
 					comboDatabases.SelectedIndex = 0;
 				}
