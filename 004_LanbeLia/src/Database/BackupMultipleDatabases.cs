@@ -306,13 +306,15 @@ namespace LanbeLia.Database
 			_zipInfo.ZipDate = DateTime.Now;
 			_zipInfo.ApplicationBuildVersion = LanbeLia.Tools.MiscTools.GetApplicationVersionDateString();
 			_zipInfo.ApplicationThatCreatedZip = ApplicationGlobal.ApplicationConstants.ApplicationType;
-			_zipInfo.UserWhoCreatedZip = ApplicationGlobal.User.Username;
+			_zipInfo.UserWhoCreatedZip = ApplicationGlobal.User != null ? ApplicationGlobal.User.Username : null;
 			_zipInfo.IsGenericBackup = _isGenericBackup;
 
 			foreach (ApplicationType application in _ApplicationsToBackup.Keys)
 			{
 				// Does the current user have permission to backup this database?
-				var hasAccess = ApplicationGlobal.User.HasAccess(application, SecurityCategories.Database.BackupDatabase) || application == ApplicationType.CommonData;
+				var hasAccess = ApplicationGlobal.User == null || ApplicationGlobal.User.HasAccess(application, SecurityCategories.Database.BackupDatabase) || application == ApplicationType.CommonData;
+				if (ApplicationGlobal.User != null && (application == ApplicationType.ChildSupport || application == ApplicationType.GarnishmentApplication))
+					hasAccess = ApplicationGlobal.User.HasAccess(ApplicationType.ChildSupport, SecurityCategories.Database.BackupDatabase) || ApplicationGlobal.User.HasAccess(ApplicationType.GarnishmentApplication, SecurityCategories.Database.BackupDatabase);
 				if (hasAccess)
 				{
 					DatabaseConnectionInformation dbInfo = null;
@@ -815,7 +817,7 @@ namespace LanbeLia.Database
 			backupProvider = LorreviaProviderFactory.GetProvider(dbInfo.DBType, dbInfo.ApplicationType);
 			backupProvider.UseDatabasePrefixInConnectionString = _useDatabasePrefix;
 			#endregion
-			var tableNamesTable = DataTools.GetDataTable(dbInfo, "select TABLE_NAME FROM [" + backupProvider.GetFullDatabaseName(dbInfo.DatabaseName) + "].[INFORMATION_SCHEMA].[TABLES] WHERE TABLE_TYPE = 'BASE TABLE'");
+			var tableNamesTable = DataTools.GetDataTable(dbInfo, "select TABLE_NAME FROM [" + backupProvider.GetFullDatabaseName(databaseName) + "].[INFORMATION_SCHEMA].[TABLES] WHERE TABLE_TYPE = 'BASE TABLE'");
 
 			#region determine which bcp to use
 			bool isSql2000 = false;
@@ -855,13 +857,14 @@ namespace LanbeLia.Database
 			}
 			#endregion
 
+			try
+			{
 			#region clone the database so that it is not a distributor since we are running bulk copy
 			// A database name containing a dot is copied to a new database with underscores
 			// instead of dots. The bcp commands then read from that copy, and the finally block
 			// drops it.
 			if (databaseName.Contains("."))
 			{	// can't have a database with a dot.
-				needToDropDatabase = true;
 				string origName = databaseName;
 				databaseName = databaseName.Replace(".", "_");
 				int nameBreaker = 2;
@@ -875,12 +878,11 @@ namespace LanbeLia.Database
 				}
 				databaseName = tempName;
 
+				needToDropDatabase = true;
 				backupProvider.CopyDatabase(origName, databaseName, dbInfo.ServerName, dbInfo.DatabaseUser, dbInfo.DatabasePassword, dbInfo.ApplicationType, temporaryFolder, dbInfo.DataFolder);
 			}
 			#endregion
 
-			try
-			{
 				bool? isDebug = ApplicationGlobal.IsDebugMode;
 				#region build bcp command
 				// The major version prefix from SERVERPROPERTY('productversion') selects the
@@ -935,7 +937,8 @@ Select @p";
 						{
 							// Timeout=0 on the connection and the long command timeout below allow
 							// a large table to export without the call being cut off.
-							LorreviaConnection connection2 = new LorreviaConnection(dbInfo.DBType, dbInfo.ConnectionString + "; Timeout=0");
+							using (LorreviaConnection connection2 = new LorreviaConnection(dbInfo.DBType, dbInfo.ConnectionString + "; Timeout=0"))
+							{
 							// Each value is first checked for characters that cannot sit inside
 							// the double quotes on the command line. Then any single quotes are
 							// doubled, because the whole bcp line is itself a single-quoted
@@ -951,6 +954,7 @@ Select @p";
 							LorreviaCommand commandWin = new LorreviaCommand(dbInfo.DBType, strWindowsCommand, connection2);
 							commandWin.CommandTimeout = 9999;
 							int newRows = commandWin.ExecuteNonQuery();
+							}
 
 						}
 						// The break is reached only when every table exported without an
