@@ -413,7 +413,7 @@ namespace LanbeLia.Database.Conversion
             ptr = Marshal.AllocCoTaskMem(dataBufferLength);
             // Copies the freshly constructed T into unmanaged memory so the buffer has the
             // struct's exact marshalled size before the call fills it.
-            Marshal.StructureToPtr(s, ptr, true);
+            Marshal.StructureToPtr(s, ptr, false);
 
             // The first call after construction uses GetFirst and every later call uses GetNext.
             // The position block carries the cursor between calls, so reads must not be
@@ -422,7 +422,7 @@ namespace LanbeLia.Database.Conversion
 
             isFirstRecord = false;
 
-            Marshal.PtrToStructure(ptr, s);
+            s = (T)Marshal.PtrToStructure(ptr, typeof(T));
             Marshal.FreeCoTaskMem(ptr);
 
             // Any nonzero status returns default(T). For a struct T that is not null, so callers
