@@ -108,6 +108,7 @@ namespace LanbeLia.Database.Conversion
 
             // Closing the Btrieve file also closes the output stream. Any field written after
             // CloseFile will fail.
+            this.sw.Close();
             this.fs.Close();
 
             return retStatus;
@@ -142,7 +143,7 @@ namespace LanbeLia.Database.Conversion
 
         public void WriteFieldToAsciiFile(float data, bool last)
         {
-            this.sw.Write(data);
+            this.sw.Write(data.ToString(System.Globalization.CultureInfo.InvariantCulture));
             if (!last)
             {
                 this.sw.Write("|");
@@ -169,7 +170,7 @@ namespace LanbeLia.Database.Conversion
 
         public void WriteFieldToAsciiFile(double data, bool last)
         {
-            this.sw.Write(data);
+            this.sw.Write(data.ToString(System.Globalization.CultureInfo.InvariantCulture));
             if (!last)
             {
                 this.sw.Write("|");
@@ -178,7 +179,7 @@ namespace LanbeLia.Database.Conversion
 
         public void WriteFieldToAsciiFile(byte[] data, bool last)
         {
-            this.sw.Write(data);
+            this.sw.Write(data == null ? "" : enc.GetString(data));
             if (!last)
             {
                 this.sw.Write("|");
@@ -282,7 +283,7 @@ namespace LanbeLia.Database.Conversion
             // bytes actually returned.
             ushort length = (ushort)Marshal.SizeOf(t);
             this.ptr = Marshal.AllocCoTaskMem(length);
-            Marshal.StructureToPtr(returnValue, ptr, true);
+            Marshal.StructureToPtr(returnValue, ptr, false);
             // The first call uses GET_FIRST and every later call uses GET_NEXT. The flag is never
             // reset, so one instance walks the file only once.
             this.Status = BtLib.Native.BtrCall((this.isFirstRecord ? BtLib.Operation.GET_FIRST : BtLib.Operation.GET_NEXT),
@@ -292,9 +293,7 @@ namespace LanbeLia.Database.Conversion
                 dataBuffer,
                 keyBufLen, (short)0);
             this.isFirstRecord = false;
-            // This overload fills an existing object, which works only when T is a class with a
-            // declared layout.
-            Marshal.PtrToStructure(ptr, returnValue);
+            returnValue = (T)Marshal.PtrToStructure(ptr, typeof(T));
             Marshal.FreeCoTaskMem(ptr);
 
             // A non-zero status, such as the end of the file, returns default(T). The Btrieve code
@@ -313,8 +312,11 @@ namespace LanbeLia.Database.Conversion
             {
                 // The writer must be flushed and the file closed before the server reads it.
                 // Otherwise rows may still be buffered or the file may be locked.
-                this.sw.Flush();
-                this.sw.Close();
+                if (this.sw.BaseStream != null)
+                {
+                    this.sw.Flush();
+                    this.sw.Close();
+                }
                 this.fs.Close();
 
                 // Apostrophes in the path are doubled to fit the SQL string literal, while the
