@@ -96,7 +96,7 @@ namespace LanbeLia.Database.Conversion
 
         public void WriteFieldToAsciiFile(float data, bool last)
         {
-            this.sw.Write(data);
+            this.sw.Write(data.ToString(System.Globalization.CultureInfo.InvariantCulture));
             if (!last)
             {
                 this.sw.Write("|");
@@ -138,7 +138,7 @@ namespace LanbeLia.Database.Conversion
 
         public void WriteFieldToAsciiFile(double data, bool last)
         {
-            this.sw.Write(data);
+            this.sw.Write(data.ToString(System.Globalization.CultureInfo.InvariantCulture));
             if (!last)
             {
                 this.sw.Write("|");
@@ -152,7 +152,7 @@ namespace LanbeLia.Database.Conversion
 
         public void WriteFieldToAsciiFile(byte[] data, bool last)
         {
-            this.sw.Write(data);
+            this.sw.Write(data == null ? "" : BitConverter.ToString(data).Replace("-", ""));
             if (!last)
             {
                 this.sw.Write("|");
