@@ -405,7 +405,7 @@ namespace LanbeLia.Database.Conversion
 
         private void ckShowAllColumns_CheckedChanged(object sender, EventArgs e)
         {
-            SetTableColumnMappings(ckShowAllColumns.Checked);
+            SetTableColumnMappings(ckShowAllColumns.Checked || !_manualColumnMappings.Any());
         }
 
         private void cbColumns_SelectedIndexChanged(object sender, EventArgs e)
