@@ -308,26 +308,38 @@ namespace LanbeLia.Database.Conversion
 
                 FieldInformation curObj = (FieldInformation)fi;
 
-                // Fields with a MarshalAs SizeConst are written as a NUL indicator followed by the
-                // value's text padded to SizeConst. All other fields fall back to BinaryFormatter
-                // bytes.
+                // Fields with a MarshalAs SizeConst are written as a NUL indicator, unless registered
+                // as non-null, followed by the value's text padded to SizeConst, or by its bytes
+                // zero-padded to SizeConst for a byte array. Primitive fields are written as raw
+                // bytes, all other fields fall back to BinaryFormatter bytes.
                 if (curObj.FieldSize > 0)
                 {
                     string val = curObj.Value.ToString();
 
                     string nullData = "\0";
 
-                    byte[] rawNullData = Encoding.ASCII.GetBytes(nullData);
-                    fs.Write(rawNullData, 0, rawNullData.Length);
+                    if (!excludedNullFields.Contains(curObj.FieldName))
+                    {
+                        byte[] rawNullData = Encoding.ASCII.GetBytes(nullData);
+                        fs.Write(rawNullData, 0, rawNullData.Length);
+                    }
 
                     String outData = String.Format("{0,-" + curObj.FieldSize.ToString() + "}", val);
 
                     Byte[] rawData = Encoding.ASCII.GetBytes(outData);
+                    Byte[] rawValue = curObj.Value as Byte[];
+                    if (rawValue != null)
+                    {
+                        rawData = new Byte[curObj.FieldSize];
+                        Array.Copy(rawValue, rawData, Math.Min(rawValue.Length, rawData.Length));
+                    }
                     fs.Write(rawData, 0, rawData.Length);
                 }
                 else
                 {
-                    Byte[] dsData = ObjectToByteArray(curObj.Value);
+                    Byte[] dsData = (curObj.Value != null && curObj.Value.GetType().IsPrimitive)
+                        ? TextFile.PrimitiveToByteArray(curObj.Value)
+                        : ObjectToByteArray(curObj.Value);
 
                     fs.Write(dsData, 0, dsData.Length);
                 }

@@ -285,8 +285,9 @@ namespace LanbeLia.Database.Conversion
 
         /// <summary>
         /// Only fields carrying MarshalAs are written. A field with SizeConst is written as a zero
-        /// byte followed by its text padded with spaces. Any other field is written in
-        /// BinaryFormatter form.
+        /// byte, unless registered as non-null, followed by its text padded with spaces, or by its
+        /// bytes zero-padded to SizeConst when it is a byte array. A primitive field is written as
+        /// raw little-endian bytes. Any other field is written in BinaryFormatter form.
         /// </summary>
         public void WriteRecordToAsciiFile(object obj)
         {
@@ -332,17 +333,28 @@ namespace LanbeLia.Database.Conversion
 
                     string tempNull = "\0";
 
-                    byte[] values1 = Encoding.ASCII.GetBytes(tempNull);
-                    this.fs.Write(values1, 0, values1.Length);
+                    if (!excludedNullFields.Contains(tempFieldInfo.FieldName))
+                    {
+                        byte[] values1 = Encoding.ASCII.GetBytes(tempNull);
+                        this.fs.Write(values1, 0, values1.Length);
+                    }
 
                     tempDataValue = string.Format("{0,-" + tempFieldInfo.FieldSize.ToString() + "}", tempDataValue);
 
                     byte[] values = Encoding.ASCII.GetBytes(tempDataValue);
+                    byte[] rawValue = tempFieldInfo.Value as byte[];
+                    if (rawValue != null)
+                    {
+                        values = new byte[tempFieldInfo.FieldSize];
+                        Array.Copy(rawValue, values, Math.Min(rawValue.Length, values.Length));
+                    }
                     this.fs.Write(values, 0, values.Length);
                 }
                 else
                 {
-                    byte[] values = TextFile.ObjectToByteArray(tempFieldInfo.Value);
+                    byte[] values = (tempFieldInfo.Value != null && tempFieldInfo.Value.GetType().IsPrimitive)
+                        ? TextFile.PrimitiveToByteArray(tempFieldInfo.Value)
+                        : TextFile.ObjectToByteArray(tempFieldInfo.Value);
                     this.fs.Write(values, 0, values.Length);
                 }
             }
@@ -368,6 +380,15 @@ namespace LanbeLia.Database.Conversion
             {
                 mStream.Close();
             }
+            return returnValue;
+        }
+
+        internal static byte[] PrimitiveToByteArray(object value)
+        {
+            Array single = Array.CreateInstance(value.GetType(), 1);
+            single.SetValue(value, 0);
+            byte[] returnValue = new byte[Buffer.ByteLength(single)];
+            Buffer.BlockCopy(single, 0, returnValue, 0, returnValue.Length);
             return returnValue;
         }
         /** @brief Generic to read all the records
@@ -404,7 +425,7 @@ namespace LanbeLia.Database.Conversion
             // A record is read as exactly the marshalled size of T.
             short length = (short)Marshal.SizeOf(t);
             this.ptr = Marshal.AllocCoTaskMem(length);
-            Marshal.StructureToPtr(returnValue, this.ptr, true);
+            Marshal.StructureToPtr(returnValue, this.ptr, false);
 
             byte[] fileArray = new byte[length];
 
@@ -421,7 +442,7 @@ namespace LanbeLia.Database.Conversion
                     Marshal.WriteByte(this.ptr, count, b);
                     count++;
                 }
-                Marshal.PtrToStructure(this.ptr, returnValue);
+                returnValue = (T)Marshal.PtrToStructure(this.ptr, typeof(T));
                 Marshal.FreeCoTaskMem(this.ptr);
                 // Status is 1 only when no bytes were read, which is the end of the file.
                 this.Status = (short)(bytesRead > 0 ? 0 : 1);
