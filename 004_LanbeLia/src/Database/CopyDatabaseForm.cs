@@ -399,12 +399,12 @@ namespace LanbeLia.Database
         }
 
         /// <summary>
-        /// A null result disables both lists and closes the form. Otherwise the same list fills the
-        /// source and destination combos.
+        /// A load error or a null result disables both lists and closes the form. Otherwise the same
+        /// list fills the source and destination combos.
         /// </summary>
         private void worker_LoadDatabaseArrayCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Result != null)
+            if (e.Error == null && e.Result != null)
             {
                 List<String> databases = (List<String>)e.Result;
                 comboDatabases.BeginUpdate();
@@ -437,14 +437,17 @@ namespace LanbeLia.Database
                 }
 
                 // When no name matches, the first database is used.
-                if(comboDatabases.SelectedIndex == -1)
+                if(comboDatabases.SelectedIndex == -1 && comboDatabases.Items.Count > 0)
                 {
                     comboDatabases.SelectedIndex = 0;
                 }
 
                 // The destination defaults to the first entry, which may equal the source.
                 // CanDatabaseBeCopied rejects that case.
-                comboDestinationDatabase.SelectedIndex = 0;
+                if (comboDestinationDatabase.Items.Count > 0)
+                {
+                    comboDestinationDatabase.SelectedIndex = 0;
+                }
 
 
 
