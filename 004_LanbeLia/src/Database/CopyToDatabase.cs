@@ -134,7 +134,7 @@ namespace LanbeLia.Database
 
 				// Lists the server's databases so that a name that already exists is refused.
 				List<string> list = lorreviaProvider.ListDatabases(server, login, password);
-				if (list.Contains(tbNewDBName.Text))
+				if (list.Exists(delegate(string existing) { return String.Equals(existing, databaseName, StringComparison.OrdinalIgnoreCase); }))
 				{
 					string comment = "The Database '" + databaseName + "' already exists.  Please enter a different name.";
 					string heading = "Error";
