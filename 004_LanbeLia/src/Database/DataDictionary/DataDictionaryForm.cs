@@ -285,7 +285,7 @@ namespace LanbeLia.Database.DataDictionary
 
         private void GetColumnTypes()
         {
-            String queryString = String.Format("SELECT {0} FROM systypes ORDER BY {1}", this.provider.DelimitColumns("xtype", "name"), this.provider.DelimitColumn("xtype"));
+            String queryString = String.Format("SELECT {0} FROM systypes ORDER BY {1}", this.provider.DelimitColumns("xtype", "xusertype", "name"), this.provider.DelimitColumn("xtype"));
             this.columnTypes = DataTools.GetDataTable(this._ConnectionInfo, queryString);
         }
 
@@ -448,15 +448,14 @@ namespace LanbeLia.Database.DataDictionary
         }
 
         /// <summary>
-        /// Resolves the type name from the cached systypes rows by xtype. The filter text from
+        /// Resolves the type name from the cached systypes rows by xusertype. The filter text from
         /// DelimitEqual goes to DataTable.Select, so it must also be valid DataTable expression
-        /// syntax. When several systypes rows share an xtype, the first row in the cached order is
-        /// used.
+        /// syntax. xusertype is unique within systypes, so a single row identifies the type.
         /// </summary>
         private String GetColumnDataType(DataRow columnRow)
         {
-            int xType = DataTools.ToType<int>(columnRow["xtype"]);
-            String filter = this.provider.DelimitEqual("xtype", xType);
+            int xType = DataTools.ToType<int>(columnRow["xusertype"]);
+            String filter = this.provider.DelimitEqual("xusertype", xType);
             DataRow[] selected = this.columnTypes.Select(filter);
             String columnType = StringTools.GetString(selected[0]["name"]);
             return columnType;
