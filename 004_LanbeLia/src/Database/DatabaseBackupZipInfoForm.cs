@@ -56,7 +56,9 @@ namespace LanbeLia.Database
             }
             // This builds the default path, e.g. a Documents folder of C:\Docs gives
             // C:\Docs\DatabaseBackup.zip.
-            tbFileName.Text = ApplicationGlobal.UserApplicationSettings.LastBackupLocation + @"\DatabaseBackup.zip";
+            tbFileName.Text = ((ApplicationGlobal.UserApplicationSettings != null) ?
+                                  ApplicationGlobal.UserApplicationSettings.LastBackupLocation :
+                                  Environment.GetFolderPath(Environment.SpecialFolder.Personal)) + @"\DatabaseBackup.zip";
             this.CommitControlData += new LanbeLia.Dialog.Base.CommitControlDataEvent(RestoreDatabase_CommitControlData);
 
             // The first load runs before SelectionChanged is subscribed, so filling the grid does
