@@ -72,7 +72,7 @@ namespace LanbeLia.Database
         {
             // A null result disables the list, reports the error and closes the form. An empty
             // list leaves the combo enabled with nothing selected.
-            if (e.Result != null)
+            if (e.Error == null && e.Result != null)
             {
                 // The cast requires ListDatabases to return a List<string>; any other type throws
                 // here.
@@ -236,11 +236,12 @@ namespace LanbeLia.Database
             // Delete the database
             DatabaseConnectionInformation dbInfo = new DatabaseConnectionInformation(db, applicationType, serverName, databaseName, databaseUser, databasePassword, dataFolder);
 
-            // A failed delete does not stop the group-link cleanup below. Both outcomes end up in
+            // A failed delete skips the group-link cleanup below. Both outcomes end up in
             // errorCode.
             MelveTor.ErrorCode errorCode = databaseManager.DeleteDatabase(databaseName, dbInfo);
 
             // Also delete any shared database group links to the database we are deleting.
+            if (errorCode.Success)
             try
             {
 
