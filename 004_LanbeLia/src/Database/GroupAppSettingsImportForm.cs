@@ -338,6 +338,7 @@ namespace LanbeLia.Database
 			// restoreDatabase
 			// 
 			this.restoreDatabase.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+			this.restoreDatabase.DataPropertyName = "restoreDatabase";
 			this.restoreDatabase.HeaderText = "";
 			this.restoreDatabase.Name = "restoreDatabase";
 			this.restoreDatabase.Width = 30;
