@@ -347,6 +347,8 @@ namespace LanbeLia.Database
               if (lorreviaBackup)
               {
                   ErrorCode lorreviaRestore = RestoreGenericBackup(dbInfo, databaseName, temporaryFolder, unzipper, provider, percentCompleteHandler, OnUploadProgress);
+                  if (!lorreviaRestore.Success)
+                      return lorreviaRestore;
               }
               else
               {
@@ -595,7 +597,8 @@ namespace LanbeLia.Database
                                   string curTableName = Path.GetFileNameWithoutExtension(file);
                                   CheckBcpArgument(curTableName);
                                   CheckBcpArgument(Path.Combine(temporaryFolder, file));
-                                  LorreviaConnection insertConnection = new LorreviaConnection(dbInfo.DBType, dbInfo.ConnectionString + "; Timeout=9999");
+                                  using (LorreviaConnection insertConnection = new LorreviaConnection(dbInfo.DBType, dbInfo.ConnectionString + "; Timeout=9999"))
+                                  {
 
                                   string commandText = string.Format(i == 0 ? commandTextFormatLegacy : commandTextFormatMSBackup, EscapeSqlLiteral(provider.GetFullDatabaseName(databaseName)),
                                     EscapeSqlLiteral(curTableName), EscapeSqlLiteral(Path.Combine(temporaryFolder, file)),
@@ -620,6 +623,7 @@ namespace LanbeLia.Database
                                           System.Diagnostics.Trace.WriteLineIf(MelveTorConstants.TraceStartup, ((IDataRecord)reader)["output"].ToType<string>());
                                   }
                                   System.Diagnostics.Trace.WriteLineIf(MelveTorConstants.TraceStartup, Environment.NewLine);
+                                  }
                               }
                           }
                           break;
