@@ -218,7 +218,12 @@ namespace LanbeLia.Database
 
     private void worker_LoadDatabaseArrayCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
-      if(e.Result != null)
+      if(e.Error != null)
+      {
+        EnableControlsForThread(true, false, string.Empty);
+        BMessageBox.ShowError(e.Error.Message);
+      }
+      else if(e.Result != null)
       {
         SetDatabases((List<string> )e.Result);
       }
@@ -452,7 +457,10 @@ namespace LanbeLia.Database
       {
         BMessageBox.Show("Database successfully copied.", "Copy Database", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-        ApplicationGlobal.User.SetApplicationDatabase(ApplicationGlobal.DatabaseSettings.AdminConnectionInformation, ApplicationGlobal.ApplicationConstants.ApplicationType, databaseName);
+        if (databaseName == activeDatabase)
+        {
+          ApplicationGlobal.User.SetApplicationDatabase(ApplicationGlobal.DatabaseSettings.AdminConnectionInformation, ApplicationGlobal.ApplicationConstants.ApplicationType, databaseName);
+        }
       }
       else
       {
