@@ -224,7 +224,7 @@ namespace LanbeLia.Database
         {
             if (includeBanks)
             {
-                if (e.Result != null)
+                if (e.Error == null && e.Result != null)
                 {
                     // Connection information is read again on the UI thread to preselect the
                     // current banks database. If that name is not in the list, nothing is
@@ -248,8 +248,8 @@ namespace LanbeLia.Database
                 }
                 else
                 {
-                    // Only a null result lands here. An empty list instead leaves the combo empty
-                    // and the existing option enabled.
+                    // Only a null result or a failed load lands here. An empty list instead leaves
+                    // the combo empty and the existing option enabled.
                     rbCreateNewBankDatabase.Checked = true;
                     rbUseExistingBankDatabase.Checked = false;
                     rbUseExistingBankDatabase.Enabled = false;
