@@ -161,7 +161,10 @@ namespace LanbeLia.Database
 				}
 			}
             
-            tbFileName.Text = ApplicationGlobal.UserApplicationSettings.LastBackupLocation + "\\" + "DatabaseBackup.zip";
+            string backupLocation = ApplicationGlobal.UserApplicationSettings != null
+                ? ApplicationGlobal.UserApplicationSettings.LastBackupLocation
+                : System.Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            tbFileName.Text = backupLocation + "\\" + "DatabaseBackup.zip";
 			#endregion
 
 			#region selected DB
@@ -288,8 +291,8 @@ namespace LanbeLia.Database
 		/// <param name="e">The <see cref="System.ComponentModel.RunWorkerCompletedEventArgs"/> instance containing the event data.</param>
 		private void worker_LoadDatabaseArrayCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			// A null result leaves the combo box empty.
-			if (e.Result != null)
+			// A failed load or a null result leaves the combo box empty.
+			if (e.Error == null && e.Result != null)
 			{
 				_ListDatabases = (List<string>)e.Result;
 
@@ -311,7 +314,8 @@ namespace LanbeLia.Database
 				// the overwrite target.
 				if (comboExistingDatabases.SelectedIndex == -1)
 				{
-					comboExistingDatabases.SelectedIndex = 0;
+					if (comboExistingDatabases.Items.Count > 0)
+						comboExistingDatabases.SelectedIndex = 0;
 					rbExitingDB.Checked = false;
 					rbNewDatabase.Checked = true;
 				}
@@ -476,6 +480,12 @@ namespace LanbeLia.Database
 			}
 			else
 			{
+				if (comboExistingDatabases.SelectedItem == null)
+				{
+					BMessageBox.ShowError("You must select a database to restore to.");
+					return;
+				}
+
 				restoreDBName = comboExistingDatabases.SelectedItem.ToString();
 				existingDB = true;
 
