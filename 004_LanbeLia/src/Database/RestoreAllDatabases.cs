@@ -93,7 +93,7 @@ namespace LanbeLia.Database
                     ApplicationGlobal.UserApplicationSettings.LastBackupLocation = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             }
 
-            tbFileName.Text = ApplicationGlobal.UserApplicationSettings.LastBackupLocation + "\\DatabaseBackup.zip";
+            tbFileName.Text = (ApplicationGlobal.UserApplicationSettings != null ? ApplicationGlobal.UserApplicationSettings.LastBackupLocation : Environment.GetFolderPath(Environment.SpecialFolder.Personal)) + "\\DatabaseBackup.zip";
 
             foreach (ApplicationType application in Enum.GetValues(typeof(ApplicationType)))
             {
@@ -176,6 +176,12 @@ namespace LanbeLia.Database
             // once the lists are loaded.
             if (dictDatabaseLists.Count > 0)
             {
+                List<string> currentList;
+                if (dictDatabaseLists.TryGetValue(ApplicationGlobal.ApplicationConstants.ApplicationType, out currentList) && currentList != null)
+                {
+                    _ListDatabases.Clear();
+                    _ListDatabases.AddRange(currentList);
+                }
                 gridRestore.Invalidate();
             }
         }
@@ -342,7 +348,8 @@ namespace LanbeLia.Database
                 
                 // The active database is switched only for the application type this program runs
                 // as.
-                ApplicationGlobal.User.SetApplicationDatabase(ApplicationGlobal.DatabaseSettings.AdminConnectionInformation, ApplicationGlobal.ApplicationConstants.ApplicationType, restoreDatabaseName);
+                if (ApplicationGlobal.User != null)
+                    ApplicationGlobal.User.SetApplicationDatabase(ApplicationGlobal.DatabaseSettings.AdminConnectionInformation, ApplicationGlobal.ApplicationConstants.ApplicationType, restoreDatabaseName);
             }
 
             DialogResult = DialogResult.OK;
