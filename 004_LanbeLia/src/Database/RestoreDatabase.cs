@@ -335,7 +335,7 @@ namespace LanbeLia.Database
 
         private void worker_LoadDatabaseArrayCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Result != null)
+            if (e.Error == null && e.Result != null)
             {
                 _ListDatabases = (List<String>)e.Result;
                 foreach (String db in ListDatabases)
@@ -428,9 +428,9 @@ namespace LanbeLia.Database
             {
                 tbFileName.Text = tbFileName.Text.Trim();
                 string s = DataTools.ToType<string>(ControlManager.GetValue(control)).Trim();
-                // An empty value passes. Anything else not ending in .zip cancels the commit and
-                // shows a tip.
-                if (!string.IsNullOrEmpty(s) && !s.EndsWith(".zip", StringComparison.InvariantCultureIgnoreCase))
+                // An empty value passes. Anything else not ending in the mode's extension (.bak or
+                // .zip) cancels the commit and shows a tip.
+                if (!string.IsNullOrEmpty(s) && !IsValidBackupFile(s))
                 {
                     e.Cancel = true;
                     string text = string.Format("File: {0} is not a valid zip file.", s);
@@ -527,6 +527,11 @@ namespace LanbeLia.Database
             {
                 // Restoring over an existing database always asks for confirmation, even when it
                 // is the active one.
+                if (comboExistingDatabases.SelectedItem == null)
+                {
+                    BMessageBox.ShowError("You must select a database to restore to.");
+                    return;
+                }
                 dbname = comboExistingDatabases.SelectedItem.ToString();
                 DialogResult result = BMessageBox.Show(string.Format("The database '{0}' will be overwritten and existing data will be lost.  Do you wish to continue?", dbname), "Database Exists", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (result != DialogResult.Yes) return;
@@ -690,7 +695,8 @@ namespace LanbeLia.Database
             if (result2 == DialogResult.Yes)
             {
                 DatabaseChanged = true;
-                ApplicationGlobal.User.SetApplicationDatabase(ApplicationGlobal.DatabaseSettings.AdminConnectionInformation, ApplicationGlobal.ApplicationConstants.ApplicationType, dbname);
+                if (ApplicationGlobal.User != null)
+                    ApplicationGlobal.User.SetApplicationDatabase(ApplicationGlobal.DatabaseSettings.AdminConnectionInformation, ApplicationGlobal.ApplicationConstants.ApplicationType, dbname);
             }
             DialogResult = DialogResult.OK;
         }

@@ -314,9 +314,9 @@ namespace LanbeLia.Database
 
 		private void worker_LoadDatabaseArrayCompleted( object sender, RunWorkerCompletedEventArgs e )
 		{
-			// With a null main list, the bank combo stays empty and both lists keep their previous
-			// contents.
-			if ( e.Result != null )
+			// With a failed load or a null main list, the bank combo stays empty and both lists
+			// keep their previous contents.
+			if ( e.Error == null && e.Result != null )
 			{
                 _ListDatabases = (List<string>)e.Result;
                 foreach (string database in _ListBankDatabases)
