@@ -157,8 +157,8 @@ namespace LanbeLia.Database
 
       void worker_RunWorkerCompleted( object sender, RunWorkerCompletedEventArgs e )
       {
-         // A null table shows an error and leaves the dialog in its loading state.
-         if ( e.Result == null )
+         // A failed load or a null table shows an error and leaves the dialog in its loading state.
+         if ( e.Error != null || e.Result == null )
          {
             BMessageBox.Show( "Error attempting to load SQL Servers.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error );
             return;
