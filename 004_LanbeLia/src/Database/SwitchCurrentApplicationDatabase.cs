@@ -285,10 +285,10 @@ namespace LanbeLia.Database
             {
                 string selectedDb = (string)comboDatabases.SelectedItem;
 
-                // Only saved when the user already has an entry for this application type. This
+                // Saved when the user has no entry for this application type or a different one. This
                 // comparison is case-sensitive, so a name that differs only in case counts as a
                 // change.
-                if (User.DatabaseName.ContainsKey(ApplicationGlobal.ApplicationConstants.ApplicationType) &&
+                if (!User.DatabaseName.ContainsKey(ApplicationGlobal.ApplicationConstants.ApplicationType) ||
                     User.DatabaseName[ApplicationGlobal.ApplicationConstants.ApplicationType] != selectedDb)
                 {
                     DatabaseChanged = true;
