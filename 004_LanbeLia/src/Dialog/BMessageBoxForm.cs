@@ -204,6 +204,7 @@ namespace LanbeLia.Dialog
                         this.buttonControl = new LanbeLia.Controls.OkCancel();
                         ((LanbeLia.Controls.OkCancel)this.buttonControl).HorizontalAlignment = LanbeLia.Controls.ButtonAlignment.Center;
                         ((LanbeLia.Controls.OkCancel)this.buttonControl).OkClicked += new System.EventHandler(this.BMessageBoxForm_OkClicked);
+                        ((LanbeLia.Controls.OkCancel)this.buttonControl).CancelClicked += new System.EventHandler(this.BMessageBoxForm_CancelClicked);
                         break;
 
                     case MessageBoxButtons.RetryCancel:
