@@ -143,6 +143,7 @@ namespace LanbeLia.Dialog.Base
         {
           // Values are compared as text against the snapshot taken when the form was built. A
           // change in column count counts as dirty.
+          if (this.originalDataItems == null || this._currRow == null) { return false; }
           if (this.originalDataItems.GetLength(0) == this._currRow.ItemArray.GetLength(0))
           {
             for (int loop = 0; loop < this.originalDataItems.GetLength(0); loop++)
@@ -287,7 +288,7 @@ namespace LanbeLia.Dialog.Base
 
       // On a new row that shows the placeholder text, focus starts in the first visible column.
       // Otherwise it starts in the current cell's column.
-      if (_IsNew && grid.ShowNewRowString)
+      if ((_IsNew && grid.ShowNewRowString) || grid.CurrentCell == null)
       {
         _columnWithFocus = grid.Columns[grid.FirstVisibleCell].Name;
       }
