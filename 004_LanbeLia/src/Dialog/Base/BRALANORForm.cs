@@ -679,7 +679,7 @@ namespace LanbeLia.Dialog.Base
             {
               if (LanbeLia.Settings.ApplicationGlobal.MainForm != null)
               {
-                if (LanbeLia.Settings.ApplicationGlobal.MainForm.ToolBar != ts)
+                if (LanbeLia.Settings.ApplicationGlobal.MainForm.ToolBar == ts)
                 {
                   continue;
                 }
