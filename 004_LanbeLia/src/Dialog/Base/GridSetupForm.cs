@@ -1203,7 +1203,7 @@ namespace LanbeLia.Dialog.Base
             // Outside initial-add mode, and unless clickedClose is set, closing first saves
             // pending changes. When that save fails, DialogResult is reset to None and
             // base.OnClosing is not called.
-            if (!InitialAddMode && bButtonCancel.Visible && !clickedClose && !SaveData())
+            if (!InitialAddMode && bButtonCancel.Visible && !clickedClose && (!ValidateRequiredFields() || !SaveData()))
             {
                 DialogResult = DialogResult.None;
                 return;
@@ -1743,6 +1743,12 @@ namespace LanbeLia.Dialog.Base
 
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                BMessageBoxWithDetails.Show("Error Loading Data", "Error", e.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
             object[] output = (object[])e.Result;
 
             DataSet dataSet = (DataSet)output[0];
