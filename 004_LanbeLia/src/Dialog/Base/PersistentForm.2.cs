@@ -121,7 +121,7 @@ namespace LanbeLia.Dialog.Base
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            if (DesignMode)
+            if (DesignMode || _PersistentViewer == null)
                 return;
             // This should be before raising ObjectEditModeChanged state
             PersistentViewer.OnViewLoaded();
