@@ -188,7 +188,6 @@ namespace LanbeLia.Dialog.Base
             this.btnViewChanges.Text = "&View changes...";
             this.btnViewChanges.Visible = false;
             this.btnViewChanges.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.btnViewChanges_LinkClicked);
-            this.btnViewChanges.Click += new EventHandler(this.btnViewChanges_LinkClicked);
             // 
             // PersistentForm
             // 
