@@ -222,8 +222,10 @@ namespace LanbeLia.Dialog.Base
 
         protected virtual void OnViewErrorReportClicked()
         {
-            // Requires Process to implement IProcessOptions.
-            MiscTools.RunStatusReport((Process as IProcessOptions).StatusList);
+            // Only a Process implementing IProcessOptions has a status report to show.
+            IProcessOptions options = Process as IProcessOptions;
+            if (options == null) { return; }
+            MiscTools.RunStatusReport(options.StatusList);
         }
 
         protected virtual void Run()
