@@ -114,7 +114,8 @@ namespace LanbeLia.Dialog.Common
                      this.progressDialog.ErrorCode.Success)
             {
                 if (this.progressDialog.ProgressWorkerResult != null &&
-                    this.progressDialog.ProgressWorkerResult is ErrorCode)
+                    this.progressDialog.ProgressWorkerResult is ErrorCode &&
+                    !((ErrorCode)this.progressDialog.ProgressWorkerResult).Success)
                 {
                     ErrorCode errorCode = this.progressDialog.ProgressWorkerResult as ErrorCode;
                     if (!errorCode.Success)
@@ -135,7 +136,7 @@ namespace LanbeLia.Dialog.Common
                 }
                 else
                 {
-                    // This branch runs only when the worker result is null or not an ErrorCode.
+                    // This branch runs when the worker result reports success, is null or is not an ErrorCode.
                     this.DialogResult = DialogResult.OK;
                     if (!_runSilent)
                     {
