@@ -263,8 +263,8 @@ namespace LanbeLia.Dialog.Common
 			if (curTableFieldInfo != null && curTableFieldInfo.GetDefaultValueForPrimarySearchControlDelegate != null && valueControl1 != null && valueControl1.Visible == true)
 			{
 				object defaultValueForPrimaryControl = curTableFieldInfo.GetDefaultValueForPrimarySearchControlDelegate();
-				if (defaultValueForPrimaryControl == null)
-					return;
+				if (defaultValueForPrimaryControl != null)
+				{
 				ControlManager.SetValue(valueControl1, defaultValueForPrimaryControl);
 				// The second combo's choices depend on the first control's value, so they are
 				// refilled after it changes.
@@ -272,6 +272,7 @@ namespace LanbeLia.Dialog.Common
 				{
 					//set the secondary combo box
 					this.UpdateSecondaryComboBox();
+				}
 				}
 
 			}
