@@ -366,6 +366,7 @@ namespace LanbeLia.Dialog.Common
 				this.SelectedDataRow = selectedRow;
 			}
 			
+			this.DialogResult = DialogResult.OK;
 			this.Close();
 		}
 		
