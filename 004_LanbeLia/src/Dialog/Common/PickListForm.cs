@@ -53,7 +53,7 @@ namespace LanbeLia.Dialog.Common
     }
 
     public PickListForm(string tableName, long categoryId, string categoryDisplayString, int itemMaxLength, DatabaseConnectionInformation connectionInformation, bool requireUnique)
-      : this(pickListTableName, categoryId, categoryDisplayString, itemMaxLength, connectionInformation)
+      : this(tableName, categoryId, categoryDisplayString, itemMaxLength, connectionInformation)
     {
         this.RequireUniqueValues = requireUnique;
     }
