@@ -595,7 +595,7 @@ namespace LanbeLia.Dialog.Common
             // Exact type match, so combo subclasses and custom controls are left as built.
             if (this.startControl.GetType() == typeof(BComboBox))
             {
-                if ((this.fieldStrings != null && this.fieldStrings.ContainsKey(searchKey)) ||
+                if ((this.fieldStrings != null && this.fieldStrings.ContainsKey(key)) ||
                     (this.tviObject.TableInformation.IndexColumns[searchKey].IndexBasedStringValues != null &&
                     this.tviObject.TableInformation.IndexColumns[searchKey].IndexBasedStringValues.Length > 0))
                 {
@@ -640,9 +640,9 @@ namespace LanbeLia.Dialog.Common
                         // the constructor takes precedence over the column's own ColumnStringType.
                         startCombo.IndexBased = true;
 
-                        if (this.fieldStringsTypes.ContainsKey(searchKey))
+                        if (this.fieldStringsTypes.ContainsKey(key))
                         {
-                            if (this.fieldStringsTypes[searchKey] == ColumnStringsTypes.DisplayOnly)
+                            if (this.fieldStringsTypes[key] == ColumnStringsTypes.DisplayOnly)
                             {
                                 startCombo.IndexBased = false;
                             }
@@ -656,9 +656,9 @@ namespace LanbeLia.Dialog.Common
 
                         // Strings passed to the constructor take precedence over the column's
                         // IndexBasedStringValues.
-                        if (this.fieldStrings != null && this.fieldStrings.ContainsKey(searchKey))
+                        if (this.fieldStrings != null && this.fieldStrings.ContainsKey(key))
                         {
-                            startCombo.Items.AddRange(this.fieldStrings[searchKey]);
+                            startCombo.Items.AddRange(this.fieldStrings[key]);
                         }
                         else
                         {
@@ -679,7 +679,7 @@ namespace LanbeLia.Dialog.Common
             if (this.useEndValue &&
                 this.endControl.GetType() == typeof(BComboBox))
             {
-                if ((this.fieldStrings != null && this.fieldStrings.ContainsKey(searchKey)) ||
+                if ((this.fieldStrings != null && this.fieldStrings.ContainsKey(key)) ||
                     (this.tviObject.TableInformation.IndexColumns[searchKey].IndexBasedStringValues != null &&
                     this.tviObject.TableInformation.IndexColumns[searchKey].IndexBasedStringValues.Length > 0))
                 {
@@ -722,9 +722,9 @@ namespace LanbeLia.Dialog.Common
                         // with the constructor's type taking precedence.
                         endCombo.IndexBased = true;
 
-                        if (this.fieldStringsTypes.ContainsKey(searchKey))
+                        if (this.fieldStringsTypes.ContainsKey(key))
                         {
-                            if (this.fieldStringsTypes[searchKey] == ColumnStringsTypes.DisplayOnly)
+                            if (this.fieldStringsTypes[key] == ColumnStringsTypes.DisplayOnly)
                             {
                                 endCombo.IndexBased = false;
                             }
@@ -736,9 +736,9 @@ namespace LanbeLia.Dialog.Common
 
                         endCombo.BeginUpdate();
 
-                        if (this.fieldStrings != null && this.fieldStrings.ContainsKey(searchKey))
+                        if (this.fieldStrings != null && this.fieldStrings.ContainsKey(key))
                         {
-                            endCombo.Items.AddRange(this.fieldStrings[searchKey]);
+                            endCombo.Items.AddRange(this.fieldStrings[key]);
                         }
                         else
                         {
