@@ -258,9 +258,19 @@ namespace LanbeLia.Dialog.Common
 
             string columnName = listValue.Value.ToString();
 
-            if (tviObject.TableInformation.IndexColumns[columnName].UseAlternateSearchField)
+            if (tviObject.TableInformation.IndexColumns.ContainsKey(columnName) && tviObject.TableInformation.IndexColumns[columnName].UseAlternateSearchField)
             {
                 columnName = tviObject.TableInformation.IndexColumns[columnName].AlternateSearchField.DataBaseColumnName;
+            }
+
+            if (!tviObject.TableInformation.IndexColumns.ContainsKey(columnName))
+            {
+                valueControl = LanbeLia.UserInterface.ControlManager.GetControl(GetColumnDataType(listValue));
+                valueControl.Name = "controlStart";
+                valueControl.Dock = DockStyle.Fill;
+                valuePanel.Controls.Clear();
+                valuePanel.Controls.Add(valueControl);
+                return;
             }
 
             Type controlType = tviObject.TableInformation.GetColumnDataTypes(columnName).DataType;
@@ -377,13 +387,13 @@ namespace LanbeLia.Dialog.Common
             string sortColumnString = tviObject.TableInformation.GetSortColumnString(provider, listPair.Value.ToString());
             // An alternate search field replaces the column used in the SQL, and GetColumnDataType
             // resolves the same field for the type.
-            if (tviObject.TableInformation.IndexColumns[listPair.Value.ToString()].UseAlternateSearchField)
+            if (tviObject.TableInformation.IndexColumns.ContainsKey(listPair.Value.ToString()) && tviObject.TableInformation.IndexColumns[listPair.Value.ToString()].UseAlternateSearchField)
             {
                 sortColumnString = tviObject.TableInformation.GetSortColumnString(provider, 
                     tviObject.TableInformation.IndexColumns[listPair.Value.ToString()].AlternateSearchField.DataBaseColumnName);
             }
 
-            if (tviObject.TableInformation.IndexColumns[listPair.Value.ToString()].ModifyDataBeforeSearch != null)
+            if (tviObject.TableInformation.IndexColumns.ContainsKey(listPair.Value.ToString()) && tviObject.TableInformation.IndexColumns[listPair.Value.ToString()].ModifyDataBeforeSearch != null)
             {
                 // The value may be rewritten here. The modified value is the one used in the WHERE
                 // clauses and in the record-position lookup.
@@ -474,9 +484,9 @@ namespace LanbeLia.Dialog.Common
             if (!String.IsNullOrEmpty(markingString))
             {
                 selectedRowIndex = tableViewDataCache.GetSelectedRecordIndex(markingString, dataGridViewRecords.Rows.Count);
-                // Only cached rows from the top down to the marked record's position are
-                // discarded.
-                tableViewDataCache.Invalidate(0, selectedRowIndex, true);
+                // All cached rows are discarded, since marked records can lie at and after the
+                // marked record's position.
+                tableViewDataCache.Invalidate(0, dataGridViewRecords.Rows.Count, true);
             }
             else
             {
