@@ -116,7 +116,7 @@ namespace LanbeLia.Dialog.Common
             string lastFormUsedKey = GetFormKey();
             string lastCategoryUsed = string.Empty;
 
-            if (ApplicationGlobal.UserDatabaseSettings.LastQuickTextCategoryByForm.ContainsKey(lastFormUsedKey))
+            if (ApplicationGlobal.UserDatabaseSettings != null && ApplicationGlobal.UserDatabaseSettings.LastQuickTextCategoryByForm.ContainsKey(lastFormUsedKey))
             {
                 lastCategoryUsed = ApplicationGlobal.UserDatabaseSettings.LastQuickTextCategoryByForm[lastFormUsedKey].ToType<string>();
             }
@@ -210,7 +210,7 @@ namespace LanbeLia.Dialog.Common
                 lastCategoryUsed = ((QTextCategory)this.comboCategory.SelectedItem).categoryName;
             }
 
-            if (!string.IsNullOrEmpty(lastCategoryUsed) && ApplicationGlobal.ApplicationConstants.UseLastCategorySelectedForQuickText)
+            if (!string.IsNullOrEmpty(lastCategoryUsed) && ApplicationGlobal.ApplicationConstants.UseLastCategorySelectedForQuickText && ApplicationGlobal.UserDatabaseSettings != null)
             {
                 string lastFormUsedKey = GetFormKey();
                 if (!ApplicationGlobal.UserDatabaseSettings.LastQuickTextCategoryByForm.ContainsKey(lastFormUsedKey))
