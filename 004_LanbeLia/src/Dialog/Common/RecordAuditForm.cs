@@ -53,6 +53,10 @@ namespace LanbeLia.Dialog.Common
 		#region Private Data
 		private string oTableInfoWhere = string.Empty;
 		private string oTableViewInfoWhere = string.Empty;
+		private static int auditFilterCount = 0;
+		private static string sharedTableInfoWhere = string.Empty;
+		private static string sharedTableViewInfoWhere = string.Empty;
+		private bool recordFilterSet = false;
 		private AuditDataFormatDelegate _FormatAuditDetailsBeforeDisplay;
 		protected DatabaseConnectionInformation connectionInformation;
 		#endregion Private Data
@@ -172,10 +176,31 @@ namespace LanbeLia.Dialog.Common
 				oTableViewInfoWhere = tableInfo.WhereClause;
 				tableInfo.WhereClause = " " + whereClause;
 			}
+
+			// The first open audit window keeps the clauses in place before any audit window
+			// changed them, so the last window to close can write those back.
+			if (!recordFilterSet)
+			{
+				recordFilterSet = true;
+				if (auditFilterCount++ == 0)
+				{
+					sharedTableInfoWhere = oTableInfoWhere;
+					sharedTableViewInfoWhere = oTableViewInfoWhere;
+				}
+			}
 		}
 
 		protected virtual void ClearRecordFilter()
 		{
+			if (recordFilterSet)
+			{
+				recordFilterSet = false;
+				if (--auditFilterCount == 0)
+				{
+					oTableInfoWhere = sharedTableInfoWhere;
+					oTableViewInfoWhere = sharedTableViewInfoWhere;
+				}
+			}
 			ApplicationGlobal.TableInformationDictionary["Audit"].AdditionalWhereClause = oTableInfoWhere;
 			var tableInfo = ApplicationGlobal.TableViewInformationManager.GetTableViewInformation("Audit");
 			tableInfo.WhereClause = oTableViewInfoWhere;
