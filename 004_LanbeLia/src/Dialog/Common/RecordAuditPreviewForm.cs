@@ -251,6 +251,11 @@ namespace LanbeLia.Dialog.Common
                             }
                             else
                             {
+                                // An id already counted under another action for this table adds
+                                // nothing more.
+                                if (holderDictionary.ContainsKey(tableName))
+                                    continue;
+
                                 // First grouped item for this table.
                                 holderDictionary.Add(tableName, new Dictionary<AuditTypes, DetailItemHolder>());
 
