@@ -659,7 +659,16 @@ namespace LanbeLia.Dialog.Common
 
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                BMessageBox.ShowError("An error has occurred while loading the audit trail");
+                return;
+            }
+
             var dataTable = e.Result as DataTable;
+
+            if (dataTable == null)
+                return;
 
             // The filter gets the table before the grid is filled and may change it in place.
             if (FilterAuditRecordsBeforeDisplay != null)
