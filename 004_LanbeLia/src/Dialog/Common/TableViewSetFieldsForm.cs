@@ -82,7 +82,7 @@ namespace LanbeLia.Dialog.Common
 			{
 				_PasswordChar = value;
 				// Applies only when the control is exactly BTextBox, not a subclass.
-				if (valueControl.GetType() == typeof(BTextBox))
+				if (valueControl != null && valueControl.GetType() == typeof(BTextBox))
 				{
 					(valueControl as BTextBox).PasswordChar = _PasswordChar;
 				}
@@ -317,6 +317,11 @@ namespace LanbeLia.Dialog.Common
 				{
 					// Other controls take the panel width less 55, e.g. 227 - 55 = 172.
 					valueControl.Size = new Size(panel1.Width - 55, valueControl.Size.Height);
+				}
+
+				if (valueControl.GetType() == typeof (BTextBox))
+				{
+					(valueControl as BTextBox).PasswordChar = _PasswordChar;
 				}
 
 				panel1.Controls.Add(valueControl);
