@@ -100,7 +100,11 @@ namespace LanbeLia.Dialog.Common
             if (internet != null)
                 internet.CancelHTTPDownload();
             else if (job != null)
-                job.Cancel();
+            {
+                try { job.Cancel(); }
+                catch { }
+                Close();
+            }
             else
                 wc.CancelAsync();
         }
@@ -157,6 +161,8 @@ namespace LanbeLia.Dialog.Common
                     LanbeLia.UserInterface.BMessageBox.Show("Could not download the examples database backup:\n" + x.Message, "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
                 else
                     LanbeLia.UserInterface.BMessageBox.Show("Could not download update:\n" + x.Message, "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
+                cancelled = true;
+                Close();
             }
         }
 
@@ -178,6 +184,10 @@ namespace LanbeLia.Dialog.Common
             catch
             {
                 LanbeLia.UserInterface.BMessageBox.ShowError("Error initializing Bits Download");
+                try { job.Cancel(); }
+                catch { }
+                cancelled = true;
+                Close();
             }
         }
 
@@ -218,6 +228,7 @@ namespace LanbeLia.Dialog.Common
             if (this.InvokeRequired)
                 this.Invoke(new MethodInvoker(() =>
                 {
+                    cancelled = true;
                     LanbeLia.UserInterface.BMessageBox.ShowError("Error During Bits Download: " + e.Error);
                     this.Close();
                 }));
