@@ -288,6 +288,7 @@ namespace LanbeLia.Dialog.Internal
                         buttonControl = new Controls.OkCancel();
                         ((Controls.OkCancel)buttonControl).HorizontalAlignment = LanbeLia.Controls.ButtonAlignment.Center;
                         ((Controls.OkCancel)buttonControl).OkClicked += new EventHandler(BMessageBoxForm_OkClicked);
+                        ((Controls.OkCancel)buttonControl).CancelClicked += new EventHandler(BMessageBoxForm_CancelClicked);
                         break;
 
                     case MessageBoxButtons.RetryCancel:
