@@ -88,7 +88,7 @@ namespace LanbeLia.Dialog.Internal
           "UserGroupAppSettings", string.Format("{0} AND {1} AND {2} AND {3}",
             provider.DelimitEqual("UserGroupAppSettings", "userOrGroupID", userId),
             provider.DelimitEqual("UserGroupAppSettings", "userOrGroup", 0),
-            provider.DelimitEqual("UserGroupAppSettings", "application", (int)Settings.ApplicationGlobal.ApplicationConstants.ApplicationType),
+            provider.DelimitEqual("UserGroupAppSettings", "application", (int)_ApplicationType),
             provider.DelimitEqual("UserGroupAppSettings", "databaseName", Settings.ApplicationGlobal.DatabaseSettings.ConnectionInformation.DatabaseName)
           ));
       if (row == null)
@@ -98,7 +98,7 @@ namespace LanbeLia.Dialog.Internal
         ins.AddField("userOrGroupID", userId);
         ins.AddField("userOrGroup", 0);
         ins.AddField("securityAccess", 0);
-        ins.AddField("application", (int)Settings.ApplicationGlobal.ApplicationConstants.ApplicationType);
+        ins.AddField("application", (int)_ApplicationType);
         ins.AddField("databaseName", Settings.ApplicationGlobal.DatabaseSettings.ConnectionInformation.DatabaseName);
         ins.AddField("allowAutoLogin", false);
         DataTools.ExecuteNonQuery(Settings.ApplicationGlobal.DatabaseSettings.AdminConnectionInformation, ins.ToString());
