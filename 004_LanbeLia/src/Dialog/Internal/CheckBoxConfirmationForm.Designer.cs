@@ -260,6 +260,7 @@ namespace LanbeLia.Dialog.Internal
                             buttonControl = new LanbeLia.Controls.OkCancel();
                             (this.buttonControl as LanbeLia.Controls.OkCancel).HorizontalAlignment = LanbeLia.Controls.ButtonAlignment.Right;
                             (this.buttonControl as LanbeLia.Controls.OkCancel).OkClicked += new EventHandler(BMessageBoxForm_OkClicked);
+                            (this.buttonControl as LanbeLia.Controls.OkCancel).CancelClicked += new EventHandler(BMessageBoxForm_CancelClicked);
 
                             break;
                         }
