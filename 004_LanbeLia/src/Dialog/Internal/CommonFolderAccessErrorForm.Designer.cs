@@ -281,6 +281,7 @@ namespace LanbeLia.Dialog.Internal
             }
 
             this.llCommonFolder.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llCommonFolder_LinkClicked);
+            this.okCancel1.OkClicked += new EventHandler(this.BMessageBoxForm_OkClicked);
             this.okCancel1.Focus();
             this.okCancel1.Select();
         }
