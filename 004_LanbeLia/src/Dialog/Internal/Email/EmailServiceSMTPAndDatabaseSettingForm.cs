@@ -259,7 +259,7 @@ namespace LanbeLia.Dialog.Internal.Email {
                 // The cast relies on DoWork setting e.Result to an ErrorCode on every path,
                 // including the catch.
                 ErrorCode ec = (ErrorCode)p.ProgressWorkerResult;
-                if (ec.Success || ec.Message.Equals("Error")) {
+                if (ec.Success) {
                     BMessageBox.Show("Test Email Successfully Sent.", "Send Test Email", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 } else {
                     MiscTools.DisplayError(ec, true, false);
