@@ -119,8 +119,8 @@ namespace LanbeLia.Dialog.Internal.Email
 			if (this.ObjectEditMode != ObjectEditMode.Edit)
 			{
 				this.ObjectEditMode = ObjectEditMode.Edit;
-				this.emailServerSettingsChanged = true;
 			}
+			this.emailServerSettingsChanged = true;
 			bool edited = this.EditItem(ApplicationGlobal.ApplicationConstants.ApplicationType, ApplicationGlobal.ApplicationDatabaseSettings.DbInfo.DatabaseName, ApplicationGlobal.ApplicationDatabaseSettings.DbInfo.ServerName, emailDbSettingsToCopy);
 			if (edited)
 			{
@@ -314,8 +314,8 @@ namespace LanbeLia.Dialog.Internal.Email
 						if (this.ObjectEditMode != ObjectEditMode.Edit)
 						{
 							this.ObjectEditMode = ObjectEditMode.Edit;
-							this.emailServerSettingsChanged = true;
 						}
+						this.emailServerSettingsChanged = true;
 						this.UpdateEmailServiceDatabaseGrid();
 						result = true;
 					}
@@ -486,8 +486,8 @@ namespace LanbeLia.Dialog.Internal.Email
 			if (this.ObjectEditMode != ObjectEditMode.Edit)
 			{
 				this.ObjectEditMode = ObjectEditMode.Edit;
-				this.emailServerSettingsChanged = true;
 			}
+			this.emailServerSettingsChanged = true;
 			this.UpdateEmailServiceDatabaseGrid();
 		}
 
@@ -545,8 +545,8 @@ namespace LanbeLia.Dialog.Internal.Email
 			if (this.ObjectEditMode != ObjectEditMode.Edit)
 			{
 				this.ObjectEditMode = ObjectEditMode.Edit;
-				this.emailServerSettingsChanged = true;
 			}
+			this.emailServerSettingsChanged = true;
 			this.UpdateEmailServiceDatabaseGrid();
 		}
 
@@ -800,6 +800,11 @@ namespace LanbeLia.Dialog.Internal.Email
 									this._emailSettings.ConnectionsTable.Add(connectionInfo);
 								}
 							}
+							if (this.ObjectEditMode != ObjectEditMode.Edit)
+							{
+								this.ObjectEditMode = ObjectEditMode.Edit;
+							}
+							this.emailServerSettingsChanged = true;
 							this.UpdateEmailServiceDatabaseGrid();
 							BMessageBox.Show("Settings successfully imported!", "Success", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						}
