@@ -79,6 +79,7 @@ namespace LanbeLia.Dialog.Internal
             if( ApplicationGlobal.AdministrationSettings.UseWin32FTP  ) {
                 rbUseAlternateMethod.Checked = true;
             } else if ( ApplicationGlobal.AdministrationSettings.UseBITSDownload ) {
+                rbUsePreferredMethod.Checked = true;
                 ckUseBits.Checked = true;
             }else {
                 rbUsePreferredMethod.Checked = true;
