@@ -162,7 +162,7 @@ namespace LanbeLia.Dialog.Internal.GeneralLedger
 
             // Only the value 1 forces a grant. The no-grant option is then disabled and Cancel is
             // hidden, so the user cannot back out without a grant.
-            if (requireGrant == 1)
+            if (requireGrant == 1 && (table.Rows.Count > 0 || requireGrantForNoGrants == 1))
             {
                 this.rbNoGrant.Checked = false;
                 this.rbGrant.Checked = true;
@@ -191,7 +191,7 @@ namespace LanbeLia.Dialog.Internal.GeneralLedger
             base.OnClosed(e);
         }
         /// <summary>
-        /// With no current row, this returns without closing, so OK does nothing on an empty list.
+        /// With no current row and the grant option checked, this returns without closing.
         /// </summary>
         private void SetSelectionAndClose()
         {
@@ -200,7 +200,7 @@ namespace LanbeLia.Dialog.Internal.GeneralLedger
             {
                 dataRow = grid.DataRowFromGridIndex(grid.CurrentCell.RowIndex);
             }
-            if (dataRow == null)
+            if (dataRow == null && !this.rbNoGrant.Checked)
             {
                 return;
             }
