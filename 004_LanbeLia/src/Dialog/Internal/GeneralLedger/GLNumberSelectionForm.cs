@@ -124,7 +124,7 @@ namespace LanbeLia.Dialog.Internal.GeneralLedger {
     protected override void OnClosed(EventArgs e) {
       base.OnClosed(e);
 
-      if (ControlTools.DesignMode())
+      if (ControlTools.DesignMode() || this.tableViewInformation == null)
         return;
 
       this.tableViewInformation.TableInformation.ResetSortValueAfterLookup = false;
