@@ -167,7 +167,7 @@ namespace LanbeLia.Dialog.Internal.GeneralLedger
         {
             base.OnClosed(e);
 
-            if (ControlTools.DesignMode())
+            if (ControlTools.DesignMode() || tableViewInformation == null)
                 return;
 
             // Restores what the constructor changed on the shared table information and user
@@ -273,16 +273,16 @@ namespace LanbeLia.Dialog.Internal.GeneralLedger
             // An empty box gives LIKE '%%', which matches any non-null code or description.
             string searchValue = (tbSearchValue.Text ?? string.Empty).Replace("'", "''");
 
-            // For example, typing AB gives (grantCode LIKE '%AB%' OR description LIKE '%AB%'),
+            // For example, typing AB gives status = 0 AND (grantCode LIKE '%AB%' OR description LIKE '%AB%'),
             // with the column names delimited by the SQL Server provider. The clause is rebuilt
             // and the grid reloaded synchronously on every text change.
-            string StatusIsActiveWhereClause = "(" + sqlProvider.DelimitColumn("GL_Grants", "grantCode") + " LIKE '%" + searchValue + "%'";
+            string StatusIsActiveWhereClause = "status = 0 AND (" + sqlProvider.DelimitColumn("GL_Grants", "grantCode") + " LIKE '%" + searchValue + "%'";
             StatusIsActiveWhereClause = StatusIsActiveWhereClause + " OR " + sqlProvider.DelimitColumn("GL_Grants", "description") + " LIKE '%" + searchValue + "%')";
 
             string grantSecurityWhereClause = BGLNumber.GetRestrictedGrantUserWhereClause();
             if (!string.IsNullOrEmpty(grantSecurityWhereClause))
             {
-                StatusIsActiveWhereClause = StatusIsActiveWhereClause + " AND " + grantSecurityWhereClause;
+                StatusIsActiveWhereClause = StatusIsActiveWhereClause + " AND (" + grantSecurityWhereClause + ")";
             }
 
             tableView.TableViewInformation.WhereClause = StatusIsActiveWhereClause;
