@@ -167,7 +167,7 @@ namespace LanbeLia.Dialog.Internal.GeneralLedger
       {
           base.OnClosed(e);
 
-          if(ControlTools.DesignMode())
+          if(ControlTools.DesignMode() || tableViewInformation == null)
               return;
 
           // turn Sort value reset off again
