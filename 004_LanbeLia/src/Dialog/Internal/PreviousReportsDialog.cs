@@ -175,6 +175,7 @@ public partial class PreviousReportsDialog : BRALANORForm {
 		foreach (DataGridViewRow item in gridReports.SelectedRows) {
 			// Check for a valid rowview.
 			PreviouslyGeneratedReportsDataSet.PreviouslyGeneratedReportsRow row = gridReports.DataRowFromGridIndex(item.Index) as PreviouslyGeneratedReportsDataSet.PreviouslyGeneratedReportsRow;
+			if (row == null) continue;
 			string filename = Path.Combine(ApplicationGlobal.ApplicationSettings.CommonSavedReportsFolder, row.fileName);
 
 			if (File.Exists(filename)) {
