@@ -172,6 +172,7 @@ namespace LanbeLia.Dialog.Internal
                         buttonControl = new OkCancel();
                         ((OkCancel)buttonControl).HorizontalAlignment = ButtonAlignment.Center;
                         ((OkCancel)buttonControl).OkClicked += new EventHandler(ProgramSetupErrorForm_OkClicked);
+                        ((OkCancel)buttonControl).CancelClicked += new EventHandler(ProgramSetupErrorForm_CancelClicked);
                         break;
                     case MessageBoxButtons.RetryCancel:
                         buttonControl = new RetryCancel();
