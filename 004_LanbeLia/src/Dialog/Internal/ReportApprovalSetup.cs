@@ -64,6 +64,7 @@ namespace LanbeLia.Dialog.Internal
                         this.tableReports.Rows.Add(new object[] {
                             category.Name, 
                             reportObject.Name, 
+                            ApplicationGlobal.ApplicationSettings.ListReportsForApproval != null &&
                             ApplicationGlobal.ApplicationSettings.ListReportsForApproval.Contains(
                                 ReportCategory.GetReportApprovalKey(reportObject.Category.Name, reportObject.Name))
                             });
