@@ -1163,8 +1163,9 @@ namespace LanbeLia.Dialog.Internal
 		{
             if (LanbeLia.Security.SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.BackupDatabase, true))
             {
-                //Make the selected Shared DB Group the current one
-                string originalSharedDB = ApplicationGlobal.ApplicationDatabaseSettings.CurrentSharedDBGroupName = this.comboSharedDatabaseGroupNames.SelectedItem.ToString();
+                //Read the selected Shared DB Group
+                string temp = ApplicationGlobal.ApplicationDatabaseSettings.CurrentSharedDBGroupName;
+                string originalSharedDB = this.comboSharedDatabaseGroupNames.SelectedItem.ToString();
 
                 if (string.IsNullOrEmpty(originalSharedDB) || originalSharedDB == MelveTor.Settings.ApplicationDatabaseSettings.NONE_SHARED_DB_GROUP_NAME)
                 {
@@ -1172,7 +1173,6 @@ namespace LanbeLia.Dialog.Internal
                     return;
                 }
 
-                string temp = ApplicationGlobal.ApplicationDatabaseSettings.CurrentSharedDBGroupName;
                 //Force the Shared Database Group to be active when backing up
                 ApplicationGlobal.ApplicationDatabaseSettings.CurrentSharedDBGroupName = comboSharedDatabaseGroupNames.SelectedText;
                 ApplicationGlobal.ApplicationDatabaseSettings.CurrentSharedDBGroupName = originalSharedDB;
@@ -1673,6 +1673,7 @@ namespace LanbeLia.Dialog.Internal
                 else
                 {
                     newDetailsRow = ((SharedDBGroupsDataSet.SharedDatabaseGroupDetailsDataTable)selectedGroupRow.Table.DataSet.Tables["SharedDatabaseGroupDetails"]).NewSharedDatabaseGroupDetailsRow();
+                    newDetailsRow.sharedDatabaseGroupID = selectedGroupRow.id;
 
                     if (rowAppType == ApplicationType.HumanResourcesBeta && LanbeLia.Settings.ApplicationGlobal.ApplicationConstants.ApplicationType == ApplicationType.Administration)
                     {
