@@ -422,6 +422,12 @@ namespace LanbeLia.Dialog.Internal
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ApplicationGlobal.ProgramMultiCaster.UserFound -= ProgramMultiCaster_UserFound;
+                ApplicationGlobal.ProgramMultiCaster.UserLeft -= ProgramMultiCaster_UserLeft;
+            }
+
             // components owns imageList1, so disposing it releases the image list.
             if (disposing && components != null)
             {
