@@ -70,7 +70,7 @@ namespace LanbeLia.Dialogs.Common
         }
 
         /// <summary>
-        /// Takes the text between the first "&lt;!--" and the first "--&gt;". For
+        /// Takes the text between the first "&lt;!--" and the first "--&gt;" after it. For
         /// "&lt;table&gt;…&lt;/table&gt;&lt;!--&lt;X/&gt;--&gt;" that is "&lt;X/&gt;". Without such
         /// a pair the data set stays empty.
         /// </summary>
@@ -81,7 +81,7 @@ namespace LanbeLia.Dialogs.Common
             {
                 start += "<!--".Length;
             }
-            int end = detailText.IndexOf("-->");
+            int end = start >= 0 ? detailText.IndexOf("-->", start) : -1;
 
             string xml = string.Empty;
             if (start >= 0 && end >= 0 && end > start)
@@ -175,7 +175,7 @@ namespace LanbeLia.Dialogs.Common
                     entriesByCategory.Add(category, new List<string>());
                     foreach (LanbeLia.Dialog.Common.WebUpdateDataSet.UpdateEntryRow row in rows)
                     {
-                        entriesByCategory[category].Add(row.detailText);
+                        entriesByCategory[category].Add(row[updateDataSet.UpdateEntry.detailTextColumn] as string ?? string.Empty);
                     }
                 }
             }
