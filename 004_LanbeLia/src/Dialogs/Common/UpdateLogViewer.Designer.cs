@@ -577,6 +577,7 @@ namespace LanbeLia.Dialogs.Common {
         }
 
         private void UpdateEntryList() {
+            if (logTable == null) { return; }
             lvUpdateLog.BeginUpdate();
             lvUpdateLog.Items.Clear();
             #region Create Items
