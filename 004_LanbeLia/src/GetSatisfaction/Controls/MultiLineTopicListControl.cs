@@ -572,15 +572,15 @@ namespace LanbeLia.GetSatisfaction.Controls
                     }
                     if (arguments.Count == 0)
                     {
-                        topic.HeaderText = "Recent Topics";
+                        SetHeaderText("Recent Topics");
                         e.Result = GetSatisfactionHelper.GetRecentTopics(this.MaxTopicsToLoad, null);
                     }
                     else
                     {
-                        topic.HeaderText = "Search Results";
+                        SetHeaderText("Search Results");
                         if (searchAllResults)
                         {
-                            topic.HeaderText = "Search Results (all products)";
+                            SetHeaderText("Search Results (all products)");
                             // Searching all products passes no application type. The early return
                             // skips the product-limited search below.
                             e.Result = GetSatisfactionHelper.GetMatchingTopics(arguments, null, true);
@@ -589,7 +589,7 @@ namespace LanbeLia.GetSatisfaction.Controls
                         string appdesc = ApplicationTypeStrings.GetString(ApplicationGlobal.ApplicationConstants.ApplicationType);
                         if (!appdesc.IsNullOrEmpty())
                         {
-                            topic.HeaderText = string.Format("Search Results for {0}", appdesc, true);
+                            SetHeaderText(string.Format("Search Results for {0}", appdesc, true));
                         }
                         e.Result = GetSatisfactionHelper.GetMatchingTopics(arguments, ApplicationGlobal.ApplicationConstants.ApplicationType, false);
                     }
@@ -597,7 +597,7 @@ namespace LanbeLia.GetSatisfaction.Controls
 
                 case TopicDataType.RecentApplicationTopics:
                     string abbreviation = ApplicationTypeStrings.GetAbbreviationString(ApplicationGlobal.ApplicationConstants.ApplicationType);
-                    topic.HeaderText = "Recent " + abbreviation + " Topics";
+                    SetHeaderText("Recent " + abbreviation + " Topics");
                     TopicData recentTopics = GetSatisfactionHelper.GetRecentTopics(this.MaxTopicsToLoad, ApplicationGlobal.ApplicationConstants.ApplicationType);
                     // Only the recent and product lists get the priority sort. Search, created and
                     // followed lists keep the order they were returned in.
@@ -614,8 +614,23 @@ namespace LanbeLia.GetSatisfaction.Controls
             }
         }
 
+        private void SetHeaderText(string text)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke((MethodInvoker)delegate { topic.HeaderText = text; });
+                return;
+            }
+            topic.HeaderText = text;
+        }
+
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                searchTimer.Dispose();
+                refreshTopicsTimer.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
