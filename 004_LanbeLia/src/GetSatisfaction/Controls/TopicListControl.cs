@@ -327,6 +327,8 @@ namespace LanbeLia.GetSatisfaction.Controls
         {
             // The result is null when bg_DoWork set none, as for created or followed topics
             // without a community ID. The grid then keeps its previous rows.
+            // A failed fetch leaves the grid as it is; reading Result would rethrow the error.
+            if (e.Error != null) return;
             TopicData resp = e.Result as TopicData;
             if (resp == null) return;
 
