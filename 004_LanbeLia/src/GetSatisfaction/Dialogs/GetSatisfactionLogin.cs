@@ -104,8 +104,8 @@ namespace LanbeLia.GetSatisfaction.Dialogs
 				return;
 			}
 
-			// If there a result and the program fields are not emtpy
-			if (result.Success && result.Result != null && !User.UniqueIDGetSatisfaction.IsNullOrEmpty() && !User.EmailGetSatisfaction.IsNullOrEmpty() && !User.UsernameGetSatisfaction.IsNullOrEmpty())
+			// If there a result and the program's unique ID is not emtpy
+			if (result.Success && result.Result != null && !User.UniqueIDGetSatisfaction.IsNullOrEmpty())
             {
 				 
 				string userEmail = DataTools.ToType<string>(result.Result["GetSatisfactionEmail"]);
