@@ -254,7 +254,7 @@ namespace LanbeLia.GetSatisfaction.Dialogs
         {
             bool canUpdate = false;
 
-            Person p = e.Result as Person;
+            Person p = e.Error == null ? e.Result as Person : null;
             if (p != null)
             {
                 canUpdate = true;
