@@ -55,6 +55,10 @@ namespace LanbeLia.GetSatisfaction.Dialogs
         private void bg_GetSatInfoLoaded(Object sender, RunWorkerCompletedEventArgs e)
         {
             // A null result, from a missing email or settings, leaves the picture unchanged.
+            if (e.Error != null)
+            {
+                return;
+            }
             Person person = e.Result as Person;
             if (person != null)
             {
