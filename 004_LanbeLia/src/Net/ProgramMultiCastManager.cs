@@ -118,7 +118,7 @@ namespace LanbeLia.Net
         public void BroadcastToastMessage(string title, string message)
         {
             SendMessage(((int)MulticastCommands.BroadcastMessage).ToString() + "$" + GetMyIp() + 
-                "$" + title + "$" + message + "$" + Settings.ApplicationGlobal.User.Username + 
+                "$" + StripDelimiter(title) + "$" + StripDelimiter(message) + "$" + Settings.ApplicationGlobal.User.Username + 
                 "$" + Settings.ApplicationGlobal.User.FullName + "$" + DateTime.Now.ToString("MM/dd/yyyy") + 
                 "$" + DateTime.Now.ToShortTimeString());
         }
@@ -126,7 +126,7 @@ namespace LanbeLia.Net
         public void SendProgramMessage(ApplicationType application, string title, string message)
         {
             SendMessage(((int)MulticastCommands.SendProgramSpecificMessage).ToString() + "$" +
-                GetMyIp() + "$" + title + "$" + message + "$" + Settings.ApplicationGlobal.User.Username +
+                GetMyIp() + "$" + StripDelimiter(title) + "$" + StripDelimiter(message) + "$" + Settings.ApplicationGlobal.User.Username +
                 "$" + Settings.ApplicationGlobal.User.FullName + "$" + DateTime.Now.ToString("MM/dd/yyyy") +
                 "$" + DateTime.Now.ToShortTimeString() + "$" + ((int)application).ToString());
         }
@@ -140,7 +140,7 @@ namespace LanbeLia.Net
         public void SendUserMessage(string userName, ApplicationType application, string title, string message)
         {
             SendMessage(((int)MulticastCommands.SendUserSpecificMessage).ToString() + "$" +
-                GetMyIp() + "$" + title + "$" + message + "$" + Settings.ApplicationGlobal.User.Username +
+                GetMyIp() + "$" + StripDelimiter(title) + "$" + StripDelimiter(message) + "$" + Settings.ApplicationGlobal.User.Username +
                 "$" + Settings.ApplicationGlobal.User.FullName + "$" + DateTime.Now.ToString("MM/dd/yyyy") +
                 "$" + DateTime.Now.ToShortTimeString() + "$" + userName + "$" + ((int)application).ToString());
         }
@@ -162,6 +162,11 @@ namespace LanbeLia.Net
             IPAddress[] addr = ipEntry.AddressList;
             string sIpAddress = (addr.Length > 0) ? addr[0].ToString() : string.Empty;
             return sIpAddress;
+        }
+
+        private static string StripDelimiter(string text)
+        {
+            return text == null ? text : text.Replace("$", string.Empty);
         }
 
         /// <summary>
