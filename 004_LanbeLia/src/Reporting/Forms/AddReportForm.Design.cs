@@ -200,7 +200,7 @@ namespace LanbeLia.Reporting.Forms
       this.rbBlankReport.TabStop = true;
       this.rbBlankReport.Text = "Add Blank Report";
       this.rbBlankReport.UseVisualStyleBackColor = false;
-      this.rbBlankReport.Value = "Add Based On Report Template";
+      this.rbBlankReport.Value = "Add Blank Report";
       // 
       // bLabel2
       // 
