@@ -300,7 +300,7 @@ namespace LanbeLia.Reporting.Forms
 			ReportObject selectedReport = null;
 			foreach (ReportObject ro in reportCategory.Reports)
 			{
-				if (ro.IsVisible(ApplicationGlobal.UserApplicationSettings) && !String.IsNullOrEmpty(reportName) && ro.Name.Equals(reportName, StringComparison.InvariantCultureIgnoreCase))
+				if (ro.IsVisible(ApplicationGlobal.UserApplicationSettings) && comboReportName.Items.Contains(ro) && !String.IsNullOrEmpty(reportName) && ro.Name.Equals(reportName, StringComparison.InvariantCultureIgnoreCase))
 					selectedReport = ro;
 			}
 
@@ -386,8 +386,7 @@ namespace LanbeLia.Reporting.Forms
 				if (OnReportSelectedChangedEvent != null)
                     OnReportSelectedChangedEvent(reportView);
 
-				if (reportView.ReportOptions.ReportDestinationLocked)
-					comboDestination.Enabled = false;
+				comboDestination.Enabled = !reportView.ReportOptions.ReportDestinationLocked;
 
 				ntbCopies.Value = reportView.ReportOptions.NumberOfCopies;
 				SetPrinterName();
@@ -423,8 +422,8 @@ namespace LanbeLia.Reporting.Forms
 			{
 				btnPrinterSetup.Enabled = true;
 				// Copies stay disabled while the report's options lock the number of copies.
-				if (reportView != null && reportView.ReportOptions != null && !reportView.ReportOptions.NumberOfCopiesLocked)
-					ntbCopies.Enabled = true;
+				if (reportView != null && reportView.ReportOptions != null)
+					ntbCopies.Enabled = !reportView.ReportOptions.NumberOfCopiesLocked;
 			}
 		}
 
@@ -566,6 +565,7 @@ namespace LanbeLia.Reporting.Forms
 		{
 			// Copies are pushed into the options before printer setup, then read back afterwards,
 			// because the setup can change them.
+			if (reportView == null) return;
 			reportView.ReportOptions.NumberOfCopies = Convert.ToInt16(ntbCopies.Value);
 			if (!LanbeLia.Reporting.Other.ReportFormSharedTools.SetupPrinterSettings(this, reportView)) return;
 
@@ -577,6 +577,7 @@ namespace LanbeLia.Reporting.Forms
 		{
 			// The margins are snapshotted because the margins form edits the same reportView's
 			// options in place.
+			if (reportView == null) return;
 			double left = reportView.ReportOptions.LeftMargin;
 			double right = reportView.ReportOptions.RightMargin;
 			double top = reportView.ReportOptions.TopMargin;
