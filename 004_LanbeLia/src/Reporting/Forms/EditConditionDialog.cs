@@ -207,9 +207,11 @@ namespace LanbeLia.Reporting.Forms
             //
             SetValueControl();
             // SetValueControl must run first, because it fills the operator list. If the
-            // condition's operator is not in that list, IndexOf gives -1 and no operator is
-            // selected.
-            comboOperator.SelectedIndex = comboOperator.Items.IndexOf(currentCondition.OperatorVerboseStrings[currentCondition.Operator]);
+            // condition's operator is not in that list, IndexOf gives -1 and the operator chosen
+            // while filling the list stays selected.
+            int operatorIndex = comboOperator.Items.IndexOf(currentCondition.OperatorVerboseStrings[currentCondition.Operator]);
+            if (operatorIndex >= 0)
+                comboOperator.SelectedIndex = operatorIndex;
 
             //
             // If the value is there, then show it
