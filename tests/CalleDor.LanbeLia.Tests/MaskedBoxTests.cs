@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using LanbeLia.Controls.Common;
 using Xunit;
 
@@ -63,6 +64,28 @@ namespace CalleDor.LanbeLia.Tests
                 Assert.Equal("02/2015", box.Text);
                 box.Text = "07/19";
                 Assert.Equal(new DateTime(2019, 7, 1), box.DateTime.Value.Date);
+            }
+        }
+
+        [Fact]
+        public void DayTypedPastTheMonthEndKeepsTheYear()
+        {
+            using (KeyedDateBox box = new KeyedDateBox())
+            {
+                box.DateTime = new DateTime(2030, 2, 10);
+                box.EnterEditMode();
+                box.SelectionStart = 3;
+                box.SelectionLength = 0;
+                box.Press(Keys.D3);
+                Assert.Equal("02/28/2030", box.Text);
+            }
+        }
+
+        private class KeyedDateBox : BDateTextBox
+        {
+            public void Press(Keys key)
+            {
+                OnKeyDown(new KeyEventArgs(key));
             }
         }
     }

@@ -42,7 +42,7 @@ namespace CalleDor.LanbeLia.Tests
         public void ImpliedDecimalEntryIsScaledBackOnCommit()
         {
             using (BRALANORForm form = new BRALANORForm())
-            using (BNumberBox box = new BNumberBox { DecimalPlaces = 2, DecimalIsImplied = BNumberBox.DecimalImpliedOptions.Implied, Minimum = 0, Maximum = 99.99 })
+            using (BNumberBox box = new BNumberBox { DecimalPlaces = 2, DecimalIsImplied = BNumberBox.DecimalImpliedOptions.Implied, Minimum = 1, Maximum = 99.99 })
             {
                 form.Controls.Add(box);
                 box.Value = 12.5;
@@ -53,7 +53,11 @@ namespace CalleDor.LanbeLia.Tests
                 Assert.Equal(43.21, box.Value);
                 Assert.Equal("43.21", box.Text);
 
-                // 123.45 is over the maximum: the commit fails, the value goes back and the box stays in edit mode.
+                // 0.50 is under the minimum of 1, 123.45 over the maximum: each commit fails, the value goes back and the box stays in edit mode.
+                box.EnterEditMode();
+                box.Text = "50";
+                box.ExitEditMode(false);
+                Assert.Equal(43.21, box.Value);
                 box.EnterEditMode();
                 box.Text = "12345";
                 box.ExitEditMode(false);
