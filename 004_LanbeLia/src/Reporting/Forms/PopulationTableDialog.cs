@@ -88,6 +88,7 @@ namespace LanbeLia.Reporting.Forms {
 			}
 			// Setting DialogResult closes the modal dialog directly, without going through
 			// okCancel1_OkClicked.
+			populationTableView.Dock = origDock;
 			this.DialogResult = DialogResult.OK;
 		}
 
