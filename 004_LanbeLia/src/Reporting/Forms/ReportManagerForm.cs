@@ -483,8 +483,8 @@ namespace LanbeLia.Reporting.Forms
             var exportedFiles = (List<string>)args[1];
             var reportObjects = (List<ReportObject>)args[2];
 
-            // The result starts as success and is replaced only if an exception is caught. The
-            // ExportReportForFalcon failure path shows its own error and returns with this result.
+            // The result starts as success and is replaced if an exception is caught. The
+            // ExportReportForFalcon failure path returns with that call's error as the result.
             e.Result = new ErrorCode(true);
 
             try
@@ -498,7 +498,7 @@ namespace LanbeLia.Reporting.Forms
 
                         if (!expErrorCode.Success)
                         {
-                            MiscTools.DisplayError(expErrorCode, false);
+                            e.Result = expErrorCode;
                             return;
                         }
 
@@ -1529,6 +1529,7 @@ namespace LanbeLia.Reporting.Forms
                 if(ApplicationConstants.ApplicationType == ApplicationType.Payroll)
                 {
                     BMessageBox.ShowInformation("You cannot edit system reports.\r\n\r\nIf you would like to be able to edit a report, you must first create a user report which can be based on a handful of system reports.  This is done to allow us to update and change the system reports over time without affecting your custom report(s).");
+                    return;
                 }
                 else
                 {
@@ -2149,7 +2150,7 @@ namespace LanbeLia.Reporting.Forms
 
                     // This uses the active report's category to rebuild the fields after the
                     // restore.
-                    ReportOptionsControl.InitializeFields(ReportOptionsControl.ActiveReportView.ReportCategory);
+                    ReportOptionsControl.InitializeFields(ReportOptionsControl.ActiveReportView?.ReportCategory);
                 }
             }
         }
