@@ -132,6 +132,12 @@ namespace LanbeLia.Reporting.Forms
          // but the close is not cancelled.
          if (ReportOptionsControl.ActiveReportView != null)
          {
+            if ((ReportOptionsControl.ActiveReportView.ReportOptions != null) &&
+               ((origEmailSetting != ckEmailAfterRun.Checked) || (origExcelSetting != ckRunToSpreadsheet.Checked)))
+            {
+               ReportOptionsControl.ActiveReportView.ReportOptions.EmailReportProfileReportAfterRun = ckEmailAfterRun.Checked;
+               ReportOptionsControl.ActiveReportView.ReportOptions.ReportProfileRunReportToExcel = ckRunToSpreadsheet.Checked;
+            }
             try
             {
                BaseSettingsManager.Save(ReportOptionsControl.ActiveReportView.ReportOptions);
@@ -332,9 +338,8 @@ namespace LanbeLia.Reporting.Forms
          {
             if (ReportOptionsControl.ActiveReportView.ReportOptions != null)
             {
-               // The checkbox values are copied into the options only on this path. Closing by
-               // Escape or the title bar skips this step, and OnClosing saves the options without
-               // them.
+               // The checkbox values are copied into the options here. Closing by Escape or the
+               // title bar skips this step, and OnClosing copies them before saving the options.
                if ((origEmailSetting != ckEmailAfterRun.Checked) ||
                   (origExcelSetting != ckRunToSpreadsheet.Checked))
                {
