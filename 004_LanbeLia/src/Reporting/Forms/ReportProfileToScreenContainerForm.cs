@@ -204,6 +204,10 @@ namespace LanbeLia.Reporting.Forms {
 					rv.ReportProcessingEventHandler.OnBeforeReportDataSetDisposed();
 				}
 			}
+			lock (lockObject) {
+				listReports.Remove(rv);
+				_nameToReportDict.Remove(displayName);
+			}
 		}
 		private void tileHorozontallyToolStripMenuItem_Click(object sender, EventArgs e) {
 			this.LayoutMdi(MdiLayout.TileHorizontal);
