@@ -829,6 +829,8 @@ namespace LanbeLia.Settings
             newSettings.AdminDatabaseServer = AdminDatabaseServer;
             newSettings.DatabaseConfigurationType = this.DatabaseConfigurationType;
             newSettings.BackupFolder = this.BackupFolder;
+            newSettings.AdminBackupFolder = this.AdminBackupFolder;
+            newSettings.DatabasePath = this.DatabasePath;
             newSettings.DataFolder = this.DataFolder;
             newSettings.AdminDatabaseType = this.AdminDatabaseType;
             newSettings.AdminDatabasePath = this.AdminDatabasePath;
