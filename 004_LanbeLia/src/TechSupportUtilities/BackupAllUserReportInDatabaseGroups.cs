@@ -122,14 +122,15 @@ namespace LanbeLia.TechSupportUtilities
 					{
 						string filename = dr["filename"].ToType<string>();
 
-						// Slashes and asterisks are stripped from the report name; if that file
+						// Characters not allowed in file names are stripped from the report name; if that file
 						// already exists, a suffix is added, for example "Budget(1).xml" and then
 						// "Budget(2).xml".
-						string fileToWrite = Path.GetTempPath() + filename.Replace("/", "").Replace("*", "") + ".xml";
+						string safeName = String.Join("", filename.Split(Path.GetInvalidFileNameChars()));
+						string fileToWrite = Path.GetTempPath() + safeName + ".xml";
 						int i = 1;
 						while(File.Exists(fileToWrite))
 						{
-							fileToWrite = Path.GetTempPath() + filename.Replace("/", "").Replace("*", "") + "(" + i + ").xml";
+							fileToWrite = Path.GetTempPath() + safeName + "(" + i + ").xml";
 							i++;
 						}
 						tempLocationsToTab.Add(fileToWrite);
