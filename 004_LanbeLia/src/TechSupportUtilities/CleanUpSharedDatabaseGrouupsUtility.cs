@@ -24,6 +24,8 @@ namespace LanbeLia.TechSupportUtilities
             get { return "Clean Up Shared Database Groups"; }
         }
 
+        private volatile bool _saveFailed;
+
         public CleanUpSharedDatabaseGrouupsUtility()
         {
         }
@@ -39,6 +41,8 @@ namespace LanbeLia.TechSupportUtilities
 
             if (res != DialogResult.Yes) return;
 
+            _saveFailed = false;
+
             using(ProgressDialog pd = new ProgressDialog("Cleaning Shared Database Groups...", "Cleaning Shared Database Groups"))
             {
                 pd.BackgroundWorker.DoWork+=new DoWorkEventHandler(BackgroundWorker_DoWork);
@@ -47,7 +51,10 @@ namespace LanbeLia.TechSupportUtilities
                 // finished.
                 pd.ShowDialog();
 
-                BMessageBox.ShowInformation("Utility Successfully Completed.");
+                if (_saveFailed)
+                    BMessageBox.ShowInformation("Utility failed. No changes were saved.");
+                else
+                    BMessageBox.ShowInformation("Utility Successfully Completed.");
 
                 // Reload
                 ApplicationGlobal.ApplicationDatabaseSettings.LoadSharedDBsForCurrentGroup(ApplicationGlobal.AdministrationSettings.DbInfo);                
@@ -121,6 +128,7 @@ namespace LanbeLia.TechSupportUtilities
                     if (!code.Success)
                     {
                         trans.Rollback();
+                        _saveFailed = true;
                         return;
                     }
 
@@ -128,9 +136,10 @@ namespace LanbeLia.TechSupportUtilities
                 }
                 catch (Exception)
                 {
-                    // Exceptions are swallowed after the rollback, so the caller still shows its
-                    // success message.
+                    // Exceptions are recorded after the rollback, so the caller reports the
+                    // failure.
                     trans.Rollback();
+                    _saveFailed = true;
                 }
             }
         }
