@@ -215,6 +215,7 @@ namespace LanbeLia.TechSupportUtilities
                 
                 //Verify there aren't existing users
                 bool existingUsers = false;
+                HashSet<long> droppedIDs = new HashSet<long>();
                 // This only detects whether any name clash exists, ignoring case; which rows to
                 // drop is decided in the next block.
                 foreach (DataRow dr in importTable.Rows)
@@ -256,6 +257,7 @@ namespace LanbeLia.TechSupportUtilities
                         //Remove own username regardless
                         if (username.ToLower() == ApplicationGlobal.User.Username.ToLower())
                         {
+                            droppedIDs.Add(DataTools.ToType<long>(dr1["id"]));
                             importTable.Rows.RemoveAt(i);
                             if (onlyImportNew)
                             {
@@ -269,6 +271,7 @@ namespace LanbeLia.TechSupportUtilities
                                 string username2 = StringTools.GetString(dr2["userName"]);
                                 if (username.ToLower() == username2.ToLower())
                                 {
+                                    droppedIDs.Add(DataTools.ToType<long>(dr1["id"]));
                                     importTable.Rows.RemoveAt(i);
                                     break;
                                 }
@@ -291,11 +294,23 @@ namespace LanbeLia.TechSupportUtilities
                         if (dr.RowState != DataRowState.Deleted)
                         {
                             // An existing user with the same name is removed first. Its child rows
-                            // are deleted by the row's negated id.
+                            // are deleted by that existing user's database id; group rows under the
+                            // same id in UserRights and UserGroupAppSettings stay.
                             DataTools.DeleteRecord(conn, tran, "Users", "userName", dr["userName"]);
-                            foreach (string tablename in userTables)
+                            foreach (DataRow dr3 in userTable.Rows)
                             {
-                                DataTools.DeleteRecord(conn, tran, tablename, userTableRefFields[tablename], dr["id"]);
+                                if (StringTools.GetString(dr3["userName"]).ToLower() == StringTools.GetString(dr["userName"]).ToLower())
+                                {
+                                    foreach (string tablename in userTables)
+                                    {
+                                        Dictionary<string, object> keys = new Dictionary<string, object> { { userTableRefFields[tablename], dr3["id"] } };
+                                        if (tablename == "UserRights" || tablename == "UserGroupAppSettings")
+                                        {
+                                            keys["userOrGroup"] = (int)LanbeLia.UserManagement.UserGroupMode.User;
+                                        }
+                                        DataTools.DeleteRecord(conn, tran, tablename, keys);
+                                    }
+                                }
                             }                            
                             // The returned value is the new database id. Child rows still holding
                             // the negated import id are moved onto it. If null is returned, they
@@ -324,7 +339,7 @@ namespace LanbeLia.TechSupportUtilities
                     {
                         foreach (DataRow dr in importDS.Tables[userTable2].Rows)
                         {
-                            if (dr.RowState != DataRowState.Deleted)
+                            if (dr.RowState != DataRowState.Deleted && !droppedIDs.Contains(DataTools.ToType<long>(dr[userTableRefFields[userTable2]])))
                             {
                                 DataSetTools.InsertDataRowIntoTable(conn, tran, dr, false);                            
                             }
