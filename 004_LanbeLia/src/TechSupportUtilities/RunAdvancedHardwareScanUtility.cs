@@ -176,9 +176,9 @@ namespace LanbeLia.TechSupportUtilities
 
                         foreach (System.Management.ManagementObject oReturn in oSearcher.Get())
                         {
-                            // WMI reports both cache sizes in KB, but these labels show the L3
-                            // value as MB.
-                            sb.Append(string.Format("{1}L3 Cache Size: {0} MB", oReturn["L3CacheSize"], indent));
+                            // WMI reports both cache sizes in KB, and these labels show them as
+                            // KB.
+                            sb.Append(string.Format("{1}L3 Cache Size: {0} KB", oReturn["L3CacheSize"], indent));
                             sb.Append("</br>");
                             sb.Append(string.Format("{1}L2 Cache Size: {0} KB", oReturn["L2CacheSize"], indent));
                             sb.Append("</br>");
