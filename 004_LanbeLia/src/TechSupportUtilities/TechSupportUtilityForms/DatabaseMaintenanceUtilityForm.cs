@@ -92,7 +92,10 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
             List<DbMaintenanceUtility> selectedUtilities = new List<DbMaintenanceUtility>();
             foreach (int index in clbUtilities.CheckedIndices)
             {
-                selectedUtilities.Add(clbUtilities.Items[index] as DbMaintenanceUtility);
+                if (clbUtilities.GetItemCheckState(index) == CheckState.Checked)
+                {
+                    selectedUtilities.Add(clbUtilities.Items[index] as DbMaintenanceUtility);
+                }
             }
 
             // With nothing selected the click does nothing: no access check and no backup prompt.
