@@ -320,14 +320,15 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
                 {
                     ServiceController svcController = new ServiceController("MSDTC");
                     // The service picks up registry changes only when it starts, so a running
-                    // service is stopped and started again after any write. Stop returns without
-                    // waiting for Stopped; if Start then throws, the catch below retries after 100
-                    // ms.
+                    // service is stopped and started again after any write. The stop is awaited
+                    // for up to 30 seconds; if that times out or Start throws, the catch below
+                    // retries after 100 ms.
                     if (changesWereMade || svcController.Status != ServiceControllerStatus.Running)
                     {
                         if (svcController.Status == ServiceControllerStatus.Running)
                         {
                             svcController.Stop();
+                            svcController.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 30));
                         }
                         svcController.Start();
                         // ServiceController caches Status, and without Refresh the check below
@@ -998,9 +999,7 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
                 if (msdtcController.Status == ServiceControllerStatus.Running)
                 {
                     msdtcController.Stop();
-                    // TimeSpan(0, 0, 5000) is 5000 seconds, about 83 minutes, which is the longest
-                    // this waits for the stop.
-                    msdtcController.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 5000));
+                    msdtcController.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 5));
                 }
 
                 Process process = new Process();
@@ -1011,11 +1010,11 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
                 process.Close();
                 // Passing false means a missing key is not an error. Any exception in this
                 // sequence skips the remaining steps and is reported as 1030.
-                Registry.LocalMachine.DeleteSubKey("SYSTEM\\CurrentControlSet\\Services\\MSDTC", false);
-                Registry.LocalMachine.DeleteSubKey("SYSTEM\\ControlSet001\\Services\\MSDTC", false);
-                Registry.LocalMachine.DeleteSubKey("SYSTEM\\ControlSet002\\Services\\MSDTC", false);
-                Registry.LocalMachine.DeleteSubKey(@"Software\Microsoft\MSDTC", false);
-                Registry.ClassesRoot.DeleteSubKey("CID", false);
+                Registry.LocalMachine.DeleteSubKeyTree("SYSTEM\\CurrentControlSet\\Services\\MSDTC", false);
+                Registry.LocalMachine.DeleteSubKeyTree("SYSTEM\\ControlSet001\\Services\\MSDTC", false);
+                Registry.LocalMachine.DeleteSubKeyTree("SYSTEM\\ControlSet002\\Services\\MSDTC", false);
+                Registry.LocalMachine.DeleteSubKeyTree(@"Software\Microsoft\MSDTC", false);
+                Registry.ClassesRoot.DeleteSubKeyTree("CID", false);
 
                 // Install runs only after the old service and configuration keys are removed, then
                 // the log is reset.
@@ -1058,10 +1057,16 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
                     if (sc.Status != System.ServiceProcess.ServiceControllerStatus.Running)
                     {
                         sc.Start();
-                        // WaitForStatus throws if Running is not reached within 5 seconds. Start
-                        // also throws when the service cannot start. Neither exception is caught
-                        // in this method.
-                        sc.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Running, new TimeSpan(0, 0, 5));
+                        // WaitForStatus throws if Running is not reached within 5 seconds; that is
+                        // caught and left to the status check below. Start also throws when the
+                        // service cannot start, which is not caught in this method.
+                        try
+                        {
+                            sc.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Running, new TimeSpan(0, 0, 5));
+                        }
+                        catch (System.ServiceProcess.TimeoutException)
+                        {
+                        }
                         if (sc.Status != System.ServiceProcess.ServiceControllerStatus.Running)
                         {
                             doReinstall = true;
@@ -1121,7 +1126,7 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
                 }
 
 
-                String Command = "EXEC sp_configure 'show advanced options', 1\r\nRECONFIGURE WITH OVERRIDE\r\nEXEC sp_configure 'xp_cmdshell', 1\r\nRECONFIGURE WITH OVERRIDE\r\nEXEC sp_configure 'show advanced options', 0\r\nEXEC xp_cmdshell 'ping " + Environment.MachineName.Replace("'", "''") + "'";
+                String Command = "DECLARE @cmdshell int\r\nSET @cmdshell = 0\r\nSELECT @cmdshell = CONVERT(int, value_in_use) FROM sys.configurations WHERE name = 'xp_cmdshell'\r\nDECLARE @output TABLE (Output nvarchar(255))\r\nEXEC sp_configure 'show advanced options', 1\r\nRECONFIGURE WITH OVERRIDE\r\nEXEC sp_configure 'xp_cmdshell', 1\r\nRECONFIGURE WITH OVERRIDE\r\nEXEC sp_configure 'show advanced options', 0\r\nINSERT INTO @output EXEC xp_cmdshell 'ping " + Environment.MachineName.Replace("'", "''") + "'\r\nEXEC sp_configure 'show advanced options', 1\r\nRECONFIGURE WITH OVERRIDE\r\nEXEC sp_configure 'xp_cmdshell', @cmdshell\r\nRECONFIGURE WITH OVERRIDE\r\nEXEC sp_configure 'show advanced options', 0\r\nSELECT Output FROM @output";
                 try
                 {
                     var table = DataTools.GetDataTable(ApplicationGlobal.ApplicationDatabaseSettings.DbInfo, Command);
