@@ -656,7 +656,7 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
                 if (subKey.Status == ServiceControllerStatus.Running)
                 {
                     subKey.Stop();
-                    subKey.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 5000));
+                    subKey.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 5));
                 }
 
                 Process uninstall = new Process();
@@ -667,11 +667,11 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
                 uninstall.Close();
 
                 // Passing false means a key that is already absent does not throw.
-                Registry.LocalMachine.DeleteSubKey("SYSTEM\\CurrentControlSet\\Services\\MSDTC", false);
-                Registry.LocalMachine.DeleteSubKey("SYSTEM\\ControlSet001\\Services\\MSDTC", false);
-                Registry.LocalMachine.DeleteSubKey("SYSTEM\\ControlSet002\\Services\\MSDTC", false);
-                Registry.LocalMachine.DeleteSubKey("Software\\Microsoft\\MSDTC", false);
-                Registry.ClassesRoot.DeleteSubKey("CID", false);
+                Registry.LocalMachine.DeleteSubKeyTree("SYSTEM\\CurrentControlSet\\Services\\MSDTC", false);
+                Registry.LocalMachine.DeleteSubKeyTree("SYSTEM\\ControlSet001\\Services\\MSDTC", false);
+                Registry.LocalMachine.DeleteSubKeyTree("SYSTEM\\ControlSet002\\Services\\MSDTC", false);
+                Registry.LocalMachine.DeleteSubKeyTree("Software\\Microsoft\\MSDTC", false);
+                Registry.ClassesRoot.DeleteSubKeyTree("CID", false);
                 Process install = new Process();
 
                 install.StartInfo.FileName = Path.Combine(Environment.SystemDirectory, "MSDTC.exe");
@@ -715,10 +715,16 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
                 if (!scTemp.ServiceName.Contains("MSDTC")) continue;
                 if (scTemp.Status != ServiceControllerStatus.Running)
                 {
-                    scTemp.Start();
-                    // Waits at most 5 seconds; a service still starting after that counts as
-                    // failed.
-                    scTemp.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 0, 5));
+                    try
+                    {
+                        scTemp.Start();
+                        // Waits at most 5 seconds; a service still starting after that counts as
+                        // failed.
+                        scTemp.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 0, 5));
+                    }
+                    catch (Exception)
+                    {
+                    }
                     if (scTemp.Status != ServiceControllerStatus.Running)
                     {
                         doReinstall = true;
@@ -788,12 +794,21 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
                 string safeMachineName = new string(System.Environment.MachineName.Where(ch => char.IsLetterOrDigit(ch) || ch == '-' || ch == '_' || ch == '.').ToArray());
 
                 string query =
-@"EXEC sp_configure 'show advanced options', 1
+@"DECLARE @cmdShellWasOn int
+SELECT @cmdShellWasOn = CONVERT(int, value_in_use) FROM sys.configurations WHERE name = 'xp_cmdshell'
+EXEC sp_configure 'show advanced options', 1
 RECONFIGURE WITH OVERRIDE
 EXEC sp_configure 'xp_cmdshell', 1
 RECONFIGURE WITH OVERRIDE
 EXEC sp_configure 'show advanced options', 0
-EXEC xp_cmdshell 'ping " + safeMachineName + "'";
+EXEC xp_cmdshell 'ping " + safeMachineName + @"'
+IF ISNULL(@cmdShellWasOn, 0) = 0
+BEGIN
+EXEC sp_configure 'show advanced options', 1
+EXEC sp_configure 'xp_cmdshell', 0
+RECONFIGURE WITH OVERRIDE
+EXEC sp_configure 'show advanced options', 0
+END";
 
                 try
                 {
