@@ -78,7 +78,7 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
                     Settings.ApplicationGlobal.UserApplicationSettings.LastBackupLocation = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 }
             }
-            tbFileName.Text = Settings.ApplicationGlobal.UserApplicationSettings.LastBackupLocation + "\\DatabaseBackup.zip";
+            tbFileName.Text = (Settings.ApplicationGlobal.UserApplicationSettings != null ? Settings.ApplicationGlobal.UserApplicationSettings.LastBackupLocation : Environment.GetFolderPath(Environment.SpecialFolder.Personal)) + "\\DatabaseBackup.zip";
 
             this.CommitControlData += RestoreDatabase_CommitControlData;
 
@@ -427,6 +427,12 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
                 }
             }
             
+            if (rbExistingGroup.Checked && !this.dictSharedDBGroups.ContainsKey(this.comboSharedDatabaseGroupNames.Text.ToLower()))
+            {
+                BalloonTip.Show(this.comboSharedDatabaseGroupNames, "Error", "You must select an existing Shared Database Group.");
+                return;
+            }
+
             // Databases are restored one at a time, each behind its own modal progress dialog. The
             // first failure shows the error and returns, so databases restored before it stay
             // restored and no group is created or updated.
@@ -490,6 +496,8 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
                     //2) Update the group with the restored databases.
                     groupName = this.tbGroupName.Text;
                     CreateNewGroup(groupName);
+                    if (!this.dictSharedDBGroups.ContainsKey(groupName.ToLower()))
+                        return;
                 }
                 if (rbExistingGroup.Checked)
                 {
@@ -498,7 +506,8 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
                     UpdateGroup(groupName);
                 }
 
-                SaveSharedDatabaseGroup();
+                if (!SaveSharedDatabaseGroup())
+                    return;
 
                 UpdateSharedDatabaseGroups(groupName);
             }
@@ -724,6 +733,7 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
             catch(Exception ex)
             {
                 BMessageBoxWithDetails.ShowError("Error adding Shared Database Group...", ex);
+                dictSharedDBGroups.Remove(groupName.ToLower());
             }
         }
 
