@@ -155,6 +155,8 @@ What does this mean for you?
         void webBrowser1_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
             // Links never load inside this window. Each one opens in the default browser instead.
+            if (e.Url.ToString() == "about:blank")
+                return;
             e.Cancel = true;
             System.Diagnostics.Process.Start(e.Url.ToString());
         }
