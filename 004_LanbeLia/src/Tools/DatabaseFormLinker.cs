@@ -415,7 +415,7 @@ namespace LanbeLia.Tools
             if (parentControl == null)
                 return;
 
-            if (parentControl.ContextMenuStrip == null)
+            if (parentControl.ContextMenu == null)
             {
                 ContextMenu cm = null;
 
@@ -792,7 +792,7 @@ namespace LanbeLia.Tools
 
             foreach (DataControlNameLink field in this.SubDialogFields)
             {
-                if (schemaTable.Columns.Contains(field.DatabaseFieldName))
+                if (field.TableName.ToLower() == tableName.ToLower() && schemaTable.Columns.Contains(field.DatabaseFieldName))
                 {
                     DataColumn column = schemaTable.Columns[field.DatabaseFieldName];
 
