@@ -42,7 +42,7 @@ namespace LanbeLia.Tools.Expressions
             foreach (var method in methods)
             {
                 if (method.ReturnType == typeof(IExpressionTool) ||
-                    method.ReturnType.IsSubclassOf(typeof(IExpressionTool)))
+                    typeof(IExpressionTool).IsAssignableFrom(method.ReturnType))
                 {
                     // Each call builds the tool that the child node shows and carries in its Tag.
                     var expr_tool = (IExpressionTool)method.Invoke(null, null);
