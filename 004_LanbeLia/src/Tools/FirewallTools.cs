@@ -174,10 +174,9 @@ namespace LanbeLia.Tools
                     bool contains = false;
                     foreach (INetFwOpenPort port in fwMgr.LocalPolicy.CurrentProfile.GloballyOpenPorts)
                     {
-                        // A port counts as already open only when both the number and the IP
-                        // version match; protocol and scope are not compared. For example, TCP 80
-                        // already open blocks adding UDP 80 for the same IP version.
-                        if (port.Port == portNo && port.IpVersion == ipVersion)
+                        // A port counts as already open only when the number, the protocol and
+                        // the IP version match; scope is not compared.
+                        if (port.Port == portNo && port.Protocol == protocol && port.IpVersion == ipVersion)
                         {
                             contains = true;
                             break;
