@@ -650,7 +650,7 @@ namespace LanbeLia.Tools
 			}
 			else if (focusedControl is BEditAndLookupBase)
 			{
-				if (((BGLNumber)focusedControl).EditMode)
+				if (((BEditAndLookupBase)focusedControl).EditMode)
 				{
 					SendKeys.Send("{ENTER}");
 					return true;
