@@ -82,13 +82,16 @@ namespace LanbeLia.Tools
             User32.GetWindowRect(handle, ref windowRect);
             int width = windowRect.right - windowRect.left;
             int height = windowRect.bottom - windowRect.top;
-            width = 0;
-            height = 0;
-
-            foreach (Screen s in Screen.AllScreens)
+            if (handle == User32.GetDesktopWindow())
             {
-                width += s.Bounds.Width;
-                height = Math.Max(height, s.Bounds.Height);
+                width = 0;
+                height = 0;
+
+                foreach (Screen s in Screen.AllScreens)
+                {
+                    width += s.Bounds.Width;
+                    height = Math.Max(height, s.Bounds.Height);
+                }
             }
 
             IntPtr hdcDest = GDI32.CreateCompatibleDC(hdcSrc);
