@@ -27,7 +27,7 @@ namespace LanbeLia.Tools
     {
       if (requireFileName)
       {
-        if (String.IsNullOrEmpty(tbFileName.Text) || String.IsNullOrEmpty(Path.GetFileName(tbFileName.Text)))
+        if (String.IsNullOrEmpty(tbFileName.Text) || String.IsNullOrEmpty(GetFileNamePart(tbFileName.Text)))
         {
           String msg = "You must first enter a filename.";
           String caption = "Error";
@@ -45,7 +45,7 @@ namespace LanbeLia.Tools
         // directory part.
         char[] invalidChars = new char[] { '\\', '/', ':', '*', '?', '\"', '<', '>', '|' };
 
-        if (Path.GetFileName(tbFileName.Text).IndexOfAny(invalidChars) != -1)
+        if (GetFileNamePart(tbFileName.Text).IndexOfAny(invalidChars) != -1)
         {
           String invalid = "\\ / : * ? \" < > |";
           String msg = "File name cannot contain any of the following: " + invalid;
@@ -93,6 +93,12 @@ namespace LanbeLia.Tools
       }
 
       return true;
+    }
+
+    private static String GetFileNamePart(String path)
+    {
+      int index = path.LastIndexOfAny(new char[] { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar, Path.VolumeSeparatorChar });
+      return path.Substring(index + 1);
     }
 
     /// <summary>
