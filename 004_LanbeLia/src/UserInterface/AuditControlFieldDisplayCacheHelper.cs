@@ -305,9 +305,9 @@ namespace LanbeLia.UserInterface
                 info.ControlType = binding.Control.GetType();
 
                 // We might want to hide passwords in the vs log
-                if (binding.Control.Visible == true && binding.Control is BTextBox)
+                if (binding.Control is BTextBox)
                 {
-                    // Only a visible BTextBox with a password character or system password char is
+                    // Only a BTextBox with a password character or system password char is
                     // treated as a password field.
                     if ((binding.Control as BTextBox).UseSystemPasswordChar || (binding.Control as BTextBox).PasswordChar != char.MinValue)
                     {
