@@ -475,7 +475,7 @@ namespace LanbeLia.UserInterface
         public static void Show(System.Windows.Forms.Control parent, BalloonTipType balloonType, string titleText, string bodyText, BalloonAlignment balloonAlign, BalloonTipIcon ballonIcon)
         {
             BalloonTip balloon = GetBallonTip();
-            balloon.Format(parent, BalloonTipType.MessageBalloon, titleText, bodyText, balloonAlign, BalloonTipIcon.Error);
+            balloon.Format(parent, BalloonTipType.MessageBalloon, titleText, bodyText, balloonAlign, ballonIcon);
             balloon.Show();
         }
 
