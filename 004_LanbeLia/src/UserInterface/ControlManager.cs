@@ -1162,7 +1162,7 @@ namespace LanbeLia.UserInterface
             }
 
             int firstIndex = dataGridView.FirstDisplayedScrollingRowIndex;
-            if (RowVisible(dataGridView, index))
+            if (RowVisible(dataGridView, index) && colIndex >= 0 && colIndex < dataGridView.Columns.Count && dataGridView.Columns[colIndex].Visible)
             {
                 dataGridView.CurrentCell = dataGridView.Rows[index].Cells[colIndex];
             }
@@ -1185,7 +1185,7 @@ namespace LanbeLia.UserInterface
                     }
                 }
 
-                if (!dataGridView.Rows[newFirstIndex].Frozen)
+                if (!dataGridView.Rows[newFirstIndex].Frozen && !RowVisible(dataGridView, index))
                 {
                     dataGridView.FirstDisplayedScrollingRowIndex = newFirstIndex;
                 }
