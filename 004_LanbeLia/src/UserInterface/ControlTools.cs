@@ -138,7 +138,7 @@ namespace LanbeLia.UserInterface
 					if (monitorX < (width - form.Width) / 2)
 					{
 						// Near left
-						form.Location = new Point((width - form.Width) / 2, (height - form.Height) / 2);
+						form.Location = new Point(width + (width - form.Width) / 2, (height - form.Height) / 2);
 					}
 					else if (monitorX > (width - form.Width) && monitorX < width)
 					{
