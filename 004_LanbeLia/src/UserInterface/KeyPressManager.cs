@@ -522,14 +522,16 @@ namespace LanbeLia.UserInterface
 					{
 						// On record forms the view-changes link is stepped over. The code moves up
 						// one row, and if that row holds exactly two controls it takes the left
-						// one; otherwise it keeps the same column index.
-						if(link.Name == "btnViewChanges")
+						// one; otherwise it keeps the same column index, limited to that row's
+						// last control.
+						if(link.Name == "btnViewChanges" && items.Count >= 2)
 						{
 							lastRowIndex = items.Count - 2;
 							if (items[items.Keys[lastRowIndex]].Count == 2)
 							{
 								lastColumnIndex = 0;
 							}
+							lastColumnIndex = Math.Min(lastColumnIndex, items[items.Keys[lastRowIndex]].Count - 1);
 						}
 					}
 				}
@@ -1047,7 +1049,7 @@ namespace LanbeLia.UserInterface
 			// With groups, the on-screen position is worked out by adding up the sizes of the
 			// earlier groups. For example, with groups of 3 and 4 items, the second item in the
 			// second group is at index 4.
-			if (list.Groups != null && list.Groups.Count > 0 && list.SelectedItems.Count >= 1)
+			if (list.Groups != null && list.Groups.Count > 0 && list.SelectedItems.Count >= 1 && list.SelectedItems[0].Group != null)
 			{
 				int groupIndex = list.Groups.IndexOf(list.SelectedItems[0].Group);
 				int itemGroupIndex = list.SelectedItems[0].Group.Items.IndexOf(list.SelectedItems[0]);
