@@ -703,7 +703,7 @@ namespace LanbeLia.UserInterface
                 if (table != null && table.TableName.ToLower() == tableName.ToLower())
                 {
                     tableRet = table;
-                    if (removeTable) { recordView.BindingSourceDictionary.Remove(bindingSource); return; }
+                    if (removeTable) { recordView.BindingSourceDictionary.Remove(bindingSource.DataSource); return; }
                     else { break; }
                 }
             }
@@ -1099,9 +1099,9 @@ namespace LanbeLia.UserInterface
                                     }
                                     // Check the character after the column name for case where one column name 
                                     // contains the value of another and only one character difference in the column name
-                                    if (update && iPos + columnName.Length + 1 < column.Expression.Length)
+                                    if (update && iPos + columnName.Length < column.Expression.Length)
                                     {
-                                        char nextChar = column.Expression[iPos + columnName.Length + 1];
+                                        char nextChar = column.Expression[iPos + columnName.Length];
                                         if (char.IsLetterOrDigit(nextChar))
                                         {
                                             update = false;
