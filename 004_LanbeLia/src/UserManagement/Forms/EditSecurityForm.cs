@@ -431,7 +431,7 @@ namespace LanbeLia.UserManagement.Forms
             LoadGroupSecurity(id, dataSet);
 
             // show the group info in the label
-            if (isMemberOfGroup || gridSecurityItems.Rows.Count > 0)
+            if (gridSecurityItems.Rows.Count > 0)
             {
                 UpdateGroupLabel(gridSecurityItems.Rows[0].DataBoundItem as DataRowView);
             }
@@ -803,7 +803,7 @@ namespace LanbeLia.UserManagement.Forms
         {
             // Without a data set the form cannot show anything, so it reports the error and
             // closes.
-            if (e.Result == null ||
+            if (e.Error != null || e.Result == null ||
                 !(e.Result is UserGroupProgramRightsDataSet))
             {
                 // just close, because there is nothing we can do about it
