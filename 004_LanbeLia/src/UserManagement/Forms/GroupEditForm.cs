@@ -234,6 +234,12 @@ namespace LanbeLia.UserManagement.Forms
             // Security details are written in the same transaction, ahead of membership.
             accessRights.SaveSecurityDetails(this.userGroupSecuritySettings, connection, transaction);
 
+            // Membership has not been loaded, so it cannot have been changed; keep the stored rows.
+            if (this.groupUsersDataSet == null)
+            {
+                return true;
+            }
+
             // Remove any existing user/group records so that we can add our new ones.
             LorreviaProvider provider = LorreviaProviderFactory.GetProvider(ApplicationGlobal.DatabaseSettings.AdminDatabaseType);
 
