@@ -29,6 +29,7 @@ namespace LanbeLia.UserManagement.Forms
             // The button is created by InitializeComponent, so this subscription must come after
             // it.
             btnTestConnection.Click += new EventHandler(btnTestConnection_Click);
+            ckUseCaseSensitivePasswords.CheckedChanged += delegate { UpdateUseUpperCaseEnabled(); };
         }
 
         void UserPasswordSecurityForm_CommitControlData(object previousValue, Control control, CancelEventArgs e)
@@ -126,8 +127,8 @@ namespace LanbeLia.UserManagement.Forms
 
             AddObjectLink(ckPasswordAllowEmptyPassword, "PasswordAllowEmptyPassword");
 
-            // This sets the upper-case controls from the case-sensitive checkbox once, after all
-            // bindings are added.
+            // This sets the initial state of the upper-case controls from the case-sensitive
+            // checkbox, after all bindings are added.
             UpdateUseUpperCaseEnabled();
 
         }
