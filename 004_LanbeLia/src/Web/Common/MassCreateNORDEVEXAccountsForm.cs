@@ -657,7 +657,7 @@ namespace LanbeLia.Web.Common
 						{
 							DataRow[] foundRows = tableBRALANORUsers.Select( IdColumnName + " = " + dr.recordId.ToString() );
 
-							if(foundRows.Length > 0)
+							if(foundRows.Length > 0 && dr.readyForCreation)
 							{
 								foundRows[0][isUserNameField] = dr.userName;
 							}
