@@ -648,7 +648,7 @@ namespace LanbeLia.Web.FinancialData
         // Restores the previous first visible row and current cell after the rows are rebuilt.
         if (maintainScrollPos)
         {
-          if (firstIndex < gridDetails.Rows.Count)
+          if (firstIndex < gridDetails.Rows.Count && curIndex < gridDetails.Rows.Count)
           {
             gridDetails.CurrentCell = gridDetails.Rows[curIndex].Cells[curColumnIndex];
             gridDetails.FirstDisplayedScrollingRowIndex = firstIndex;
@@ -2783,7 +2783,7 @@ namespace LanbeLia.Web.FinancialData
     {
       int year = comboYear.Text.ToType<int>();
       using (WebFinancialDataAttachmentsForm dlg = new WebFinancialDataAttachmentsForm(DataSet,
-        UnitID.ToType<int>(), year, TableName, "municipal-data.example"))
+        UnitID.ToType<int>(), year, TableName, WebServiceAddress))
       {
         dlg.ShowDialog();
       }
@@ -3570,7 +3570,10 @@ namespace LanbeLia.Web.FinancialData
         }
       }
 
-      UpdateFormBuilderFundTypeCombo();
+      if (UseFormBuilder)
+      {
+        UpdateFormBuilderFundTypeCombo();
+      }
 
       // Add the year to the comboYear and update dropdowns
       if (comboYear.Items.Count <= 0 ||
@@ -3614,13 +3617,7 @@ namespace LanbeLia.Web.FinancialData
       DataSet newSchema = DataSet;
       if (!nothingInSet)
       {
-        string webServiceAddress = "municipal-data.example";
-        if (ApplicationGlobal.ApplicationDatabaseSettings != null)
-        {
-          webServiceAddress = ApplicationGlobal.ApplicationDatabaseSettings.GetNordevexWebServiceAddress();
-        }
-
-        ErrorCode retrieveFinancialSchema = FinancialDataWebTools.GetUnitFinancialDataSchema(webServiceAddress,
+        ErrorCode retrieveFinancialSchema = FinancialDataWebTools.GetUnitFinancialDataSchema(WebServiceAddress,
           out newSchema, UnitID);
         if (!retrieveFinancialSchema.Success)
         {
@@ -3702,7 +3699,10 @@ namespace LanbeLia.Web.FinancialData
     private void llCreateNewForm_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
       WebFinancialCopyFormOptions copyOptions = new WebFinancialCopyFormOptions();
-      copyOptions.ShowDialog();
+      if (copyOptions.ShowDialog() != DialogResult.OK)
+      {
+        return;
+      }
 
       string unitName = null;
       if (ApplicationGlobal.ApplicationDatabaseSettings != null)
