@@ -52,9 +52,15 @@ namespace LanbeLia.WorkFlow
             comboCopyFrom.IndexBased = false;
             foreach (var flowGroup in workFlowTools.DataSet.FlowGroups)
             {
-                comboCopyFrom.Items.Add(flowGroup.groupName);
+                if (flowGroup.RowState != DataRowState.Deleted)
+                {
+                    comboCopyFrom.Items.Add(flowGroup.groupName);
+                }
             }
-            comboCopyFrom.SelectedIndex = 0;
+            if (comboCopyFrom.Items.Count > 0)
+            {
+                comboCopyFrom.SelectedIndex = 0;
+            }
             okCancel1.OkClicked += new EventHandler(okCancel1_OkClicked);
         }
 
