@@ -103,7 +103,7 @@ namespace LanbeLia.WorkFlow
             if (ControlTools.DesignMode()) return;
             // The message test must stay first: the message constructor leaves the list null, and
             // the short-circuit keeps it from being read.
-            if( ! string.IsNullOrEmpty( ApprovalLevelMessage) || listNextLevels.Count == 1)
+            if( ! string.IsNullOrEmpty( ApprovalLevelMessage) || (listNextLevels != null && listNextLevels.Count == 1))
             {
                 this.comboNextLevel.Visible = false;
                 this.rtNextLevel.Visible = true;
@@ -123,6 +123,7 @@ namespace LanbeLia.WorkFlow
             else
             {
                 this.comboNextLevel.Items.Clear();
+                if (listNextLevels != null)
                 foreach (WorkFlowDataSet.FlowLevelsRow row in listNextLevels)
                 {
                     this.comboNextLevel.Items.Add(row.name);
