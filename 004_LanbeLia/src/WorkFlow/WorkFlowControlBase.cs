@@ -1004,8 +1004,8 @@ namespace LanbeLia.WorkFlow
             else
             {
                 System.Drawing.RectangleF previousBoundingBox = (System.Drawing.RectangleF)htPreviousDrawLocation[e.Link];
-                if ((previousBoundingBox.Left - retVal.Left < 2 || retVal.Left - previousBoundingBox.Left > 2) &&
-                    ((previousBoundingBox.Top - retVal.Top < 2) || retVal.Top - previousBoundingBox.Top > 2))
+                if ((previousBoundingBox.Left - retVal.Left < 2 && retVal.Left - previousBoundingBox.Left < 2) &&
+                    ((previousBoundingBox.Top - retVal.Top < 2) && retVal.Top - previousBoundingBox.Top < 2))
                 {
                     if (previousBoundingBox.Width < retVal.Width)
                         previousBoundingBox.Width = retVal.Width;
