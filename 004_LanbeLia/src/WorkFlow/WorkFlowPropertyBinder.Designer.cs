@@ -171,7 +171,14 @@ namespace LanbeLia.WorkFlow
                             value = fArgs.Value;
                         }
 
-                        ControlManager.SetValue(c, value);
+                        if (c is LanbeLia.Controls.Common.BRadioButton)
+                        {
+                            (c as LanbeLia.Controls.Common.BRadioButton).SelectedValue = value;
+                        }
+                        else
+                        {
+                            ControlManager.SetValue(c, value);
+                        }
                     }
                 }
             }
