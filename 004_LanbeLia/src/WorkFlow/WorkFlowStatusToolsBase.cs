@@ -266,9 +266,9 @@ namespace LanbeLia.WorkFlow
             if (!CanUserEditOrDenyRecord(out onlyAllowCancellation, true,false))
                 return false;
 
-            // The connection comes from the global database settings, not the dbSettings passed to
-            // the constructor. Only the null check above uses the latter.
-            var dbInfo = ExternalApplicationObjects.GetConnectionInfo(ApplicationGlobal.ApplicationDatabaseSettings, appType);
+            // The connection comes from the dbSettings passed to the constructor, the same
+            // settings used to load the record and to approve it.
+            var dbInfo = ExternalApplicationObjects.GetConnectionInfo(dbSettings, appType);
             
             using (var denialForm = GetDenialOptionsForm(levels, onlyAllowCancellation))
             {
