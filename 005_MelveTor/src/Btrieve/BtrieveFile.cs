@@ -225,7 +225,7 @@ namespace MelveTor.Btrieve
             //make a pointer
             ptr = Marshal.AllocCoTaskMem(dataLength);
             //copy the structure to the pointer
-            Marshal.StructureToPtr(record, ptr, true);
+            Marshal.StructureToPtr(record, ptr, false);
 
             Operation operation;
             // Step operations move in physical order and ignore keyNum. Get operations follow the
@@ -267,7 +267,7 @@ namespace MelveTor.Btrieve
             isFirstRecord = false;
 
             //copy the structure from the pointer, clear the pointer
-            Marshal.PtrToStructure(ptr, record);
+            record = (T)Marshal.PtrToStructure(ptr, typeof(T));
             // ptr is a field reused by every method, so calls on one instance must not overlap.
             Marshal.FreeCoTaskMem(ptr);
 
@@ -335,7 +335,7 @@ namespace MelveTor.Btrieve
             //make a pointer
             ptr = Marshal.AllocCoTaskMem(dataLength);
             //copy the structure to the pointer
-            Marshal.StructureToPtr(record, ptr, true);
+            Marshal.StructureToPtr(record, ptr, false);
 
             //do the thing
             Status = Native.BtrCall(Operation.B_GET_FIRST,
@@ -350,7 +350,7 @@ namespace MelveTor.Btrieve
             isFirstRecord = false;
 
             //copy the structure from the pointer, clear the pointer
-            Marshal.PtrToStructure(ptr, record);
+            record = (T)Marshal.PtrToStructure(ptr, typeof(T));
             Marshal.FreeCoTaskMem(ptr);
 
             //return the default for not-found errors (or anything other than success)
@@ -371,9 +371,12 @@ namespace MelveTor.Btrieve
             if(argumentsNextRecordKeyOnly == null)
             {
                 // The array is built once and reused. The buffers are shared by reference, while
-                // the operation, lengths and key number are the values boxed on the first call.
+                // the operation and lengths are the values boxed on the first call.
                 argumentsNextRecordKeyOnly = new object[] { (int)Operation.B_GET_NEXT_KEY, positionBlock, junkBuffer, recordTypeSize, dataBuffer, keyBufLen, keyNum };
             }
+
+            // The key number follows the current index on every call.
+            argumentsNextRecordKeyOnly[6] = keyNum;
 
             //invoke
             object result = methodBtrCallByteByte.Invoke(null, argumentsNextRecordKeyOnly);
@@ -407,7 +410,7 @@ namespace MelveTor.Btrieve
             //make a pointer
             ptr = Marshal.AllocCoTaskMem(dataLength);
             //copy the structure to the pointer
-            Marshal.StructureToPtr(record, ptr, true);
+            Marshal.StructureToPtr(record, ptr, false);
 
             //do the thing
             Status = Native.BtrCall(Operation.B_GET_NEXT,
@@ -421,7 +424,7 @@ namespace MelveTor.Btrieve
             isFirstRecord = false;
 
             //copy the structure from the pointer, clear the pointer
-            Marshal.PtrToStructure(ptr, record);
+            record = (T)Marshal.PtrToStructure(ptr, typeof(T));
             Marshal.FreeCoTaskMem(ptr);
 
             //return the default for not-found errors (or anything other than success)
@@ -452,7 +455,7 @@ namespace MelveTor.Btrieve
             //make a pointer
             ptr = Marshal.AllocCoTaskMem(dataLength);
             //copy the structure to the pointer
-            Marshal.StructureToPtr(record, ptr, true);
+            Marshal.StructureToPtr(record, ptr, false);
 
             //do the thing
             Status = Native.BtrCall(Operation.B_GET_PREVIOUS,
@@ -466,7 +469,7 @@ namespace MelveTor.Btrieve
             isFirstRecord = false;
 
             //copy the structure from the pointer, clear the pointer
-            Marshal.PtrToStructure(ptr, record);
+            record = (T)Marshal.PtrToStructure(ptr, typeof(T));
             Marshal.FreeCoTaskMem(ptr);
 
             //return the default for not-found errors (or anything other than success)
@@ -497,7 +500,7 @@ namespace MelveTor.Btrieve
             //make a pointer
             ptr = Marshal.AllocCoTaskMem(dataLength);
             //copy the structure to the pointer
-            Marshal.StructureToPtr(record, ptr, true);
+            Marshal.StructureToPtr(record, ptr, false);
 
             //do the thing
             Status = Native.BtrCall(Operation.B_STEP_FIRST,
@@ -511,7 +514,7 @@ namespace MelveTor.Btrieve
             isFirstRecord = false;
 
             //copy the structure from the pointer, clear the pointer
-            Marshal.PtrToStructure(ptr, record);
+            record = (T)Marshal.PtrToStructure(ptr, typeof(T));
             Marshal.FreeCoTaskMem(ptr);
 
             //return the default for not-found errors (or anything other than success)
@@ -542,7 +545,7 @@ namespace MelveTor.Btrieve
             //make a pointer
             ptr = Marshal.AllocCoTaskMem(dataLength);
             //copy the structure to the pointer
-            Marshal.StructureToPtr(record, ptr, true);
+            Marshal.StructureToPtr(record, ptr, false);
 
             //do the thing
             Status = Native.BtrCall(Operation.B_STEP_NEXT,
@@ -556,7 +559,7 @@ namespace MelveTor.Btrieve
             isFirstRecord = false;
 
             //copy the structure from the pointer, clear the pointer
-            Marshal.PtrToStructure(ptr, record);
+            record = (T)Marshal.PtrToStructure(ptr, typeof(T));
             Marshal.FreeCoTaskMem(ptr);
 
             //return the default for not-found errors (or anything other than success)
@@ -587,7 +590,7 @@ namespace MelveTor.Btrieve
             //make a pointer
             ptr = Marshal.AllocCoTaskMem(dataLength);
             //copy the structure to the pointer
-            Marshal.StructureToPtr(record, ptr, true);
+            Marshal.StructureToPtr(record, ptr, false);
 
             //do the thing
             Status = Native.BtrCall(Operation.B_GET_EQUAL,
@@ -601,7 +604,7 @@ namespace MelveTor.Btrieve
             isFirstRecord = false;
 
             //copy the structure from the pointer, clear the pointer
-            Marshal.PtrToStructure(ptr, record);
+            record = (T)Marshal.PtrToStructure(ptr, typeof(T));
             Marshal.FreeCoTaskMem(ptr);
 
             //return the default for not-found errors (or anything other than success)
@@ -655,7 +658,7 @@ namespace MelveTor.Btrieve
             //make a pointer
             ptr = Marshal.AllocCoTaskMem(dataLength);
             //copy the structure to the pointer
-            Marshal.StructureToPtr(record, ptr, true);
+            Marshal.StructureToPtr(record, ptr, false);
 
             //do the thing
             Status = Native.BtrCall(Operation.B_GET_GREATER_OR_EQUAL,
@@ -669,7 +672,7 @@ namespace MelveTor.Btrieve
             isFirstRecord = false;
 
             //copy the structure from the pointer, clear the pointer
-            Marshal.PtrToStructure(ptr, record);
+            record = (T)Marshal.PtrToStructure(ptr, typeof(T));
             Marshal.FreeCoTaskMem(ptr);
 
             //return the default for not-found errors (or anything other than success)
@@ -734,7 +737,7 @@ namespace MelveTor.Btrieve
             //make a pointer
             ptr = Marshal.AllocCoTaskMem(dataLength);
             //copy the structure to the pointer
-            Marshal.StructureToPtr(record, ptr, true);
+            Marshal.StructureToPtr(record, ptr, false);
 
             //set position bytes
             Marshal.WriteByte(ptr, 0, positionBytes[0]);
@@ -754,7 +757,7 @@ namespace MelveTor.Btrieve
                                     keyNum);
 
             //copy the structure from the pointer, clear the pointer
-            Marshal.PtrToStructure(ptr, record);
+            record = (T)Marshal.PtrToStructure(ptr, typeof(T));
             Marshal.FreeCoTaskMem(ptr);
 
             //return the default for not-found errors (or anything other than success)
@@ -817,7 +820,7 @@ namespace MelveTor.Btrieve
             //make a pointer
             ptr = Marshal.AllocCoTaskMem(dataLength);
             //copy the structure to the pointer
-            Marshal.StructureToPtr(record, ptr, true);
+            Marshal.StructureToPtr(record, ptr, false);
 
             // The pointer overload is used because the data buffer here is unmanaged memory. Only
             // the key area in dataBuffer is returned.
@@ -831,7 +834,7 @@ namespace MelveTor.Btrieve
             isFirstRecord = false;
 
             //copy the structure from the pointer, clear the pointer
-            Marshal.PtrToStructure(ptr, record);
+            record = (T)Marshal.PtrToStructure(ptr, typeof(T));
             Marshal.FreeCoTaskMem(ptr);
 
             if(Status != 0)
@@ -860,7 +863,7 @@ namespace MelveTor.Btrieve
             //make a pointer
             ptr = Marshal.AllocCoTaskMem(dataLength);
             //copy the structure to the pointer
-            Marshal.StructureToPtr(record, ptr, true);
+            Marshal.StructureToPtr(record, ptr, false);
 
             //do the thing
             Status = Native.BtrCall(Operation.B_GET_LESS_OR_EQUAL,
@@ -875,7 +878,7 @@ namespace MelveTor.Btrieve
             isFirstRecord = false;
 
             //copy the structure from the pointer, clear the pointer
-            Marshal.PtrToStructure(ptr, record);
+            record = (T)Marshal.PtrToStructure(ptr, typeof(T));
             Marshal.FreeCoTaskMem(ptr);
 
             //return the default for not-found errors (or anything other than success)
@@ -904,7 +907,7 @@ namespace MelveTor.Btrieve
             //make a pointer
             ptr = Marshal.AllocCoTaskMem(dataLength);
             //copy the structure to the pointer
-            Marshal.StructureToPtr(record, ptr, true);
+            Marshal.StructureToPtr(record, ptr, false);
 
             //no need to include the primary key so thats why notordered is passed
             keyBuf = new byte[keyBufLen];
@@ -943,7 +946,7 @@ namespace MelveTor.Btrieve
             //make a pointer
             ptr = Marshal.AllocCoTaskMem(dataLength);
             //copy the structure to the pointer
-            Marshal.StructureToPtr(record, ptr, true);
+            Marshal.StructureToPtr(record, ptr, false);
 
             //no need to include the primary key so thats why notordered is passed
             keyBuf = new byte[keyBufLen];
@@ -985,6 +988,8 @@ namespace MelveTor.Btrieve
             // note - we can't call from here because it will always dispatch the first overload it finds
             object result = methodBtrCallByteByte.Invoke(null, arguments);
 
+            // On failure the returned value is not a percentage; the code is in Status.
+            Status = result.ToType<short>();
 
             // The percentage comes back in the first two bytes, in hundredths of a percent from 0
             // to 10000. For example, bytes 0x88 0x13 read as 5000, which is halfway.
@@ -1015,6 +1020,7 @@ namespace MelveTor.Btrieve
 
             // note - we can't call from here because it will always dispatch the first overload it finds
             object result = methodBtrCallByteByte.Invoke(null, arguments);
+            Status = result.ToType<short>();
 
             short returnValue = BitConverter.ToInt16(percentBuffer, 0);
 
@@ -1070,7 +1076,7 @@ namespace MelveTor.Btrieve
             //make a pointer
             ptr = Marshal.AllocCoTaskMem(dataLength);
             //copy the structure to the pointer
-            Marshal.StructureToPtr(record, ptr, true);
+            Marshal.StructureToPtr(record, ptr, false);
 
             //set position bytes
             Marshal.WriteByte(ptr, 0, percentAsByteArray[0]);
@@ -1083,7 +1089,7 @@ namespace MelveTor.Btrieve
             isFirstRecord = false;
 
             //copy the structure from the pointer, clear the pointer
-            Marshal.PtrToStructure(ptr, record);
+            record = (T)Marshal.PtrToStructure(ptr, typeof(T));
             Marshal.FreeCoTaskMem(ptr);
 
             //return the default for not-found errors (or anything other than success)
