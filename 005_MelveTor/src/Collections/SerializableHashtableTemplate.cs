@@ -4,6 +4,7 @@ using System.Collections;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
+using System.Runtime.Serialization;
 using MelveTor.Tools;
 
 namespace MelveTor.Collections { 
@@ -18,6 +19,11 @@ namespace MelveTor.Collections {
         /// </summary>
         public SerializableHashtableTemplate(IDictionary d)
             : base(d)
+        {
+        }
+
+        protected SerializableHashtableTemplate(SerializationInfo info, StreamingContext context)
+            : base(info, context)
         {
         }
 
