@@ -391,7 +391,10 @@ namespace MelveTor
             {
                 if (enumArray[i] == type)
                 {
-                    return Values[i];
+                    if (i < Values.Length)
+                    {
+                        return Values[i];
+                    }
                 }
             }
 
