@@ -331,8 +331,8 @@ namespace MelveTor.Data.Address
             {
                 DeliveryLine SuggestedDLEndWithSpaceADF = parser.Parse(addressString.TrimEnd(mEndWithSpaceADF.Value), ParseType.StandardizeWithoutBasicCorrection, true);
                 if (SuggestedDL.ExtraAtEnd.HasValue() || (SuggestedDLEndWithSpaceADF != null                           // SC1407
-                                                          && SuggestedDLEndWithSpaceADF.ToString() == SuggestedDL.ToString() // BS12 
-                                                          || SuggestedDL.Suffix.IsNullOrEmpty() && SuggestedDLEndWithSpaceADF.Suffix.HasValue()))  // SH1438
+                                                          && (SuggestedDLEndWithSpaceADF.ToString() == SuggestedDL.ToString() // BS12 
+                                                          || SuggestedDL.Suffix.IsNullOrEmpty() && SuggestedDLEndWithSpaceADF.Suffix.HasValue())))  // SH1438
                 {
                     addressString = addressString.Substring(0, addressString.Length - 1) + "Apt. " + addressString.Last();
                     SuggestedDL = parser.Parse(addressString, ParseType.StandardizeWithoutBasicCorrection, true);
