@@ -764,6 +764,7 @@ namespace MelveTor.Data.Address
         private static void ProcessForStreetNameAndSuffix(PropertyAddress address, string[] tokens, ref int tokensProcessed)
         {
             List<string> nameParts = new List<string>();
+            int suffixIndex = 0;
 
             // street name
             for (int i = tokensProcessed; i < tokens.Length; i++)
@@ -780,7 +781,8 @@ namespace MelveTor.Data.Address
                     // When a later suffix is found, the earlier one is pushed back into the name.
                     // For example, "Park Ave Way" gives the name "Park Ave" and the suffix "WAY".
                     if (!string.IsNullOrEmpty(address.StreetSuffix))
-                        nameParts.Add(address.StreetSuffix);
+                        nameParts.Insert(suffixIndex, address.StreetSuffix);
+                    suffixIndex = nameParts.Count;
 
                     // The raw token, without dots, is stored here. It is not upper-cased yet,
                     // which is why the normalization below upper-cases it again before the lookup.
