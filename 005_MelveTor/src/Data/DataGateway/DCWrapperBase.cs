@@ -100,12 +100,14 @@ namespace MelveTor.Data.DataGateway
 			try
 			{
 				DataSetTools.SaveDataSetToDatabase(Connection, Transaction, DataSet);
-				Transaction.Commit();
+				if (Transaction != null)
+					Transaction.Commit();
 				DataSet.AcceptChanges();
 			}
 			catch
 			{
-				Transaction.Rollback();
+				if (Transaction != null)
+					Transaction.Rollback();
 				throw;
 			}
 		}
