@@ -65,11 +65,11 @@ namespace MelveTor.Data.SqlClient.Providers {
         // Checked only for file data sources; it throws when the folder is blank.
         if (_CommonDatabasesFolder == null || _CommonDatabasesFolder.Length == 0)
           throw new InvalidOperationException("CommonDatabasesFolder property is blank or null");
-        // This path is built but never added to the string, so FILEDSN gets only the full name
-        // from GetFullDatabaseName.
+        // This path is put in front of the full name from GetFullDatabaseName to form
+        // the FILEDSN value.
         string path = CommonDatabasesFolder + "\\";
         dbName = GetFullDatabaseName(dbName);
-        connectionString = "FILEDSN=" + dbName + ";";
+        connectionString = "FILEDSN=" + path + dbName + ";";
       } else {
         connectionString = "DSN=" + dbName + ";";
       }
