@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Data.SqlClient;
 using MelveTor.Tools;
 using MelveTor.Data.SqlClient.Providers;
@@ -501,7 +502,7 @@ namespace MelveTor.Data
                     string oldBindingText = "transaction binding=Implicit Unbind";
                     if (tempConnectionString.ToLower().Contains(oldBindingText.ToLower()))
                     {
-                        tempConnectionString = tempConnectionString.Replace(oldBindingText, newBindingText);
+                        tempConnectionString = Regex.Replace(tempConnectionString, Regex.Escape(oldBindingText), newBindingText, RegexOptions.IgnoreCase);
                     }
                     else if (!tempConnectionString.ToLower().Contains(newBindingText.ToLower()))
                     {
