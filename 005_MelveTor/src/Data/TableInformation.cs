@@ -1332,7 +1332,7 @@ namespace MelveTor.Data
             {
                 colDataTypes.SqlDataType = "float";
             }
-            else if (colDataTypes.DataType == typeof(System.SByte))
+            else if (colDataTypes.DataType == typeof(System.SByte) || colDataTypes.DataType == typeof(System.Byte))
             {
                 colDataTypes.SqlDataType = "tinyint";
             }
@@ -1547,12 +1547,16 @@ namespace MelveTor.Data
             // select.
             StringBuilder queryBuilder = new StringBuilder();
             queryBuilder.Append("DECLARE @firstKey ");
-            // The variable type has to match the key type. Int64 keys are declared as int, so a
-            // key above the int range overflows here. Unsupported key types throw before any SQL
+            // The variable type has to match the key type. Int64 keys are declared as bigint.
+            // Unsupported key types throw before any SQL
             // is built.
-            if (_KeyType == typeof(int) || _KeyType == typeof(Int64))
+            if (_KeyType == typeof(int))
             {
                 queryBuilder.Append("int ");
+            }
+            else if (_KeyType == typeof(Int64))
+            {
+                queryBuilder.Append("bigint ");
             }
             else if (_KeyType == typeof(string))
             {
