@@ -121,6 +121,11 @@ namespace MelveTor.Data
                     break;
             }
 
+            if (!string.IsNullOrEmpty(whereClause))
+            {
+                whereExpression = whereExpression.Length > 0 ? "(" + whereClause + ") AND (" + whereExpression + ")" : whereClause;
+            }
+
             string query = this.LoadQueryString(whereExpression, sortExpression, selectFields);
 
             return query;
@@ -323,7 +328,7 @@ namespace MelveTor.Data
 
                         // Previous also adds a clause that includes rows with a null sort field,
                         // so those rows can still be reached when paging backward.
-                        if (!where.ToString().ToUpper().Contains("IS") && !where.ToString().ToUpper().Contains("NULL"))
+                        if (sortPropValues[0] != null && sortPropValues[0] != System.DBNull.Value && sortPropValues[1] != null && sortPropValues[1] != System.DBNull.Value)
                         {
                             String lastAcctValue = sortProperties[0];
                             where.Append(" OR "+lastAcctValue+" is NULL");
