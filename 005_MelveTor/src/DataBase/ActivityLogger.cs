@@ -112,9 +112,9 @@ namespace MelveTor.DataBase
                     string cmd = string.Format("UPDATE {0} SET {1}={2} WHERE {1} < {2} OR {1} is NULL", ActivityLogger.TABLE_NAME, connection.Provider.DelimitColumn(fieldToUpdate), connection.Provider.DelimitValue(value));
                     if (value == null)
                     {
-                        // Reached only from SetDeleteFlag(true). This clears both columns, not
-                        // just "dd", and ignores fieldToUpdate.
-                        cmd = "UPDATE _dbActivity SET [dd]=NULL, [la]=NULL";
+                        // Reached only from SetDeleteFlag(true). This clears only the column
+                        // named by fieldToUpdate.
+                        cmd = string.Format("UPDATE {0} SET {1}=NULL", ActivityLogger.TABLE_NAME, connection.Provider.DelimitColumn(fieldToUpdate));
                     }
                     ErrorCode err = helper.RunSqlCommand(cmd);
                     if (!err.Success)
