@@ -67,7 +67,7 @@ namespace MelveTor.DataBase.Conversions
             //Make Buffers
             byte[] buffer = new byte[bufferSize];  //binary buffer from file
 
-            using (FileStream fs = File.Open(inputFileAndPath, FileMode.Open))
+            using (FileStream fs = File.Open(inputFileAndPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 fs.Read(buffer, 0, bufferSize);
             }
