@@ -170,7 +170,7 @@ namespace MelveTor.DataBase.Conversions
             // so layouts over 65535 bytes would wrap.
             ushort dataLength = (ushort)ptrSize;
             ptr = Marshal.AllocCoTaskMem(ptrSize);
-            Marshal.StructureToPtr(returnDataType, ptr, true);
+            Marshal.StructureToPtr(returnDataType, ptr, false);
             Operation operation;
             if (useStepCommands)
             {
@@ -187,7 +187,7 @@ namespace MelveTor.DataBase.Conversions
             // After the first call every later call reads next, whatever its outcome, so a new
             // reader instance is needed to start over from the first record.
             isFirstRecord = false;
-            Marshal.PtrToStructure(ptr, returnDataType);
+            returnDataType = Marshal.PtrToStructure(ptr, recordType);
             Marshal.FreeCoTaskMem(ptr);
             // On any nonzero status a fresh blank instance is returned, so callers must check
             // Status to tell a failed read from an empty record.
@@ -204,7 +204,7 @@ namespace MelveTor.DataBase.Conversions
             int ptrSize = Marshal.SizeOf(t);
             ushort dataLength = (ushort)ptrSize;
             ptr = Marshal.AllocCoTaskMem(ptrSize);
-            Marshal.StructureToPtr(returnDataType, ptr, true);
+            Marshal.StructureToPtr(returnDataType, ptr, false);
             Operation operation;
             if (useStepCommands)
             {
@@ -242,7 +242,7 @@ namespace MelveTor.DataBase.Conversions
             int ptrSize = Marshal.SizeOf(objectType);
             ushort dataLength = (ushort)ptrSize;
             ptr = Marshal.AllocCoTaskMem(ptrSize);
-            Marshal.StructureToPtr(returnDataType, ptr, true);
+            Marshal.StructureToPtr(returnDataType, ptr, false);
             _Status = Native.BtrCall(Operation.First, positionBlock, ptr, ref dataLength, dataBuffer, keyBufLen, keyNum);
             _RecordSize = (Int32)dataLength;
             // Marks the cursor as started so a later ReadRecord call moves to the next record
@@ -265,7 +265,7 @@ namespace MelveTor.DataBase.Conversions
             int ptrSize = Marshal.SizeOf(objectType);
             ushort dataLength = (ushort)ptrSize;
             ptr = Marshal.AllocCoTaskMem(ptrSize);
-            Marshal.StructureToPtr(returnDataType, ptr, true);
+            Marshal.StructureToPtr(returnDataType, ptr, false);
             _Status = Native.BtrCall(Operation.Next, positionBlock, ptr, ref dataLength, dataBuffer, keyBufLen, keyNum);
             _RecordSize = (Int32)dataLength;
             isFirstRecord = false;
@@ -286,7 +286,7 @@ namespace MelveTor.DataBase.Conversions
             int ptrSize = Marshal.SizeOf(objectType);
             ushort dataLength = (ushort)ptrSize;
             ptr = Marshal.AllocCoTaskMem(ptrSize);
-            Marshal.StructureToPtr(returnDataType, ptr, true);
+            Marshal.StructureToPtr(returnDataType, ptr, false);
             _Status = Native.BtrCall(Operation.Previous, positionBlock, ptr, ref dataLength, dataBuffer, keyBufLen, keyNum);
             _RecordSize = (Int32)dataLength;
             isFirstRecord = false;
@@ -307,7 +307,7 @@ namespace MelveTor.DataBase.Conversions
             int ptrSize = Marshal.SizeOf(objectType);
             ushort dataLength = (ushort)ptrSize;
             ptr = Marshal.AllocCoTaskMem(ptrSize);
-            Marshal.StructureToPtr(returnDataType, ptr, true);
+            Marshal.StructureToPtr(returnDataType, ptr, false);
             _Status = Native.BtrCall(Operation.StepFirst, positionBlock, ptr, ref dataLength, dataBuffer, keyBufLen, keyNum);
             _RecordSize = (Int32)dataLength;
             isFirstRecord = false;
@@ -328,7 +328,7 @@ namespace MelveTor.DataBase.Conversions
             int ptrSize = Marshal.SizeOf(objectType);
             ushort dataLength = (ushort)ptrSize;
             ptr = Marshal.AllocCoTaskMem(ptrSize);
-            Marshal.StructureToPtr(returnDataType, ptr, true);
+            Marshal.StructureToPtr(returnDataType, ptr, false);
             _Status = Native.BtrCall(Operation.StepNext, positionBlock, ptr, ref dataLength, dataBuffer, keyBufLen, keyNum);
             _RecordSize = (Int32)dataLength;
             isFirstRecord = false;
@@ -349,7 +349,7 @@ namespace MelveTor.DataBase.Conversions
             int ptrSize = Marshal.SizeOf(objectType);
             ushort dataLength = (ushort)ptrSize;
             ptr = Marshal.AllocCoTaskMem(ptrSize);
-            Marshal.StructureToPtr(returnDataType, ptr, true);
+            Marshal.StructureToPtr(returnDataType, ptr, false);
             // Equal, greater-or-equal and less-or-equal reads look up the key already placed in
             // dataBuffer by SetKey on the index chosen by SetIndex.
             _Status = Native.BtrCall(Operation.Equal, positionBlock, ptr, ref dataLength, dataBuffer, keyBufLen, keyNum);
@@ -372,7 +372,7 @@ namespace MelveTor.DataBase.Conversions
             int ptrSize = Marshal.SizeOf(objectType);
             ushort dataLength = (ushort)ptrSize;
             ptr = Marshal.AllocCoTaskMem(ptrSize);
-            Marshal.StructureToPtr(returnDataType, ptr, true);
+            Marshal.StructureToPtr(returnDataType, ptr, false);
             _Status = Native.BtrCall(Operation.GetGreaterOrEqual, positionBlock, ptr, ref dataLength, dataBuffer, keyBufLen, keyNum);
             _RecordSize = (Int32)dataLength;
             isFirstRecord = false;
@@ -393,7 +393,7 @@ namespace MelveTor.DataBase.Conversions
             int ptrSize = Marshal.SizeOf(objectType);
             ushort dataLength = (ushort)ptrSize;
             ptr = Marshal.AllocCoTaskMem(ptrSize);
-            Marshal.StructureToPtr(returnDataType, ptr, true);
+            Marshal.StructureToPtr(returnDataType, ptr, false);
             _Status = Native.BtrCall(Operation.GetLessOrEqual, positionBlock, ptr, ref dataLength, dataBuffer, keyBufLen, keyNum);
             _RecordSize = (Int32)dataLength;
             isFirstRecord = false;
@@ -662,7 +662,7 @@ namespace MelveTor.DataBase.Conversions
             }
             else
             {
-                Marshal.PtrToStructure(ptr, returnDataType);
+                returnDataType = (T)Marshal.PtrToStructure(ptr, typeof(T));
             }
             return returnDataType;
         }
