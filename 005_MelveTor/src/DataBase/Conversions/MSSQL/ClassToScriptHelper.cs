@@ -45,12 +45,16 @@ namespace MelveTor.DataBase.Conversions.MSSQL
             foreach (FieldInfo fieldInfo in fieldInfos)
             {
                 //removes prefixes until it reaches the field type matching the current field type
-                if (fieldInfo.ReflectedType != null && fieldPrefixes.Count > 0)
+                while (fieldInfo.ReflectedType != null && fieldPrefixes.Count > 0)
                 {
                     KeyValuePair<Type, string> keyVal = fieldPrefixes.Peek();
                     if (keyVal.Key != fieldInfo.ReflectedType)
                     {
                         fieldPrefixes.Pop();
+                    }
+                    else
+                    {
+                        break;
                     }
                 }
 
