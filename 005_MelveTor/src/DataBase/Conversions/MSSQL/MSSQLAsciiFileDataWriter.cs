@@ -525,6 +525,11 @@ namespace MelveTor.DataBase.Conversions.MSSQL
         {
             if (lastCellInRow)
             {
+                if (previousColumnWasEndOfRow)
+                {
+                    streamWriter.Write(rowTerminateChar);
+                    CheckBatchWrite();
+                }
                 WriteFieldToAsciiFile(obj);
                 previousColumnWasEndOfRow = true;
             }
@@ -546,6 +551,11 @@ namespace MelveTor.DataBase.Conversions.MSSQL
         {
             if (lastCellInRow)
             {
+                if (previousColumnWasEndOfRow)
+                {
+                    streamWriter.Write(rowTerminateChar);
+                    CheckBatchWrite();
+                }
                 WriteDateToAsciiFile(date);
                 previousColumnWasEndOfRow = true;
             }
