@@ -267,8 +267,8 @@ namespace MelveTor.DataBase.Conversions.MSSQL
             }
 
             // Reseeding to 1 happens before the insert, so generated ids restart from the seed.
-            // This runs even when the table was not cleared.
-            if (ResetIdentitySeed)
+            // This runs only when the table was truncated or its rows deleted.
+            if (ResetIdentitySeed && (ClearTables || DeleteTableData))
             {
                 mssqlProvider.ReseedIdentityField(connectionInformation, tableName, 1);
             }
