@@ -38,15 +38,16 @@ namespace MelveTor.DataBase.Conversions.MSSQL
             bool first = true;
             foreach (object field in classObject.Fields.ToArray())
             {
+                int columnStart = sqlCreateScript.Length;
                 if (!first)
                 {
                     sqlCreateScript.Append(",\n ");
                 }
-                first = false;
+                int separatorEnd = sqlCreateScript.Length;
                 FieldInformation fieldInformation = (FieldInformation)field;
                 // With ModifyUnderscores on, each underscore is removed and the following part is
                 // capitalized, with the rest made lower case. Example: ORDER_DATE becomes
-                // ORDERDate. A trailing underscore would throw here.
+                // ORDERDate. A trailing underscore is just removed.
                 Int32 lookForIndex = fieldInformation.FieldName.IndexOf("_");
                 string fName = fieldInformation.FieldName;
                 if (ModifyUnderscores)
@@ -55,8 +56,8 @@ namespace MelveTor.DataBase.Conversions.MSSQL
                     {
                         string p1 = fName.Substring(0, lookForIndex);
                         string p2 = fName.Substring(lookForIndex + 1);
-                        string start = p2.Substring(0, 1).ToUpper();
-                        string last = p2.Substring(1).ToLower();
+                        string start = p2.Length > 0 ? p2.Substring(0, 1).ToUpper() : string.Empty;
+                        string last = p2.Length > 0 ? p2.Substring(1).ToLower() : string.Empty;
                         p2 = start + last;
                         fName = p1 + p2;
                         lookForIndex = fName.IndexOf("_");
@@ -73,7 +74,7 @@ namespace MelveTor.DataBase.Conversions.MSSQL
                     case "UNSIGNED CHAR" : fieldInformation.SetFieldType("char"); break;
                     case "UNSIGNED SHORT": fieldInformation.SetFieldType("smallint"); break;
                     case "UNSIGNED LONG": fieldInformation.SetFieldType("int"); break;
-                    case "UNSIGNED INT": fieldInformation.SetFieldType("smallint"); break;
+                    case "UNSIGNED INT": fieldInformation.SetFieldType("bigint"); break;
                     case "UNSIGNED FLOAT": fieldInformation.SetFieldType("decimal"); break;
                     case "TBOOLEAN": fieldInformation.SetFieldType("bit"); break;
                     case "TSIGNED8": fieldInformation.SetFieldType("char"); break;
@@ -82,7 +83,7 @@ namespace MelveTor.DataBase.Conversions.MSSQL
                     case "TSIGNED64": fieldInformation.SetFieldType("bigint"); break;
                     case "TUNSIGNED8": fieldInformation.SetFieldType("tinyint"); break;
                     case "TUNSIGNED16": fieldInformation.SetFieldType("smallint"); break;
-                    case "TUNSIGNED32": fieldInformation.SetFieldType("smallint"); break;
+                    case "TUNSIGNED32": fieldInformation.SetFieldType("bigint"); break;
                     case "TUNSIGNED64": fieldInformation.SetFieldType("bigint"); break;
                     case "TFLOAT32": fieldInformation.SetFieldType("float"); break;
                     case "TFLOAT64": fieldInformation.SetFieldType("float"); break;
@@ -116,7 +117,7 @@ namespace MelveTor.DataBase.Conversions.MSSQL
                             sqlCreateScript.Append(fieldInformation.FieldName + " VARCHAR(" + (fieldInformation.FieldSize - 1).ToString() + ") ");
                         }
                     }//if the field type is a primitive .net type 
-                    else if (GetNonCustomDataTypes().Contains(fieldInformation.FieldTypeName.Trim().ToLower()))
+                    else if (GetNonCustomDataTypes().Contains(fieldInformation.FieldTypeName.Trim().ToLower()) || IsRemappedSqlType(fieldInformation.FieldTypeName))
                     {
                         string fieldTypeTemp = string.Empty;
                         if (fieldInformation.FieldTypeName.ToUpper().Equals("BYTE"))
@@ -152,6 +153,10 @@ namespace MelveTor.DataBase.Conversions.MSSQL
                         {
                             fieldTypeTemp = "int";
                         }
+                        else if (IsRemappedSqlType(fieldInformation.FieldTypeName))
+                        {
+                            fieldTypeTemp = fieldInformation.FieldTypeName.Trim().ToLower();
+                        }
                         if (!string.IsNullOrEmpty(fieldTypeTemp))
                         {
                             // Sized numeric fields are arrays, so they expand into one column per
@@ -174,12 +179,35 @@ namespace MelveTor.DataBase.Conversions.MSSQL
                         }
                     }
                 }
+                if (sqlCreateScript.Length == separatorEnd)
+                {
+                    sqlCreateScript.Length = columnStart;
+                }
+                else
+                {
+                    first = false;
+                }
             }
             sqlCreateScript.Append(")\n ");
 
             sqlCreateScript.Append("CREATE UNIQUE INDEX UK_id ON " + classObject.ClassName + " (id ASC)");
 
             return sqlCreateScript.ToString();
+        }
+
+        private static bool IsRemappedSqlType(string typeName)
+        {
+            switch (typeName.Trim().ToLower())
+            {
+                case "smallint":
+                case "bigint":
+                case "tinyint":
+                case "bit":
+                case "decimal":
+                    return true;
+                default:
+                    return false;
+            }
         }
 
         /// <summary>
