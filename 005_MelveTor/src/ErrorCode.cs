@@ -190,7 +190,7 @@ namespace MelveTor
 
             if (!string.IsNullOrEmpty(MainErrorMessage.Details))
             {
-                if (Messages.Count > 0) builder.Append("\r\nMain Error Details:\t");
+                if (Messages.Count > 0) builder.Append(builder.Length > 0 ? "\r\nMain Error Details:\t" : "Main Error Details:\t");
                 else builder.Append("\r\nError Details:\t");
                 builder.Append(MainErrorMessage.Details);
             }
@@ -199,7 +199,7 @@ namespace MelveTor
             {
                 if (!string.IsNullOrEmpty(Messages[i].Message))
                 {
-                    if (Messages.Count > 0 || !string.IsNullOrEmpty(MainErrorMessage.Message)) builder.Append("\r\nError:\t\t");
+                    if (Messages.Count > 0 || !string.IsNullOrEmpty(MainErrorMessage.Message)) builder.Append(builder.Length > 0 ? "\r\nError:\t\t" : "Error:\t\t");
                     // A blank line inside a message collapses to one line break, and parsing does
                     // not restore it.
                     builder.Append(Messages[i].Message.Replace("\n\n", "\r\n"));
@@ -207,7 +207,7 @@ namespace MelveTor
 
                 if (!string.IsNullOrEmpty(Messages[i].Details))
                 {
-                    if (Messages.Count > 0 || !string.IsNullOrEmpty(MainErrorMessage.Message)) builder.Append("\r\nDetails:\t");
+                    if (Messages.Count > 0 || !string.IsNullOrEmpty(MainErrorMessage.Message)) builder.Append(builder.Length > 0 ? "\r\nDetails:\t" : "Details:\t");
                     else builder.Append("\r\nError Details:\t");
                     builder.Append(Messages[i].Details.Replace("\n\n", "\r\n"));
                 }
@@ -337,9 +337,21 @@ namespace MelveTor
             else
             {
                 Success = false;
-                // Unrecognised text becomes the message as a whole; Details and Messages keep
-                // their earlier values.
-                Message = errorString;
+                string text = "\r\n" + errorString;
+                int index = text.IndexOf("\r\nError Details:\t");
+                if (index >= 0)
+                {
+                    // A main message followed by its details and no other messages.
+                    Messages.Clear();
+                    Message = errorString.Substring(0, Math.Max(index - 2, 0));
+                    Details = text.Substring(index + "\r\nError Details:\t".Length);
+                }
+                else
+                {
+                    // Unrecognised text becomes the message as a whole; Details and Messages keep
+                    // their earlier values.
+                    Message = errorString;
+                }
             }
         }
     }
