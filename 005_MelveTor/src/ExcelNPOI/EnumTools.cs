@@ -21,7 +21,7 @@ namespace MelveTor.ExcelNPOI
 
             foreach (Enum operation in Enum.GetValues(enumType).Cast<Enum>().OrderBy(e => e.ToType<int>()))
             {
-                var v = string.Empty;
+                var v = operation.ToString();
 
                 BralanorSelectListItem listItem = new BralanorSelectListItem()
                 {
