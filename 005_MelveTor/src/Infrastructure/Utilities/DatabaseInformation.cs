@@ -521,9 +521,9 @@ namespace MelveTor.Infrastructure.Utilities
       foreach (DataRow row in ds.Tables[0].Rows)
       {
         var owner = row["TABLE_OWNER"].ToType<string>();
-        // sp_columns matches on table name only, so rows are kept only when the owner is dbo or
-        // this table's schema.
-        if (owner.EqualsIgnoreCase("dbo") || owner.EqualsIgnoreCase(Schema))
+        // sp_columns matches on table name only, so rows are kept only when the owner is this
+        // table's schema.
+        if (owner.EqualsIgnoreCase(Schema))
         {
           var colName = row["COLUMN_NAME"].ToType<string>();
           var match = Columns.SingleOrDefault(c => c.ColumnName == colName);
@@ -711,6 +711,10 @@ namespace MelveTor.Infrastructure.Utilities
       IsDateOnly = false;
       IsNullable = reader["Nullable"].ToType<string>().ToLower() == "yes";
       MaxLength = reader["Length"].ToType<int>();
+      if ((reader["Type"].ToType<string>().Equals("nchar") || reader["Type"].ToType<string>().Equals("nvarchar")) && MaxLength > 0)
+      {
+        MaxLength /= 2;
+      }
       // text columns are marked with -1, which also keeps them from getting a maxLength setting.
       if (reader["Type"].ToType<string>().Equals("text"))
       {
@@ -835,12 +839,12 @@ namespace MelveTor.Infrastructure.Utilities
 
       if (!defaultValue.IsNullOrWhiteSpace())
       {
-        // Collapses nested brackets until none are doubled, so "((getdate()))" becomes
-        // "(getdate())".
-        do
+        // Removes outer bracket pairs while the text is wrapped in doubled brackets, so
+        // "((getdate()))" becomes "(getdate())".
+        while (defaultValue.StartsWith("((") && defaultValue.EndsWith("))"))
         {
-          defaultValue = defaultValue.Replace("((", "(").Replace("))", ")");
-        } while (defaultValue.Contains("((") || defaultValue.Contains("))"));
+          defaultValue = defaultValue.Substring(1, defaultValue.Length - 2);
+        }
 
         if (defaultValue.ToLower().Contains("newid"))
         {
