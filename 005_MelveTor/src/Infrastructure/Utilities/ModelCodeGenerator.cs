@@ -433,7 +433,7 @@ namespace MelveTor.Infrastructure.Utilities {
 
         private void AddModelToProject( string path, string modelName ) {
             var projectPath = string.Format( "{0}\\{1}.csproj", _solutionDirectory, _projectDirectory );
-            CheckoutFile( path );
+            CheckoutFile( projectPath );
 
             var originalProjectLines = File.ReadAllLines( projectPath );
             using( var sw = new StreamWriter( projectPath ) ) {
