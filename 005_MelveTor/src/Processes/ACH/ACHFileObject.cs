@@ -886,9 +886,9 @@ namespace MelveTor.Processes.ACH
                 if (bankACHInfo.ACHFormat == "CCD")
                 {
                     int transactionCode = (!bankACHInfo.UseSavingsAccountWhenCreatingOffsettingEntry) ? ACHFileObject.CHECKING_DEBIT_AUTOPAYMENT : ACHFileObject.SAVINGS_DEBIT_AUTOPAYMENT;
-                    // A CCD offset inherits the addenda and offset flags left by the last TXP or
-                    // CTX entry written.
-                    return WriteCCDEntryDetail(transactionCode, CreditAmount, bankACHInfo, bankACHInfo.ACHCompanyID, StringTools.MakeExactLength(bankACHInfo.RoutingNumber, 8), bankACHInfo.Account, this._unitACHInfo.ACHUnitName, this._hasAddenda, this._offsetEntry, includeOriginatingDfiIdInTraceForCcd, out returnString);
+                    // A CCD offset is written as an offset entry, so no addenda indicator is set
+                    // for it.
+                    return WriteCCDEntryDetail(transactionCode, CreditAmount, bankACHInfo, bankACHInfo.ACHCompanyID, StringTools.MakeExactLength(bankACHInfo.RoutingNumber, 8), bankACHInfo.Account, this._unitACHInfo.ACHUnitName, this._hasAddenda, true, includeOriginatingDfiIdInTraceForCcd, out returnString);
                 }
                 else if (bankACHInfo.ACHFormat == "CTX")
                 {
