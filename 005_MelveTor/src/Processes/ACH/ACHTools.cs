@@ -45,7 +45,7 @@ namespace MelveTor.Processes.ACH
 				exportInterface, isTXP, statusReportTable, out numExportedSucessfully, out totalAmountExported,
 				out listSuccessfullChecks, out outputString);
 
-			if (!returnCode.Success)
+			if (!returnCode.Success && numExportedSucessfully == 0)
 			{
 				return returnCode;
 			}
@@ -86,7 +86,8 @@ namespace MelveTor.Processes.ACH
 				statusReportTable.AddListRow(outputFileName);
 			}
 
-			return new ErrorCode(true);
+			// Failed when some checks were invalid, so the caller offers the status report.
+			return returnCode;
 		}
 
 		/// <summary>
