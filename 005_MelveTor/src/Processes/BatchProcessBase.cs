@@ -555,6 +555,7 @@ namespace MelveTor.Processes
                 {
                     if (tran != null)
                         tran.Rollback();
+                    throw;
                 }
             }
         }
