@@ -288,7 +288,7 @@ namespace MelveTor.RecordManagement {
 			else if (row.RowState == DataRowState.Deleted) {
 				// A delete adds one detail item without a column. If the first reference field is
 				// present, its original value goes in as the old value.
-				if (tableInformation.AuditReferenceField1 != string.Empty && row.Table.Columns.Contains(tableInformation.AuditReferenceField1)) auditRecord.Details.Add(new AuditDetailItem(identityValueObject, tablename, string.Empty, string.Empty, row[tableInformation.AuditReferenceField1, DataRowVersion.Original].ToType<string>(), string.Empty, AuditTypes.DeleteRecord));
+				if (tableInformation != null && tableInformation.AuditReferenceField1 != string.Empty && row.Table.Columns.Contains(tableInformation.AuditReferenceField1)) auditRecord.Details.Add(new AuditDetailItem(identityValueObject, tablename, string.Empty, string.Empty, row[tableInformation.AuditReferenceField1, DataRowVersion.Original].ToType<string>(), string.Empty, AuditTypes.DeleteRecord));
 				else auditRecord.Details.Add(new AuditDetailItem(identityValueObject, tablename, string.Empty, string.Empty, string.Empty, string.Empty, AuditTypes.DeleteRecord));
 			}
 			else if (row.RowState == DataRowState.Modified) {
