@@ -644,7 +644,7 @@ namespace MelveTor.Reporting
 			IReportOptionsList prior = null;
 			foreach (IReportOptionsList options in ReportOptionsList)
 			{
-				if (options.ProfileOptionName.ToLower() == existingProfileName.ToLower())
+				if (options.ProfileOptionName.Trim().ToLower() == existingProfileName.Trim().ToLower())
 				{
 					prior = options;
 					break;
