@@ -390,7 +390,7 @@ namespace MelveTor.Reporting
             names.Add("value", this.Value == null || this.Value == DBNull.Value ? this.Value : StringTools.GetString(this.Value));
             names.Add("valueDisplayString", this.ValueDisplayString);
             names.Add("value2", this.Value2 == null || this.Value2 == DBNull.Value ? this.Value2 : StringTools.GetString(this.Value2));
-            names.Add("valueDisplayString2", this.Value2DisplayString);
+            names.Add("value2DisplayString", this.Value2DisplayString);
             names.Add("dateModifierNumber", this.FilterConditionDateModifierNumber);
             names.Add("dateModifierType", this.FilterConditionDateModifierType);
             names.Add("dateModifierBeforeAfter", this.FilterConditionDateModifierBeforeAfter);
@@ -660,15 +660,15 @@ namespace MelveTor.Reporting
 
                     // An empty string is taken to mean "no value", so Equal matches both NULL and
                     // empty text and NotEqual excludes both.
-                    if (this.Value.GetType() == typeof(string) && string.IsNullOrEmpty(this.Value.ToString()) && this.Operator == FilterOperatorType.Equal)
+                    if (this.Value is string && string.IsNullOrEmpty(this.Value.ToString()) && this.Operator == FilterOperatorType.Equal)
                     {
                         return string.Format("({0} IS NULL OR {0} = '' )", this.provider.DelimitColumn(tableName, this.FieldName));
                     }
-                    else if (this.Value.GetType() == typeof(string) && string.IsNullOrEmpty(this.Value.ToString()) && this.Operator == FilterOperatorType.NotEqual)
+                    else if (this.Value is string && string.IsNullOrEmpty(this.Value.ToString()) && this.Operator == FilterOperatorType.NotEqual)
                     {
                         return string.Format("( NOT {0} IS NULL AND {0} <> '' )", this.provider.DelimitColumn(tableName, this.FieldName));
                     }
-                    else if (this.Value.GetType() == typeof(string) && !string.IsNullOrEmpty(this.Value.ToString()) && this.Operator == FilterOperatorType.NotEqual)
+                    else if (this.Value is string && !string.IsNullOrEmpty(this.Value.ToString()) && this.Operator == FilterOperatorType.NotEqual)
                     {
                         return string.Format("( {0} IS NULL OR {0} <> {1} )", this.provider.DelimitColumn(tableName, this.FieldName), this.provider.DelimitValue(this.Value.ToString()));
                     }
@@ -1280,7 +1280,7 @@ namespace MelveTor.Reporting
                     return this.provider.DelimitDateLessEqual(tableName, this.FieldName, date);
                 case FilterOperatorType.NotEqual:
                     // NotEqual keeps only rows outside that day.
-                    return string.Format("{0} < {1} OR {0} > {2}", this.provider.DelimitColumn(tableName, this.FieldName), this.provider.DelimitValue(DataTools.GetMinDateDayValue(date)), this.provider.DelimitValue(DataTools.GetMaxDateDayValue(date)));
+                    return string.Format("({0} < {1} OR {0} > {2})", this.provider.DelimitColumn(tableName, this.FieldName), this.provider.DelimitValue(DataTools.GetMinDateDayValue(date)), this.provider.DelimitValue(DataTools.GetMaxDateDayValue(date)));
                 case FilterOperatorType.Between:
                     // With the current date, Between means the relative period from
                     // GetPeriodStartDate to GetPeriodEndDate, and the two values are not used.

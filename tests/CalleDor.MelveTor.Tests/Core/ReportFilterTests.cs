@@ -34,7 +34,7 @@ namespace CalleDor.MelveTor.Tests.Core
         [Fact]
         public void DateConditionsCoverWholeDays()
         {
-            Assert.Equal("[Vendors].[paid] < '2024-01-31 00:00:00.000' OR [Vendors].[paid] > '2024-01-31 23:59:59.997'",
+            Assert.Equal("([Vendors].[paid] < '2024-01-31 00:00:00.000' OR [Vendors].[paid] > '2024-01-31 23:59:59.997')",
                          Condition("paid", FilterOperatorType.NotEqual, "2024-01-31").GetFilterWhereClause());
             Assert.Contains("'2024-02-29 23:59:59.997'", Condition("paid", FilterOperatorType.Between, "2024-02-01", "2024-02-29").GetFilterWhereClause());
         }
