@@ -634,10 +634,14 @@ namespace MelveTor.Reporting
             catch (Exception ex)
             {
                 // A cancel from CancelReportRun surfaces as an exception with this message text.
-                // The early return restores load state and constraints but skips restoring the
-                // cleared expressions.
+                // The early return restores the cleared expressions, load state and constraints.
                 if (ex.Message.Contains("Operation cancelled by user."))
                 {
+                    foreach (KeyValuePair<DataColumn, string> kvp in columnExpressions)
+                    {
+                        kvp.Key.Expression = kvp.Value;
+                    }
+
                     foreach (DataTable table in ReportView.ReportDataSet.Tables)
                     {
                         table.EndLoadData();
