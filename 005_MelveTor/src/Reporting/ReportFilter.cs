@@ -298,6 +298,8 @@ namespace MelveTor.Reporting
                 try
                 {
                     Insert(connection, transaction);
+
+                    transaction.Commit();
                 }
                 catch
                 {
@@ -345,6 +347,8 @@ namespace MelveTor.Reporting
                 try
                 {
                     Save(connection, transaction);
+
+                    transaction.Commit();
                 }
                 catch
                 {
@@ -379,6 +383,8 @@ namespace MelveTor.Reporting
                 try
                 {
                     Delete(connection, transaction);
+
+                    transaction.Commit();
                 }
                 catch
                 {
@@ -442,10 +448,10 @@ namespace MelveTor.Reporting
                         if (!filterColumnExcluded && !filterColumnValueExcluded && !filterSecondColumnValueExcluded)
                         {
                             // Prompt-for-value conditions are included only when the view supplied
-                            // a value; reportView is used here without the null check made above.
+                            // a value; without a view the condition builds its own clause.
                             if(condition.ValueType != ReportFilterValueType.PromptForValue || usePromptForValue)
                             {
-                                var conditionString = reportView.ReportDataSource.GetFilterConditionString(condition);
+                                var conditionString = reportView != null ? reportView.ReportDataSource.GetFilterConditionString(condition) : condition.GetFilterWhereClause();
 
                                 if (conditionString != string.Empty) 
                                     filterConditions.Add(conditionString);
