@@ -917,8 +917,8 @@ namespace MelveTor.Reporting
 
             try
             {
-                // ASCII encoding replaces non-ASCII characters with '?' before the XML is parsed.
-                ASCIIEncoding encoding = new ASCIIEncoding();
+                // UTF-8 encoding keeps non-ASCII characters intact before the XML is parsed.
+                UTF8Encoding encoding = new UTF8Encoding();
 
                 //
                 // Get the binary representation of the XML string
@@ -968,7 +968,7 @@ namespace MelveTor.Reporting
 
             try
             {
-                ASCIIEncoding encoding = new ASCIIEncoding();
+                UTF8Encoding encoding = new UTF8Encoding();
 
                 //
                 // Get the binary representation of the XML string
@@ -1058,7 +1058,10 @@ namespace MelveTor.Reporting
 
             // Reloads filters from the admin database each time, so edits saved elsewhere are
             // picked up before the clause is built.
-            ForceFilterListReload(reportView.AdminConnectionInformation, reportView.ConnectionInformation, reportView.ApplicationType);
+            if (!ForceFilterListReload(reportView.AdminConnectionInformation, reportView.ConnectionInformation, reportView.ApplicationType))
+            {
+                throw new InvalidOperationException("The report filters could not be loaded.");
+            }
 
             // get the UserId from ReportOptions.FilterDictionary if it contains a key called UserId
             int userId = reportView.UserId;
@@ -1469,9 +1472,10 @@ namespace MelveTor.Reporting
                     // may encounter and continue on to the nextsibling
                     if (childNode.NodeType == XmlNodeType.Comment)
                     {
-                        // The node was already advanced here, and it is advanced again at the
-                        // bottom of the loop, so the node right after a comment is never examined.
+                        // The node is advanced here and the loop continues directly, so the node
+                        // right after a comment is still examined.
                         childNode = childNode.NextSibling;
+                        continue;
                     }
                     else
                     {
