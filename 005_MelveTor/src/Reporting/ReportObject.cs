@@ -449,9 +449,8 @@ namespace MelveTor.Reporting
         {
             string inflatedReportData = StringTools.GetString(DataTools.GetDataField(report.AdminConnectionInformation, "UserReports", "reportData",
                                                                                         report.ReportDataSource.Provider.DelimitEqual("id", ReportID)));
-            // The layout text is encoded as ASCII, so any character outside that range becomes
-            // '?'.
-            byte[] rptBytes = System.Text.Encoding.ASCII.GetBytes(inflatedReportData);
+            // The layout text is encoded as UTF-8 so every character is kept.
+            byte[] rptBytes = System.Text.Encoding.UTF8.GetBytes(inflatedReportData);
             using (MemoryStream ms = new MemoryStream(rptBytes))
             {
                 try
