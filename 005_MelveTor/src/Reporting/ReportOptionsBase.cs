@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Xml.Serialization;
@@ -316,7 +317,7 @@ namespace MelveTor.Reporting
                 if (_FontDefaultPageHeader != null) return _FontDefaultPageHeader;
                 if (_FontDefaultPageHeaderBytes == null) return null;
                 var ms = new MemoryStream(_FontDefaultPageHeaderBytes);
-                var bf = new BinaryFormatter();
+                var bf = new BinaryFormatter { Binder = new FontSerializationBinder() };
                 return (Font)bf.Deserialize(ms);
             }
 
@@ -335,7 +336,7 @@ namespace MelveTor.Reporting
                 if (_FontDefaultReportFooter != null) return _FontDefaultReportFooter;
                 if (_FontDefaultReportFooterBytes == null) return null;
                 var ms = new MemoryStream(_FontDefaultReportFooterBytes);
-                var bf = new BinaryFormatter();
+                var bf = new BinaryFormatter { Binder = new FontSerializationBinder() };
                 return (Font)bf.Deserialize(ms);
             }
 
@@ -354,7 +355,7 @@ namespace MelveTor.Reporting
                 if (_FontDefaultGroupHeader != null) return _FontDefaultGroupHeader;
                 if (_FontDefaultGroupHeaderBytes == null) return null;
                 var ms = new MemoryStream(_FontDefaultGroupHeaderBytes);
-                var bf = new BinaryFormatter();
+                var bf = new BinaryFormatter { Binder = new FontSerializationBinder() };
                 return (Font)bf.Deserialize(ms);
             }
 
@@ -373,7 +374,7 @@ namespace MelveTor.Reporting
                 if (_FontDefaultGroupFooter != null) return _FontDefaultGroupFooter;
                 if (_FontDefaultGroupFooterBytes == null) return null;
                 var ms = new MemoryStream(_FontDefaultGroupFooterBytes);
-                var bf = new BinaryFormatter();
+                var bf = new BinaryFormatter { Binder = new FontSerializationBinder() };
                 return (Font)bf.Deserialize(ms);
             }
 
@@ -392,7 +393,7 @@ namespace MelveTor.Reporting
                 if (_FontDefaultDetail != null) return _FontDefaultDetail;
                 if (_FontDefaultDetailBytes == null) return null;
                 var ms = new MemoryStream(_FontDefaultDetailBytes);
-                var bf = new BinaryFormatter();
+                var bf = new BinaryFormatter { Binder = new FontSerializationBinder() };
                 return (Font)bf.Deserialize(ms);
             }
 
@@ -411,7 +412,7 @@ namespace MelveTor.Reporting
                 if (_FontDefaultPageNumber != null) return _FontDefaultPageNumber;
                 if (_FontDefaultPageNumberBytes == null) return null;
                 var ms = new MemoryStream(_FontDefaultPageNumberBytes);
-                var bf = new BinaryFormatter();
+                var bf = new BinaryFormatter { Binder = new FontSerializationBinder() };
                 return (Font)bf.Deserialize(ms);
             }
 
@@ -430,7 +431,7 @@ namespace MelveTor.Reporting
                 if (_FontDefaultRunDate != null) return _FontDefaultRunDate;
                 if (_FontDefaultRunDateBytes == null) return null;
                 var ms = new MemoryStream(_FontDefaultRunDateBytes);
-                var bf = new BinaryFormatter();
+                var bf = new BinaryFormatter { Binder = new FontSerializationBinder() };
                 return (Font)bf.Deserialize(ms);
             }
 
@@ -449,7 +450,7 @@ namespace MelveTor.Reporting
                 if (_FontDefaultColumnNames != null) return _FontDefaultColumnNames;
                 if (_FontDefaultColumnNamesBytes == null) return null;
                 var ms = new MemoryStream(_FontDefaultColumnNamesBytes);
-                var bf = new BinaryFormatter();
+                var bf = new BinaryFormatter { Binder = new FontSerializationBinder() };
                 return (Font)bf.Deserialize(ms);
             }
 
@@ -1246,6 +1247,17 @@ namespace MelveTor.Reporting
 
             }
             return builder.ToString();
+        }
+
+        private sealed class FontSerializationBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (typeName == typeof(Font).FullName) return typeof(Font);
+                if (typeName == typeof(FontStyle).FullName) return typeof(FontStyle);
+                if (typeName == typeof(GraphicsUnit).FullName) return typeof(GraphicsUnit);
+                throw new SerializationException(typeName);
+            }
         }
 
         [Obsolete("This method is being phased out",false)]
