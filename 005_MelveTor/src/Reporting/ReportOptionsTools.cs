@@ -48,8 +48,9 @@ namespace MelveTor.Reporting
                                 // somehow in the Property Cloning, since the array when it is cloned is actually empty
                                 // we get back empty clones only so we add its contents with list.AddRange() instead so that
                                 // we dont have to add it at run-time...
+                                string[] items = firstList.ToArray();
                                 secondList.Clear();
-                                secondList.AddRange(firstList.ToArray());
+                                secondList.AddRange(items);
                             }
                         }
                         else
@@ -131,8 +132,9 @@ namespace MelveTor.Reporting
                             // somehow in the Property Cloning, since the array when it is cloned is actually empty
                             // we get back empty clones only so we add its contents with list.AddRange() instead so that
                             // we dont have to add it at run-time...
+                            string[] items = firstList.ToArray();
                             secondList.Clear();
-                            secondList.AddRange(firstList.ToArray());
+                            secondList.AddRange(items);
                         }
                     }
                     else
