@@ -286,7 +286,7 @@ namespace MelveTor.Reporting
 
             // Fills gaps with empty strings so values stay aligned with their columns. For
             // example, indices 0 and 2 fill index 1 and write R?C1:R?C3.
-            for(int i = minCol.Value; i < maxCol; i++)
+            for(int i = minCol.Value; i <= maxCol; i++)
             {
                 if(!_sortedRowList.ContainsKey(i))
                 {
