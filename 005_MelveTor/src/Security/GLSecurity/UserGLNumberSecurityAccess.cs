@@ -44,18 +44,17 @@ namespace MelveTor.Security.GLSecurity
         private DepartmentAccessDataSet _DataSet = null;
 
         /// <summary>
-        /// Keyed by GL number only and compared case-insensitively. The budget-entry results are
-        /// held in a separate dictionary so viewing and entry decisions never mix.
-        /// </summary>
-        private static Dictionary<string, ErrorCode> _dictUserHasAccessToGLNumber = new Dictionary<string, ErrorCode>(StringComparer.InvariantCultureIgnoreCase);
-        /// <summary>
         /// Keyed by the composite string built in GetAccessWhereClause, so one entry serves one
         /// connection, prefix, flag set and user.
         /// </summary>
         private static Dictionary<string, string> _dictAccessWhereClauses = new Dictionary<string, string>(StringComparer.InvariantCultureIgnoreCase);
 
-        private static Dictionary<string, ErrorCode> _dictUserHasAccessToGLNumberForBudgetEntry = new Dictionary<string, ErrorCode>(StringComparer.InvariantCultureIgnoreCase);
         private static Dictionary<string, string> _dictAccessWhereClausesForBudgetEntry = new Dictionary<string, string>(StringComparer.InvariantCultureIgnoreCase);
+
+        /// <summary>
+        /// Per-GL-number decision caches, one for each connection, database, user and mode.
+        /// </summary>
+        private static Dictionary<string, Dictionary<string, ErrorCode>> _dictUserHasAccessToGLNumberByUser = new Dictionary<string, Dictionary<string, ErrorCode>>(StringComparer.InvariantCultureIgnoreCase);
 
         private string _UserName = string.Empty;
 
@@ -160,18 +159,18 @@ namespace MelveTor.Security.GLSecurity
         }
 
         /// <summary>
-        /// Returns the per-GL-number decision cache that matches ForBudgetEntry.
+        /// Returns the per-GL-number decision cache of this connection, database, user and mode.
         /// </summary>
         private Dictionary<string, ErrorCode> GetDictUserHasAccessToGLNumber()
         {
-            if (ForBudgetEntry)
+            string key = AdminDBInfo.ConnectionString + "_:_" + DBSettings.DbInfo.DatabaseName + "_:_" + UserName + "_:_" + ForBudgetEntry.ToString();
+            Dictionary<string, ErrorCode> dict;
+            if (!_dictUserHasAccessToGLNumberByUser.TryGetValue(key, out dict))
             {
-                return _dictUserHasAccessToGLNumberForBudgetEntry;
+                dict = new Dictionary<string, ErrorCode>(StringComparer.InvariantCultureIgnoreCase);
+                _dictUserHasAccessToGLNumberByUser[key] = dict;
             }
-            else
-            {
-                return _dictUserHasAccessToGLNumber;
-            }
+            return dict;
         }
 
         /// <summary>
