@@ -888,6 +888,11 @@ namespace MelveTor.Security.User
             _AlternateADUsername = null;
             _OverrideADUsername = false;
             _AutoLoginEnabled = false;
+            _EnterpriseAdministrator = false;
+            IsTechSupportUser = false;
+            _SecurityAccess.Clear();
+            RightsHash.Clear();
+            _RightsLoaded = false;
         }
 
         public void SetSecurityItemsAndCategories(
