@@ -290,8 +290,9 @@ namespace MelveTor.Settings
                     {
                         try
                         {
+                            object value = info.GetValue(Instance, null);
                             dt.Columns.Add(name, type);
-                            values.Add(info.GetValue(Instance, null));
+                            values.Add(value);
                         }
                         catch { }
                     }
