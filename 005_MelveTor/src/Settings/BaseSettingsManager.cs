@@ -414,12 +414,13 @@ namespace MelveTor.Settings
                                     var typeName = value.Substring(startIndex, endIndex - startIndex);
 
                                     // A record written by another type is removed from the count
-                                    // but still deserialized. When every matching record has a
+                                    // and skipped. When every matching record has a
                                     // foreign type, the count falls to zero and the caller's
                                     // object is returned unchanged.
                                     if (!type.Name.Equals(typeName))
                                     {
                                         --recordCount;
+                                        continue;
                                     }
 
                                     // When several rows carry the object key, the last row read
