@@ -240,6 +240,7 @@ namespace MelveTor.Settings
                 if (_CountyCodeOption == value)
                     return;
                 _CountyCodeOption = value;
+                OnPropertyChanged(new PropertyChangedEventArgs("CountyCodeOption"));
             }
         }
 
