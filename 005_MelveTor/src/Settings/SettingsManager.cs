@@ -55,7 +55,7 @@ namespace MelveTor.Settings
                 T tempSo = settingsObject.Copy();
 
                 string fileFolderPath = System.IO.Path.GetDirectoryName(filePath);
-                if (!System.IO.Directory.Exists(fileFolderPath))
+                if (!string.IsNullOrEmpty(fileFolderPath) && !System.IO.Directory.Exists(fileFolderPath))
                     System.IO.Directory.CreateDirectory(fileFolderPath);
 
                 System.Xml.Serialization.XmlSerializer xs = new System.Xml.Serialization.XmlSerializer(typeof(T));
@@ -80,7 +80,7 @@ namespace MelveTor.Settings
 
                 string fileFolderPath = System.IO.Path.GetDirectoryName(filePath);
 
-                if (!System.IO.Directory.Exists(fileFolderPath))
+                if (!string.IsNullOrEmpty(fileFolderPath) && !System.IO.Directory.Exists(fileFolderPath))
                     System.IO.Directory.CreateDirectory(fileFolderPath);
 
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
@@ -117,7 +117,7 @@ namespace MelveTor.Settings
             {
                 try
                 {
-                    if (!System.IO.Directory.Exists(filefolder))
+                    if (!string.IsNullOrEmpty(filefolder) && !System.IO.Directory.Exists(filefolder))
                         System.IO.Directory.CreateDirectory(filefolder);
 
                     using (FileStream fin = new FileStream(filePath, FileMode.Open, FileAccess.Read))
@@ -131,8 +131,7 @@ namespace MelveTor.Settings
                 }
                 catch (Exception)
                 {
-                    System.IO.File.Delete(filePath);
-                    continue;
+                    throw;
                 }
 
                 break;
@@ -150,7 +149,7 @@ namespace MelveTor.Settings
             {
                 try
                 {
-                    if (!System.IO.Directory.Exists(filefolder))
+                    if (!string.IsNullOrEmpty(filefolder) && !System.IO.Directory.Exists(filefolder))
                         System.IO.Directory.CreateDirectory(filefolder);
 
                     using (FileStream fin = new FileStream(filePath, FileMode.Open, FileAccess.Read))
