@@ -10,18 +10,11 @@ namespace System
     {
         #region DataSetExtensions
         /// <summary>
-        /// The new T assigned to data is what the caller receives; the dataset from
-        /// DataSetSerializer goes into a local and is not copied into data, so data stays the
-        /// freshly built, empty T.
+        /// DataSetSerializer reads the bytes into a new T, which is what the caller receives.
         /// </summary>
         public static ErrorCode Deserialize<T>(this byte[] bytes, out T data) where T : DataSet, new()
         {
-            data = new T();
-
-            var dataSet = (DataSet)data;
-            var result = DataSetSerializer.Deserialize(bytes, out dataSet);
-
-            return result;
+            return DataSetSerializer.Deserialize(bytes, out data);
         }
 
         public static ErrorCode Deserialize(this byte[] dataSetBytes, out DataSet dataSet)
