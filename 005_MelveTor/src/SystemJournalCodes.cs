@@ -284,8 +284,11 @@ namespace MelveTor
 		/// <returns>the string value of the check stub format</returns>
 		public static CheckTooManyInvoiceAction GetEnum( string type )
 		{
-			// Only spaces are removed before parsing; these long option texts contain punctuation,
-			// so Enum.Parse throws on them unless a caller passes member names.
+			// Option texts are matched by position first; otherwise only spaces are removed
+			// before parsing the argument as a member name.
+			int index = Array.IndexOf( Values, type );
+			if ( index >= 0 )
+				return ( CheckTooManyInvoiceAction )index;
 			return ( CheckTooManyInvoiceAction )Enum.Parse( typeof( CheckTooManyInvoiceAction ), type.Replace( " ", "" ) );
 		}
 
@@ -370,8 +373,11 @@ namespace MelveTor
 		/// <returns>the string value of the check stub format</returns>
 		public static CheckPrintOnStub GetEnum( string type )
 		{
-			// Only spaces are removed here too; the option texts contain ':' and '/', so parsing
-			// them as member names throws.
+			// Option texts are matched by position first; otherwise only spaces are removed
+			// before parsing the argument as a member name.
+			int index = Array.IndexOf( Values, type );
+			if ( index >= 0 )
+				return ( CheckPrintOnStub )index;
 			return ( CheckPrintOnStub )Enum.Parse( typeof( CheckPrintOnStub ), type.Replace( " ", "" ) );
 		}
 
