@@ -381,7 +381,7 @@ namespace MelveTor.TableViewInformation {
                // either case, turns it back on. For example, "n2" gives UseComma true and "F2"
                // gives false.
                if(!string.IsNullOrEmpty(tableFieldInformation.CellFormat)) numberBoxColumn.UseComma = false;
-               if(!numberBoxColumn.UseComma && !string.IsNullOrEmpty(tableFieldInformation.CellFormat) && tableFieldInformation.CellFormat.ToUpper().StartsWith("N") || tableFieldInformation.CellFormat.ToUpper().StartsWith("C")) numberBoxColumn.UseComma = true;
+               if(!numberBoxColumn.UseComma && !string.IsNullOrEmpty(tableFieldInformation.CellFormat) && (tableFieldInformation.CellFormat.ToUpper().StartsWith("N") || tableFieldInformation.CellFormat.ToUpper().StartsWith("C"))) numberBoxColumn.UseComma = true;
                ic = numberBoxColumn;
             } else if((tableFieldInformation.DataType == typeof(short) && !string.IsNullOrEmpty(tableFieldInformation.CellFormat)) ||
                       (tableFieldInformation.DataType == typeof(int) || tableFieldInformation.DataType == typeof(long)))
@@ -394,7 +394,7 @@ namespace MelveTor.TableViewInformation {
                   // Integer columns never show decimals.
                   numberBoxColumn.DecimalPlaces = 0;
                   if(!string.IsNullOrEmpty(tableFieldInformation.CellFormat)) numberBoxColumn.UseComma = false;
-                  if(!numberBoxColumn.UseComma && !string.IsNullOrEmpty(tableFieldInformation.CellFormat) && tableFieldInformation.CellFormat.ToUpper().StartsWith("N") || tableFieldInformation.CellFormat.ToUpper().StartsWith("C")) numberBoxColumn.UseComma = true;
+                  if(!numberBoxColumn.UseComma && !string.IsNullOrEmpty(tableFieldInformation.CellFormat) && (tableFieldInformation.CellFormat.ToUpper().StartsWith("N") || tableFieldInformation.CellFormat.ToUpper().StartsWith("C"))) numberBoxColumn.UseComma = true;
                   ic = numberBoxColumn;
                }
                else
