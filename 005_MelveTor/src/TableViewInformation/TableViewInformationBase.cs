@@ -174,7 +174,7 @@ namespace MelveTor.TableViewInformation
 			if (!fieldInformation.UseMultiIndexColumns)
 				return retValue;
 
-			string origWhereClause = string.Empty;
+			string origWhereClause = this.WhereClause;
 			string origMultiFieldWhereclause = string.Empty;
 			
 			string val0 = DataTools.ToType<string>(values[0]);
