@@ -245,7 +245,7 @@ namespace LanbeLia.UserManagement.Forms
                 deSearch.SizeLimit = 99999999;
 
                 SearchResult searchResult;
-                SearchResultCollection searchResults = deSearch.FindAll();
+                using (SearchResultCollection searchResults = deSearch.FindAll())
                 if (searchResults != null)
                 {
                     for (int vindx = 0; vindx < searchResults.Count; vindx++)

@@ -322,6 +322,7 @@ namespace MelveTor.Tools.ActiveDirectory
 				}
 				var ie = ds.FindAll();
 				Trace.WriteLineIf(MelveTorConstants.TraceStartup, string.Format("DirectorySearcher called FindAll and found {0} results.", ie.Count));
+				using (ie)
 				foreach (SearchResult item in ie)
 				{
 					var de = (DirectoryEntry)item.GetDirectoryEntry();
