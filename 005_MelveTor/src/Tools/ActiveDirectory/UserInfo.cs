@@ -474,7 +474,7 @@ namespace MelveTor.Tools.ActiveDirectory
         /// </summary>
         public bool IsMemberOf(string Group)
         {
-            object[] UserGroups = (object[])this["MemberOf"];
+            object[] UserGroups = GetMemberOfValues();
             Group = "CN=" + Group;
 
             foreach (string UserGroup in UserGroups)
@@ -490,7 +490,7 @@ namespace MelveTor.Tools.ActiveDirectory
         public void MakeMemberOf(string Group)
         {
             // Already a member means nothing to do, so calling this twice is harmless.
-            if (IsMemberOf(Group))
+            if (IsExactMemberOf(Group))
             {
                 return;
             }
@@ -501,6 +501,33 @@ namespace MelveTor.Tools.ActiveDirectory
             }
             // The group's Add takes the member's full path.
             SG.Invoke("Add", new object[] { this.ActiveDirectoryEntry.Entry.Path });
+        }
+
+        private object[] GetMemberOfValues()
+        {
+            object value = this["MemberOf"];
+            if (value == null)
+            {
+                return new object[0];
+            }
+            if (value is string)
+            {
+                return new object[] { value };
+            }
+            return (object[])value;
+        }
+
+        private bool IsExactMemberOf(string Group)
+        {
+            string prefix = "CN=" + Group + ",";
+            foreach (string UserGroup in GetMemberOfValues())
+            {
+                if (UserGroup.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
     };
 }
