@@ -70,7 +70,8 @@ namespace MelveTor.Tools.AdminSchema.Updates
 
                     // The duplicates must be gone before the index is created, or the CREATE
                     // UNIQUE INDEX fails.
-                    DataTools.ExecuteNonQuery(schemaHelper.Connection, schemaHelper.Transaction, deleteDuplicatesCommand);
+                    if (idsToDelete.Count > 0)
+                        DataTools.ExecuteNonQuery(schemaHelper.Connection, schemaHelper.Transaction, deleteDuplicatesCommand);
                     
                     DataTools.ExecuteNonQuery(schemaHelper.Connection, schemaHelper.Transaction, createIndexText);                    
                 }
