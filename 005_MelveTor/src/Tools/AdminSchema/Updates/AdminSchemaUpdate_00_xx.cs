@@ -246,6 +246,10 @@ namespace MelveTor.Tools.AdminSchema.Updates
             {
                 return Execute_78(schemaHelper, commands);
             }
+            if (MinorVersion == 79)
+            {
+                return Execute_79(schemaHelper, commands);
+            }
             if(MinorVersion == 80)
             {
                 return Execute_80(schemaHelper, commands);
