@@ -254,9 +254,9 @@ namespace MelveTor.Tools.ArcGISTools
             {                
                 if (!string.IsNullOrEmpty(param.Value))
                 {
-                    // Empty values are dropped. Values are not URL-encoded, so an "&" or "="
-                    // inside a value would break the query.
-                    paramData.AppendFormat("{0}={1}&", param.Parameter, param.Value);
+                    // Empty values are dropped. Values are URL-encoded so reserved characters
+                    // inside a value do not break the query.
+                    paramData.AppendFormat("{0}={1}&", param.Parameter, Uri.EscapeDataString(param.Value));
                 }
             }
             // Always ends with f=json, so the service returns JSON rather than HTML.
