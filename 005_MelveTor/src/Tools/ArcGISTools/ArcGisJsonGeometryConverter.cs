@@ -3,6 +3,7 @@ namespace MelveTor.Tools.ArcGISTools
     using System;
     using System.Collections.Generic;
     using System.Data.SqlTypes;
+    using System.Globalization;
     using System.Linq;
     using System.Text;
     using Microsoft.SqlServer.Types;
@@ -129,10 +130,10 @@ namespace MelveTor.Tools.ArcGISTools
                             wkt.Append(", ");
                         }
 
-                        // ToString follows the current culture, so a decimal comma would produce
-                        // WKT that does not parse.
-                        wkt.AppendFormat("{0} ", coordinates[0].ToString());
-                        wkt.Append(coordinates[1].ToString());
+                        // Coordinates are written with the invariant culture so WKT always uses a
+                        // decimal point.
+                        wkt.AppendFormat("{0} ", Convert.ToString(coordinates[0], CultureInfo.InvariantCulture));
+                        wkt.Append(Convert.ToString(coordinates[1], CultureInfo.InvariantCulture));
 
                         ++wktPointCount;
                     }
