@@ -72,9 +72,9 @@ namespace MelveTor.Tools
             venum.MoveNext();
 
             // Stops at the first equal value, so for duplicate values the lowest key position is
-            // returned. Current.Equals throws on a null value or an empty dictionary for reference
-            // types.
-            while ((index < sd.Values.Count) && (!venum.Current.Equals(value)))
+            // returned. The default equality comparer handles null values and an empty dictionary
+            // for reference types.
+            while ((index < sd.Values.Count) && (!EqualityComparer<V>.Default.Equals(venum.Current, value)))
             {
                 venum.MoveNext();
                 index++;
