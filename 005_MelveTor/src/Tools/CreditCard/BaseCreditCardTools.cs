@@ -61,7 +61,7 @@ namespace MelveTor.Tools.CreditCard
             {
                 if (value[i] != '#' || allowPound)
                 {
-                    if (Char.IsLetterOrDigit(value[i]) || value[i] == '#' || value[i] == ',' || value[i] == '-' || value[i] == '.' || value[i] == '\'')
+                    if (Char.IsLetterOrDigit(value[i]) || value[i] == '#' || value[i] == ',' || value[i] == '-' || value[i] == '.' || value[i] == '\'' || (EscapeSpecialCharacters && (value[i] == '&' || value[i] == ';')))
                     {
                         sd += value[i].ToString();
                     }
@@ -106,11 +106,11 @@ namespace MelveTor.Tools.CreditCard
 
                 if (ForceUseTls12)
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                 }
                 else if (GetDotNetVersion.Is45OrLaterInstalled())
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                 }
 
                 httpWebRequest = System.Net.WebRequest.Create(url) as HttpWebRequest;

@@ -112,7 +112,7 @@ namespace MelveTor.Tools.CreditCard
                 System.Net.ServicePointManager.ServerCertificateValidationCallback += BaseCreditCardTools.ValidateRemoteCertificate;
                 if (GetDotNetVersion.Is45OrLaterInstalled())
                 {
-                    System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                 }
 
                 MelveTor.com.officialpayments.staging.ManagePaymentService client = new MelveTor.com.officialpayments.staging.ManagePaymentService();
@@ -146,7 +146,7 @@ namespace MelveTor.Tools.CreditCard
                 System.Net.ServicePointManager.ServerCertificateValidationCallback += BaseCreditCardTools.ValidateRemoteCertificate;
                 if (GetDotNetVersion.Is45OrLaterInstalled())
                 {
-                    System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                 }
 
                 MelveTor.com.officialpayments.www.ManagePaymentService client = new MelveTor.com.officialpayments.www.ManagePaymentService();
