@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace MelveTor.Tools.CreditCard
@@ -62,7 +63,9 @@ namespace MelveTor.Tools.CreditCard
 			int i;
 			// Track 1 ends at the first '?', so everything after it is treated as track 2.
 			i = input.IndexOf('?');
-			if (i > 0)
+			if (input[0] != '%' && input[0] != 'B')
+				creditCardData.Track2 = input;
+			else if (i > 0)
 			{
 				creditCardData.Track1 = input.Substring(0, i + 1).ToString();
 				creditCardData.Track2 = input.Substring(i + 1).ToString();
@@ -72,8 +75,8 @@ namespace MelveTor.Tools.CreditCard
 			if (input[0] == '%')
 				input = input.Substring(1);
 
-			// Track 1 format: "B" + number ^ LAST/FIRST ^ YYMM... e.g. "2512" gives "12/01/25",
-			// read as December 2025 under a month-first culture.
+			// Track 1 format: "B" + number ^ LAST/FIRST ^ YYMM... e.g. "2512" gives "12/01/2025",
+			// read month-first as December 2025.
 			if (input.Substring(0, 1) == "B")
 			{
 				var caretIndex = input.IndexOf('^');
@@ -88,9 +91,9 @@ namespace MelveTor.Tools.CreditCard
 
 						// Drops the leading "B" format code.
 						creditCardData.CreditCardNumber = creditCardNumber.Substring(1, creditCardNumber.Length - 1);
-						var expDate = expirationDate.Substring(2, 2) + "/01/" + expirationDate.Substring(0, 2);
+						var expDate = expirationDate.Substring(2, 2) + "/01/20" + expirationDate.Substring(0, 2);
 						DateTime expDateObj;
-						if (!DateTime.TryParse(expDate, out expDateObj))
+						if (!DateTime.TryParse(expDate, CultureInfo.InvariantCulture, DateTimeStyles.None, out expDateObj))
 							return new ErrorCode(false, "Unable to read expiration date.");
 						creditCardData.ExpirationDate = expDateObj;
 
@@ -119,10 +122,10 @@ namespace MelveTor.Tools.CreditCard
 						if (ccNum.Length > 0 && ccNum[0] == ';')
 							ccNum = ccNum.Trim(';');
 						creditCardData.CreditCardNumber = ccNum;
-						// Same YYMM to "MM/01/YY" conversion as track 1.
-						var expDate = exp.Substring(2, 2) + "/01/" + exp.Substring(0, 2);
+						// Same YYMM to "MM/01/20YY" conversion as track 1.
+						var expDate = exp.Substring(2, 2) + "/01/20" + exp.Substring(0, 2);
 						DateTime expDateObj;
-						if (!DateTime.TryParse(expDate, out expDateObj))
+						if (!DateTime.TryParse(expDate, CultureInfo.InvariantCulture, DateTimeStyles.None, out expDateObj))
 							return new ErrorCode(false, "Unable to read expiration date.");
 						creditCardData.ExpirationDate = expDateObj;
 						return new ErrorCode();
