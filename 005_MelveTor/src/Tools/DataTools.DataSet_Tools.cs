@@ -285,12 +285,13 @@ namespace MelveTor.Tools
             string insertCommand = GenerateInsertStatementFromRow(row, dbType, string.Empty, string.Empty, null, tableName);
             if (insertCommand != string.Empty) {
                 command.CommandText = insertCommand;
-                command.ExecuteNonQuery();
                 if (returnIdentity) {
-                    command.CommandText = "SELECT SCOPE_IDENTITY()";
+                    command.CommandText = insertCommand + "; SELECT SCOPE_IDENTITY()";
                     object identity = command.ExecuteScalar();
                     return identity;
                 }
+
+                command.ExecuteNonQuery();
             }
 
             return null;
@@ -808,12 +809,12 @@ namespace MelveTor.Tools
 
         public static System.Data.DataSet FillJoinedRecords(MelveTor.Data.DatabaseConnectionInformation dbInfo, JoinType joinType, string whereClause, string leftTableName, string leftKey, string rightTableName, string rightKey, List<string> rightSelectFields)
         {
-            return FillJoinedRecords(dbInfo, joinType, whereClause, leftTableName, leftKey, null, rightTableName, rightKey, null);
+            return FillJoinedRecords(dbInfo, joinType, whereClause, leftTableName, leftKey, null, rightTableName, rightKey, rightSelectFields);
         }
 
         public static System.Data.DataSet FillJoinedRecords(MelveTor.Data.DatabaseConnectionInformation dbInfo, JoinType joinType, string whereClause, string leftTableName, string leftKey, List<string> leftSelectFields, string rightTableName, string rightKey, List<string> rightSelectFields)
         {
-            return FillJoinedRecords(dbInfo, joinType, whereClause, leftTableName, leftKey, null, rightTableName, rightKey, rightSelectFields, null);
+            return FillJoinedRecords(dbInfo, joinType, whereClause, leftTableName, leftKey, leftSelectFields, rightTableName, rightKey, rightSelectFields, null);
         }
 
         public static System.Data.DataSet FillJoinedRecords(MelveTor.Data.DatabaseConnectionInformation dbInfo, JoinType joinType, string whereClause, string leftTableName, string leftKey, List<string> leftSelectFields, string rightTableName, string rightKey, List<string> rightSelectFields, string orderBy)
@@ -861,7 +862,7 @@ namespace MelveTor.Tools
                     joinString = " INNER JOIN ";
                     break;
                 case JoinType.OuterJoin:
-                    joinString = " OUTER JOIN ";
+                    joinString = " FULL OUTER JOIN ";
                     break;
             }
 

@@ -507,10 +507,9 @@ namespace MelveTor.Tools
             {
                 List<string> markers = AddParameters(command, connection.DBType, values.Values);
                 command.CommandText = "INSERT INTO " + provider.DelimitTable(tableName) + " (" + string.Join(", ", values.Keys.Select(provider.DelimitColumn).ToArray())
-                                      + ") VALUES (" + string.Join(", ", markers.ToArray()) + ")";
-                command.ExecuteNonQuery();
+                                      + ") VALUES (" + string.Join(", ", markers.ToArray()) + "); " + provider.IdentityQuery;
+                return command.ExecuteScalar();
             }
-            return ExecuteScalar(connection, transaction, provider.IdentityQuery);
         }
 
         /// <summary>
@@ -518,8 +517,7 @@ namespace MelveTor.Tools
         /// </summary>
         public static object InsertRecord(this LorreviaConnection connection, IDbTransaction transaction, string insertCommand, string tableName)
         {
-            ExecuteNonQuery(connection, transaction, insertCommand);
-            return ExecuteScalar(connection, transaction, connection.Provider.IdentityQuery);
+            return ExecuteScalar(connection, transaction, insertCommand + "; " + connection.Provider.IdentityQuery);
         }
 
         public static int UpdateRecord(this DatabaseConnectionInformation dbInfo, string tableName, string fieldName, object fieldValue, string whereClause)
