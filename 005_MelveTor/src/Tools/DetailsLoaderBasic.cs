@@ -644,9 +644,10 @@ namespace MelveTor.Tools
                             {
                                 if (resultTable.Columns.Contains(fieldName))
                                 {
-                                    // ExtendedProperties.Add throws if the key is already there,
-                                    // so the same column must not pass this point twice.
-                                    resultTable.Columns[fieldName].ExtendedProperties.Add("EncryptForSaving", true);
+                                    // A column already tagged came from the parent's table and
+                                    // holds plain text, so its rows are not decrypted again.
+                                    bool alreadyDecrypted = resultTable.Columns[fieldName].ExtendedProperties.ContainsKey("EncryptForSaving");
+                                    resultTable.Columns[fieldName].ExtendedProperties["EncryptForSaving"] = true;
                                     foreach (DataRow row in resultTable.Rows)
                                     {
                                         bool checkEncrypt = false;
@@ -659,7 +660,7 @@ namespace MelveTor.Tools
                                         {
                                         }
 
-                                        if (checkEncrypt)
+                                        if (checkEncrypt && !alreadyDecrypted)
                                         {
                                             row[fieldName] = DataEncryptor.Decrypt(row[fieldName].ToString());
                                             row.AcceptChanges();
@@ -691,6 +692,18 @@ namespace MelveTor.Tools
                             }
                             catch (Exception)
                             {
+                                if (!datasetParent.Tables.Contains(resultTable.TableName))
+                                {
+                                    datasetParent.Tables.Add(resultTable);
+                                }
+                                try
+                                {
+                                    datasetParent.Tables[resultTable.TableName].EndLoadData();
+                                }
+                                catch (ConstraintException)
+                                {
+                                }
+                                throw;
                             }
                             foreach (DataColumn column in resultTable.Columns)
                             {
