@@ -471,9 +471,16 @@ namespace MelveTor.Tools.Email
             {
                 string serverSettingsString = DataTools.ConvertObjectToBinaryXMLString(serverSettings);
                 string sendResult = SendCommand(EmailClientCommands.SetEmailServerSettings, serverSettingsString);
+
+                if (sendResult.Trim() == string.Empty)
+                {
+                    throw new System.ApplicationException("Could not save email server settings!");
+                }
             }
-            catch (System.Exception)
-            { }
+            catch (System.Exception ex)
+            {
+                throw new System.ApplicationException("Could not save email server settings!", ex);
+            }
         }
 
         /// <summary>
