@@ -298,33 +298,12 @@ namespace MelveTor.Tools.Email
                     // always starts a new bundle. listFilesToAttach and the pending body are left
                     // untouched, so a bundle that was already being built continues through the
                     // loop.
-                    listEmailMessagesProcessed.Clear();
+                    var emptyAddressIds = new List<long>();
                     currEmailAddress = emailQueueRow.toAddress;
-                    listEmailMessagesProcessed.Add(emailQueueRow.id);
+                    emptyAddressIds.Add(emailQueueRow.id);
                     LorreviaProvider provider = LorreviaProviderFactory.GetProvider(DBInfo.DBType);
-                    DeleteDataRows(provider, listEmailMessagesProcessed);
+                    DeleteDataRows(provider, emptyAddressIds);
                     continue;
-                }
-
-                // The From fields are reset to the saved originals for every row, so a sender
-                // override taken from one row never carries over to the next. Because settings are
-                // applied per row, the sender used for a bundle is the one in effect when it is
-                // flushed, which is set by the row that ended the bundle.
-                if (emailSettings != null)
-                {
-                    emailSettings.EmailSMTPFromAddress = originalFromAddress;
-                    emailSettings.EmailSMTPFromName = originalFromName;
-
-                    if (emailSettings.BatchEmailSendFromCreatedByUserEmail && emailQueueRow.currentUserEmail.HasNonWhiteSpaceValue())
-                    {
-                        emailSettings.EmailSMTPFromAddress = emailQueueRow.currentUserEmail;
-                        emailSettings.EmailSMTPFromName = string.Empty;
-                    }
-
-                    if (!emailQueueRow.IsoverriddenSenderNameNull() && !emailQueueRow.overriddenSenderName.IsNullOrWhiteSpace())
-                    {
-                        emailSettings.EmailSMTPFromName = emailQueueRow.overriddenSenderName;
-                    }
                 }
 
                 currentSameEmailAddressNumber++;
@@ -337,9 +316,9 @@ namespace MelveTor.Tools.Email
                 {
                     currentSameEmailAddressNumber = 0;
 
-                    // The first row has nothing accumulated yet, so only rows after it flush the
-                    // previous bundle before starting their own.
-                    if (i > 0)
+                    // Nothing is accumulated before the first addressed row, so only a pending
+                    // bundle is flushed before a new one is started.
+                    if (listEmailMessagesProcessed.Count > 0)
                     {
                         if (batchEmailPositionChanged != null) batchEmailPositionChanged(currentEmailNumber, totalNumEmails);
                         currentEmailNumber++;
@@ -353,6 +332,27 @@ namespace MelveTor.Tools.Email
                             emailBody = emailBody.Replace("<LR>", "\n");
 
                         errCode.CombineErrorCode(SendEmailToAddress(emailSubject, emailBody, toAddress, listFilesToAttach, listEmailMessagesProcessed, emailSettings, context));
+                    }
+
+                    // The From fields are reset to the saved originals for every new bundle, so a
+                    // sender override taken from one row never carries over to the next. Settings
+                    // are applied after the previous bundle is flushed, so each bundle is sent with
+                    // the sender of the row that started it.
+                    if (emailSettings != null)
+                    {
+                        emailSettings.EmailSMTPFromAddress = originalFromAddress;
+                        emailSettings.EmailSMTPFromName = originalFromName;
+
+                        if (emailSettings.BatchEmailSendFromCreatedByUserEmail && emailQueueRow.currentUserEmail.HasNonWhiteSpaceValue())
+                        {
+                            emailSettings.EmailSMTPFromAddress = emailQueueRow.currentUserEmail;
+                            emailSettings.EmailSMTPFromName = string.Empty;
+                        }
+
+                        if (!emailQueueRow.IsoverriddenSenderNameNull() && !emailQueueRow.overriddenSenderName.IsNullOrWhiteSpace())
+                        {
+                            emailSettings.EmailSMTPFromName = emailQueueRow.overriddenSenderName;
+                        }
                     }
 
                     listFilesToAttach.Clear();
@@ -407,7 +407,7 @@ namespace MelveTor.Tools.Email
             }//end for loop
             // The loop only sends a bundle when the next one starts, so the last accumulated
             // bundle is always sent here.
-            if (emailQueueDS.EmailQueue.Rows.Count > 0)
+            if (listEmailMessagesProcessed.Count > 0)
             {
                 //Send last email out.
                 if (((emailBody.Contains("<a>", StringComparison.InvariantCultureIgnoreCase)) || (emailBody.Contains("<br>", StringComparison.InvariantCultureIgnoreCase))))
