@@ -45,7 +45,8 @@ namespace MelveTor.Tools.Email
           {
             // Values go through the setters, but no PropertyChanged handler can be attached yet
             // while the constructor runs.
-            pi.SetValue(this, entry.Value, null);
+            if (pi.CanWrite)
+              pi.SetValue(this, entry.Value, null);
             break;
           }
         }
