@@ -342,7 +342,10 @@ namespace MelveTor.Tools.Email
                                     // The value goes through the setter, so PropertyChanged can
                                     // fire, and a null value is replaced by the getter on the next
                                     // read.
-                                    prop.SetValue(this, serializeObj.Value, null);
+                                    if(prop.CanWrite)
+                                    {
+                                          prop.SetValue(this, serializeObj.Value, null);
+                                    }
                                     break;
                               }
                         }
@@ -685,6 +688,10 @@ namespace MelveTor.Tools.Email
             {
 
                   EmailServerSettings copy = this.Copy();
+                  foreach(string appKey in this.DictUserEmailSettings.Keys)
+                  {
+                        copy.DictUserEmailSettings[appKey] = new SerializableHashtableTemplate<UserEmailSettings>(this.DictUserEmailSettings[appKey]);
+                  }
                   return copy;
             }
 
