@@ -26,7 +26,7 @@ namespace MelveTor.Tools.Email
 	{
 
     /// <summary>
-    /// Matches each entry to the first public property whose name equals the entry name or appears
+    /// Matches each entry to the first writable public property whose name equals the entry name or appears
     /// inside it. Values are set through the setter, and unmatched entries are ignored.
     /// </summary>
     protected UserEmailSettings(SerializationInfo info, StreamingContext context)
@@ -39,7 +39,7 @@ namespace MelveTor.Tools.Email
 
         foreach (PropertyInfo pi in properties)
         {
-          if ((entry.Name == pi.Name || entry.Name.Contains(pi.Name)))
+          if (pi.CanWrite && (entry.Name == pi.Name || entry.Name.Contains(pi.Name)))
           {
             pi.SetValue(this, entry.Value, null);
             break;
