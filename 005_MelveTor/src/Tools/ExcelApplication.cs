@@ -236,6 +236,19 @@ namespace MelveTor.Tools
             }
             if (_objExcelApp != null)
             {
+                try
+                {
+                    // A visible Excel was handed to the user and stays open; a hidden one would
+                    // keep running, so it is quit without asking to save.
+                    if (!Visible)
+                    {
+                        DisplayAlerts = false;
+                        COMTools.InvokeMethod(_objExcelApp, "Quit", new object[0]);
+                    }
+                }
+                catch (Exception)
+                {
+                }
                 System.Runtime.InteropServices.Marshal.FinalReleaseComObject(_objExcelApp);
                 _objExcelApp = null;
             }
