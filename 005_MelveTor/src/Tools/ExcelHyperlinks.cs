@@ -83,10 +83,11 @@ namespace MelveTor.Tools
                                                         screenTip,
                                                         textToDisplay);
 
-                    // The object returned by Add is released at once. The wrapper fetches item 1
-                    // of the collection instead of holding that object.
+                    // The object returned by Add is released at once. The wrapper fetches the last
+                    // item of the collection instead of holding that object.
                     Marshal.FinalReleaseComObject(_Removeable);
-                    ExcelHyperlink xHyperlink = new ExcelHyperlink(this, 1);
+                    int newIndex = Convert.ToInt32(COMTools.GetProperty(_HyperlinksObject, "Count"));
+                    ExcelHyperlink xHyperlink = new ExcelHyperlink(this, newIndex);
                     this.listHyperlinks.Add(xHyperlink);
                     return xHyperlink;
                 }
