@@ -1092,11 +1092,21 @@ namespace MelveTor.Tools
             {
                 Object returning = COMTools.GetProperty(RangeObject, "FormulaR1C1");
 
-                // Only a String[] result counts as success. A single string or any other shape
-                // returns failure.
+                // A single string or a 2-D array, read row by row, is returned as a String[].
+                // Any other shape returns failure.
                 if (returning is String[])
                 {
                     formula = (String[])returning;
+                    return new ErrorCode(true);
+                }
+                else if (returning is String)
+                {
+                    formula = new String[] { (String)returning };
+                    return new ErrorCode(true);
+                }
+                else if (returning is Object[,])
+                {
+                    formula = ((Object[,])returning).Cast<Object>().Select(o => o == null ? null : o.ToString()).ToArray();
                     return new ErrorCode(true);
                 }
                 else
