@@ -256,7 +256,7 @@ namespace MelveTor.Tools
 
         /// <summary>
         /// The values 1 and -4150 are Excel's xlA1 and xlR1C1 reference styles. An address is
-        /// treated as R1C1 when an "R" comes before a "C", as in "R2C3". When source and target
+        /// treated as R1C1 when it has that form, as in "R2C3". When source and target
         /// styles match, the address is returned without calling Excel.
         /// </summary>
         public string ConvertFormula(string address, bool convertToA1)
@@ -266,9 +266,7 @@ namespace MelveTor.Tools
             {
                 target = -4150;
             }
-            int rIndx = address.IndexOf("R");
-            int cIndx = address.IndexOf("C");
-            if (rIndx >= 0 && cIndx >= 0 && rIndx < cIndx)
+            if (System.Text.RegularExpressions.Regex.IsMatch(address, @"^R\d+C\d+(:R\d+C\d+)?$"))
             {
                 sourceVal = -4150;
             }

@@ -601,9 +601,9 @@ namespace MelveTor.Tools
             // Sizes come from the parsed bounds; for example, R2C3:R5C7 asks the cache for 4 rows
             // and 5 columns starting at row 2, column 3.
             object val = GetCachedValues(rowStart, colStart, rowEnd - rowStart + 1, colEnd - colStart + 1);
-            // With the cache on, GetCachedValues never returns null, so Excel is read live only
-            // when caching is disabled or no cache could be built. A multi-cell result is reduced
-            // to its first cell.
+            // With the cache on, GetCachedValues returns null only for a range past the cached
+            // block, so Excel is read live then or when caching is disabled or no cache could be
+            // built. A multi-cell result is reduced to its first cell.
             if (val != null)
                 if (val is object[,])
                     value = (val as object[,])[1, 1];
@@ -970,11 +970,9 @@ namespace MelveTor.Tools
                 indexColumn = address.IndexOf("c"),
                 indexColon = address.IndexOf(":");
 
-            //  If there are no r or c's, change to r1c1 if possible 
-            //  (Also, indexRow and indexColumn will be -1;
-            //  safe to pass through the "if" below.)
-            if (indexRow < 0 && indexColumn < 0 ||
-                    address.IndexOf("$") >= 0)
+            //  If the address is not in r1c1 form, change to r1c1 if possible 
+            //  (Positions are rediscovered below.)
+            if (!System.Text.RegularExpressions.Regex.IsMatch(address, @"^r\d+(c\d+)?(:r\d+(c\d+)?)?$"))
                 address = this.ExcelWorksheets.ExcelWorkbook.ExcelApplication.ConvertFormula(address, false).ToLower();
 
             //  Rediscover Positions
@@ -1033,8 +1031,8 @@ namespace MelveTor.Tools
         /// <returns></returns>
         internal object GetCachedValues(int firstRow, int firstColumn, int rowCount, int columnCount)
         {
-            // Returns null only when caching is off or no cache exists. Callers treat null as the
-            // cue to read Excel directly.
+            // Returns null when caching is off, no cache exists or a multi-cell range runs past
+            // the cached block. Callers treat null as the cue to read Excel directly.
             object val = null;
             if (!DisableCache && CellValueCache != null)
             {
@@ -1050,6 +1048,10 @@ namespace MelveTor.Tools
                     catch { return string.Empty; }
                 else
                 {
+                    if (firstRow + rowCount - 1 > CellValueCache.GetUpperBound(0) ||
+                        firstColumn + columnCount - 1 > CellValueCache.GetUpperBound(1))
+                        return null;
+
                     // The result has 1-based bounds, like the arrays Excel returns.
                     object[,] twoD = (object[,])Array.CreateInstance(typeof(object),
                         new int[] { rowCount, columnCount }, new int[] { 1, 1 });
