@@ -237,6 +237,15 @@ namespace MelveTor.Tools
 
             int rowNumber = 1;
             string lastColumn = String.Empty;
+            if (_IncludeColumnNamesAsHeaders)
+            {
+               Object usedRange = COMTools.GetProperty(oWorkSheet, "UsedRange", null);
+               Object usedColumns = COMTools.GetProperty(usedRange, "Columns", null);
+               Int32 lastColumnNumber = (Int32)COMTools.GetProperty(usedRange, "Column", null) + (Int32)COMTools.GetProperty(usedColumns, "Count", null) - 1;
+               lastColumn = ColumnLetters(lastColumnNumber);
+            }
+            else
+               lastColumn = ColumnLetters(totalColumns);
 
             //first deal with the headers
             if (_IncludeColumnNamesAsHeaders)
@@ -329,10 +338,32 @@ namespace MelveTor.Tools
          catch (Exception ex)
          {
             String sError = CreateExceptionErrorString(ex);
+            if (oWorkSheets != null)
+            {
+               try { COMTools.InvokeMethod(oWorkSheets, "Close", new Object[] { false, Type.Missing, Type.Missing }); }
+               catch (Exception) { }
+            }
+            if (oApp != null)
+            {
+               try { COMTools.InvokeMethod(oApp, "Quit", null); }
+               catch (Exception) { }
+            }
             return new ErrorCode(false, sError);
          }
 
          return new ErrorCode(true);
+      }
+
+      private static string ColumnLetters(int columnNumber)
+      {
+         string letters = String.Empty;
+         while (columnNumber > 0)
+         {
+            int remainder = (columnNumber - 1) % 26;
+            letters = (char)('A' + remainder) + letters;
+            columnNumber = (columnNumber - 1) / 26;
+         }
+         return letters;
       }
 
       /// <summary>
