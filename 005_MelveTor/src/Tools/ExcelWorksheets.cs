@@ -240,7 +240,7 @@ namespace MelveTor.Tools
         /// <returns>Returns the added Excel worksheet object.</returns>
         public ExcelSheet AddNewWorksheet(SheetType sheetType)
         {
-            return AddNewWorksheet(SheetType.Worksheet, 1);
+            return AddNewWorksheet(sheetType, 1);
         }
 
         /// <summary>
@@ -282,7 +282,7 @@ namespace MelveTor.Tools
                 parameters[0] = System.Reflection.Missing.Value;
             parameters[1] = System.Reflection.Missing.Value;
             parameters[2] = count;
-            parameters[3] = SheetType.Worksheet;
+            parameters[3] = sheetType;
 
             object res = COMTools.InvokeMethod(WorksheetsObject, "Add", parameters);
             // The object returned by Add is released at once. The sheet now at position 1 is
