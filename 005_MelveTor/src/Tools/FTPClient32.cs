@@ -88,8 +88,8 @@ namespace MelveTor.Tools
 		{
 			SystemDefault = 0,
 			DirectConnection = 1,
-			NamedProxy = 2,
-			SystemDefaultNoAutoProxy = 3
+			NamedProxy = 3,
+			SystemDefaultNoAutoProxy = 4
 		}
 
 		/// <summary>
@@ -246,8 +246,8 @@ namespace MelveTor.Tools
 
 			/// <summary>
 			/// Returns all entries matching searchString. An empty listing yields an empty array
-			/// rather than an exception. The search handle is closed only after the loop ends
-			/// normally; a failure inside the loop throws before the close is reached.
+			/// rather than an exception. The search handle is closed after the loop ends
+			/// normally, and also when a failure inside the loop throws.
 			/// </summary>
 			public FtpFile[] GetDirectoryContents(string searchString, CachingFlags flags)
 			{
@@ -264,16 +264,24 @@ namespace MelveTor.Tools
 
 				ArrayList fileList = new ArrayList();
 				fileList.Add(new FtpFile(findData));
-				while (true)
+				try
 				{
-					int result = InternetFindNextFile(handle, ref findData);
-					if (result == 0 && GetLastError() == ERROR_NO_MORE_FILES)
+					while (true)
 					{
-						break;
-					}
-					CheckResult(result, "Fetching directory content");
+						int result = InternetFindNextFile(handle, ref findData);
+						if (result == 0 && GetLastError() == ERROR_NO_MORE_FILES)
+						{
+							break;
+						}
+						CheckResult(result, "Fetching directory content");
 
-					fileList.Add(new FtpFile(findData));
+						fileList.Add(new FtpFile(findData));
+					}
+				}
+				catch
+				{
+					InternetCloseHandle(handle);
+					throw;
 				}
 				// Closing the search handle is checked, so a failed close throws even though the
 				// listing was complete.
@@ -452,9 +460,8 @@ namespace MelveTor.Tools
 			{
 				if (this.DownloadFileCompleted != null)
 				{
-					// The completion event always reports no error and no cancellation, whatever
-					// the worker's result was.
-					this.DownloadFileCompleted(this, new AsyncCompletedEventArgs(null, false, null));
+					// The completion event passes on the worker's error and cancellation state.
+					this.DownloadFileCompleted(this, new AsyncCompletedEventArgs(e.Error, e.Cancelled, null));
 				}
 			}
 			
@@ -517,6 +524,7 @@ namespace MelveTor.Tools
 								if (this.worker != null && this.worker.CancellationPending)
 								{
 									endReached = true;
+									e.Cancel = true;
 									return;
 								}
 
@@ -553,6 +561,12 @@ namespace MelveTor.Tools
 									endReached = true;
 							}
 						}
+					}
+					else
+					{
+						throw new Win32Exception(
+						Marshal.GetLastWin32Error(),
+						"InternetOpenUrl: Unable to open \"" + fileName + "\"");
 					}
 				}
 				finally
@@ -603,7 +617,7 @@ namespace MelveTor.Tools
 				server = server.Replace("ftp://", "");
 
 				IntPtr handle = InternetConnect(this.myHandle, server, port, username, password, INTERNET_SERVICE_FTP,
-					INTERNET_FLAG_PASSIVE, IntPtr.Zero);
+					passive ? INTERNET_FLAG_PASSIVE : 0, IntPtr.Zero);
 				CheckHandle(handle, "Connecting to " + server);
 				return new FtpConnection(handle);
 			}
