@@ -112,7 +112,7 @@ namespace MelveTor.Tools
                                                     targetDirectory));
                     // Files already copied stay in place, and the remaining files are not
                     // attempted.
-                    return new ErrorCode();
+                    return new ErrorCode(false, string.Format("Failed to acquire lock on lock file in directory {0}", targetDirectory), string.Empty);
                 }
                 var fileToCopy = stack.Pop();
                 var fileName = Path.GetFileName(fileToCopy.File);
