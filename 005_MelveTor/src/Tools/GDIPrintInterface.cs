@@ -123,12 +123,14 @@ namespace MelveTor.Tools
         /// </summary>
         public struct DOCINFO
         {
+            public int cbSize;
             [MarshalAs(UnmanagedType.LPWStr)]
             public string pDocName;
             [MarshalAs(UnmanagedType.LPWStr)]
             public string pOutputFile;
             [MarshalAs(UnmanagedType.LPWStr)]
             public string pDataType;
+            public int fwType;
         }
 
         #endregion
@@ -138,9 +140,9 @@ namespace MelveTor.Tools
         #region Print Methods
 
         /// <summary>
-        /// Bound to the ANSI entry point even though DOCINFO carries wide strings.
+        /// Bound to the wide entry point, as DOCINFO carries wide strings.
         /// </summary>
-        [DllImport("gdi32", EntryPoint = "StartDocA")]
+        [DllImport("gdi32", EntryPoint = "StartDocW")]
         public static extern int StartDoc(IntPtr dc1, ref DOCINFO di);
 
         /// <summary>
