@@ -185,7 +185,12 @@ namespace MelveTor.Tools
         {
             // I will attempt to insert identity in case it is not already there.
             if (InsertIdentity(key, connection, transaction))
+            {
+                // Commit the transaction if required
+                if (finalizeTransaction)
+                    transaction.Commit();
                 return;
+            }
 
             // This point is reached only when the insert failed, which is taken to mean the row
             // already exists. The counter is then bumped in place.
