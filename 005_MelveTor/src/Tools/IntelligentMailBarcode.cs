@@ -158,17 +158,17 @@ namespace MelveTor.Tools
                     !IsStringAllDigits(deliveryPtCode, deliveryPtCode.Length) ||
                      deliveryPtCode.Length != 2)
                 {
-                    // The delivery point is only sent together with a zip code of 5 or 9 digits.
+                    // The delivery point is only sent together with a zip code of 9 digits.
                     deliveryPtCode = "";
                 }
 
 
                 var sb = new StringBuilder(64);
 
-                // The routing string is padded with zeros to 11 digits: "12345" becomes
-                // "12345000000", and "12345" with "01" becomes "12345010000".
+                // The routing string is the zip code as given (0, 5 or 9 digits), with the
+                // delivery point appended only to a 9-digit zip, giving 11 digits.
                 var retVal = USPS4CB(barcodeIdentifier + serviceTypeIdentifier + mailerIdentifier + sequenceNumber,
-                                     (zipCode + deliveryPtCode).PadRight(11, '0'),
+                                     (zipCode != null && zipCode.Length == 9) ? zipCode + deliveryPtCode : (zipCode ?? ""),
                                      sb);
 
                 return sb.ToString();
