@@ -63,7 +63,7 @@ namespace MelveTor.Tools
         {
             BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
             var property = typeof (IOException).GetProperty("HResult", flags);
-            return (Func<IOException, int>)Delegate.CreateDelegate(typeof(Func<IOException, int>), property.GetGetMethod());
+            return (Func<IOException, int>)Delegate.CreateDelegate(typeof(Func<IOException, int>), property.GetGetMethod(true));
         });
 
         public bool HasLock
