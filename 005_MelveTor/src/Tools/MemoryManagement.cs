@@ -10,8 +10,8 @@ namespace MelveTor.Tools
     public class MemoryManagement
     {
         [DllImport("kernel32.dll", EntryPoint = "SetProcessWorkingSetSize", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-        private static extern int SetProcessWorkingSetSize(IntPtr process, int minimumWorkingSetSize,
-            int maximumWorkingSetSize);
+        private static extern int SetProcessWorkingSetSize(IntPtr process, IntPtr minimumWorkingSetSize,
+            IntPtr maximumWorkingSetSize);
 
         public static void FlushMemory()
         {
@@ -23,7 +23,7 @@ namespace MelveTor.Tools
             {
                 // Passing -1 for both sizes asks Windows to trim the process working set; this
                 // only pages memory out and does not shrink the managed heap.
-                SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, -1, -1);
+                SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, new IntPtr(-1), new IntPtr(-1));
             }
         }
     }
