@@ -82,6 +82,7 @@ namespace MelveTor.Tools
                 using (var ms = new MemoryStream())
                 {
                     doc.Save(ms);
+                    ms.Position = 0;
                     var reportPdfBytes = GetBytes(ms);
                     // Each image is stored as its own one-page PDF and joined with the others only
                     // in GetMergedPdfBytes.
@@ -123,6 +124,7 @@ namespace MelveTor.Tools
             {
                 // With nothing stored this saves an empty document, which may fail in PdfSharp.
                 destDoc.Save(memoryStream);
+                memoryStream.Position = 0;
                 var returnValue = GetBytes(memoryStream);
                 return returnValue;
             }
