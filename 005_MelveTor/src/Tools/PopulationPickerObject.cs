@@ -441,7 +441,7 @@ namespace MelveTor.Tools
             // When the sort column is the mark field, the value is shown as Yes for positive, No
             // for zero. The empty middle section of "Yes;;No" makes negatives show the first
             // section. Non-numeric values parse to 0 and show as No.
-            if (tableInformation.MarkedFieldName.Equals(currentSortColumnName))
+            if (string.Equals(tableInformation.MarkedFieldName, currentSortColumnName))
             {
                 int marked_value = 0;
 
