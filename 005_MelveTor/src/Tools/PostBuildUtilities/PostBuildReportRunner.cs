@@ -120,7 +120,7 @@ namespace MelveTor.Tools.PostBuildUtilities
 
             if (_groupRow == null)
             {
-                return new ErrorCode(false, $"Unable to load database group '{_databaseGroupName}' on admin DB server '{_dbAdminInfo.ConnectionString}'");
+                return new ErrorCode(false, $"Unable to load database group '{_databaseGroupName}' on admin DB server '{_dbAdminInfo.ServerName}'");
             }
 
             List<ReportRunInfoDto> reportRunInfoDtos;
