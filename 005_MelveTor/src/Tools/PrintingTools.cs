@@ -64,8 +64,8 @@ namespace MelveTor.Tools
 
                 // Both the printer settings and the default page settings are refreshed, so page
                 // setup reflects the new paper and orientation.
-                printerSettings.SetHdevmode(hMem);
-                printerSettings.DefaultPageSettings.SetHdevmode(hMem);
+                printerSettings.SetHdevmode(hDevModeHandle);
+                printerSettings.DefaultPageSettings.SetHdevmode(hDevModeHandle);
 
                 // Copies are set through PrinterSettings rather than through DEVMODE.
                 printerSettings.Copies = reportView.ReportOptions.NumberOfCopies;
