@@ -628,9 +628,9 @@ namespace MelveTor.Tools.SchemaTools
 
         public bool ConstraintExists(string constraintName)
         {
-            // Looks the name up in INFORMATION_SCHEMA.REFERENTIAL_CONSTRAINTS. The result is true
+            // Looks the name up in INFORMATION_SCHEMA.TABLE_CONSTRAINTS. The result is true
             // when at least one row comes back.
-            var constraintTest = string.Format("SELECT * FROM INFORMATION_SCHEMA.REFERENTIAL_CONSTRAINTS WHERE {0}", _Provider.DelimitEqual("CONSTRAINT_NAME", constraintName));
+            var constraintTest = string.Format("SELECT * FROM INFORMATION_SCHEMA.TABLE_CONSTRAINTS WHERE {0}", _Provider.DelimitEqual("CONSTRAINT_NAME", constraintName));
             using (var command = new LorreviaCommand(Connection.DBType, constraintTest, Connection, Transaction))
             {
                 command.CommandTimeout = Int32.MaxValue;
