@@ -710,9 +710,9 @@ namespace MelveTor.Tools
 				}
 
 				// Make sure the name fits into an SQL instance
-				if (newName.Length > 250)
+				if (newName.Length > 128)
 				{
-					newName = newName.Substring(0, 250);
+					newName = newName.Substring(0, 128);
 				}
 
 				// Check and make sure the name we choose isn't already taken
@@ -737,6 +737,7 @@ namespace MelveTor.Tools
 					}
 
 					origName = newName + j;
+					if (origName.Length > 128) { origName = newName.Substring(0, 128 - j.ToString().Length) + j; }
 					j++;
 				}
 
@@ -895,9 +896,10 @@ namespace MelveTor.Tools
 
 				// If this index key is not in the list and is not the primary key....then it is unique.  We don't want to remove it and need to save it
 				// in this list for reference.  Further, we want to save the 'clustered' value if we need to drop this index and reset a primary key.
-				if (!indexKeys.Contains(curKeyString) && curKeyString != primaryKeyIndexColumns)
+				var curKindKey = curKeyString + (dr["index_description"].ToString().ToLower().Contains("unique") ? "|unique" : string.Empty);
+				if (!indexKeys.Contains(curKindKey) && curKeyString != primaryKeyIndexColumns)
 				{
-					indexKeys.Add(curKeyString);
+					indexKeys.Add(curKindKey);
 					if (dr["index_description"].ToString().ToLower().Contains("clustered") &&
 						!dr["index_description"].ToString().ToLower().Contains("nonclustered"))
 					{
