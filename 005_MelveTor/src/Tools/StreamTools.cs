@@ -151,9 +151,13 @@ namespace MelveTor.Tools
                 if (e.Message == "Block length does not match with its complement.")
                 {
                     // Uncompressed data is passed through as-is when decompression fails with this
-                    // exact message; any other failure leaves the output null while still
-                    // returning a default ErrorCode.
+                    // exact message; any other failure leaves the output null and returns a
+                    // failed ErrorCode.
                     streamDataBytes = streamBytes;
+                }
+                else
+                {
+                    return new ErrorCode(false, "Unable to decompress data stream: " + e.Message);
                 }
             }
 
