@@ -194,7 +194,7 @@ namespace MelveTor.Tools.ZipTools
 
                 foreach (var pi in propInfos)
                 {
-                    if (entry.Name == pi.Name || entry.Name.Contains(pi.Name))
+                    if (entry.Name == pi.Name || (Array.Find(propInfos, p => p.Name == entry.Name) == null && entry.Name.Contains(pi.Name)))
                     {
                         pi.SetValue(this, entry.Value, null);
                         break;
