@@ -107,7 +107,7 @@ namespace MelveTor.Web
 
             // A null imageData throws from the MemoryStream constructor, which is outside the try,
             // so the exception reaches the caller instead of an error code.
-            using (MemoryStream ms = new MemoryStream(imageData))
+            MemoryStream ms = new MemoryStream(imageData);
             {
                 try
                 {
@@ -143,9 +143,15 @@ namespace MelveTor.Web
         /// <returns>ErrorCode</returns>
         public static ErrorCode GetSchemaFromByteArray(byte[] dataSetBytes, DataSet ds)
         {
-            // ds is passed by value, so the caller's reference is not the one assigned by the out
-            // argument.
-            return DataSetSerializer.Deserialize(dataSetBytes, out ds);
+            // ds is passed by value, so the schema of the deserialized dataset is loaded into the
+            // caller's instance.
+            DataSet loaded;
+            ErrorCode result = DataSetSerializer.Deserialize(dataSetBytes, out loaded);
+            if (ds != null && loaded != null)
+            {
+                ds.ReadXmlSchema(new StringReader(loaded.GetXmlSchema()));
+            }
+            return result;
         }
 
         /// <summary>
