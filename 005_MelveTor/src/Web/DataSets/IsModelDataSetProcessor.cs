@@ -136,6 +136,11 @@ namespace MelveTor.Web.DataSets
                         DataColumn column = DataSet.Tables[tableName].Columns[columnName];
                         foreach (DataRow row in DataSet.Tables[tableName].Rows)
                         {
+                            if (row.RowState == DataRowState.Deleted)
+                            {
+                                continue;
+                            }
+
                             this.OnProcessDataConstraint(connection, response, row, column, constraintType, constraintValue1, constraintValue2,
                                 constraintValue3, constraintValue4);
                         }
@@ -212,7 +217,7 @@ namespace MelveTor.Web.DataSets
             List<string> allTablesToSave = new List<string>();
             foreach (DataTable dataTable in this.DataSet.Tables)
             {
-                if (dataTable.TableName.Equals(dataConstraintTableName))
+                if (dataTable.TableName.Equals(dataConstraintTableName) || dataTable.TableName.Equals(ModelInfoTableName))
                 {
                     continue;
                 }
