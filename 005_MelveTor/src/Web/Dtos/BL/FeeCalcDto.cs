@@ -5,6 +5,7 @@ namespace MelveTor.Web.Dtos.BL
 	/// <summary>
 	/// Fee calculated on a web request detail line.
 	/// </summary>
+	[Serializable]
 	public class FeeCalcDto
 	{
 		public Guid guid { get; set; }
