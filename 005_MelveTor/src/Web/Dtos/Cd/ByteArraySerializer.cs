@@ -34,7 +34,7 @@ namespace MelveTor.Web.Dtos.Cd
 
 		public static byte[] SerializeToXmlStringToByteArray<T>(this T serializableObject)
 		{
-			return Encoding.ASCII.GetBytes(SerializeToXmlString(serializableObject));
+			return Encoding.UTF8.GetBytes(SerializeToXmlString(serializableObject));
 		}
 
 		public static T Deserialize<T>(this byte[] byteArray)
@@ -57,7 +57,7 @@ namespace MelveTor.Web.Dtos.Cd
 		{
 			try
 			{
-				using (var stringReader = new StringReader(Encoding.ASCII.GetString(byteArray)))
+				using (var stringReader = new StringReader(Encoding.UTF8.GetString(byteArray)))
 				{
 					using (var xmlReader = XmlReader.Create(stringReader))
 					{
