@@ -142,7 +142,9 @@ namespace MelveTor.Web
                 outFile.Write(attachmentFileBytes, 0, attachmentFileBytes.Length);
                 outFile.Close();
                 // give the temporary file the file name it had when it was uploaded in Client Application.
-                string newTempAttachmentName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(tempAttachmentName), System.IO.Path.GetFileName(filenameFromClient));
+                string uniqueTempFolder = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(tempAttachmentName), Guid.NewGuid().ToString("N"));
+                System.IO.Directory.CreateDirectory(uniqueTempFolder);
+                string newTempAttachmentName = System.IO.Path.Combine(uniqueTempFolder, System.IO.Path.GetFileName(filenameFromClient));
                 // get rid of old file, if it exists.
                 if (System.IO.File.Exists(newTempAttachmentName))
                 {
@@ -153,6 +155,8 @@ namespace MelveTor.Web
 
                 // add attachment
                 Attachment attachment = AttachmentManager.AddAttachment(identifier, attachmentLinkField, newTempAttachmentName, displayName, description, true, out resultCode);
+                // AddAttachment keeps its own copy, so this request's folder and file are deleted.
+                System.IO.Directory.Delete(uniqueTempFolder, true);
                 if(attachment != null)
                 {
                     attachmentID = attachment.ID;
