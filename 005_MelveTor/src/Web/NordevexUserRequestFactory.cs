@@ -32,8 +32,8 @@ namespace MelveTor.Web
 
 	        // Strips punctuation but keeps letters, digits, underscores and whitespace, so
 	        // "Mary-Ann O'Neil" becomes "MaryAnn ONeil".
-	        fullName = Regex.Replace(fullName, @"[^\w\s]",string.Empty);
-	        emailAddress = CleanUpEmail(emailAddress.Trim());
+	        fullName = fullName == null ? null : Regex.Replace(fullName, @"[^\w\s]",string.Empty);
+	        emailAddress = emailAddress == null ? null : CleanUpEmail(emailAddress.Trim());
 
             return new ErrorResult<NordevexUser>(new NordevexUser(recordId, fullName, emailAddress));
         }
