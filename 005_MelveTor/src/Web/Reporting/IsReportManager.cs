@@ -270,7 +270,7 @@ namespace MelveTor.Web.Reporting
                 result.ReportView.ReportRunGUID = reportStatusGuid.Value;
             }
 
-            if (result.DrillDownInformation != null && result.DrillDownInformation.ReportOptionsXml.IsNullOrEmpty())
+            if (result.DrillDownInformation != null && !result.DrillDownInformation.ReportOptionsXml.IsNullOrEmpty())
             {
                 try
                 {
@@ -512,7 +512,8 @@ namespace MelveTor.Web.Reporting
 			reportPDFData = null;
 
 			var reportRunGUID = Encoding.ASCII.GetString(inputData);
-			if (String.IsNullOrEmpty(reportRunGUID))
+			Guid parsedReportRunGUID;
+			if (String.IsNullOrEmpty(reportRunGUID) || !Guid.TryParse(reportRunGUID, out parsedReportRunGUID))
 			{
 				return new ErrorCode(false, "GetCachedReportPDF: Cannot determine report run GUID.");
 			}
@@ -524,7 +525,7 @@ namespace MelveTor.Web.Reporting
 			}
 
 			var reportCacheFolder = Path.Combine(SettingsManager.ApplicationSettings.CommonApplicationFolder, "ReportCache");
-			var reportCacheFilename = Path.Combine(reportCacheFolder, reportRunGUID + ".pdf");
+			var reportCacheFilename = Path.Combine(reportCacheFolder, parsedReportRunGUID + ".pdf");
 			if (!File.Exists(reportCacheFilename))
 			{
 				return new ErrorCode(false, "Cannot find report cache file for report GUID " + reportRunGUID + ".");
