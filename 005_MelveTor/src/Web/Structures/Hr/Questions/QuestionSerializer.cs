@@ -2,6 +2,7 @@ using System;
 using System.Xml.Serialization;
 using System.IO;
 using System.Globalization;
+using System.Collections.Concurrent;
 using MelveTor.Web.Structures.Hr.Questions.QuestionTypes;
 
 namespace MelveTor.Web.Structures.Hr.Questions
@@ -13,6 +14,7 @@ namespace MelveTor.Web.Structures.Hr.Questions
     /// </summary>
     public static class QuestionSerializer
     {
+        private static readonly ConcurrentDictionary<Type, XmlSerializer> RootedSerializers = new ConcurrentDictionary<Type, XmlSerializer>();
         /// <summary>
         /// Any question type not listed returns null rather than throwing.
         /// </summary>
@@ -56,10 +58,12 @@ namespace MelveTor.Web.Structures.Hr.Questions
           }
 
           // Looks like the interface inheritance issue needs a class-based serializer - odd - but ok
-          var attrib = new XmlRootAttribute("BaseQuestion");
-          attrib.IsNullable = true;
+          var serializer = RootedSerializers.GetOrAdd( typeof(T), type => {
+              var attrib = new XmlRootAttribute("BaseQuestion");
+              attrib.IsNullable = true;
 
-          var serializer = new XmlSerializer( typeof(T), attrib);
+              return new XmlSerializer( type, attrib);
+          });
 
           var reader = new StringReader(xml);
 
