@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using System.Text;
 using MelveTor.Web.Structures.Hr.Questions.QuestionTypes;
 
@@ -8,10 +9,10 @@ namespace MelveTor.Web.Structures.Hr.Questions.ValidationTypes
     public class DateValidator : QuestionValidator
     {
         /// <summary>
-        /// The attribute covers both fields, so binary serialization drops the stored bounds. After
-        /// a round trip, MinDate and MaxDate come only from FutureDatesOnly and PastDatesOnly.
+        /// The attribute covers both fields, so older serialized data without them still loads,
+        /// with no stored bounds.
         /// </summary>
-        [NonSerialized]
+        [OptionalField]
         private DateTime? _MinDate, _MaxDate;
         public bool FutureDatesOnly {get;set;}
         public bool PastDatesOnly {get;set;}
