@@ -8,7 +8,7 @@ namespace MelveTor.Web.Structures {
         /// <summary>
         /// The byte arrays are pre-sized to their SizeConst of 4. Marshaling a ByValArray expects
         /// at least that many elements when the record is passed in. The trailing space is sized
-        /// 250 - 169 = 81 bytes, so that the record pads to a fixed total. Adding or widening a
+        /// 250 - 175 = 75 bytes, so that the record pads to a fixed total. Adding or widening a
         /// field means shrinking that figure to match.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -74,7 +74,7 @@ namespace MelveTor.Web.Structures {
             /// <summary>
             /// Space
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 250 - 169)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 250 - 175)]
             public string space;
         }
 
