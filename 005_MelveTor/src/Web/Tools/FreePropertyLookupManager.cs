@@ -247,7 +247,7 @@ namespace MelveTor.Web.Tools
                 // Maxlength
                 int maxLength = Math.Max(sourceString.Length, testString.Length);
 
-                if ((testString.Length - levenshteinDistance) > 0)
+                if ((testString.Length - levenshteinDistance) <= 0)
                 {
                     isCloseMatch = false;
                 }
