@@ -69,6 +69,11 @@ namespace MelveTor.Web
                 else
                 {
                     userInfoTable = dataSet.Tables["UserInfo"];
+
+                    if (unitID != null && !userInfoTable.Columns.Contains("unitID"))
+                    {
+                        userInfoTable.Columns.Add("unitID", typeof(long));
+                    }
                 }
 
                 // if we did not clear we would have multiple rows
