@@ -30,7 +30,7 @@ namespace MelveTor.Web
             {
                 reportTableXML = reportTableXML.Replace("utf-16", "utf-8");
               
-                using (var stream = new System.IO.MemoryStream(Encoding.ASCII.GetBytes(reportTableXML)))
+                using (var stream = new System.IO.MemoryStream(Encoding.UTF8.GetBytes(reportTableXML)))
                 {
                     using (var xReader = new XmlTextReader(stream))
                     {

@@ -87,9 +87,7 @@ namespace MelveTor.Tools.PostBuildUtilities
             // an XmlTextReader with the whitespace handling disabled and then use the XmlDocument.Load
             // function.
             XmlDocument doc = new XmlDocument();
-            // The text is encoded as ASCII, so any non-ASCII characters in the file reach the
-            // reader as '?'.
-            using (MemoryStream ms = new MemoryStream(System.Text.Encoding.ASCII.GetBytes(reportSourceXml)))
+            using (MemoryStream ms = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(reportSourceXml)))
             {
                 using (XmlTextReader xr = new XmlTextReader(ms))
                 {
