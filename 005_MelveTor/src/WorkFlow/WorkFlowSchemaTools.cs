@@ -92,7 +92,7 @@ namespace MelveTor.WorkFlow
             catch (Exception ex)
             {
                 // Row errors are written out only when a debugger is attached. In every case the
-                // exception is caught here, and the method goes on with whatever rows were loaded.
+                // exception is caught here and returned as a failed ErrorCode.
                 if (Debugger.IsAttached)
                 {
                     foreach (DataTable table in dataSet.Tables)
@@ -111,9 +111,9 @@ namespace MelveTor.WorkFlow
                         }
                     }
                 }
-                // Constraints are turned back on so the rows added or changed below are checked
-                // against the dataset's rules.
-                dataSet.EnforceConstraints = true;
+                // The load failed, so no rows are changed or saved. The caller decides whether to
+                // roll back the transaction.
+                return new ErrorCode("Error loading workflow data for backup departments.", ex);
             }
 
             //Set created rows to be the backup users.
