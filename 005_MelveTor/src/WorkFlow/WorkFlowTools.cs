@@ -316,6 +316,16 @@ namespace MelveTor.WorkFlow
         // finds the first descendant level of the specified node type
         private WorkFlowDataSet.FlowLevelsRow GetFirstChildLevelRowOfType(WorkFlowDataSet.FlowLevelsRow levelRow, int nodeType)
         {
+            return GetFirstChildLevelRowOfType(levelRow, nodeType, new HashSet<long>());
+        }
+
+        private WorkFlowDataSet.FlowLevelsRow GetFirstChildLevelRowOfType(WorkFlowDataSet.FlowLevelsRow levelRow, int nodeType, HashSet<long> visited)
+        {
+            if (!visited.Add(levelRow.id))
+            {
+                return null;
+            }
+
             List<WorkFlowDataSet.FlowLevelsRow> children = new List<WorkFlowDataSet.FlowLevelsRow>();
             children.AddRange(levelRow.GetFlowLinksRowsByParentFlowLevel().Select(l => l.FlowLevelsRowByChildFlowLevel ));
 
@@ -327,7 +337,7 @@ namespace MelveTor.WorkFlow
 
             foreach (WorkFlowDataSet.FlowLevelsRow child in children)
             {
-                WorkFlowDataSet.FlowLevelsRow childRow = GetFirstChildLevelRowOfType(child, nodeType);
+                WorkFlowDataSet.FlowLevelsRow childRow = GetFirstChildLevelRowOfType(child, nodeType, visited);
                 if (childRow != null)
                 {
                     return childRow;
@@ -466,7 +476,7 @@ namespace MelveTor.WorkFlow
                 }
 
                 dataSet = userRow.Table.DataSet as WorkFlowDataSet;
-                EnumerableRowCollection<WorkFlowDataSet.FlowDepartmentsRow> departmentRows = dataSet.FlowDepartments.Where(d => d.flowUserID == userRow.id && d.isForGroup == 0);
+                EnumerableRowCollection<WorkFlowDataSet.FlowDepartmentsRow> departmentRows = dataSet.FlowDepartments.Where(d => d.RowState != DataRowState.Deleted && d.flowUserID == userRow.id && d.isForGroup == 0);
 
                 // A user with no department rows may approve every department. Otherwise one of
                 // their departments must match the record's department exactly, including case.
@@ -522,7 +532,7 @@ namespace MelveTor.WorkFlow
                     DataRow usersTableRow = kvp.Value;
                     WorkFlowDataSet.FlowUsersRow userRow = kvp.Key;
 
-                    EnumerableRowCollection<WorkFlowDataSet.FlowDepartmentsRow> departmentRows = dataSet.FlowDepartments.Where(d => d.flowUserID == userRow.id && d.isForGroup == 0);
+                    EnumerableRowCollection<WorkFlowDataSet.FlowDepartmentsRow> departmentRows = dataSet.FlowDepartments.Where(d => d.RowState != DataRowState.Deleted && d.flowUserID == userRow.id && d.isForGroup == 0);
 
                     if (departmentRows.Count() > 0 && departmentRows.Count(d => d.department != RequirementValues.Department) > 0)
                     {
