@@ -541,6 +541,7 @@ namespace Telsavel.Administration
 
         private void UninstallServices_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null) { BMessageBox.ShowError("Error uninstalling services: " + e.Error.Message); return; }
             ErrorCode returnCode = e.Result as ErrorCode;
 
             if (!returnCode.Success)

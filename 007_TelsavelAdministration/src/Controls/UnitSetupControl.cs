@@ -252,6 +252,7 @@ namespace Telsavel.Administration.Controls
 
         private void InstallService_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null) { BMessageBox.ShowError("Error installing service: " + e.Error.Message); return; }
             ErrorCode result = e.Result.ToType<ErrorCode>();
             if (result.Success) { BMessageBox.ShowInformation("Service installed successfully."); }
             else { BMessageBox.ShowError("Error installing service: " + result.GetCombinedErrorString()); }
@@ -301,6 +302,7 @@ namespace Telsavel.Administration.Controls
 
         private void UninstallService_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null) { BMessageBox.ShowError("Error uninstalling service: " + e.Error.Message); return; }
             ErrorCode result = e.Result.ToType<ErrorCode>();
             // A null result means the service was not installed and nothing was done, so no
             // message is shown.
@@ -1063,10 +1065,9 @@ namespace Telsavel.Administration.Controls
 
         private bool IsValidUnitNameAndNORDEVEXUnitID(string newNordevexUnitID, string newUnitName)
         {
-            // The count is compared with > 1 because the current unit is itself in the table. A
-            // single match is the unit itself.
-            if(PagableTable.Count(u => u.UnitName.Equals(newUnitName, StringComparison.InvariantCultureIgnoreCase)
-                && !u.IsNORDEVEXUnitIdNull() && u.NORDEVEXUnitId.Equals(newNordevexUnitID, StringComparison.InvariantCultureIgnoreCase)) > 1)
+            // The current unit is excluded from the count, so any match is another unit.
+            if(PagableTable.Count(u => u != CurrentRow && u.UnitName.Equals(newUnitName, StringComparison.InvariantCultureIgnoreCase)
+                && !u.IsNORDEVEXUnitIdNull() && u.NORDEVEXUnitId.Equals(newNordevexUnitID, StringComparison.InvariantCultureIgnoreCase)) > 0)
             {
                 //A unit with this BS&A Online Unit ID AND Unit name already exists
                 BMessageBox.Show("A unit with this Unit Name and BS&A Online Unit ID already exists.", "Error",
