@@ -47,8 +47,8 @@ namespace Telsavel.Administration.Forms
             this.Row = bindingRow;
 
             this._BindingSource = new BindingSource(bindingRow.Table.DataSet, bindingRow.Table.TableName);
-            // IndexOf returns -1 when the row is not in the table's Rows collection.
-            this._BindingSource.Position = bindingRow.Table.Rows.IndexOf(bindingRow);
+            // IndexOfRow returns -1 when the row is not in the BindingSource's list.
+            this._BindingSource.Position = IndexOfRow(this._BindingSource, bindingRow);
         }
 
         #endregion
@@ -94,6 +94,17 @@ namespace Telsavel.Administration.Forms
         /// Override this to bind controls. It is called once, from OnLoad.
         /// </summary>
         protected virtual void OnSetupBindings() { }
+
+        private static int IndexOfRow(BindingSource source, DataRow row)
+        {
+            for (int i = 0; i < source.Count; i++)
+            {
+                DataRowView view = source[i] as DataRowView;
+                if (view != null && view.Row == row)
+                    return i;
+            }
+            return -1;
+        }
 
         /// <summary>
         /// Binds through the shared BindingSource, so the control follows the positioned row.
