@@ -143,8 +143,10 @@ namespace Telsavel.Administration.Controls
 
         private void llDependencies_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            // The form closes (and is disposed) in its constructor when the service is not installed.
             using (var form = new EditServiceDependenciesForm(this.ServiceManager.ServiceName, this.multipleServiceUnitSetup != null))
-                form.ShowDialog(this);
+                if (!form.IsDisposed)
+                    form.ShowDialog(this);
         }
 
         private void InitializeComponent()

@@ -98,18 +98,19 @@ namespace Telsavel.Administration.Forms
     private void LoadDependencies()
     {
       var serviceController = new ServiceController(this.ServiceName);
-      if (!this.VerifyServiceInstalled(serviceController))
-      {
-        LanbeLia.UserInterface.BMessageBox.ShowError(string.Format("Could not locate service: {0}.  Please verify that this service is properly installed before continuing.", this.GetFriendlyServiceName()));
-        // Close is called while the constructor is still running, and execution continues below,
-        // so the table is still built from this controller.
-        this.Close();
-      }
 
       this.dependencyTable = new DataTable();
       this.dependencyTable.Columns.Add("serviceName", typeof(string));
       this.dependencyTable.Columns.Add("serviceDesc", typeof(string));
       this.dependencyTable.Columns.Add(LanbeLia.Controls.Common.BTablePicker.IsInRightTableString, typeof(int));
+
+      if (!this.VerifyServiceInstalled(serviceController))
+      {
+        LanbeLia.UserInterface.BMessageBox.ShowError(string.Format("Could not locate service: {0}.  Please verify that this service is properly installed before continuing.", this.GetFriendlyServiceName()));
+        // Close is called while the constructor is still running; the table is left empty.
+        this.Close();
+        return;
+      }
 
       //If their is any preexisting dependency services, Get the list of services that the passed in service is dependent on
       var serviceList = new List<string>();
@@ -251,9 +252,16 @@ namespace Telsavel.Administration.Forms
 
         try
         {
-          // Process.Start does not wait for sc to finish or check its exit code, so the success
-          // message only means the process launched.
-          Process.Start(configInfo);
+          // Waits for sc to finish and reports a failure when its exit code is not zero.
+          using (var process = Process.Start(configInfo))
+          {
+            process.WaitForExit();
+            if (process.ExitCode != 0)
+            {
+              LanbeLia.UserInterface.BMessageBox.ShowError("An error occurred while attempting to update service dependencies: sc exited with code " + process.ExitCode);
+              return;
+            }
+          }
 
           LanbeLia.UserInterface.BMessageBox.ShowInformation("Dependencies successfully updated for service: " + this.GetFriendlyServiceName());
         }
@@ -297,8 +305,16 @@ namespace Telsavel.Administration.Forms
           try
           {
             // Each edition is attempted even if an earlier one failed; errorOccurred suppresses
-            // the final success message once any launch throws.
-            Process.Start(configInfo);
+            // the final success message once any launch throws or sc fails (1060: not installed).
+            using (var process = Process.Start(configInfo))
+            {
+              process.WaitForExit();
+              if (process.ExitCode != 0 && process.ExitCode != 1060)
+              {
+                LanbeLia.UserInterface.BMessageBox.ShowError("An error occurred while attempting to update service dependencies for service " + serviceController.ServiceName + ": sc exited with code " + process.ExitCode);
+                errorOccurred = true;
+              }
+            }
           }
           catch (Exception ex)
           {
