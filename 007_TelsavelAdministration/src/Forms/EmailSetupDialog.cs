@@ -205,7 +205,14 @@ namespace Telsavel.Administration.Forms
 
             BindingSource source = new BindingSource();
             source.DataSource = this.RemoteSiteRow.Table;
-            source.Position = 0;
+            for (int i = 0; i < source.Count; i++)
+            {
+                if (((System.Data.DataRowView)source[i]).Row == this.RemoteSiteRow)
+                {
+                    source.Position = i;
+                    break;
+                }
+            }
 
             //assign the datacolumn binding navigator to the local user settings table
             LanbeLia.Settings.ApplicationGlobal.TableSchemaDictionary["RemoteSite"] = this.RemoteSiteRow.Table;
