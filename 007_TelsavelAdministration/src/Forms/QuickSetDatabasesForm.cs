@@ -284,9 +284,9 @@ namespace Telsavel.Administration.Forms {
 
 					//Check for AWS - don't switch!
 					var svcManager = new Telsavel.Objects.NORDEVEXServiceManager(Telsavel.Objects.Tools.NORDEVEXServiceType.Undefined, ApplicationType);
-					// An application whose service manager reports not installed is also flagged,
+					// An application whose service manager reports installed is also flagged,
 					// which leaves its row unticked.
-					if (!svcManager.IsInstalled) {
+					if (svcManager.IsInstalled) {
 						automated_services_installed = true;
 					}
 
