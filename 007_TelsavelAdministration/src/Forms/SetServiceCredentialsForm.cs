@@ -71,7 +71,11 @@ namespace Telsavel.Administration.Forms
         {
             // On failure the form stays open so the credentials can be corrected and the run tried
             // again. On success it closes.
-            if (e.Result is ErrorCode && !(e.Result as ErrorCode).Success)
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+            }
+            else if (e.Result is ErrorCode && !(e.Result as ErrorCode).Success)
             {
                 MessageBox.Show((e.Result as ErrorCode).Message);
             }
@@ -88,9 +92,9 @@ namespace Telsavel.Administration.Forms
             // dialog can be run again after a failure.
             _anyServicesFailed = false;
             _lastErrorMessage = null;
-            _userName = textBoxUserName.Text;
+            _userName = (string)Invoke(new Func<string>(() => textBoxUserName.Text));
             _password = new SecureString();
-            foreach (var c in textBoxPassword.Text)
+            foreach (var c in (string)Invoke(new Func<string>(() => textBoxPassword.Text)))
             {
                 _password.AppendChar(c);
             }
@@ -201,14 +205,15 @@ namespace Telsavel.Administration.Forms
 
         private void BackgroundWorkerProcess_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // A worker that succeeds leaves Result null, so only an explicit failure gets here.
+            // A worker that succeeds leaves Result null, so only an explicit failure or a throw gets here.
             // The outer worker is cancelled, but its wait loop still reports this message rather
             // than "Process Cancelled".
-            if (e.Result is ErrorCode && !(e.Result as ErrorCode).Success)
+            ErrorCode result = e.Error != null ? new ErrorCode(false, e.Error.Message) : e.Result as ErrorCode;
+            if (result != null && !result.Success)
             {
                 // if any process gets an error, cancel all the processes, but report the original error as the whole result;
                 _anyServicesFailed = true;
-                _lastErrorMessage = (e.Result as ErrorCode).Message;
+                _lastErrorMessage = result.Message;
                 pd.BackgroundWorker.CancelAsync();
             }
         }
