@@ -33,6 +33,7 @@ namespace Telsavel.Administration
         private bool runInSingleServiceMode;
         private DotNetApplicationSettingsManager _SettingsManager;
         private BindingSource _BindingSource;
+        private bool skipSaveOnClose;
 
         private IContainer components;
         private BMenuStrip menuStrip1;
@@ -190,6 +191,11 @@ namespace Telsavel.Administration
         protected override void OnClosing(CancelEventArgs e)
         {
             base.OnClosing(e);
+
+            if (this.skipSaveOnClose)
+            {
+                return;
+            }
 
             ErrorCode settingsReturn = this.SaveSettings();
 
@@ -728,6 +734,7 @@ namespace Telsavel.Administration
 
 NOTE:  This will clear any existing settings if you are unsure what you would like to do, please contact JALTARO Support.") != DialogResult.Yes)
                 {
+                    this.skipSaveOnClose = true;
                     Close();
                     return;
                 }
