@@ -1,5 +1,6 @@
 using System.IO;
 using MelveTor;
+using MelveTor.Tools;
 using MelveTor.Tools.ZipTools;
 using Xunit;
 
@@ -39,6 +40,19 @@ namespace CalleDor.MelveTor.Tests.Tools
             {
                 Directory.Delete(folder, true);
             }
+        }
+
+        /// <summary>A backup's application details read back from their stored form keep the file name and its path apart.</summary>
+        [Fact]
+        public void StoredAppInfoReadsBackFileNameAndPath()
+        {
+            var info = new ZipCommentAppInfo { FileName = "Tax.bak", FileNameWithPath = @"C:\Backups\Tax.bak", DatabaseName = "Tax" };
+
+            var read = DataTools.ConvertFromBinaryXMLStringToObject<ZipCommentAppInfo>(DataTools.ConvertObjectToBinaryXMLString(info));
+
+            Assert.Equal("Tax.bak", read.FileName);
+            Assert.Equal(@"C:\Backups\Tax.bak", read.FileNameWithPath);
+            Assert.Equal("Tax", read.DatabaseName);
         }
     }
 }
