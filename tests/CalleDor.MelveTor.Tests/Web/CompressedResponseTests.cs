@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Text;
 using MelveTor.Tools;
 using MelveTor.Web;
 using Xunit;
@@ -51,6 +52,16 @@ namespace CalleDor.MelveTor.Tests.Web
             Assert.Equal(small, WebStreamTools.ProcessResultStream(new MemoryStream(smallBuffer)).Result);
             Assert.True(error.Success);
             Assert.Equal(data, streamed);
+        }
+
+        /// <summary>A response stream whose payload cannot be decompressed is reported as failed, not as success with no bytes.</summary>
+        [Fact]
+        public void UndecompressableResponseIsReportedAsFailed()
+        {
+            byte[] streamed;
+            var error = StreamTools.GetBytesFromOutputStreamCompressed(StreamTools.CreateStream(Encoding.ASCII.GetBytes("not compressed")), out streamed);
+
+            Assert.False(error.Success);
         }
     }
 }
