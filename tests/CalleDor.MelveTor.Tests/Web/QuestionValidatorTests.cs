@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using MelveTor.Web.Structures.Hr.Questions.QuestionTypes;
 using MelveTor.Web.Structures.Hr.Questions.ValidationTypes;
 using Xunit;
@@ -40,6 +42,21 @@ namespace CalleDor.MelveTor.Tests.Web
             Assert.False(Valid(new DateQuestion(), DateTime.Today.AddDays(-1).ToString("d"), future));
             Assert.True(Valid(new DateQuestion(), DateTime.Today.AddDays(1).ToString("d"), future));
             Assert.False(Valid(new DateQuestion(), "not a date", future));
+        }
+
+        [Fact]
+        public void Bounds_SurviveABinaryRoundTrip()
+        {
+            var validator = new DateValidator { MinDate = new DateTime(2020, 1, 1), MaxDate = new DateTime(2020, 12, 31) };
+            var formatter = new BinaryFormatter();
+            var stream = new MemoryStream();
+            formatter.Serialize(stream, validator);
+            stream.Position = 0;
+            var restored = (DateValidator)formatter.Deserialize(stream);
+
+            var question = new DateQuestion { Answer = new DateTime(2021, 6, 1).ToString("d") };
+            question.Validators = new List<QuestionValidator> { restored };
+            Assert.False(question.Validate().Success);
         }
     }
 }
