@@ -30,5 +30,24 @@ namespace CalleDor.MelveTor.Tests.Data
             Assert.Equal("Acme,1,2000-06-15,,;", Write(false));
             Assert.Equal("Acme,1,2000-06-15,2000-04-30,;", Write(true));
         }
+
+        [Fact]
+        public void SingleColumnRowsAreEachTerminated()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var writer = new MSSQLAsciiFileDataWriter(folder, ",", ";");
+                writer.WriteCellsToFile("Acme");
+                writer.WriteCellsToFile("Bolt");
+                writer.Close();
+                Assert.Equal("Acme;Bolt;", File.ReadAllText(writer.GetFilePathAndName()));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
