@@ -38,5 +38,18 @@ namespace CalleDor.MelveTor.Tests.Core
                          Condition("paid", FilterOperatorType.NotEqual, "2024-01-31").GetFilterWhereClause());
             Assert.Contains("'2024-02-29 23:59:59.997'", Condition("paid", FilterOperatorType.Between, "2024-02-01", "2024-02-29").GetFilterWhereClause());
         }
+
+        [Fact]
+        public void FilterWithoutViewKeepsEachConditionWhole()
+        {
+            FilterCondition paid = Condition("paid", FilterOperatorType.NotEqual, "2024-01-31");
+            FilterCondition name = Condition("name", FilterOperatorType.Equal, "Acme");
+            paid.FieldTable = name.FieldTable = "Vendors";
+            paid.ReportFilter.Conditions = new List<FilterCondition> { paid, name };
+            var options = new ReportDataSourceFilterOptions(null);
+            options.ReportDataTableFiltersRequested += () => new Dictionary<string, ReportDataTableFilters> { { "Vendors", new ReportDataTableFilters("Vendors") } };
+            Assert.Equal("([Vendors].[paid] < '2024-01-31 00:00:00.000' OR [Vendors].[paid] > '2024-01-31 23:59:59.997') AND  [Vendors].[name] = 'Acme' ",
+                         paid.ReportFilter.GetFilterWhereClause(options, null));
+        }
     }
 }
