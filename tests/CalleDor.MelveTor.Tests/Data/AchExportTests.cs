@@ -46,5 +46,25 @@ namespace CalleDor.MelveTor.Tests.Data
             Assert.False(ACHTools.ValidateACHIDNumber("072000806", ACHIDType.BankRoutingNumber).Success);
             Assert.True(ACHTools.ValidateACHIDNumber("any text", ACHIDType.UserDefined).Success);
         }
+
+        [Fact]
+        public void CcdOffsetAfterATxpEntryHasNoAddendaIndicator()
+        {
+            var bank = new BankACHInfo("01", "First Bank", "07200080", "12345678", "1234567890", "1234567890", "CCD", true, false, string.Empty);
+            var ach = new ACHFileObject("b", new UnitACHInfo("123456789", ACHIDType.FederalTaxIDNumber, "Test Township", "PAYABLES", string.Empty), true);
+            var vendor = new VendorACHInfo("Tax Office", "V1", "07200080", CheckTypes.TXP_ACHTransaction, ACHAccountType.Checking, "UNIT1", "555111", string.Empty, ACHIDType.UserDefined, DateTime.MinValue);
+            vendor.ACHTXPPaymentTypeCode = "01100";
+            vendor.ACHTXPAmountType1 = "T";
+
+            Assert.True(ach.WriteFileHeader(bank, out string header).Success);
+            ach.WriteBatchHeader(bank);
+            Assert.True(ach.WriteTXPEntryDetail(ACHFileObject.CHECKING_CREDIT_PRENOTE, 0, bank, vendor, "V1", "07200080", "555111", "Tax Office", false, true, null, out string txp).Success);
+            Assert.True(ach.WriteCCDEntryDetail(ACHFileObject.CHECKING_CREDIT_AUTODEPOSIT, 100.0, bank, "V2", "07200080", "777", "Jane Doe", false, false, out string entry).Success);
+            Assert.True(ach.Finalize(bank, out string tail).Success);
+
+            string offset = tail.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).First();
+            Assert.StartsWith("627", offset);
+            Assert.Equal('0', offset[78]);
+        }
     }
 }
