@@ -173,6 +173,69 @@ namespace Telsavel.Administration.Tests
         }
 
         /// <summary>
+        /// Renaming a unit to the name of another unit with the same BS&A Online Unit ID is refused,
+        /// and the file keeps both names.
+        /// </summary>
+        [Fact]
+        public void RenamingAUnitToAnotherUnitsNameAndIdIsRefused()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+
+            var messages = RunWindow(() => new MainForm(new string[0]), window =>
+            {
+                var click = typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance);
+                Action<string> clickLink = name =>
+                {
+                    var link = (LinkLabel)window.Controls.Find(name, true).Single();
+                    click.Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                };
+                clickLink("bLinkLabelUnitName");
+                clickLink("bLinkLabelUnitID");
+                var toolStrip = window.Controls.Find("toolStrip1", true).OfType<ToolStrip>().Single(strip => strip.Items.ContainsKey("tsbAdd"));
+                toolStrip.Items["tsbAdd"].PerformClick();
+                clickLink("bLinkLabelUnitID");
+                clickLink("bLinkLabelUnitName");
+            }, "Lansing", "5", "Okemos", "5", "Lansing");
+
+            Assert.Equal(new[] { "A unit with this Unit Name and BS&A Online Unit ID already exists." }, messages);
+            using (var settings = new DotNetApplicationSettings())
+            {
+                Assert.True(new DotNetApplicationSettingsManager(settings).Load(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE).Success);
+                Assert.Equal(new[] { "Lansing", "Okemos" }, settings.Unit.Select(unit => unit.UnitName).ToArray());
+            }
+        }
+
+        /// <summary>
+        /// The Dependencies link of a service that is not installed (under Mono, none is) tells so,
+        /// and the window goes on.
+        /// </summary>
+        [Fact]
+        public void DependenciesOfAServiceNotInstalledAreReported()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+
+            Exception error = null;
+            var messages = RunWindow(() => new MainForm(new string[0]), window =>
+            {
+                var service = (Controls.ServiceControllerControl)window.Controls.Find("telsavelServiceController", true).Single();
+                var link = service.Controls.OfType<LinkLabel>().Single(label => label.Text == "Dependencies...");
+                try
+                {
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                }
+                catch (TargetInvocationException ex)
+                {
+                    error = ex.InnerException;
+                }
+            });
+
+            Assert.Null(error);
+            Assert.Single(messages);
+            Assert.StartsWith("Could not locate service:", messages[0]);
+        }
+
+        /// <summary>
         /// The e-mail settings' Test button sends the test mail through the SMTP server the dialog
         /// shows (a listener of the test on 127.0.0.1) and reports success.
         /// </summary>
