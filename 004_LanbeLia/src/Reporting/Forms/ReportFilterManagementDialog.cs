@@ -94,7 +94,7 @@ namespace LanbeLia.Reporting.Forms
                 {
                     // The list position is mapped to its row in tableFilters, skipping deleted
                     // rows. An index past the last row yields an empty string instead of throwing.
-                    int index = this.GetTableRowIndex(this.listFilters.SelectedIndices[0]);
+                    int index = GetTableRowIndex(this.tableFilters, this.listFilters.SelectedIndices[0]);
                     if (index < this.tableFilters.Rows.Count)
                     {
                         string filterName = DataTools.ToType<string>(this.tableFilters.Rows[index]["name"]);
@@ -145,7 +145,7 @@ namespace LanbeLia.Reporting.Forms
                 {
                     // Same position-to-row mapping as SelectedFiltersName, but it reads the filter
                     // XML column.
-                    int index = this.GetTableRowIndex(this.listFilters.SelectedIndices[0]);
+                    int index = GetTableRowIndex(this.tableFilters, this.listFilters.SelectedIndices[0]);
                     if (index < this.tableFilters.Rows.Count)
                     {
                         string xml = DataTools.ToType<string>(this.tableFilters.Rows[index]["filtersXMLData"]);
@@ -269,7 +269,7 @@ namespace LanbeLia.Reporting.Forms
         {
             if (this.listFilters.SelectedIndices.Count > 0)
             {
-                int index = this.GetTableRowIndex(this.listFilters.SelectedIndices[0]);
+                int index = GetTableRowIndex(this.tableFilters, this.listFilters.SelectedIndices[0]);
                 if (index < this.tableFilters.Rows.Count)
                 {
                     string xml = DataTools.ToType<string>(this.tableFilters.Rows[index]["filtersXMLData"]);
@@ -293,14 +293,14 @@ namespace LanbeLia.Reporting.Forms
         }
 
         /// <summary>
-        /// Maps a list position to its row index in tableFilters, skipping deleted rows. Returns the
-        /// row count when there is no such row.
+        /// Maps a list position to its row index in a filter table whose list skips deleted rows.
+        /// Returns the row count when there is no such row.
         /// </summary>
-        private int GetTableRowIndex(int listIndex)
+        internal static int GetTableRowIndex(DataTable table, int listIndex)
         {
-            for (int i = 0; i < this.tableFilters.Rows.Count; i++)
+            for (int i = 0; i < table.Rows.Count; i++)
             {
-                if (this.tableFilters.Rows[i].RowState != DataRowState.Deleted)
+                if (table.Rows[i].RowState != DataRowState.Deleted)
                 {
                     if (listIndex == 0)
                     {
@@ -309,7 +309,7 @@ namespace LanbeLia.Reporting.Forms
                     listIndex--;
                 }
             }
-            return this.tableFilters.Rows.Count;
+            return table.Rows.Count;
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace LanbeLia.Reporting.Forms
 				}
 				else if (listFilters.SelectedIndices.Count > 0)
 				{
-					int index = ToRowIndex(listFilters.SelectedIndices[0]);
+					int index = ReportFilterManagementDialog.GetTableRowIndex(tableFilters, listFilters.SelectedIndices[0]);
 
 					if (index < tableFilters.Rows.Count)
 					{
@@ -212,7 +212,7 @@ namespace LanbeLia.Reporting.Forms
 		{
 			if (listFilters.SelectedIndices.Count > 0)
 			{
-				int index = ToRowIndex(listFilters.SelectedIndices[0]);
+				int index = ReportFilterManagementDialog.GetTableRowIndex(tableFilters, listFilters.SelectedIndices[0]);
 
 				if (index < tableFilters.Rows.Count)
 				{
@@ -237,19 +237,6 @@ namespace LanbeLia.Reporting.Forms
 					UpdateFilterDescription(reportFilters, masterFilterConditionOperatorValue);
 				}
 			}
-		}
-
-		private int ToRowIndex(int listIndex)
-		{
-			for (int i = 0; i < tableFilters.Rows.Count; i++)
-			{
-				if (tableFilters.Rows[i].RowState != DataRowState.Deleted && listIndex-- == 0)
-				{
-					return i;
-				}
-			}
-
-			return tableFilters.Rows.Count;
 		}
 
 		private void UpdateFilterDescription(List<ReportFilter> reportFilters, FilterConditionOperator masterFilterConditionOperatorValue)
