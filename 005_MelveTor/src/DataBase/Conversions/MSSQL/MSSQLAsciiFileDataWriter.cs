@@ -523,25 +523,20 @@ namespace MelveTor.DataBase.Conversions.MSSQL
         /// </summary>
         public void WriteCellToFile(object obj, bool lastCellInRow)
         {
+            // Only at this point is the previous row counted and possibly batched.
+            if (previousColumnWasEndOfRow)
+            {
+                streamWriter.Write(rowTerminateChar);
+                previousColumnWasEndOfRow = false;
+                CheckBatchWrite();
+            }
             if (lastCellInRow)
             {
-                if (previousColumnWasEndOfRow)
-                {
-                    streamWriter.Write(rowTerminateChar);
-                    CheckBatchWrite();
-                }
                 WriteFieldToAsciiFile(obj);
                 previousColumnWasEndOfRow = true;
             }
             else
             {
-                // Only at this point is the previous row counted and possibly batched.
-                if (previousColumnWasEndOfRow)
-                {
-                    streamWriter.Write(rowTerminateChar);
-                    previousColumnWasEndOfRow = false;
-                    CheckBatchWrite();
-                }
                 WriteFieldToAsciiFile(obj);
                 streamWriter.Write(delimitChar);
             }
@@ -549,24 +544,19 @@ namespace MelveTor.DataBase.Conversions.MSSQL
 
         public void WriteBralanorDateToFile(byte[] date, bool lastCellInRow)
         {
+            if (previousColumnWasEndOfRow)
+            {
+                streamWriter.Write(rowTerminateChar);
+                previousColumnWasEndOfRow = false;
+                CheckBatchWrite();
+            }
             if (lastCellInRow)
             {
-                if (previousColumnWasEndOfRow)
-                {
-                    streamWriter.Write(rowTerminateChar);
-                    CheckBatchWrite();
-                }
                 WriteDateToAsciiFile(date);
                 previousColumnWasEndOfRow = true;
             }
             else
             {
-                if (previousColumnWasEndOfRow)
-                {
-                    streamWriter.Write(rowTerminateChar);
-                    previousColumnWasEndOfRow = false;
-                    CheckBatchWrite();
-                }
                 WriteDateToAsciiFile(date);
                 streamWriter.Write(delimitChar);
             }
