@@ -129,10 +129,6 @@ namespace MelveTor.Settings
                 {
                     throw new FileNotFoundException("Can not find Settings file.");
                 }
-                catch (Exception)
-                {
-                    throw;
-                }
 
                 break;
             }
