@@ -237,19 +237,14 @@ namespace MelveTor.Tools
 
             int rowNumber = 1;
             string lastColumn = String.Empty;
+
+            //first deal with the headers
             if (_IncludeColumnNamesAsHeaders)
             {
                Object usedRange = COMTools.GetProperty(oWorkSheet, "UsedRange", null);
                Object usedColumns = COMTools.GetProperty(usedRange, "Columns", null);
                Int32 lastColumnNumber = (Int32)COMTools.GetProperty(usedRange, "Column", null) + (Int32)COMTools.GetProperty(usedColumns, "Count", null) - 1;
                lastColumn = ColumnLetters(lastColumnNumber);
-            }
-            else
-               lastColumn = ColumnLetters(totalColumns);
-
-            //first deal with the headers
-            if (_IncludeColumnNamesAsHeaders)
-            {
 
                Object oRange = COMTools.GetProperty(oWorkSheet, "Range", "A" + rowNumber.ToString(), lastColumn + rowNumber.ToString());
 
@@ -276,6 +271,7 @@ namespace MelveTor.Tools
             }
             else
             {
+               lastColumn = ColumnLetters(totalColumns);
                //We don't know what the columns are called so name them column0, column1
                for (int col = 0; col < totalColumns; col++)
                {
