@@ -95,7 +95,7 @@ namespace Telsavel.Administration.Forms
         /// </summary>
         protected virtual void OnSetupBindings() { }
 
-        private static int IndexOfRow(BindingSource source, DataRow row)
+        internal static int IndexOfRow(BindingSource source, DataRow row)
         {
             for (int i = 0; i < source.Count; i++)
             {

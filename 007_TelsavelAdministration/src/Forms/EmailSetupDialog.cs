@@ -205,14 +205,7 @@ namespace Telsavel.Administration.Forms
 
             BindingSource source = new BindingSource();
             source.DataSource = this.RemoteSiteRow.Table;
-            for (int i = 0; i < source.Count; i++)
-            {
-                if (((System.Data.DataRowView)source[i]).Row == this.RemoteSiteRow)
-                {
-                    source.Position = i;
-                    break;
-                }
-            }
+            source.Position = BaseForm.IndexOfRow(source, this.RemoteSiteRow);
 
             //assign the datacolumn binding navigator to the local user settings table
             LanbeLia.Settings.ApplicationGlobal.TableSchemaDictionary["RemoteSite"] = this.RemoteSiteRow.Table;
