@@ -39,10 +39,11 @@ namespace Telsavel.DllUpdateWatcher
 
 			// Fetches the newest row for this application type only, using the provider's column
 			// delimiting and equality syntax.
-			var strQuery = String.Format("SELECT TOP 1 {0} FROM DLLsForRealTimeService WHERE {1} ORDER BY {0} DESC",
+			var strQuery = String.Format("SELECT TOP 1 {0} FROM DLLsForRealTimeService WHERE {1} ORDER BY {2} DESC",
 				provider.DelimitColumns("lastUpdateTime", "fileName"),
 				provider.DelimitEqual("Application",
-				(int)this.ApplicationType));
+				(int)this.ApplicationType),
+				provider.DelimitColumns("lastUpdateTime"));
 
 			try
 			{
