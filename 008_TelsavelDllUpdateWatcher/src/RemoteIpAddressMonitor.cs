@@ -101,7 +101,7 @@ namespace Telsavel.DllUpdateWatcher
 		}
 
 		/// <summary>
-		/// Async void, so an exception thrown after the await is not caught here.
+		/// Async void, so an exception thrown after the await that is not caught here ends the process.
 		/// </summary>
 		private async void _timer_Elapsed(object sender, ElapsedEventArgs e)
 		{
@@ -117,7 +117,16 @@ namespace Telsavel.DllUpdateWatcher
 				// With no starting address, the first lookup raises the event but files no support
 				// request.
 				if (oldIpAddress != null)
-					NotifyIpAddressChanged(oldIpAddress, newIpAddress, _unitNames);
+				{
+					try
+					{
+						NotifyIpAddressChanged(oldIpAddress, newIpAddress, _unitNames);
+					}
+					catch (Exception)
+					{
+						// The support request service could not be reached or returned a fault.
+					}
+				}
 			}
 			// Stored only after a successful lookup.
 			_ipAddress = newIpAddress;
