@@ -74,8 +74,9 @@ namespace Telsavel.DllUpdateWatcher
 
     private void checkForStuckServiceTimer_Elapsed(object sender, ElapsedEventArgs e)
     {
-      // A pending file-triggered restart takes priority, so stuck counting waits until it has run.
-      if (this._Restart)
+      // A pending file-triggered restart takes priority while the service is running, so stuck
+      // counting waits until it has run.
+      if (this._Restart && this.ServiceManager.IsInstalled && this.ServiceManager.ServiceStatus == System.ServiceProcess.ServiceControllerStatus.Running)
         return;
       // Both timers stay stopped until this check and any restart finish, so no tick can overlap
       // them.
