@@ -121,6 +121,11 @@ namespace Telsavel.Objects.Tests
             var results = TelsavelHostFixture.ReadTable(host.Client.ExecuteAggregateCommand(TelsavelHostFixture.Unit, 0, -1000, "clerk", null, input, ErrorAction.Continue));
             Assert.Equal("ApplicationResponse", results.TableName);
             Assert.Equal("Searching is not supported by the Assessing application.", results.Rows[0]["Message"]);
+
+            // With no application's results merged, the detail summary still answers with each failure.
+            var detail = TelsavelHostFixture.ReadTable(host.Client.ExecuteAggregateCommand(TelsavelHostFixture.Unit, 0, -1002, "clerk", null, input, ErrorAction.Continue));
+            Assert.Equal("ApplicationResponse", detail.TableName);
+            Assert.False((bool)detail.Rows[0]["Success"]);
         }
 
         [Fact]

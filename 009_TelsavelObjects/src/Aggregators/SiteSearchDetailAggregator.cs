@@ -65,9 +65,9 @@ namespace Telsavel.Objects.Aggregators
             var appTypes = new List<ApplicationType>();
             appTypes.AddRange(AppManager.Applications.Keys);
 
-            // GetMatchSummaryData reads the "SiteSearchResult" table, so it can only run once at
-            // least one table has merged.
-            if (resultDataSet.Tables.Count == 0)
+            // GetMatchSummaryData reads the "SiteSearchResult" table, so it can only run once that
+            // table has merged.
+            if (!resultDataSet.Tables.Contains("SiteSearchResult"))
             {
                 return new ErrorResult<DataSet>(resultDataSet);
             }
