@@ -34,7 +34,8 @@ namespace Telsavel.Objects
 
         /// <summary>
         /// Site information, settings manager and settings data set are created lazily on first
-        /// access and kept for the life of the service.
+        /// access. Site information is kept for the life of the service; the other two are built
+        /// again after a stop.
         /// </summary>
         private SiteInformation _SiteInformation = null;
 
@@ -126,8 +127,9 @@ namespace Telsavel.Objects
         protected abstract ErrorCode OnStartService();
 
         /// <summary>
-        /// Disposes the data set and clears the field so a later restart builds a fresh one through
-        /// the DataSet getter. If the data set was never created, _DataSet is still null here.
+        /// Disposes the data set and clears it and the settings manager that holds it, so a later
+        /// restart builds fresh ones through their getters. If the data set was never created,
+        /// _DataSet is still null here.
         /// </summary>
         protected override void OnStop()
         {
@@ -135,6 +137,7 @@ namespace Telsavel.Objects
 
             this._DataSet.Dispose();
             this._DataSet = null;
+            this._SettingsManager = null;
         }
 
         /// <summary>

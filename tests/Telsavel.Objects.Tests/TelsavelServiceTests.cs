@@ -129,6 +129,15 @@ namespace Telsavel.Objects.Tests
         }
 
         [Fact]
+        public void RestartedServiceReadsTheSettingsAgain()
+        {
+            host.WriteSettings(TelsavelHostFixture.Unit);
+            host.Server.Stop();
+            Assert.True(host.Server.Start().Success);
+            Assert.Equal("LansingDb", TelsavelHostFixture.ReadTable(host.Client.ExecuteCommand(TelsavelHostFixture.Unit, Assessing, 7, "clerk", null, null)).Rows[0]["DatabaseName"]);
+        }
+
+        [Fact]
         public void UnknownUnitIsAnsweredByTheDefaultUnit()
         {
             var refresh = typeof(TelsavelServer).GetMethod("OnCustomCommand", BindingFlags.Instance | BindingFlags.NonPublic);
