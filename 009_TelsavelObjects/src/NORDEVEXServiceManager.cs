@@ -43,8 +43,8 @@ namespace Telsavel.Objects
         /// <summary>
         /// A date read from telsavelConfig.xml wins over the one from ServiceTools and is cached as
         /// MM/dd/yyyy. A missing file or an unparsable value falls back without caching, so the
-        /// file is read again next time. A missing element for this service type makes Element
-        /// return null and throws here.
+        /// file is read again next time. A missing element for this service type or its
+        /// versionDate child also falls back without caching.
         /// </summary>
         public string ServiceVersionDateString
         {
@@ -59,7 +59,7 @@ namespace Telsavel.Objects
                 DateTime? originalVersion = ServiceTools.GetServiceVersionDate(ServiceType, ApplicationType);
                 if (File.Exists(Path.Combine(telsavelServicePath, @"telsavelConfig.xml")))
                 {
-                    if (DateTime.TryParse(XDocument.Load(Path.Combine(telsavelServicePath, @"telsavelConfig.xml")).Root.Element(ServiceType.ToString()).Element("versionDate").Value, out DateTime parsedDate))
+                    if (DateTime.TryParse(XDocument.Load(Path.Combine(telsavelServicePath, @"telsavelConfig.xml")).Root.Element(ServiceType.ToString())?.Element("versionDate")?.Value, out DateTime parsedDate))
                     {
                         DateStrings[ServiceType] = parsedDate.ToString("MM/dd/yyyy");
                         return parsedDate.ToString("MM/dd/yyyy");
