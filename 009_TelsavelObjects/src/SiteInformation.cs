@@ -276,7 +276,7 @@ namespace Telsavel.Objects
 
             foreach (var unit in _UnitInfo.Values)
             {
-                usedApplications.Add(IsApplicationUsedForUnit(unit.UnitName, application));
+                usedApplications.Add(unit.GetUnitApplicationInformation(application) != null);
             }
 
             foreach (var used in usedApplications)

@@ -68,5 +68,25 @@ namespace Telsavel.Objects.Tests
                 Assert.Empty(manager.FindMissingUnits());
             }
         }
+
+        [Fact]
+        public void ApplicationOfTheSecondOfTwoSameNamedUnitsIsInUse()
+        {
+            using (var settings = new DotNetApplicationSettings())
+            {
+                var manager = new DotNetApplicationSettingsManager(settings);
+                manager.AddUnit("Lansing").NORDEVEXUnitId = "40";
+                var second = manager.AddUnit("Lansing");
+                second.NORDEVEXUnitId = "41";
+                var tax = second.GetApplicationSettingsRows().Single(r => r.ApplicationId == (int)ApplicationType.Tax);
+                tax.DatabaseServer = tax.AdminDatabaseServer = "SQL1";
+                tax.DatabaseName = "TaxDb";
+                tax.AdminDatabaseName = "Admin";
+
+                var site = new SiteInformation();
+                Assert.True(site.Load(settings).Success);
+                Assert.True(site.IsApplicationUsed(ApplicationType.Tax));
+            }
+        }
     }
 }
