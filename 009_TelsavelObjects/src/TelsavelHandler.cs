@@ -96,7 +96,7 @@ namespace Telsavel.Objects
                         string subject = "An error occurred while trying to update schema while enabling unit '" + unitInformation.UnitName + ".  ";
                         string body = subject + "\r\nError:  " + updateError.GetCombinedErrorString();
                         ServiceTools.WriteToEventLog(new EventLogItem(body, EventLogEntryType.Error, Tools.EventLogSource.TelsavelService), subject, body);
-                        unitInformation.Disabled = false;
+                        unitInformation.Disabled = true;
                         return new TelsavelResponse(updateError, null);
                     }
                     ServiceTools.WriteToEventLog(new EventLogItem("Successfully enabled unit '" + unitInformation.UnitName + "'.", Tools.EventLogSource.TelsavelService));
