@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Runtime.ExceptionServices;
 
 namespace Telsavel.Objects.Threading
 {
@@ -26,6 +27,7 @@ namespace Telsavel.Objects.Threading
             }
 
             int numberOfThreadsNotYetCompleted = list.Count();
+            Exception firstException = null;
 
             using (ManualResetEvent doneEvent = new ManualResetEvent(false))
             {
@@ -33,16 +35,28 @@ namespace Telsavel.Objects.Threading
                 {
                     ThreadPool.QueueUserWorkItem( (data) =>
                     {
-                        action((T)((object[])data)[0]);
-
-                        // The last work item to finish drops the counter to zero and releases the
-                        // wait below.
-                        if (Interlocked.Decrement(ref numberOfThreadsNotYetCompleted) == 0)
-                            doneEvent.Set();
+                        try
+                        {
+                            action((T)((object[])data)[0]);
+                        }
+                        catch (Exception ex)
+                        {
+                            Interlocked.CompareExchange(ref firstException, ex, null);
+                        }
+                        finally
+                        {
+                            // The last work item to finish drops the counter to zero and releases the
+                            // wait below.
+                            if (Interlocked.Decrement(ref numberOfThreadsNotYetCompleted) == 0)
+                                doneEvent.Set();
+                        }
                     }, new object[] { item });
                 }
 
                 doneEvent.WaitOne();
+
+                if (firstException != null)
+                    ExceptionDispatchInfo.Capture(firstException).Throw();
             }
 
         }
