@@ -386,6 +386,12 @@ namespace Telsavel.Objects.Tools
             }
 
 
+            if (channelFactory != null)
+            {
+                channelFactory.Abort();
+                channelFactory = null;
+            }
+
             if (certificate != null)
             {
                 myBinding.Security.Mode = SecurityMode.Transport;
