@@ -480,7 +480,7 @@ namespace Telsavel.Objects.Tools
             // is not necessarily the most recent one.
             foreach (EventLogEntry entry in eventLog.Entries)
             {
-                if (entry.TimeGenerated >= startTime && entry.EntryType == EventLogEntryType.Error)
+                if (entry.TimeGenerated >= startTime && entry.EntryType == EventLogEntryType.Error && entry.Source.EqualsIgnoreCase(eventLog.Source))
                 {
                     return entry.Message;
                 }
@@ -521,7 +521,7 @@ namespace Telsavel.Objects.Tools
                 {
                     EventLogEntry[] logEntries = new EventLogEntry[appLogs.Count];
                     appLogs.CopyTo(logEntries, 0);
-                    returnList.AddRange(logEntries);
+                    returnList.AddRange(logEntries.Where(e => e.Source.EqualsIgnoreCase(GetServiceEventLogName(NORDEVEXServiceType.TelsavelService, appType))));
                 }
             }
 
@@ -531,7 +531,7 @@ namespace Telsavel.Objects.Tools
             {
                 EventLogEntry[] logEntries = new EventLogEntry[dllWatcherLogs.Count];
                 dllWatcherLogs.CopyTo(logEntries, 0);
-                returnList.AddRange(logEntries);
+                returnList.AddRange(logEntries.Where(e => e.Source.EqualsIgnoreCase(GetServiceEventLogName(NORDEVEXServiceType.DllWatcher))));
             }
 
             // Returns entries that occurred after given startTime.
