@@ -280,6 +280,9 @@ namespace Telsavel.Objects
             _AdminConnectionInformation = adminConnectionInformation;
             _ConnectionInformation = connectionInformation;
             _AlternateConnectionInformation = alternateConnectionInformation;
+            AdminConnectionInformationObject = adminConnectionInformation;
+            ConnectionInformationObject = connectionInformation;
+            AlternateConnectionInformationObject = alternateConnectionInformation;
         }
 
         public object ConnectionInformationObject { get; private set; }
