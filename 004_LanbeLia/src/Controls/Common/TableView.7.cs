@@ -617,14 +617,7 @@ namespace LanbeLia.Controls.Common
 
             if (e.Error != null)
             {
-                this.EnableProgressBar(false);
-
-                this.labelProgress.Text = "Loading Data... Please wait...";
-
-                dataGridViewRecords.CellValueNeeded +=
-                    dataGridViewRecords_CellValueNeeded;
-                dataGridViewRecords.RowPrePaint +=
-                    dataGridViewRecords_RowPrePaint;
+                EndReload();
 
                 this.dataGridViewRecords.Visible = true;
                 return;
@@ -679,14 +672,7 @@ namespace LanbeLia.Controls.Common
                 }
             }
 
-            this.EnableProgressBar(false);
-
-            this.labelProgress.Text = "Loading Data... Please wait...";
-
-            dataGridViewRecords.CellValueNeeded +=
-                dataGridViewRecords_CellValueNeeded;
-            dataGridViewRecords.RowPrePaint +=
-                dataGridViewRecords_RowPrePaint;
+            EndReload();
 
             RefreshGrid();
 
@@ -708,6 +694,22 @@ namespace LanbeLia.Controls.Common
             dataGridViewRecords.FreezePainting = false;
 
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Stops the progress bar and reattaches the cell and row paint handlers that the reload
+        /// detached.
+        /// </summary>
+        private void EndReload()
+        {
+            this.EnableProgressBar(false);
+
+            this.labelProgress.Text = "Loading Data... Please wait...";
+
+            dataGridViewRecords.CellValueNeeded +=
+                dataGridViewRecords_CellValueNeeded;
+            dataGridViewRecords.RowPrePaint +=
+                dataGridViewRecords_RowPrePaint;
         }
 
         private void newColumnWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
