@@ -516,22 +516,24 @@ namespace Telsavel.Objects.Tools
             // Logs individual App events.
             foreach (ApplicationType appType in Enum.GetValues(typeof(ApplicationType)))
             {
-                var appLogs = new EventLog("Application", ".", GetServiceEventLogName(NORDEVEXServiceType.TelsavelService, appType)).Entries;
+                var appSource = GetServiceEventLogName(NORDEVEXServiceType.TelsavelService, appType);
+                var appLogs = new EventLog("Application", ".", appSource).Entries;
                 if (appLogs != null && appLogs.Count > 0)
                 {
                     EventLogEntry[] logEntries = new EventLogEntry[appLogs.Count];
                     appLogs.CopyTo(logEntries, 0);
-                    returnList.AddRange(logEntries.Where(e => e.Source.EqualsIgnoreCase(GetServiceEventLogName(NORDEVEXServiceType.TelsavelService, appType))));
+                    returnList.AddRange(logEntries.Where(e => e.Source.EqualsIgnoreCase(appSource)));
                 }
             }
 
             // Logs DLL Watcher Service events that occurred.
-            var dllWatcherLogs = new EventLog("Application", ".", GetServiceEventLogName(NORDEVEXServiceType.DllWatcher)).Entries;
+            var dllWatcherSource = GetServiceEventLogName(NORDEVEXServiceType.DllWatcher);
+            var dllWatcherLogs = new EventLog("Application", ".", dllWatcherSource).Entries;
             if (dllWatcherLogs != null && dllWatcherLogs.Count > 0)
             {
                 EventLogEntry[] logEntries = new EventLogEntry[dllWatcherLogs.Count];
                 dllWatcherLogs.CopyTo(logEntries, 0);
-                returnList.AddRange(logEntries.Where(e => e.Source.EqualsIgnoreCase(GetServiceEventLogName(NORDEVEXServiceType.DllWatcher))));
+                returnList.AddRange(logEntries.Where(e => e.Source.EqualsIgnoreCase(dllWatcherSource)));
             }
 
             // Returns entries that occurred after given startTime.
