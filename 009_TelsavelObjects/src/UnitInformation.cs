@@ -280,14 +280,11 @@ namespace Telsavel.Objects
             _AdminConnectionInformation = adminConnectionInformation;
             _ConnectionInformation = connectionInformation;
             _AlternateConnectionInformation = alternateConnectionInformation;
-            AdminConnectionInformationObject = adminConnectionInformation;
-            ConnectionInformationObject = connectionInformation;
-            AlternateConnectionInformationObject = alternateConnectionInformation;
         }
 
-        public object ConnectionInformationObject { get; private set; }
-        public object AlternateConnectionInformationObject { get; private set; }
-        public object AdminConnectionInformationObject { get; private set; }
+        public object ConnectionInformationObject => _ConnectionInformation;
+        public object AlternateConnectionInformationObject => _AlternateConnectionInformation;
+        public object AdminConnectionInformationObject => _AdminConnectionInformation;
 
         public string LicensePath { get; private set; }
         public ProgramLicense License { get; set; }
