@@ -182,7 +182,7 @@ namespace Telsavel.ServerHost
 				return new ErrorCode(false, err);
 			}
 
-			/// Bug 29386:Applications hosted on the same machine with the TELSAVEL Service, using Bridge, and sharing Remote Site using same Port Number cannot connect to TELSAVEL
+			/// Applications hosted on the same machine with the TELSAVEL Service, using Bridge, and sharing Remote Site using same Port Number cannot connect to TELSAVEL
 			/// This fix makes every application type hosted on the same machine to use a unique port number, even sharing the same remote site
 			if (this.ApplicationManager.LimitToApplicationType != null)
 			{
