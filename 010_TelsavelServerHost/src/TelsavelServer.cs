@@ -78,7 +78,7 @@ namespace Telsavel.ServerHost
 		{
 			base.OnCustomCommand(command);
 
-			if (command == 128)
+			if (command == ServiceTools.RefreshCommand)
 			{
 
 				using (var ds = new DotNetApplicationSettings())
