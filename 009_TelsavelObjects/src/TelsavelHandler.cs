@@ -38,16 +38,16 @@ namespace Telsavel.Objects
             // -5000 returns service information, -5004 answers a connectivity check, -5001
             // restarts the service, -5002 enables a unit and -5003 disables it. Any other id gets
             // an error response.
-            if (functionId == -5000)
+            if (functionId == (int)BaseFunctionType.GetServiceInformation)
             {
                 response = this.GetServiceInformation(applicationManager.LimitToApplicationType);
             }
-            else if (functionId == -5004)
+            else if (functionId == (int)BaseFunctionType.TestTelsavel)
             {
                 //Used to just check connectivity
                 response = new TelsavelResponse(new ErrorCode(), null);
             }
-            else if (functionId == -5001)
+            else if (functionId == (int)BaseFunctionType.ResetTelsavel)
             {
                 ErrorCode error = new ErrorCode();
                 try
@@ -79,13 +79,13 @@ namespace Telsavel.Objects
                 }
                 response = new TelsavelResponse(error, null);
             }
-            else if (functionId == -5002 || functionId == -5003)
+            else if (functionId == (int)BaseFunctionType.TELSAVELUnitEnable || functionId == (int)BaseFunctionType.TELSAVELUnitDisable)
             {
                 // Enable and disable both require known unit information, and return early with
                 // their own response.
                 if (unitInformation == null)
                     return new TelsavelResponse(new ErrorCode(false, "Failed to enable/disable unit because unit information was not found."), null);
-                if (functionId == -5002)
+                if (functionId == (int)BaseFunctionType.TELSAVELUnitEnable)
                 {        
                     // Enabling first brings every application schema of the unit up to date. The
                     // unit is only enabled when that update succeeds; the outcome goes to the
