@@ -202,9 +202,9 @@ namespace Telsavel.Objects
                     {
                         if (currentUnitInfo.GetUnitApplicationInformation(pluginManager.ApplicationType) != null)
                         {
-                            int funcId = -24;
+                            int funcId = (int)BaseFunctionType.VerifySchemaVersion;
                             if (currentUnitInfo.UpdateSchemaIfNeeded)
-                                funcId = -26;
+                                funcId = (int)BaseFunctionType.PerformSchemaUpdate;
 
                             string message = "Schema checking for unit '" + unit + "', application '" + ApplicationTypeStrings.GetString(pluginManager.ApplicationType) + "' ";
 
@@ -307,7 +307,7 @@ namespace Telsavel.Objects
                                 unitInstance = unitInstance + "," + unitInformation.BralanorOnlineUnitID;
                             else
                                 unitInstance += ", Unknown Unit Id";
-                            TelsavelResponse response = applicationManager.Execute(unitInstance, -26, string.Empty, null);
+                            TelsavelResponse response = applicationManager.Execute(unitInstance, (int)BaseFunctionType.PerformSchemaUpdate, string.Empty, null);
                             if (response.ErrorCode.Success)
                             {
                                 if(log.IsInfoEnabled)
