@@ -192,7 +192,7 @@ namespace Telsavel.Services
                 // result keeps the request's order, drops duplicates and keeps only applications
                 // that GetApplications allows. If nothing matches, no application is called, but
                 // the aggregator still runs.
-                if (functionId == -1000 || functionId == -1002)
+                if (functionId == (int)BaseFunctionType.AggregateSiteSearch || functionId == (int)BaseFunctionType.AggregateSiteSearchDetailSummaryData)
                 {
                     DataSet request = new DataSet();
                     ErrorCode result = DataSetSerializer.Deserialize(inputData, out request);
