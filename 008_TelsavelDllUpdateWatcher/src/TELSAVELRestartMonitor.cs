@@ -143,22 +143,22 @@ namespace Telsavel.DllUpdateWatcher
         this.restarting = true;
         this.Restart = false;
       }
-      string str1 = string.Format("an updated file/folder detected: {0}", (object) this.DllPath);
+      string reason = string.Format("an updated file/folder detected: {0}", (object) this.DllPath);
       if (restartingStuckService)
-        str1 = "service being stuck in a pending state.";
-      string str2 = string.Format("Attempting service restart for '{0}' due to {1}", (object) this.ServiceManager.ServiceName, (object) str1);
+        reason = "service being stuck in a pending state.";
+      string message = string.Format("Attempting service restart for '{0}' due to {1}", (object) this.ServiceManager.ServiceName, (object) reason);
       if (restartingStuckService && TELSAVELRestartMonitor.log.IsWarnEnabled)
-        TELSAVELRestartMonitor.log.Warn((object) str2);
+        TELSAVELRestartMonitor.log.Warn((object) message);
       else if (!restartingStuckService && TELSAVELRestartMonitor.log.IsInfoEnabled)
-        TELSAVELRestartMonitor.log.Info((object) str2);
-      ServiceTools.WriteToEventLog(new EventLogItem(str2, EventLogEntryType.Information, EventLogSource.Application, new System.Nullable<ApplicationType>()));
+        TELSAVELRestartMonitor.log.Info((object) message);
+      ServiceTools.WriteToEventLog(new EventLogItem(message, EventLogEntryType.Information, EventLogSource.Application, new System.Nullable<ApplicationType>()));
       ErrorCode errorCode = this.ServiceManager.SetStatus(StatusChangeType.Restart);
       if (!errorCode.Success)
       {
-        str2 = string.Format("Could not restart Service '{0}' Error: {1}", (object) this.ServiceManager.ServiceName, (object) errorCode.GetCombinedErrorString());
+        message = string.Format("Could not restart Service '{0}' Error: {1}", (object) this.ServiceManager.ServiceName, (object) errorCode.GetCombinedErrorString());
         if (TELSAVELRestartMonitor.log.IsWarnEnabled)
-          TELSAVELRestartMonitor.log.Warn((object) str2);
-        ServiceTools.WriteToEventLog(new EventLogItem(str2, EventLogEntryType.Error, EventLogSource.Application, new System.Nullable<ApplicationType>()));
+          TELSAVELRestartMonitor.log.Warn((object) message);
+        ServiceTools.WriteToEventLog(new EventLogItem(message, EventLogEntryType.Error, EventLogSource.Application, new System.Nullable<ApplicationType>()));
       }
       // Cleared whether or not the restart succeeded, so later restarts are allowed.
       lock (this)
