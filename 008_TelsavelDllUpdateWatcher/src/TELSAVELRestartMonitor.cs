@@ -143,21 +143,21 @@ namespace Telsavel.DllUpdateWatcher
         this.restarting = true;
         this.Restart = false;
       }
-      string reason = string.Format("an updated file/folder detected: {0}", (object) this.DllPath);
+      string reason = string.Format("an updated file/folder detected: {0}", this.DllPath);
       if (restartingStuckService)
         reason = "service being stuck in a pending state.";
-      string message = string.Format("Attempting service restart for '{0}' due to {1}", (object) this.ServiceManager.ServiceName, (object) reason);
+      string message = string.Format("Attempting service restart for '{0}' due to {1}", this.ServiceManager.ServiceName, reason);
       if (restartingStuckService && TELSAVELRestartMonitor.log.IsWarnEnabled)
-        TELSAVELRestartMonitor.log.Warn((object) message);
+        TELSAVELRestartMonitor.log.Warn(message);
       else if (!restartingStuckService && TELSAVELRestartMonitor.log.IsInfoEnabled)
-        TELSAVELRestartMonitor.log.Info((object) message);
+        TELSAVELRestartMonitor.log.Info(message);
       ServiceTools.WriteToEventLog(new EventLogItem(message, EventLogEntryType.Information, EventLogSource.Application, new System.Nullable<ApplicationType>()));
       ErrorCode errorCode = this.ServiceManager.SetStatus(StatusChangeType.Restart);
       if (!errorCode.Success)
       {
-        message = string.Format("Could not restart Service '{0}' Error: {1}", (object) this.ServiceManager.ServiceName, (object) errorCode.GetCombinedErrorString());
+        message = string.Format("Could not restart Service '{0}' Error: {1}", this.ServiceManager.ServiceName, errorCode.GetCombinedErrorString());
         if (TELSAVELRestartMonitor.log.IsWarnEnabled)
-          TELSAVELRestartMonitor.log.Warn((object) message);
+          TELSAVELRestartMonitor.log.Warn(message);
         ServiceTools.WriteToEventLog(new EventLogItem(message, EventLogEntryType.Error, EventLogSource.Application, new System.Nullable<ApplicationType>()));
       }
       // Cleared whether or not the restart succeeded, so later restarts are allowed.
