@@ -496,9 +496,7 @@ namespace Telsavel.Services
             {
                 return AppManager.Applications.Keys.Where(key => (int)key == applicationId);
             }
-            IEnumerable<ApplicationType> rt = AppManager.Applications.Keys;
-            
-            return rt;
+            return AppManager.Applications.Keys;
         }
 
         static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
