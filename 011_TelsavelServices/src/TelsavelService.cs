@@ -218,14 +218,14 @@ namespace Telsavel.Services
                     string[] applicationsToUseArray = request.Tables[0].Rows[0]["applicationsToUse"].ToType<string>().Split(',');
                     List<ApplicationType> applicationTypes = new List<ApplicationType>();
 
-                    foreach (string s in applicationsToUseArray)
+                    foreach (string applicationName in applicationsToUseArray)
                     {
                         ApplicationType applicationType = ApplicationType.None;
                         // Empty entries become None and are kept only if None is itself an allowed
                         // application.
-                        if (!s.IsNullOrEmpty())
+                        if (!applicationName.IsNullOrEmpty())
                         {
-                            applicationType = s.Trim().ToType<ApplicationType>();
+                            applicationType = applicationName.Trim().ToType<ApplicationType>();
                         }
                         if (!applicationTypes.Contains(applicationType) && applications.Contains(applicationType))
                         {
