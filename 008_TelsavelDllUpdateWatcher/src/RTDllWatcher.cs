@@ -49,7 +49,7 @@ namespace Telsavel.DllUpdateWatcher
                     _DictTELSAVELRestartMonitors = new Dictionary<ApplicationType, TELSAVELRestartMonitor>();
                     foreach (var appType in DotNetApplicationSettingsManager.GetSupportedApplications())
                     {
-                        var monitor = new TELSAVELRestartMonitor((ApplicationType?)appType);
+                        var monitor = new TELSAVELRestartMonitor(appType);
                         _DictTELSAVELRestartMonitors[appType] = monitor;
                     }
                 }
