@@ -93,7 +93,7 @@ namespace Telsavel.Administration.Forms {
 		void dbApp_ConnectedStatusChanged(bool connected) {
 			if (dbApp.Connected) {
 
-				var params1 = new DatabaseConnectionInformation(
+				var connectionInformation = new DatabaseConnectionInformation(
 					DatabaseType.Microsoft_SQL,
 					ApplicationType.None,
 					dbApp.DatabaseServer,
@@ -102,7 +102,7 @@ namespace Telsavel.Administration.Forms {
 					dbApp.DatabasePassword,
 					string.Empty);
 
-				using (ProgressDialog progressDialog = new ProgressDialog("Please wait while database information is loaded...", "Loading Database Information", new object[] { params1 })) {
+				using (ProgressDialog progressDialog = new ProgressDialog("Please wait while database information is loaded...", "Loading Database Information", new object[] { connectionInformation })) {
 					progressDialog.DisplayCancelButton = false;
 					progressDialog.Style = ProgressBarStyle.Marquee;
 					progressDialog.MinimumDisplayTime = 1000;
@@ -129,8 +129,8 @@ namespace Telsavel.Administration.Forms {
 			if (DataTools.AreEqual(previousValue, ControlManager.GetValue(control))) { return; }
 
 			if (control is IDataGridViewEditingControl) {
-				IDataGridViewEditingControl control1 = (control as IDataGridViewEditingControl);
-				if (control1.EditingControlDataGridView == null) { return; }
+				IDataGridViewEditingControl editingControl = (control as IDataGridViewEditingControl);
+				if (editingControl.EditingControlDataGridView == null) { return; }
 			}
 		}
 
@@ -293,7 +293,7 @@ namespace Telsavel.Administration.Forms {
 				}
 				//for this app, find databases on this server to use.
 				try {
-					var params1 = new DatabaseConnectionInformation(
+					var connectionInformation = new DatabaseConnectionInformation(
 						DatabaseType.Microsoft_SQL,
 						ApplicationType,
 						database_connect_info.ServerName,
@@ -303,9 +303,9 @@ namespace Telsavel.Administration.Forms {
 						string.Empty);
 
 					List<string> databasesFound = provider.ListDatabases(
-												params1.ServerName,
-												params1.DatabaseUser,
-												params1.DatabasePassword);
+												connectionInformation.ServerName,
+												connectionInformation.DatabaseUser,
+												connectionInformation.DatabasePassword);
 					// Saved per application so the database cell's combo box can be refilled with
 					// this server's list when editing.
 					dictDatabases[ApplicationType] = databasesFound;
@@ -323,19 +323,19 @@ namespace Telsavel.Administration.Forms {
 				}
 
 				//Add the final data row
-				DataRow row1 = dtDatabases.NewRow();
-				row1["application"] = ApplicationTypeStrings.GetString(ApplicationType);
-				row1["applicationType"] = (int)ApplicationType;
-				row1["databaseName"] = dbName;
-				row1["currentServer"] = dbServer;
-				row1["selected"] = true;
+				DataRow databaseRow = dtDatabases.NewRow();
+				databaseRow["application"] = ApplicationTypeStrings.GetString(ApplicationType);
+				databaseRow["applicationType"] = (int)ApplicationType;
+				databaseRow["databaseName"] = dbName;
+				databaseRow["currentServer"] = dbServer;
+				databaseRow["selected"] = true;
 				// A row starts ticked only when a database name was found and no service flag was
 				// set; an empty name or any flag leaves it unticked so saving will not move that
 				// application.
 				if ((dbName == string.Empty) | automated_services_installed) {
-					row1["selected"] = false;
+					databaseRow["selected"] = false;
 				}
-				dtDatabases.Rows.Add(row1);
+				dtDatabases.Rows.Add(databaseRow);
 				}
 
 			e.Result = dtDatabases;
