@@ -978,12 +978,12 @@ SELECT UnitID
 
                                         if (SQLDatabaseName != null && SQLServerName != null && UnitID != 0)
                                         {
-                                            int r = this.SettingsManager.AddMissingUnit(missingUnits, unitName, SQLServerName, SQLDatabaseName, UnitID, ref addIndex, createdUnitNames);
+                                            int recoveredUnitId = this.SettingsManager.AddMissingUnit(missingUnits, unitName, SQLServerName, SQLDatabaseName, UnitID, ref addIndex, createdUnitNames);
                                             SQLServerName = null;
                                             SQLDatabaseName = null;
-                                            if (r != 0)
+                                            if (recoveredUnitId != 0)
                                             {
-                                                missingUnits.Remove(r);
+                                                missingUnits.Remove(recoveredUnitId);
                                                 matched++;
                                             }
                                         }
