@@ -34,7 +34,7 @@ namespace Telsavel.Administration.Controls
         #region Members
 
         // Command id used to request the database version from a command handler
-        private const int GetSqlVersionCommand = -25;
+        private const int GetSqlVersionCommand = (int)BaseFunctionType.GetSchemaVersion;
 
         // Handles dll watcher service
         private NORDEVEXServiceManager dllWatcherServiceManager = new NORDEVEXServiceManager(NORDEVEXServiceType.DLLWatcher);
