@@ -25,10 +25,10 @@ namespace Telsavel.DllUpdateWatcher
 			using (var unitSettings = new DotNetApplicationSettings())
 			{
 				var unitSettingsManager = new DotNetApplicationSettingsManager(unitSettings);
-				var ret = unitSettingsManager.Load(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE);
-				if (!ret.Success)
+				var loadResult = unitSettingsManager.Load(TELSAVEL_CONSTANTS.UNIT_SETTINGS_FILE);
+				if (!loadResult.Success)
 				{
-					ServiceTools.WriteToEventLog(new EventLogItem(ret, EventLogSource.EventViewer));
+					ServiceTools.WriteToEventLog(new EventLogItem(loadResult, EventLogSource.EventViewer));
 				}
 				// Only the first remote site is used; this is reached even when loading the
 				// settings failed.

@@ -175,12 +175,12 @@ namespace Telsavel.DllUpdateWatcher
 
             #endregion Create WCF Service
 
-            var error2 = SetupDllWatchers();
+            var setupError = SetupDllWatchers();
 
             if (log.IsInfoEnabled)
                 log.Info("Dll Watcher Service Started");
 
-            return error2;
+            return setupError;
         }
 
         protected override void OnStop()
@@ -242,7 +242,7 @@ namespace Telsavel.DllUpdateWatcher
             //  as we loop through the unit/app settings, we only want to start up monitoring for unit/app combos that
             //  are actually in use
             //
-            var tmpError = new ErrorCode();
+            var setupError = new ErrorCode();
             foreach (DotNetApplicationSettings.UnitRow unitRow in this.DataSet.Unit)
             {
                 var ui = SiteInformation.UnitInfo.Values.Where(u => u.UnitName == unitRow.UnitName).FirstOrDefault();
@@ -270,7 +270,7 @@ namespace Telsavel.DllUpdateWatcher
                                 var msg = string.Format("An error occurred while attempting to setup a DLL watcher for Unit '{0}' Application '{1}'", unitRow.UnitName, ApplicationTypeStrings.GetString(appType));
                                 if (log.IsWarnEnabled)
                                     log.Warn(msg);
-                                tmpError.CombineErrorCode(new ErrorCode(msg, ex));
+                                setupError.CombineErrorCode(new ErrorCode(msg, ex));
                             }
                         }
                     }
@@ -287,7 +287,7 @@ namespace Telsavel.DllUpdateWatcher
 
             if (log.IsDebugEnabled)
                 log.Debug("Dll watchers setup complete");
-            return tmpError;
+            return setupError;
         }
 
         /// <summary>
