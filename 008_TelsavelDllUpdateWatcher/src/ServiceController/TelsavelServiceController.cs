@@ -16,7 +16,7 @@ namespace Telsavel.ServiceController
 	{
 		public Stream GetDllVersions(ApplicationType? applicationType)
 		{
-			var result = ServiceTools.GetDllVersionInformationInformation(applicationType);
+			var result = ServiceTools.GetDllVersionInformation(applicationType);
 			if (!result.Success)
 				return GetResultStream(false, Encoding.ASCII.GetBytes(result.ErrorCode.GetCombinedErrorString()));
 			return GetResultStream(true, BaseWebTools.SerializeDataSetWithSchema(result.Result));

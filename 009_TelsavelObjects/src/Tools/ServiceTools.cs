@@ -557,7 +557,7 @@ namespace Telsavel.Objects.Tools
             return entries;
         }
 
-        public static ErrorResult<DataSet> GetDllVersionInformationInformation(ApplicationType? singleAppType = null)
+        public static ErrorResult<DataSet> GetDllVersionInformation(ApplicationType? singleAppType = null)
         {
             var methodStart = DateTime.Now;
 
