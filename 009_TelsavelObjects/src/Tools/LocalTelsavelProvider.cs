@@ -180,7 +180,7 @@ namespace Telsavel.Objects.Tools
             success = (firstByte == 0); // a first byte of zero denotes success
 
             // the second byte denotes if data is compressed or not.
-            bool isDataDecompressed = (stream.ReadByte() == 1);
+            bool isDataCompressed = (stream.ReadByte() == 1);
 
 
             byte[] lengthBytes = new byte[4];
@@ -212,7 +212,7 @@ namespace Telsavel.Objects.Tools
 
             byte[] outputData = dataReceived;
 
-            if (isDataDecompressed && dataReceived != null && dataReceived.Length > 0)
+            if (isDataCompressed && dataReceived != null && dataReceived.Length > 0)
             {
                 Stopwatch watch = new Stopwatch();
                 watch.Start();
