@@ -56,10 +56,10 @@ namespace Telsavel.Objects.Aggregators
         private ErrorCode ProcessInputData()
         {
             DataSet inputDataSet = new DataSet();
-            var bytes = BaseWebTools.GetDataSetFromByteArray(InputData, out inputDataSet);
-            if (!bytes.Success)
+            var readResult = BaseWebTools.GetDataSetFromByteArray(InputData, out inputDataSet);
+            if (!readResult.Success)
             {
-                return bytes;
+                return readResult;
             }
             if (inputDataSet == null || inputDataSet.Tables.Count != 1 || inputDataSet.Tables[0].Rows.Count != 1)
             {
@@ -102,10 +102,10 @@ namespace Telsavel.Objects.Aggregators
             var resultDataSet = new DataSet();
             // Invalid input returns an empty DataSet with the error, and none of the application
             // results are examined.
-            var pInputData = ProcessInputData();
-            if (!pInputData.Success)
+            var inputResult = ProcessInputData();
+            if (!inputResult.Success)
             {
-                return new ErrorResult<DataSet>(resultDataSet, pInputData);
+                return new ErrorResult<DataSet>(resultDataSet, inputResult);
             }
             var matchingProperties = new List<SiteSearchResult>();
 
