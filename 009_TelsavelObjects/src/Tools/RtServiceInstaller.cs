@@ -167,16 +167,16 @@ namespace Telsavel.Objects.Tools
         {
             // Get the version date of the service from the assembly location
             var serviceFile = new FileInfo(ServiceTools.GetServiceDirectory(true));
-            var serviceDirectory = serviceFile.LastWriteTime;
+            var versionDate = serviceFile.LastWriteTime;
 
             var doc = new XDocument(
                 new XDeclaration("1.0", "utf-8", "yes"),
                 new XComment("TELSAVEL Extra Information"),
                 new XElement("Versioning",
                     new XElement(NORDEVEXServiceType.TelsavelService.ToString(),
-                        new XElement("versionDate", serviceDirectory)),
+                        new XElement("versionDate", versionDate)),
                     new XElement(NORDEVEXServiceType.DllWatcher.ToString(),
-                        new XElement("versionDate", serviceDirectory))));
+                        new XElement("versionDate", versionDate))));
 
             try
             {
