@@ -15,7 +15,7 @@ namespace Telsavel.Objects.Tools
         private const string externalSmtpServer = "203.0.113.10";
         private const string internalSmtpServer = "172.17.17.21";
         private const int smtpPort = 25;
-        private const string stmpUserName = "<SMTP_USER_NAME>";
+        private const string smtpUserName = "<SMTP_USER_NAME>";
         private const string smtpPass = "<SMTP_PASSWORD>";
 
         public List<string> EmailAddresses { get; private set; }
@@ -34,7 +34,7 @@ namespace Telsavel.Objects.Tools
             this.EmailSMTPServer = ServiceTools.IsBralanorHosted ? internalSmtpServer : externalSmtpServer;
             this.EmailSMTPPort = smtpPort;
             this.EmailSMTPUseCustomCredentials = true;
-            this.EmailSMTPUserName = stmpUserName;
+            this.EmailSMTPUserName = smtpUserName;
             this.EmailSMTPPassword = smtpPass;
 
 
