@@ -672,12 +672,12 @@ namespace Telsavel.Administration
 
                         streamToReadFrom = thisExe.GetManifestResourceStream(resource);
 
-                        byte[] b = new byte[4096];
+                        byte[] buffer = new byte[4096];
                         int count;
 
-                        while ((count = streamToReadFrom.Read(b, 0, 4096)) > 0)
+                        while ((count = streamToReadFrom.Read(buffer, 0, 4096)) > 0)
                         {
-                            streamToOutputTo.Write(b, 0, count);
+                            streamToOutputTo.Write(buffer, 0, count);
                         }
 
                         streamToOutputTo.Close();
