@@ -83,10 +83,10 @@ namespace Telsavel.Administration.Forms
       {
         // Edition services carry a parenthesised suffix; text before "(" is kept and trimmed. A
         // "(" at index 0 or absent leaves the name unchanged.
-        var spaceIndex = serviceName.IndexOf("(");
-        if (spaceIndex > 0)
+        var parenthesisIndex = serviceName.IndexOf("(");
+        if (parenthesisIndex > 0)
         {
-          serviceName = ServiceName.Substring(0, spaceIndex).Trim();
+          serviceName = ServiceName.Substring(0, parenthesisIndex).Trim();
         }
       }
       return serviceName;
