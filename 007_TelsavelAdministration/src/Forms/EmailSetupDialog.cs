@@ -331,10 +331,10 @@ namespace Telsavel.Administration.Forms
 
             string subject = "BRALANOR Email Test";
             // The recipient arrives here as the argument given to the ProgressDialog.
-            string receipient = DataTools.ToType<string>(e.Argument);
+            string recipient = DataTools.ToType<string>(e.Argument);
             string senderAddress = this.tbSMTPFromAddress.Text;
 
-            MelveTor.Tools.BRALANOREmailMessage tempMessage = new MelveTor.Tools.BRALANOREmailMessage(subject, message, receipient, senderAddress);
+            MelveTor.Tools.BRALANOREmailMessage tempMessage = new MelveTor.Tools.BRALANOREmailMessage(subject, message, recipient, senderAddress);
             tempMessage.SetAppDBSettings(LanbeLia.Settings.ApplicationGlobal.ApplicationDatabaseSettings);
             tempMessage.SetLicense(LanbeLia.Settings.ApplicationGlobal.License);
             // This is the context captured on the UI thread in InitializeSettings, handed to the
