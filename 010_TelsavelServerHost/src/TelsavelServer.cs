@@ -253,23 +253,23 @@ namespace Telsavel.ServerHost
 			}
 
 			// Since this is a self-hosted service, you can add the service endpoints programmatically.
-			var serv = serviceHost.AddServiceEndpoint(typeof(ITelsavelService), binding, string.Format("net.tcp://{0}:{1}", serverName, port));
+			var endpoint = serviceHost.AddServiceEndpoint(typeof(ITelsavelService), binding, string.Format("net.tcp://{0}:{1}", serverName, port));
 
 			// This code is needed if the service certificate does not have the domain. Without it, the service will fail with exception about the endpoint identity.
-			System.ServiceModel.EndpointAddress ea = null;
+			System.ServiceModel.EndpointAddress endpointAddress = null;
 			if ((certificate != null) && (serviceHost.Credentials.ServiceCertificate.Certificate != null))
 			{
-				ea = new System.ServiceModel.EndpointAddress(
+				endpointAddress = new System.ServiceModel.EndpointAddress(
 					new Uri(string.Format("net.tcp://{0}:{1}", serverName, port)),
 					System.ServiceModel.EndpointIdentity.CreateDnsIdentity(serviceHost.Credentials.ServiceCertificate.Certificate.SubjectName.Name.Replace("CN=", "")));
 			}
 			else
 			{
-				ea = new System.ServiceModel.EndpointAddress(new Uri(string.Format("net.tcp://{0}:{1}", serverName, port)));
+				endpointAddress = new System.ServiceModel.EndpointAddress(new Uri(string.Format("net.tcp://{0}:{1}", serverName, port)));
 			}
 
 			// Now use it for the endpoint address
-			serv.Address = ea;
+			endpoint.Address = endpointAddress;
 
 			// turn on fault exceptions
 			var serviceDebug = serviceHost.Description.Behaviors.Find<System.ServiceModel.Description.ServiceDebugBehavior>();
