@@ -131,16 +131,16 @@ namespace Telsavel.ServerHost
 		#region public methods
 		public ErrorCode Start()
 		{
-			ErrorCode ec = new ErrorCode();
-			var response = this.LoadSettings(out ec);
+			ErrorCode warning = new ErrorCode();
+			var response = this.LoadSettings(out warning);
 			if (!response.Success)
 			{
 				if (log.IsWarnEnabled)
 				{
 					log.Warn(response.Message);
-					if (!ec.Success)
+					if (!warning.Success)
 					{
-						log.Warn(ec.Message);
+						log.Warn(warning.Message);
 					}
 				}
 
