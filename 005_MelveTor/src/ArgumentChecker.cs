@@ -237,7 +237,7 @@ namespace MelveTor
             // The int is boxed as Int32, so this overload serves only enums with the default int
             // underlying type. Passing an int for an enum based on byte, short or long makes
             // Enum.IsDefined throw ArgumentException instead.
-            InvalidEnumValueCore((object)value, name, enumType);
+            InvalidEnumValueCore(value, name, enumType);
         }
 
         /// <summary>
@@ -255,7 +255,7 @@ namespace MelveTor
         {
             // Without a name, the InvalidEnumArgumentException has a null ParamName. The int still
             // has to match the enum's underlying type.
-            InvalidEnumValueCore((object)value, null, enumType);
+            InvalidEnumValueCore(value, null, enumType);
         }
 
         /// <summary>
@@ -276,7 +276,7 @@ namespace MelveTor
             // a number. If "Red" is defined, "red" fails, and "1" fails even when 1 is a defined
             // value. A failing string is reported with 0 as its value, because that exception
             // constructor accepts only an int.
-            InvalidEnumValueCore((object)value, name, enumType);
+            InvalidEnumValueCore(value, name, enumType);
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace MelveTor
         {
             // Matches names only and case-sensitively. Passing null, or any string to a Flags
             // enum, returns without a check.
-            InvalidEnumValueCore((object)value, null, enumType);
+            InvalidEnumValueCore(value, null, enumType);
         }
 
         /// <summary>
@@ -313,7 +313,7 @@ namespace MelveTor
         {
             // Boxed as Byte, so this only checks enums declared with byte as their underlying
             // type. Any byte value 0 to 255 converts to an int for the message without overflow.
-            InvalidEnumValueCore((object)value, name, enumType);
+            InvalidEnumValueCore(value, name, enumType);
         }
 
         /// <summary>
@@ -330,7 +330,7 @@ namespace MelveTor
         static public void InvalidEnumValue(byte value, Type enumType)
         {
             // Same underlying-type rule as the named overload: the enum must be based on byte.
-            InvalidEnumValueCore((object)value, null, enumType);
+            InvalidEnumValueCore(value, null, enumType);
         }
 
         /// <summary>
@@ -349,7 +349,7 @@ namespace MelveTor
         {
             // Boxed as Int16, so this serves only enums based on short. Negative values such as -1
             // are reported as -1.
-            InvalidEnumValueCore((object)value, name, enumType);
+            InvalidEnumValueCore(value, name, enumType);
         }
 
         /// <summary>
@@ -366,7 +366,7 @@ namespace MelveTor
         static public void InvalidEnumValue(short value, Type enumType)
         {
             // Only enums based on short are checked correctly through this overload.
-            InvalidEnumValueCore((object)value, null, enumType);
+            InvalidEnumValueCore(value, null, enumType);
         }
 
         /// <summary>
@@ -385,7 +385,7 @@ namespace MelveTor
         {
             // Boxed as Int64, so the enum must be based on long. An undefined value beyond the int
             // range, such as 5000000000, is reported as 0.
-            InvalidEnumValueCore((object)value, name, enumType);
+            InvalidEnumValueCore(value, name, enumType);
         }
 
         /// <summary>
@@ -402,7 +402,7 @@ namespace MelveTor
         static public void InvalidEnumValue(long value, Type enumType)
         {
             // Only enums based on long; large undefined values are reported as 0.
-            InvalidEnumValueCore((object)value, null, enumType);
+            InvalidEnumValueCore(value, null, enumType);
         }
 
         /// <summary>
@@ -421,7 +421,7 @@ namespace MelveTor
         {
             // Boxed as UInt32, so the enum must be based on uint. Values above 2147483647 cannot
             // become an int and are reported as 0.
-            InvalidEnumValueCore((object)value, name, enumType);
+            InvalidEnumValueCore(value, name, enumType);
         }
 
         /// <summary>
@@ -438,7 +438,7 @@ namespace MelveTor
         static public void InvalidEnumValue(uint value, Type enumType)
         {
             // Only enums based on uint; values above the int range are reported as 0.
-            InvalidEnumValueCore((object)value, null, enumType);
+            InvalidEnumValueCore(value, null, enumType);
         }
 
         /// <summary>
@@ -457,7 +457,7 @@ namespace MelveTor
         {
             // Boxed as SByte, so the enum must be based on sbyte. Every sbyte fits in an int, so
             // the reported value is always the actual value.
-            InvalidEnumValueCore((object)value, name, enumType);
+            InvalidEnumValueCore(value, name, enumType);
         }
 
         /// <summary>
@@ -474,7 +474,7 @@ namespace MelveTor
         static public void InvalidEnumValue(sbyte value, Type enumType)
         {
             // Only enums based on sbyte are checked correctly through this overload.
-            InvalidEnumValueCore((object)value, null, enumType);
+            InvalidEnumValueCore(value, null, enumType);
         }
 
         /// <summary>
@@ -493,7 +493,7 @@ namespace MelveTor
         {
             // Boxed as UInt16, so the enum must be based on ushort. Every value up to 65535 fits
             // in an int for the message.
-            InvalidEnumValueCore((object)value, name, enumType);
+            InvalidEnumValueCore(value, name, enumType);
         }
 
         /// <summary>
@@ -510,7 +510,7 @@ namespace MelveTor
         static public void InvalidEnumValue(ushort value, Type enumType)
         {
             // Only enums based on ushort are checked correctly through this overload.
-            InvalidEnumValueCore((object)value, null, enumType);
+            InvalidEnumValueCore(value, null, enumType);
         }
 
         /// <summary>
@@ -529,7 +529,7 @@ namespace MelveTor
         {
             // Boxed as UInt64, so the enum must be based on ulong. Values above 2147483647 are
             // reported as 0.
-            InvalidEnumValueCore((object)value, name, enumType);
+            InvalidEnumValueCore(value, name, enumType);
         }
 
         /// <summary>
@@ -546,7 +546,7 @@ namespace MelveTor
         static public void InvalidEnumValue(ulong value, Type enumType)
         {
             // Only enums based on ulong; values beyond the int range are reported as 0.
-            InvalidEnumValueCore((object)value, null, enumType);
+            InvalidEnumValueCore(value, null, enumType);
         }
 
         /// <summary>
@@ -684,7 +684,7 @@ namespace MelveTor
         {
             // Value and bounds are boxed as Int32, so CompareTo compares like with like. With
             // minValue Int32.MinValue and maxValue Int32.MaxValue, the check can never fail.
-            OutOfRangeCore((IComparable)value, name, (ValueType)minValue, (ValueType)maxValue);
+            OutOfRangeCore(value, name, minValue, maxValue);
         }
 
         /// <summary>
@@ -719,7 +719,7 @@ namespace MelveTor
         {
             // Boxed as Byte. Bounds of 0 and 255 cover every byte, and any minValue of 0 makes the
             // lower test unable to fail.
-            OutOfRangeCore((IComparable)value, name, (ValueType)minValue, (ValueType)maxValue);
+            OutOfRangeCore(value, name, minValue, maxValue);
         }
 
         /// <summary>
@@ -753,7 +753,7 @@ namespace MelveTor
         {
             // Chars compare by UTF-16 code unit. With bounds 'A' and 'Z', the letter 'a' (97)
             // fails because it lies above 'Z' (90).
-            OutOfRangeCore((IComparable)value, name, (ValueType)minValue, (ValueType)maxValue);
+            OutOfRangeCore(value, name, minValue, maxValue);
         }
 
         /// <summary>
@@ -788,7 +788,7 @@ namespace MelveTor
         {
             // Decimal compares by numeric value, so 1.0m and 1m are equal. With maxValue 1m, the
             // value 1.00m passes.
-            OutOfRangeCore((IComparable)value, name, (ValueType)minValue, (ValueType)maxValue);
+            OutOfRangeCore(value, name, minValue, maxValue);
         }
 
         /// <summary>
@@ -823,7 +823,7 @@ namespace MelveTor
             // Doubles are compared with Double.CompareTo. NaN is ordered below every number, so it
             // fails, and PositiveInfinity fails any finite maxValue. -0.0 equals 0.0, so it passes
             // a minValue of 0.
-            OutOfRangeCore((IComparable)value, name, (ValueType)minValue, (ValueType)maxValue);
+            OutOfRangeCore(value, name, minValue, maxValue);
         }
 
         /// <summary>
@@ -857,7 +857,7 @@ namespace MelveTor
         {
             // Boxed as Single, so the comparison is in float precision. NaN fails the lower test,
             // as it does for doubles.
-            OutOfRangeCore((IComparable)value, name, (ValueType)minValue, (ValueType)maxValue);
+            OutOfRangeCore(value, name, minValue, maxValue);
         }
 
         /// <summary>
@@ -892,7 +892,7 @@ namespace MelveTor
         {
             // Boxed as Int16. A short cannot exceed 32767, so bounds of -32768 and 32767 never
             // throw.
-            OutOfRangeCore((IComparable)value, name, (ValueType)minValue, (ValueType)maxValue);
+            OutOfRangeCore(value, name, minValue, maxValue);
         }
 
         /// <summary>
@@ -926,7 +926,7 @@ namespace MelveTor
         {
             // Boxed as Int64, so bounds beyond the int range, such as 0 and 10000000000, compare
             // without loss.
-            OutOfRangeCore((IComparable)value, name, (ValueType)minValue, (ValueType)maxValue);
+            OutOfRangeCore(value, name, minValue, maxValue);
         }
 
         /// <summary>
@@ -960,7 +960,7 @@ namespace MelveTor
         {
             // Boxed as UInt32. A minValue of 0 can never be violated, leaving only the upper test
             // effective.
-            OutOfRangeCore((IComparable)value, name, (ValueType)minValue, (ValueType)maxValue);
+            OutOfRangeCore(value, name, minValue, maxValue);
         }
 
         /// <summary>
@@ -993,7 +993,7 @@ namespace MelveTor
         static public void OutOfRange(SByte value, string name, SByte minValue, SByte maxValue)
         {
             // Boxed as SByte, with a range of -128 to 127. Bounds -1 and 1 accept -1, 0 and 1.
-            OutOfRangeCore((IComparable)value, name, (ValueType)minValue, (ValueType)maxValue);
+            OutOfRangeCore(value, name, minValue, maxValue);
         }
 
         /// <summary>
@@ -1027,7 +1027,7 @@ namespace MelveTor
         {
             // Boxed as UInt16, with a range of 0 to 65535; a maxValue of 65535 never rejects
             // anything.
-            OutOfRangeCore((IComparable)value, name, (ValueType)minValue, (ValueType)maxValue);
+            OutOfRangeCore(value, name, minValue, maxValue);
         }
 
         /// <summary>
@@ -1061,7 +1061,7 @@ namespace MelveTor
         {
             // Boxed as UInt64. Bounds up to 18446744073709551615 compare exactly, with no
             // conversion to a signed type.
-            OutOfRangeCore((IComparable)value, name, (ValueType)minValue, (ValueType)maxValue);
+            OutOfRangeCore(value, name, minValue, maxValue);
         }
 
         /// <summary>
@@ -1096,7 +1096,7 @@ namespace MelveTor
             // is not NaN. ArgumentOutOfRangeException appends the actual value to the message
             // text.
             if ((value.CompareTo(minValue) < 0) || (0 < value.CompareTo(maxValue)))
-                throw new ArgumentOutOfRangeException(name, (object)value, String.Format("Argument {0}must " +
+                throw new ArgumentOutOfRangeException(name, value, String.Format("Argument {0}must " +
                     "be greater than or equal to {1} and less than or equal to {2}.", PadWord(name), minValue, maxValue));
         }
         #endregion
@@ -1118,7 +1118,7 @@ namespace MelveTor
         {
             // Boxed as Int32. Bounds 0 and 10 accept 1 through 9. With Int32.MinValue as
             // lowerBound, the smallest int can never pass.
-            OutOfRangeExclusiveCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)upperBound);
+            OutOfRangeExclusiveCore(value, name, lowerBound, upperBound);
         }
 
         /// <summary>
@@ -1154,7 +1154,7 @@ namespace MelveTor
         {
             // Boxed as Byte. Bounds 0 and 255 accept 1 through 254, since both extremes are
             // excluded.
-            OutOfRangeExclusiveCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)upperBound);
+            OutOfRangeExclusiveCore(value, name, lowerBound, upperBound);
         }
 
         /// <summary>
@@ -1190,7 +1190,7 @@ namespace MelveTor
         {
             // Chars compare by code unit. Bounds '@' and '[' accept exactly 'A' through 'Z', codes
             // 65 to 90.
-            OutOfRangeExclusiveCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)upperBound);
+            OutOfRangeExclusiveCore(value, name, lowerBound, upperBound);
         }
 
         /// <summary>
@@ -1225,7 +1225,7 @@ namespace MelveTor
         static public void OutOfRangeExclusive(Decimal value, string name, Decimal lowerBound, Decimal upperBound)
         {
             // Decimal bounds 0m and 1m reject 0m and 1m, but 0.0000001m passes.
-            OutOfRangeExclusiveCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)upperBound);
+            OutOfRangeExclusiveCore(value, name, lowerBound, upperBound);
         }
 
         /// <summary>
@@ -1262,7 +1262,7 @@ namespace MelveTor
         {
             // Doubles use Double.CompareTo. NaN fails, and -0.0 equals 0.0, so it fails a
             // lowerBound of 0. Double.Epsilon passes a lowerBound of 0.
-            OutOfRangeExclusiveCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)upperBound);
+            OutOfRangeExclusiveCore(value, name, lowerBound, upperBound);
         }
 
         /// <summary>
@@ -1297,7 +1297,7 @@ namespace MelveTor
         static public void OutOfRangeExclusive(Single value, string name, Single lowerBound, Single upperBound)
         {
             // Boxed as Single; NaN fails, and values are compared in float precision.
-            OutOfRangeExclusiveCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)upperBound);
+            OutOfRangeExclusiveCore(value, name, lowerBound, upperBound);
         }
 
         /// <summary>
@@ -1332,7 +1332,7 @@ namespace MelveTor
         static public void OutOfRangeExclusive(Int16 value, string name, Int16 lowerBound, Int16 upperBound)
         {
             // Boxed as Int16. Bounds -1 and 1 leave 0 as the only passing value.
-            OutOfRangeExclusiveCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)upperBound);
+            OutOfRangeExclusiveCore(value, name, lowerBound, upperBound);
         }
 
         /// <summary>
@@ -1367,7 +1367,7 @@ namespace MelveTor
         static public void OutOfRangeExclusive(Int64 value, string name, Int64 lowerBound, Int64 upperBound)
         {
             // Boxed as Int64. Bounds 0 and 10000000000 accept 1 through 9999999999.
-            OutOfRangeExclusiveCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)upperBound);
+            OutOfRangeExclusiveCore(value, name, lowerBound, upperBound);
         }
 
         /// <summary>
@@ -1402,7 +1402,7 @@ namespace MelveTor
         static public void OutOfRangeExclusive(UInt32 value, string name, UInt32 lowerBound, UInt32 upperBound)
         {
             // Boxed as UInt32. A lowerBound of 0 already rejects 0, since the bound is excluded.
-            OutOfRangeExclusiveCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)upperBound);
+            OutOfRangeExclusiveCore(value, name, lowerBound, upperBound);
         }
 
         /// <summary>
@@ -1437,7 +1437,7 @@ namespace MelveTor
         static public void OutOfRangeExclusive(SByte value, string name, SByte lowerBound, SByte upperBound)
         {
             // Boxed as SByte. Bounds -128 and 127 accept -127 through 126.
-            OutOfRangeExclusiveCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)upperBound);
+            OutOfRangeExclusiveCore(value, name, lowerBound, upperBound);
         }
 
         /// <summary>
@@ -1472,7 +1472,7 @@ namespace MelveTor
         static public void OutOfRangeExclusive(UInt16 value, string name, UInt16 lowerBound, UInt16 upperBound)
         {
             // Boxed as UInt16. Bounds 0 and 65535 exclude both ends of the range.
-            OutOfRangeExclusiveCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)upperBound);
+            OutOfRangeExclusiveCore(value, name, lowerBound, upperBound);
         }
 
         /// <summary>
@@ -1507,7 +1507,7 @@ namespace MelveTor
         static public void OutOfRangeExclusive(UInt64 value, string name, UInt64 lowerBound, UInt64 upperBound)
         {
             // Boxed as UInt64, compared exactly across the full unsigned range.
-            OutOfRangeExclusiveCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)upperBound);
+            OutOfRangeExclusiveCore(value, name, lowerBound, upperBound);
         }
 
         /// <summary>
@@ -1540,7 +1540,7 @@ namespace MelveTor
             // numbers: 0.0000001 passes a lower bound of 0, and -0.0 compares equal to 0.0, so it
             // fails. NaN fails the lower test.
             if ((value.CompareTo(lowerBound) <= 0) || (0 <= value.CompareTo(upperBound)))
-                throw new ArgumentOutOfRangeException(name, (object)value, String.Format("Argument " + 
+                throw new ArgumentOutOfRangeException(name, value, String.Format("Argument " + 
                     "{0}must be greater than {1} and less than {2}.", PadWord(name), lowerBound, upperBound));
         }
         #endregion
@@ -1560,7 +1560,7 @@ namespace MelveTor
         {
             // Boxed as Int32. Bounds 0 and 100 accept 1 through 100, a typical check for a
             // positive count with a ceiling.
-            OutOfRangeIncludeMaxCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)maxValue);
+            OutOfRangeIncludeMaxCore(value, name, lowerBound, maxValue);
         }
 
         /// <summary>
@@ -1592,7 +1592,7 @@ namespace MelveTor
         static public void OutOfRangeIncludeMax(Byte value, string name, Byte lowerBound, Byte maxValue)
         {
             // Boxed as Byte. Bounds 0 and 255 accept every byte except 0.
-            OutOfRangeIncludeMaxCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)maxValue);
+            OutOfRangeIncludeMaxCore(value, name, lowerBound, maxValue);
         }
 
         /// <summary>
@@ -1624,7 +1624,7 @@ namespace MelveTor
         {
             // Chars compare by code unit. Bounds '@' and 'Z' accept 'A' through 'Z', codes 65 to
             // 90.
-            OutOfRangeIncludeMaxCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)maxValue);
+            OutOfRangeIncludeMaxCore(value, name, lowerBound, maxValue);
         }
 
         /// <summary>
@@ -1656,7 +1656,7 @@ namespace MelveTor
         {
             // Decimal bounds 0m and 1m reject 0m and accept 1m, as well as 1.00m, because trailing
             // zeros do not affect the comparison.
-            OutOfRangeIncludeMaxCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)maxValue);
+            OutOfRangeIncludeMaxCore(value, name, lowerBound, maxValue);
         }
 
         /// <summary>
@@ -1688,7 +1688,7 @@ namespace MelveTor
         {
             // Doubles use Double.CompareTo. NaN fails, -0.0 equals 0.0 and so fails a lowerBound
             // of 0, and PositiveInfinity fails any finite maxValue.
-            OutOfRangeIncludeMaxCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)maxValue);
+            OutOfRangeIncludeMaxCore(value, name, lowerBound, maxValue);
         }
 
         /// <summary>
@@ -1719,7 +1719,7 @@ namespace MelveTor
         static public void OutOfRangeIncludeMax(Single value, string name, Single lowerBound, Single maxValue)
         {
             // Boxed as Single; NaN fails the lower test, and comparisons are in float precision.
-            OutOfRangeIncludeMaxCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)maxValue);
+            OutOfRangeIncludeMaxCore(value, name, lowerBound, maxValue);
         }
 
         /// <summary>
@@ -1750,7 +1750,7 @@ namespace MelveTor
         static public void OutOfRangeIncludeMax(Int16 value, string name, Int16 lowerBound, Int16 maxValue)
         {
             // Boxed as Int16. Bounds 0 and 32767 accept every positive short.
-            OutOfRangeIncludeMaxCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)maxValue);
+            OutOfRangeIncludeMaxCore(value, name, lowerBound, maxValue);
         }
 
         /// <summary>
@@ -1781,7 +1781,7 @@ namespace MelveTor
         static public void OutOfRangeIncludeMax(Int64 value, string name, Int64 lowerBound, Int64 maxValue)
         {
             // Boxed as Int64. Bounds 0 and 10000000000 accept 1 through 10000000000.
-            OutOfRangeIncludeMaxCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)maxValue);
+            OutOfRangeIncludeMaxCore(value, name, lowerBound, maxValue);
         }
 
         /// <summary>
@@ -1813,7 +1813,7 @@ namespace MelveTor
         {
             // Boxed as UInt32. A lowerBound of 0 rejects exactly 0 and nothing else below the
             // maximum.
-            OutOfRangeIncludeMaxCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)maxValue);
+            OutOfRangeIncludeMaxCore(value, name, lowerBound, maxValue);
         }
 
         /// <summary>
@@ -1844,7 +1844,7 @@ namespace MelveTor
         static public void OutOfRangeIncludeMax(SByte value, string name, SByte lowerBound, SByte maxValue)
         {
             // Boxed as SByte. Bounds -128 and 127 accept every sbyte except -128.
-            OutOfRangeIncludeMaxCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)maxValue);
+            OutOfRangeIncludeMaxCore(value, name, lowerBound, maxValue);
         }
 
         /// <summary>
@@ -1875,7 +1875,7 @@ namespace MelveTor
         static public void OutOfRangeIncludeMax(UInt16 value, string name, UInt16 lowerBound, UInt16 maxValue)
         {
             // Boxed as UInt16. Bounds 0 and 65535 accept every ushort except 0.
-            OutOfRangeIncludeMaxCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)maxValue);
+            OutOfRangeIncludeMaxCore(value, name, lowerBound, maxValue);
         }
 
         /// <summary>
@@ -1906,7 +1906,7 @@ namespace MelveTor
         static public void OutOfRangeIncludeMax(UInt64 value, string name, UInt64 lowerBound, UInt64 maxValue)
         {
             // Boxed as UInt64, compared exactly across the unsigned range.
-            OutOfRangeIncludeMaxCore((IComparable)value, name, (ValueType)lowerBound, (ValueType)maxValue);
+            OutOfRangeIncludeMaxCore(value, name, lowerBound, maxValue);
         }
 
         /// <summary>
@@ -1935,7 +1935,7 @@ namespace MelveTor
             // maxValue 100, the ints 1 through 100 pass, and 0 and 101 throw. If maxValue is not
             // greater than lowerBound, every value throws.
             if ((value.CompareTo(lowerBound) <= 0) || (0 < value.CompareTo(maxValue)))
-                throw new ArgumentOutOfRangeException(name, (object)value, String.Format("Argument {0}must be " +
+                throw new ArgumentOutOfRangeException(name, value, String.Format("Argument {0}must be " +
                     "greater than {1} and less than or equal to {2}.", PadWord(name), lowerBound, maxValue));
         }
         #endregion
@@ -1955,7 +1955,7 @@ namespace MelveTor
         {
             // Boxed as Int32. Bounds 0 and a count accept every valid zero-based index; with a
             // count of 3, the values 0, 1 and 2 pass.
-            OutOfRangeIncludeMinCore((IComparable)value, name, (ValueType)minValue, (ValueType)upperBound);
+            OutOfRangeIncludeMinCore(value, name, minValue, upperBound);
         }
 
         /// <summary>
@@ -1987,7 +1987,7 @@ namespace MelveTor
         static public void OutOfRangeIncludeMin(Byte value, string name, Byte minValue, Byte upperBound)
         {
             // Boxed as Byte. Bounds 0 and 255 accept every byte except 255.
-            OutOfRangeIncludeMinCore((IComparable)value, name, (ValueType)minValue, (ValueType)upperBound);
+            OutOfRangeIncludeMinCore(value, name, minValue, upperBound);
         }
 
         /// <summary>
@@ -2019,7 +2019,7 @@ namespace MelveTor
         {
             // Chars compare by code unit. Bounds 'A' and '[' accept 'A' through 'Z', codes 65 to
             // 90.
-            OutOfRangeIncludeMinCore((IComparable)value, name, (ValueType)minValue, (ValueType)upperBound);
+            OutOfRangeIncludeMinCore(value, name, minValue, upperBound);
         }
 
         /// <summary>
@@ -2050,7 +2050,7 @@ namespace MelveTor
         static public void OutOfRangeIncludeMin(Decimal value, string name, Decimal minValue, Decimal upperBound)
         {
             // Decimal bounds 0m and 1m accept 0m, and 0.00m equally, while rejecting 1m.
-            OutOfRangeIncludeMinCore((IComparable)value, name, (ValueType)minValue, (ValueType)upperBound);
+            OutOfRangeIncludeMinCore(value, name, minValue, upperBound);
         }
 
         /// <summary>
@@ -2082,7 +2082,7 @@ namespace MelveTor
         {
             // Doubles use Double.CompareTo. NaN fails the lower test, and -0.0 equals 0.0, so it
             // passes a minValue of 0.
-            OutOfRangeIncludeMinCore((IComparable)value, name, (ValueType)minValue, (ValueType)upperBound);
+            OutOfRangeIncludeMinCore(value, name, minValue, upperBound);
         }
 
         /// <summary>
@@ -2113,7 +2113,7 @@ namespace MelveTor
         static public void OutOfRangeIncludeMin(Single value, string name, Single minValue, Single upperBound)
         {
             // Boxed as Single; NaN fails and comparisons are in float precision.
-            OutOfRangeIncludeMinCore((IComparable)value, name, (ValueType)minValue, (ValueType)upperBound);
+            OutOfRangeIncludeMinCore(value, name, minValue, upperBound);
         }
 
         /// <summary>
@@ -2144,7 +2144,7 @@ namespace MelveTor
         static public void OutOfRangeIncludeMin(Int16 value, string name, Int16 minValue, Int16 upperBound)
         {
             // Boxed as Int16. Bounds -32768 and 32767 accept every short except 32767.
-            OutOfRangeIncludeMinCore((IComparable)value, name, (ValueType)minValue, (ValueType)upperBound);
+            OutOfRangeIncludeMinCore(value, name, minValue, upperBound);
         }
 
         /// <summary>
@@ -2175,7 +2175,7 @@ namespace MelveTor
         static public void OutOfRangeIncludeMin(Int64 value, string name, Int64 minValue, Int64 upperBound)
         {
             // Boxed as Int64, so upper bounds beyond the int range compare without loss.
-            OutOfRangeIncludeMinCore((IComparable)value, name, (ValueType)minValue, (ValueType)upperBound);
+            OutOfRangeIncludeMinCore(value, name, minValue, upperBound);
         }
 
         /// <summary>
@@ -2207,7 +2207,7 @@ namespace MelveTor
         {
             // Boxed as UInt32. A minValue of 0 can never be violated, so only the upper test is
             // effective.
-            OutOfRangeIncludeMinCore((IComparable)value, name, (ValueType)minValue, (ValueType)upperBound);
+            OutOfRangeIncludeMinCore(value, name, minValue, upperBound);
         }
 
         /// <summary>
@@ -2238,7 +2238,7 @@ namespace MelveTor
         static public void OutOfRangeIncludeMin(SByte value, string name, SByte minValue, SByte upperBound)
         {
             // Boxed as SByte. Bounds -128 and 0 accept every negative sbyte.
-            OutOfRangeIncludeMinCore((IComparable)value, name, (ValueType)minValue, (ValueType)upperBound);
+            OutOfRangeIncludeMinCore(value, name, minValue, upperBound);
         }
 
         /// <summary>
@@ -2269,7 +2269,7 @@ namespace MelveTor
         static public void OutOfRangeIncludeMin(UInt16 value, string name, UInt16 minValue, UInt16 upperBound)
         {
             // Boxed as UInt16. Bounds 0 and 65535 accept every ushort except 65535.
-            OutOfRangeIncludeMinCore((IComparable)value, name, (ValueType)minValue, (ValueType)upperBound);
+            OutOfRangeIncludeMinCore(value, name, minValue, upperBound);
         }
 
         /// <summary>
@@ -2300,7 +2300,7 @@ namespace MelveTor
         static public void OutOfRangeIncludeMin(UInt64 value, string name, UInt64 minValue, UInt64 upperBound)
         {
             // Boxed as UInt64, compared exactly without any signed conversion.
-            OutOfRangeIncludeMinCore((IComparable)value, name, (ValueType)minValue, (ValueType)upperBound);
+            OutOfRangeIncludeMinCore(value, name, minValue, upperBound);
         }
 
         /// <summary>
@@ -2330,7 +2330,7 @@ namespace MelveTor
             // index range. A count of 0 rejects every value. If upperBound is not greater than
             // minValue, every value throws.
             if ((value.CompareTo(minValue) < 0) || (0 <= value.CompareTo(upperBound)))
-                throw new ArgumentOutOfRangeException(name, (object)value, String.Format("Argument {0}must be " +
+                throw new ArgumentOutOfRangeException(name, value, String.Format("Argument {0}must be " +
                     "greater than or equal to {1} and less than {2}.", PadWord(name), minValue, upperBound));
         }
         #endregion
