@@ -153,7 +153,7 @@ namespace MelveTor
         /// </summary>
         public void OnProgressChanged(ProcessProgressEventArgs e)
         {
-            if ((lastPercent == e.ProgressPercentage) && e.Data is string && (string)(e.Data as string) == lastProgressMessage)
+            if ((lastPercent == e.ProgressPercentage) && e.Data is string && (e.Data as string) == lastProgressMessage)
             {
                 return;
             }

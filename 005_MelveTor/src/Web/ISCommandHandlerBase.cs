@@ -171,7 +171,7 @@ namespace MelveTor.Web
             else
             {
                 // create IsUserInformation instance
-                isUserInfo = new IsUserInformation(string.Empty, (byte[])null);
+                isUserInfo = new IsUserInformation(string.Empty, null);
             }
 
             // create user info instance
@@ -645,7 +645,7 @@ namespace MelveTor.Web
             ErrorCode ec = AttachmentManager.DeleteAttachment(inputData);
             if (!ec.Success) { return new IsCommandHandlerResponse(ec).ToBytes(); }
 
-            byte[] returnBytes = BitConverter.GetBytes((int)1);
+            byte[] returnBytes = BitConverter.GetBytes(1);
             return new IsCommandHandlerResponse(ec, returnBytes).ToBytes();
         }
 

@@ -76,7 +76,7 @@ namespace MelveTor.Web
                 return new byte[0];
             }
 
-            success = success_m1 == (int)0;
+            success = success_m1 == 0;
 
             int compressResult_m2 = stream.ReadByte();
             bool compress = compressResult_m2 == 1;

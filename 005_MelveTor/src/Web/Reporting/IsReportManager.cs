@@ -758,7 +758,7 @@ namespace MelveTor.Web.Reporting
 			var args = (Object[])e.Argument;
 			DatabaseConnectionInformation administratorConnectionInformation = args[0] as DatabaseConnectionInformation;
 			DatabaseConnectionInformation connectionInformation = args[1] as DatabaseConnectionInformation;
-			Object inputData = args[2] as Object;
+			Object inputData = args[2];
 			Guid reportStatusGuid = (Guid)args[3];
 			Int32 pageCount = 0;
 
