@@ -262,8 +262,7 @@ namespace MelveTor.Web
         protected TModel DeseralizeBytesToModel<TModel>(byte[] inputModelBytes) where TModel : class, new()
         {
             string modelContent = inputModelBytes.ToAsciiString();
-            TModel model = JsonConvert.DeserializeObject<TModel>(modelContent);
-            return model;
+            return JsonConvert.DeserializeObject<TModel>(modelContent);
         }
 
         protected IsCommandHandlerResponse GetModelReponseData<TModel>(TModel model) where TModel : class, new()

@@ -525,8 +525,7 @@ namespace MelveTor.Web
             else {
                 // There are ordinals - create and return an appropriate WHERE clause for the alternatives
                 var filters = ordinalMatches.Select(match => getFuzzyWhereClause(match));
-                var query = "(" + String.Join(" OR ", filters) + ")";
-                return query;
+                return "(" + String.Join(" OR ", filters) + ")";
             }
         }
 

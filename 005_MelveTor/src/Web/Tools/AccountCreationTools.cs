@@ -175,8 +175,7 @@ namespace MelveTor.Web.Tools
             }
             catch (Exception ex) { return new ErrorResult<string>(new ErrorCode(false, "Failed to retrieve web data service client", ex.Message)); }
 
-            ErrorResult<string> registrationEmailResult = webservice.PreviewRegistrationEmail(credentials).AsStringResultResponse();
-            return registrationEmailResult;
+            return webservice.PreviewRegistrationEmail(credentials).AsStringResultResponse();
         }
 
         public ErrorCode GetAccountGroupList()

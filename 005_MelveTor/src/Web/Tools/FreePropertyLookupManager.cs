@@ -120,8 +120,7 @@ namespace MelveTor.Web.Tools
         private static string GetRecordCountCommand(int userId)
         {
             LorreviaProvider testProvider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL);
-            string commandText = string.Format("SELECT COUNT(1) FROM UserFreeLookups WHERE {0}", testProvider.DelimitEqual("UserID", userId));
-            return commandText;
+            return string.Format("SELECT COUNT(1) FROM UserFreeLookups WHERE {0}", testProvider.DelimitEqual("UserID", userId));
         }
 
         /// <summary>

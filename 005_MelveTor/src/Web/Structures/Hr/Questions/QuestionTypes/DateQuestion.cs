@@ -54,8 +54,7 @@ namespace MelveTor.Web.Structures.Hr.Questions.QuestionTypes
 			if (!HasValidators())
 				return null;
 
-			var validator = Validators.FirstOrDefault(o => o.GetType() == typeof(DateValidator)) as DateValidator;
-			return validator;
+			return Validators.FirstOrDefault(o => o.GetType() == typeof(DateValidator)) as DateValidator;
 		}
 	}
 }
