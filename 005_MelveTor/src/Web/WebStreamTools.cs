@@ -69,27 +69,27 @@ namespace MelveTor.Web
 
         private static byte[] GetBytesFromStream(Stream stream, ref Boolean success)
         {
-            int success_m1 = stream.ReadByte();
+            int successByte = stream.ReadByte();
 
-            if (success_m1 < 0)
+            if (successByte < 0)
             {
                 return new byte[0];
             }
 
-            success = success_m1 == 0;
+            success = successByte == 0;
 
-            int compressResult_m2 = stream.ReadByte();
-            bool compress = compressResult_m2 == 1;
+            int compressByte = stream.ReadByte();
+            bool compress = compressByte == 1;
 
-            byte[] dataSize_m3 = new byte[4];
+            byte[] dataSizeBytes = new byte[4];
 
             for (int i = 0; i < 4; i++)
             {
-                var val4 = stream.ReadByte();
-                dataSize_m3[i] = (byte)val4;
+                var sizeByte = stream.ReadByte();
+                dataSizeBytes[i] = (byte)sizeByte;
             }
 
-            int size = BitConverter.ToInt32(dataSize_m3, 0);
+            int size = BitConverter.ToInt32(dataSizeBytes, 0);
 
             if (size < 0)
             {
