@@ -442,12 +442,12 @@ namespace MelveTor.Web
                     connection.Open();
 
                     string returnType = string.Empty;
-                    object obj = connection.ExecuteScalar(commandText);
-                    if (obj != null) { returnType = obj.GetType().FullName; }
+                    object scalarValue = connection.ExecuteScalar(commandText);
+                    if (scalarValue != null) { returnType = scalarValue.GetType().FullName; }
 
                     byte[] bytesReturnType = Encoding.ASCII.GetBytes(returnType);
                     byte[] bytesReturnTypeLength = BitConverter.GetBytes(bytesReturnType.Length);
-                    byte[] bytesReturnValue = Serializer.RawSerialize(obj);
+                    byte[] bytesReturnValue = Serializer.RawSerialize(scalarValue);
                     byte[] bytesReturnValueLength = BitConverter.GetBytes(bytesReturnValue.Length);
 
                     // pack it up in one byte array, put length of return type first
@@ -475,23 +475,23 @@ namespace MelveTor.Web
 
             try
             {
-                object obj = ConnectionInformation.ExecuteScalar(commandText);
-                if (obj == null) { return new IsCommandHandlerResponse(new ErrorCode(false, "ExecuteScalar returned NULL"), null).ToBytes(); }
+                object scalarValue = ConnectionInformation.ExecuteScalar(commandText);
+                if (scalarValue == null) { return new IsCommandHandlerResponse(new ErrorCode(false, "ExecuteScalar returned NULL"), null).ToBytes(); }
 
-                if (obj.GetType() == typeof(string)) { returnBytes = Encoding.ASCII.GetBytes(obj.ToType<string>()); }
-                else if (obj.GetType() == typeof(bool)) { returnBytes = BitConverter.GetBytes((bool)obj); }
-                else if (obj.GetType() == typeof(char)) { returnBytes = BitConverter.GetBytes((char)obj); }
-                else if (obj.GetType() == typeof(double)) { returnBytes = BitConverter.GetBytes((double)obj); }
-                else if (obj.GetType() == typeof(float)) { returnBytes = BitConverter.GetBytes((float)obj); }
-                else if (obj.GetType() == typeof(int)) { returnBytes = BitConverter.GetBytes((int)obj); }
-                else if (obj.GetType() == typeof(long)) { returnBytes = BitConverter.GetBytes((long)obj); }
-                else if (obj.GetType() == typeof(short)) { returnBytes = BitConverter.GetBytes((short)obj); }
-                else if (obj.GetType() == typeof(uint)) { returnBytes = BitConverter.GetBytes((uint)obj); }
-                else if (obj.GetType() == typeof(ulong)) { returnBytes = BitConverter.GetBytes((ulong)obj); }
-                else if (obj.GetType() == typeof(ushort)) { returnBytes = BitConverter.GetBytes((ushort)obj); }
-                else if (obj.GetType() == typeof(DateTime)) { returnBytes = BitConverter.GetBytes(obj.ToType<DateTime>().Ticks); }
-                else if (obj.GetType() == typeof(Guid)) { returnBytes = obj.ToType<Guid>().ToByteArray(); }
-                else { return new IsCommandHandlerResponse(new ErrorCode(false, "ExecuteScalar does not know how to handle return type of '" + obj.GetType().Name + "'."), null).ToBytes(); }
+                if (scalarValue.GetType() == typeof(string)) { returnBytes = Encoding.ASCII.GetBytes(scalarValue.ToType<string>()); }
+                else if (scalarValue.GetType() == typeof(bool)) { returnBytes = BitConverter.GetBytes((bool)scalarValue); }
+                else if (scalarValue.GetType() == typeof(char)) { returnBytes = BitConverter.GetBytes((char)scalarValue); }
+                else if (scalarValue.GetType() == typeof(double)) { returnBytes = BitConverter.GetBytes((double)scalarValue); }
+                else if (scalarValue.GetType() == typeof(float)) { returnBytes = BitConverter.GetBytes((float)scalarValue); }
+                else if (scalarValue.GetType() == typeof(int)) { returnBytes = BitConverter.GetBytes((int)scalarValue); }
+                else if (scalarValue.GetType() == typeof(long)) { returnBytes = BitConverter.GetBytes((long)scalarValue); }
+                else if (scalarValue.GetType() == typeof(short)) { returnBytes = BitConverter.GetBytes((short)scalarValue); }
+                else if (scalarValue.GetType() == typeof(uint)) { returnBytes = BitConverter.GetBytes((uint)scalarValue); }
+                else if (scalarValue.GetType() == typeof(ulong)) { returnBytes = BitConverter.GetBytes((ulong)scalarValue); }
+                else if (scalarValue.GetType() == typeof(ushort)) { returnBytes = BitConverter.GetBytes((ushort)scalarValue); }
+                else if (scalarValue.GetType() == typeof(DateTime)) { returnBytes = BitConverter.GetBytes(scalarValue.ToType<DateTime>().Ticks); }
+                else if (scalarValue.GetType() == typeof(Guid)) { returnBytes = scalarValue.ToType<Guid>().ToByteArray(); }
+                else { return new IsCommandHandlerResponse(new ErrorCode(false, "ExecuteScalar does not know how to handle return type of '" + scalarValue.GetType().Name + "'."), null).ToBytes(); }
             }
             catch (Exception e)
             {
