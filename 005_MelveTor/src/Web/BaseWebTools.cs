@@ -27,62 +27,62 @@ namespace MelveTor.Web
 
             try
             {
-                // Layout: [int len1][action field, len1 bytes][int len2][ASCII user name, len2
-                // bytes][int len3][payload, len3 bytes], all integers read by BitConverter in
+                // Layout: [int actionLength][action field, actionLength bytes][int userNameLength][ASCII user name, userNameLength
+                // bytes][int payloadLength][payload, payloadLength bytes], all integers read by BitConverter in
                 // machine byte order. A null or under-4-byte input throws here and is returned as
                 // an error code.
-                int len1 = System.BitConverter.ToInt32(input, 0);
+                int actionLength = System.BitConverter.ToInt32(input, 0);
                 index += 4;
 
                 // Only the first 4 bytes of the action field are read as the action, but the index
-                // skips all len1 bytes, so the following fields start after the whole block.
-                if (input.Length > index + len1)
+                // skips all actionLength bytes, so the following fields start after the whole block.
+                if (input.Length > index + actionLength)
                 {
                     action = System.BitConverter.ToInt32(input, index);
-                    index += len1;
+                    index += actionLength;
                 }
 
-                int len2 = 0;
+                int userNameLength = 0;
                 // A length prefix is read only when more than 4 bytes remain past it. If it ends
                 // exactly at the buffer's end it is not read, and its field counts as absent.
                 if (input.Length > index + 4)
                 {
-                    len2 = System.BitConverter.ToInt32(input, index);
+                    userNameLength = System.BitConverter.ToInt32(input, index);
                     index += 4;
                 }
 
                 // The name needs at least one byte after it, so a name that ends exactly at the
-                // end of the buffer is not read. With len2 = 0 the user name stays empty.
-                if (len2 > 0 && input.Length - (index + len2) > 0)
+                // end of the buffer is not read. With userNameLength = 0 the user name stays empty.
+                if (userNameLength > 0 && input.Length - (index + userNameLength) > 0)
                 {
-                    byte[] tmp = new byte[len2];
-                    System.Array.Copy(input, index, tmp, 0, len2);
+                    byte[] userNameBytes = new byte[userNameLength];
+                    System.Array.Copy(input, index, userNameBytes, 0, userNameLength);
 
                     System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
-                    associatedUserName = encoding.GetString(tmp);
+                    associatedUserName = encoding.GetString(userNameBytes);
 
-                    index += len2;
+                    index += userNameLength;
                 }
 
 
-                // Example: len1 = 4, name "ab" (len2 = 2) and a 3-byte payload give 4+4+4+2+4+3 =
+                // Example: actionLength = 4, name "ab" (userNameLength = 2) and a 3-byte payload give 4+4+4+2+4+3 =
                 // 21 bytes. The payload starts at index 18.
-                int len3 = 0;
+                int payloadLength = 0;
                 if (input.Length > index + 4)
                 {
-                    len3 = BitConverter.ToInt32(input, index);
+                    payloadLength = BitConverter.ToInt32(input, index);
                     index += 4;
                 }
 
                 // Unlike the name, the payload may end exactly at the buffer's end (>=). If it is
                 // missing or too short, responseData stays null and the call still reports
                 // success.
-                if (len3 > 0 && input.Length >= index + len3)
+                if (payloadLength > 0 && input.Length >= index + payloadLength)
                 {
-                    responseData = new byte[len3];
-                    System.Array.Copy(input, index, responseData, 0, len3);
+                    responseData = new byte[payloadLength];
+                    System.Array.Copy(input, index, responseData, 0, payloadLength);
 
-                    index += len3;
+                    index += payloadLength;
                 }
             }
             catch (System.Exception ex)
