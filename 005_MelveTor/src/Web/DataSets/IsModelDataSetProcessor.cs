@@ -234,7 +234,7 @@ namespace MelveTor.Web.DataSets
         protected virtual void OnProcessDataConstraint(LorreviaConnection connection, ModelDataSetProcessorResponse response, DataRow row, DataColumn column,
             int constraintType, string constraintValue1, string constraintValue2, string constraintValue3, string constraintValue4)
         {
-            if (constraintType < 0 || constraintType >= 4)
+            if (constraintType < 0 || constraintType >= (int)IsModelDataConstraintType.LastItem)
             {
                 //  unknown constraint type
                 return;
