@@ -557,14 +557,14 @@ namespace MelveTor
         static private void InvalidEnumValueCore(object value, string name, Type enumType)
         {
             // if it is a Flags we expect the user to use bit comparisons
-            bool flags = (enumType != null) && (enumType.GetCustomAttributes(typeof(FlagsAttribute), true).Length != 0);
+            bool isFlagsEnum = (enumType != null) && (enumType.GetCustomAttributes(typeof(FlagsAttribute), true).Length != 0);
 
             // The check is skipped entirely, without throwing, when the value is null, the type is
             // null, the type is not an enum, or the enum carries FlagsAttribute. A Flags enum is
             // passed through because combined values such as 1 | 4 are valid but are not defined
             // names. Only the string overloads can supply a null value, since every other overload
             // boxes a value type.
-            if ((value == null) || (enumType == null) || !enumType.IsEnum || flags)
+            if ((value == null) || (enumType == null) || !enumType.IsEnum || isFlagsEnum)
                 return;
 
             // Enum.IsDefined requires the boxed value to be of the enum's exact underlying type,
