@@ -1,9 +1,0 @@
-namespace MelveTor.Licensing
-{
-    public partial class UnitList
-    {
-        public partial class Michigan : StateObject
-        {
-        }
-    }
-}
