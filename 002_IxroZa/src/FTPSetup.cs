@@ -541,7 +541,7 @@ namespace IxroZa
 		private void defaultZipLoc_Click(object sender, System.EventArgs e)
 		{
 			// This saves at once, so Cancel does not undo a reset of the zip folder.
-			zipLocTextBox.Text = Path.GetTempPath().ToString();
+			zipLocTextBox.Text = Path.GetTempPath();
 			SaveSettings();
 		}
 

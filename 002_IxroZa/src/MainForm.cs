@@ -110,7 +110,7 @@ namespace IxroZa
 				// Settings row does not exist at all, the UPDATE changes nothing.
 				if(zipFileLocation == null || zipFileLocation.Length <= 0)
 				{
-					string tempFolder = System.IO.Path.GetTempPath().ToString();
+					string tempFolder = System.IO.Path.GetTempPath();
 
 					sql = "UPDATE Settings SET SettingValue=? WHERE Setting='ZipLocation'";
 					command = new OleDbCommand(sql,PMSconn);
@@ -1666,7 +1666,7 @@ namespace IxroZa
 				// Only Running and Stopped are acted on. A service in a pending state is left
 				// alone. Failures are swallowed, and the button text is refreshed through
 				// UpdateServiceStatus.
-				if(((object)serviceController.Status).Equals(ServiceControllerStatus.Running))
+				if(serviceController.Status.Equals(ServiceControllerStatus.Running))
 				{
 					try
 					{
@@ -1679,7 +1679,7 @@ namespace IxroZa
 					{
 					}
 				}
-				else if(((object)serviceController.Status).Equals(ServiceControllerStatus.Stopped))
+				else if(serviceController.Status.Equals(ServiceControllerStatus.Stopped))
 				{
 					try
 					{
@@ -1714,8 +1714,8 @@ namespace IxroZa
 			{
 				// The status text comes from the ServiceController. Reading it throws when no
 				// service with this name exists, which leads to the "Not Installed" branch.
-				statusBarPanelView.Text = "Service Status:  " + (((object)serviceController.Status).ToString()).Trim();
-				if(((((object)serviceController.Status).ToString()).Trim()).Equals("Running"))
+				statusBarPanelView.Text = "Service Status:  " + serviceController.Status.ToString().Trim();
+				if(serviceController.Status.ToString().Trim().Equals("Running"))
 				{
 					updateServiceStatus.Text = "Stop the Service";
 				}

@@ -132,7 +132,7 @@ namespace IxroZa
                     Process p = new Process();
                     p.StartInfo.FileName = RuntimeEnvironment.GetRuntimeDirectory() +
                        @"\installutil";
-                    p.StartInfo.Arguments = @"/u /serviceName=""JALTARO FTP Client" + sCI.ToString() +
+                    p.StartInfo.Arguments = @"/u /serviceName=""JALTARO FTP Client" + sCI +
                         @""" """ + pathToExe + @"""";
                     p.Start();
                     p.WaitForExit();
