@@ -56,8 +56,7 @@ namespace IxroZa
             }
             byte [] plainTextPwdBytes=Encoding.Unicode.GetBytes(plainTextPassword);
             byte [] encryptedPwdBytes=Encrypt(plainTextPwdBytes);
-            String base64String=Convert.ToBase64String(encryptedPwdBytes);
-            return base64String;
+            return Convert.ToBase64String(encryptedPwdBytes);
         }
         
         private static byte [] Encrypt(byte[] plainData)
@@ -68,8 +67,7 @@ namespace IxroZa
             CryptoStream encryptionStream = new CryptoStream(inputStream, algorithm.CreateEncryptor(Key, IV), CryptoStreamMode.Write);
             encryptionStream.Write(plainData, 0, plainData.Length);
             encryptionStream.Close();
-            byte[] encryptedData = inputStream.ToArray();
-            return encryptedData;
+            return inputStream.ToArray();
         }
         
         private static byte [] Decrypt(byte[] encryptedData)
@@ -80,8 +78,7 @@ namespace IxroZa
             CryptoStream decryptionStream = new CryptoStream(outputStream, algorithm.CreateDecryptor(Key, IV), CryptoStreamMode.Write);
             decryptionStream.Write(encryptedData, 0, encryptedData.Length);
             decryptionStream.Close();
-            byte[] plainData = outputStream.ToArray();
-            return plainData;
+            return outputStream.ToArray();
         }
         
         public static string DecryptPassword(string encryptedPassword)
@@ -92,8 +89,7 @@ namespace IxroZa
             }
             byte[] encryptedPwdBytes=Convert.FromBase64String(encryptedPassword);
             byte[] decryptedPwdBytes=Decrypt(encryptedPwdBytes);
-            string decryptedPassword=Encoding.Unicode.GetString(decryptedPwdBytes);
-            return decryptedPassword;
+            return Encoding.Unicode.GetString(decryptedPwdBytes);
         }
 
 
