@@ -318,8 +318,7 @@ namespace RallaTia.AddressParser
                     }
                 }
                 
-                var addressDeliveryLine = new DeliveryLine(_addressType, _streetNumber, _preDirectional, _streetName, _suffix, _postDirectional, _unitType, _unitNumber, _extraAtStart, _extraAtEnd);
-                return addressDeliveryLine;
+                return new DeliveryLine(_addressType, _streetNumber, _preDirectional, _streetName, _suffix, _postDirectional, _unitType, _unitNumber, _extraAtStart, _extraAtEnd);
             }
             catch (Exception ex)
             {
