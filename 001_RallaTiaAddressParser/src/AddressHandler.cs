@@ -237,10 +237,10 @@ namespace RallaTia.AddressParser
                     break;
                 case 10:
                     // Allows a space in place of the dash, so "15213 1234" becomes "15213-1234".
-                    string value1 = value.Replace(' ', '-');
-                    if (value1[5] == '-' && StringHandler.IsAllNumeric(value1))
+                    string dashedValue = value.Replace(' ', '-');
+                    if (dashedValue[5] == '-' && StringHandler.IsAllNumeric(dashedValue))
                     {
-                        _postalCode = value1;
+                        _postalCode = dashedValue;
                         _country = "USA";
                     }
                     break;
@@ -290,11 +290,11 @@ namespace RallaTia.AddressParser
             {
                 if (_directionals.ContainsKey(words[0]))
                 {
-                    string temp = StringHandler.ConcatWords(words, 0);
+                    string cityWithDirectional = StringHandler.ConcatWords(words, 0);
                     //if the words including the directional are not a valid city, then move
                     //the directional to the previous section
-                    if (!((_country == "CANADA" && _canadianCities.ContainsKey(temp)) ||
-                        (_usCities.ContainsKey(temp))))
+                    if (!((_country == "CANADA" && _canadianCities.ContainsKey(cityWithDirectional)) ||
+                        (_usCities.ContainsKey(cityWithDirectional))))
                     {
                         // Moves the directional onto the end of the previous section, so "CS, N"
                         // stays with the street side. A known city such as "NORTH ADAMS" keeps its
@@ -457,14 +457,14 @@ namespace RallaTia.AddressParser
                 else
                 {
                     // Collapses runs of whitespace inside the section to single spaces.
-                    List<string> temp = new List<string>(StringHandler.GetWords(list[i]));
+                    List<string> sectionWords = new List<string>(StringHandler.GetWords(list[i]));
                     int j = 0;
-                    while (j < temp.Count)
+                    while (j < sectionWords.Count)
                     {
-                        temp[j] = temp[j].Trim();
-                        if (string.IsNullOrEmpty(temp[j]))
+                        sectionWords[j] = sectionWords[j].Trim();
+                        if (string.IsNullOrEmpty(sectionWords[j]))
                         {
-                            temp.RemoveAt(j);
+                            sectionWords.RemoveAt(j);
                         }
                         else
                         {
@@ -472,12 +472,12 @@ namespace RallaTia.AddressParser
                         }
                     }
 
-                    list[i] = string.Join(" ", temp.ToArray());
+                    list[i] = string.Join(" ", sectionWords.ToArray());
                     // A section that is only a number is joined to the front of the next section.
                     // For example, "123" and "MAIN ST" give "123 MAIN ST".
-                    if (temp.Count == 1 && StringHandler.IsNumber(temp[0]) && i < list.Count - 1)
+                    if (sectionWords.Count == 1 && StringHandler.IsNumber(sectionWords[0]) && i < list.Count - 1)
                     {
-                        list[i + 1] = temp[0] + " " + list[i + 1];
+                        list[i + 1] = sectionWords[0] + " " + list[i + 1];
                         list.RemoveAt(i);
                     }
                     else
@@ -485,10 +485,10 @@ namespace RallaTia.AddressParser
                         // A section that starts with "INC" or "INC." belongs to the company name
                         // before it. "INC" is moved to the end of the previous section, and the
                         // section is removed if nothing is left.
-                        if (temp[0].Replace(".", string.Empty) == "INC" && i > 0)
+                        if (sectionWords[0].Replace(".", string.Empty) == "INC" && i > 0)
                         {
                             list[i - 1] = list[i - 1] + " INC";
-                            list[i] = StringHandler.ConcatWords(temp.ToArray(), 1);
+                            list[i] = StringHandler.ConcatWords(sectionWords.ToArray(), 1);
                             if (string.IsNullOrEmpty(list[i]))
                             {
                                 list.RemoveAt(i);
