@@ -1204,7 +1204,7 @@ namespace RalmeVia
 
 				if( backupLoc == null || backupLoc.Length <= 0 )
 				{
-					backupLoc = Path.GetTempPath().ToString();
+					backupLoc = Path.GetTempPath();
 				}
 
 				SQL = "SELECT FileName, Attachments, LastModified, LocalFileDirectory, [ServerName], [DatabaseName], [UserName], [Password], [AuthType], [CommonFolder] FROM App WHERE AppID=" + appID + " AND UnitID=" + this.serviceID;
@@ -2287,9 +2287,7 @@ namespace RalmeVia
 		#region SharpBits
 		private void job_OnJobModified( object sender, JobNotificationEventArgs e )
 		{
-			int tempInt = currentApp;
-
-			this.UpdateStatus( tempInt, "Uploading: " + this.job.Progress.BytesTransferred.ToString( "n0" ) + " of " + this.job.Progress.BytesTotal.ToString( "n0" ) + " bytes" );
+			this.UpdateStatus( currentApp, "Uploading: " + this.job.Progress.BytesTransferred.ToString( "n0" ) + " of " + this.job.Progress.BytesTotal.ToString( "n0" ) + " bytes" );
 		}
 
 		private void job_OnJobTransferred( object sender, JobNotificationEventArgs e )
@@ -2716,8 +2714,7 @@ namespace RalmeVia
 
 		private void ftp_OnFileUploadDataSent( object sender, MelveTor.Tools.FtpEventArgs e )
 		{
-			int tempInt = currentApp;
-			this.UpdateStatus( tempInt, "Uploading: " + e.BytesTransferred.ToString( "n0" ) + " of " + e.TotalFileLength.ToString( "n0" ) + " bytes" );
+			this.UpdateStatus( currentApp, "Uploading: " + e.BytesTransferred.ToString( "n0" ) + " of " + e.TotalFileLength.ToString( "n0" ) + " bytes" );
 
 			// Progress events that report every byte sent are counted. Any partial progress resets
 			// the count, and the eleventh such event in a row cancels the transfer.
@@ -2739,8 +2736,7 @@ namespace RalmeVia
 
 		private void finFtp_OnFileUploadDataSent( object sender, MelveTor.Tools.FtpEventArgs e )
 		{
-			int tempInt = currentApp;
-			this.UpdateStatus( tempInt, "Uploading: " + e.BytesTransferred.ToString( "n0" ) + " of " + e.TotalFileLength.ToString( "n0" ) + " bytes" );
+			this.UpdateStatus( currentApp, "Uploading: " + e.BytesTransferred.ToString( "n0" ) + " of " + e.TotalFileLength.ToString( "n0" ) + " bytes" );
 
 			if( e.BytesTransferred == e.TotalFileLength )
 			{
@@ -2759,8 +2755,7 @@ namespace RalmeVia
 
 		private void infoFtp_OnFileUploadDataSent( object sender, MelveTor.Tools.FtpEventArgs e )
 		{
-			int tempInt = currentApp;
-			this.UpdateStatus( tempInt, "Uploading: " + e.BytesTransferred.ToString( "n0" ) + " of " + e.TotalFileLength.ToString( "n0" ) + " bytes" );
+			this.UpdateStatus( currentApp, "Uploading: " + e.BytesTransferred.ToString( "n0" ) + " of " + e.TotalFileLength.ToString( "n0" ) + " bytes" );
 
 			if( e.BytesTransferred == e.TotalFileLength )
 			{
@@ -2779,8 +2774,7 @@ namespace RalmeVia
 
 		private void ftp_OnFileUploadDataSent( object sender, FileTransferEventArgs e )
 		{
-			int tempInt = currentApp;
-			this.UpdateStatus( tempInt, "Uploading: " + e.BytesTransferred.ToString() + " of " + e.TotalFileLength.ToString() + " bytes" );
+			this.UpdateStatus( currentApp, "Uploading: " + e.BytesTransferred.ToString() + " of " + e.TotalFileLength.ToString() + " bytes" );
 		}
 
 		private delegate void TimerHandler( object appID );
