@@ -1151,10 +1151,10 @@ namespace RalmeVia
 		{
 			// One random name serves as the temp zip file name and as the key in
 			// AppFileNameFromTempFile. SendZip uses it to find the remote file name.
-			string randomNum = System.IO.Path.GetRandomFileName();
+			string tempZipFileName = System.IO.Path.GetRandomFileName();
 
-            bool att = false;
-            DateTime dt = DateTime.MinValue;
+            bool attachments = false;
+            DateTime lastModified = DateTime.MinValue;
             string commonFolder = "";
             string serverName = "";
             string databaseName = "";
@@ -1226,16 +1226,16 @@ namespace RalmeVia
 					    zipFileName = dr.GetString( 0 )+".ZIP"; //not dotNet
                         // The non-dotNet path records the final name here. The dotNet paths record
                         // it in DotNetZipProcess.
-                        AppFileNameFromTempFile[randomNum] = zipFileName;
+                        AppFileNameFromTempFile[tempZipFileName] = zipFileName;
                     }
-					att = dr.GetBoolean( 1 );
+					attachments = dr.GetBoolean( 1 );
 					if( !dr.IsDBNull( 2 ) )
 					{
-						dt = dr.GetDateTime( 2 );
+						lastModified = dr.GetDateTime( 2 );
 					}
 					else
 					{
-						dt = DateTime.MinValue;
+						lastModified = DateTime.MinValue;
 					}
 					if( !dr.IsDBNull( 3 ) )
 					{
@@ -1263,10 +1263,10 @@ namespace RalmeVia
 						{
 							databasePassword = dr.GetString( dr.GetOrdinal( "Password" ) );
 						}
-						int temp = -1;
+						int authType = -1;
 						if( !dr.IsDBNull( dr.GetOrdinal( "AuthType" ) ) )
 						{
-							temp = dr.GetInt32(dr.GetOrdinal("AuthType"));
+							authType = dr.GetInt32(dr.GetOrdinal("AuthType"));
 						}
 
 						if( !dr.IsDBNull( dr.GetOrdinal( "CommonFolder" ) ) )
@@ -1319,7 +1319,7 @@ namespace RalmeVia
 				appTempPath = Path.Combine( backupBRALANORTempPath, appTempPath ); //not dot net
 			}
 
-			if( att )
+			if( attachments )
 			{
 				try
 				{
@@ -1353,7 +1353,7 @@ namespace RalmeVia
 						{
 							sw.WriteLine( Path.GetFileName( filesToUpload[i].ToString() ) );
 							// remove old files
-							if( File.GetLastWriteTime( filesToUpload[i].ToString() ) < dt && File.GetCreationTime( filesToUpload[i].ToString() ) < dt )
+							if( File.GetLastWriteTime( filesToUpload[i].ToString() ) < lastModified && File.GetCreationTime( filesToUpload[i].ToString() ) < lastModified )
 							{
 								filesToUpload.RemoveAt( i );
 							}
@@ -1406,11 +1406,11 @@ namespace RalmeVia
 			string pervasiveTempPath = "";
 			if( dotNet )
 			{
-                DotNetZipProcess(att, appID, randomNum, zipFileName, serverBRALANORTempPath, serverName, databaseName, clientsCommonFolder, filesToUpload, databaseUserName, databasePassword);
+                DotNetZipProcess(attachments, appID, tempZipFileName, zipFileName, serverBRALANORTempPath, serverName, databaseName, clientsCommonFolder, filesToUpload, databaseUserName, databasePassword);
 			}
 			else
 			{
-				pervasiveTempPath = PervasiveZipProcess( att, appID, randomNum, zipFileName, serverBRALANORTempPath, serverName, databaseName, clientsCommonFolder, filesToUpload );
+				pervasiveTempPath = PervasiveZipProcess( attachments, appID, tempZipFileName, zipFileName, serverBRALANORTempPath, serverName, databaseName, clientsCommonFolder, filesToUpload );
 			}
 
 			// Waits up to 3,600,000 ms (60 minutes) for zipper_FinishedZipping, or for an error
@@ -1449,8 +1449,8 @@ namespace RalmeVia
 					DirectoryInfo tempdir = new DirectoryInfo( pervasiveTempPath );
 					if( tempdir.Exists && tempdir.GetFiles().Length > 0 )
 					{
-						FileInfo[] temp = tempdir.GetFiles();
-						foreach( FileInfo fi in temp )
+						FileInfo[] tempFiles = tempdir.GetFiles();
+						foreach( FileInfo fi in tempFiles )
 						{
 							if( fi.Exists )
 							{
@@ -1460,7 +1460,7 @@ namespace RalmeVia
 					}
 				}
 			}
-            if( att )
+            if( attachments )
             {
 				string fileListPath = Path.Combine( serverBRALANORTempPath, "FILELIST.BRALANOR" );
                 if (File.Exists(fileListPath))
@@ -1480,7 +1480,7 @@ namespace RalmeVia
 
 			// The caller gets the temp zip, not the final name. For example "x1y2z3ab.c4d" in the
 			// service temp folder is uploaded under the name stored for that key.
-			return Path.Combine( serverBRALANORTempPath, randomNum );
+			return Path.Combine( serverBRALANORTempPath, tempZipFileName );
 		}
 
         private string PervasiveZipProcess( bool attachments, int appID, string tempZipFileName, string zipFileName, string serverBRALANORTempPath, string serverName, string databaseName, string commonFolder, ArrayList filesToUpload )
