@@ -1737,7 +1737,7 @@ namespace RalmeVia
 			string localInfoFile = "";
 			Melih.FTPClient.DataConnectionType FTPMode = DataConnectionType.Passive;
 			bool useWin32 = false;
-			bool attahcments = false;
+			bool attachments = false;
 			bool useSecureFtp = true;
 			bool useBitsUpload = false;
 			string zipFileName = "";
@@ -1777,7 +1777,7 @@ namespace RalmeVia
 
 			System.Data.OleDb.OleDbConnection myConnection = new System.Data.OleDb.OleDbConnection();
 			myConnection.ConnectionString = this.connectionString;
-			this.GetFTPSettings( appID, ref useOldFTP, ref useWin32, ref bypassProxy, ref FTPMode, ref FTPDirectory, ref doNotSend, ref attahcments, ref useSecureFtp, myConnection );
+			this.GetFTPSettings( appID, ref useOldFTP, ref useWin32, ref bypassProxy, ref FTPMode, ref FTPDirectory, ref doNotSend, ref attachments, ref useSecureFtp, myConnection );
 
 			if( doNotSend )
 			{
@@ -1829,17 +1829,17 @@ namespace RalmeVia
 				//Melih FTP
 				if( useOldFTP )
 				{
-					FTPClient testftp = new FTPClient();
-					testftp.User = this.userName;
-					testftp.SetPassword( this.password );
-					testftp.Port = 21;
-					testftp.OnFileUploadDataSent += ftp_OnFileUploadDataSent;
+					FTPClient zipFtp = new FTPClient();
+					zipFtp.User = this.userName;
+					zipFtp.SetPassword( this.password );
+					zipFtp.Port = 21;
+					zipFtp.OnFileUploadDataSent += ftp_OnFileUploadDataSent;
 
-					testftp.Host = url;
+					zipFtp.Host = url;
 					try
 					{
-						testftp.FTPOpen();
-						testftp.FTPConnect();
+						zipFtp.FTPOpen();
+						zipFtp.FTPConnect();
 					}
 					catch( Exception ex )
 					{
@@ -1851,7 +1851,7 @@ namespace RalmeVia
 					try
 					{
 						this.UpdateStatus( appID, "Changing Folders" );
-						testftp.FTPSetDirectoryWithCreate( "" );
+						zipFtp.FTPSetDirectoryWithCreate( "" );
 						if( FTPDirectory != null && FTPDirectory.Length > 0 )
 						{
 							ArrayList dirs = new ArrayList( FTPDirectory.Split( '/' ) );
@@ -1859,7 +1859,7 @@ namespace RalmeVia
 							{
 								if( ftpDir.ToString().Length > 0 )
 								{
-									testftp.FTPSetDirectoryWithCreate( ftpDir.ToString() );
+									zipFtp.FTPSetDirectoryWithCreate( ftpDir.ToString() );
 								}
 							}
 						}
@@ -1874,11 +1874,11 @@ namespace RalmeVia
 					try
 					{
 						this.UpdateStatus( appID, "Opening FTP Connection For " + zipFileName );
-						testftp.FTPPutFile( zipFilePath, zipFileName, FileTransferType.Binary, FTPMode );
+						zipFtp.FTPPutFile( zipFilePath, zipFileName, FileTransferType.Binary, FTPMode );
 						try
 						{
 							this.UpdateStatus( appID, "Closing FTP Connection" );
-							testftp.FTPClose();
+							zipFtp.FTPClose();
 						}
 						catch( Exception ex )
 						{
@@ -1985,12 +1985,12 @@ namespace RalmeVia
 					this.UpdateStatus( appID, "Adding Bits Job for " + zipFileName );
 					try
 					{
-						BitsCredentials cc = new BitsCredentials();
-						cc.UserName = this.userName;
-						cc.Password = this.password;
-						cc.AuthenticationScheme = AuthenticationScheme.Basic;
-						cc.AuthenticationTarget = AuthenticationTarget.Server;
-						job.AddCredentials( cc );
+						BitsCredentials credentials = new BitsCredentials();
+						credentials.UserName = this.userName;
+						credentials.Password = this.password;
+						credentials.AuthenticationScheme = AuthenticationScheme.Basic;
+						credentials.AuthenticationTarget = AuthenticationTarget.Server;
+						job.AddCredentials( credentials );
 
 						job.AddFile( "ftp://ftp.vendor.example/webdata/ftptest/test.zip", zipFilePath + @"\" + zipFileName );
 						job.Resume();
@@ -2085,16 +2085,16 @@ namespace RalmeVia
 						bool completionSuccess = false;
 
 						//create .fin file
-						int attemptNum2 = 0;
+						int finAttemptNum = 0;
 						do
 						{
-							if( attemptNum2 > 0 )
+							if( finAttemptNum > 0 )
 							{
 								System.Threading.Thread.Sleep( 10000 );
 							}
 							try
 							{
-								attemptNum2++;
+								finAttemptNum++;
 								this.UpdateStatus( appID, "Sending .FIN File" );
 
 								if( finFtp == null )
@@ -2133,7 +2133,7 @@ namespace RalmeVia
 							catch( Exception ex )
 							{
 								completionSuccess = false;
-								if( attemptNum2 == 5 )
+								if( finAttemptNum == 5 )
 								{
 									this.UpdateStatus( appID, "Could Not Upload .FIN File" );
 									this.error.HandleException( "Could Not Upload .FIN File\r\ndoneFilePath: " + localKeyFile + " remoteDoneFileName: " + remoteKeyFile + " FTPDirectory: " + FTPDirectory, ex );
@@ -2159,7 +2159,7 @@ namespace RalmeVia
 							{
 								finFtp.OnFileUploadDataSent -= new IxroZa.FtpTransferDelegate( finFtp_OnFileUploadDataSent );
 							}
-						} while( completionSuccess == false && attemptNum2 < 5 );
+						} while( completionSuccess == false && finAttemptNum < 5 );
 						if( completionSuccess )
 						{
 							this.UpdateStatus( appID, ".FIN File Upload Complete" );
@@ -2182,16 +2182,16 @@ namespace RalmeVia
 							//Send ftp server info file
 							bool infoSent = true;
 							string remoteInfoFile = "FTPServerInfo.TXT";
-							int attemptNum3 = 0;
+							int infoAttemptNum = 0;
 							do
 							{
-								if( attemptNum3 > 0 )
+								if( infoAttemptNum > 0 )
 								{
 									System.Threading.Thread.Sleep( 10000 );
 								}
 								try
 								{
-									attemptNum3++;
+									infoAttemptNum++;
 									string hostName = string.Empty;
 									localInfoFile = CreateFTPInfoFile( zipFilePath, out hostName );
 
@@ -2222,7 +2222,7 @@ namespace RalmeVia
 								catch( Exception ex )
 								{
 									infoSent = false;
-									if( attemptNum3 == 5 )
+									if( infoAttemptNum == 5 )
 									{
 										this.UpdateStatus( appID, "Error sending " + remoteInfoFile );
 										this.error.HandleException( "Error sending " + remoteInfoFile + "\r\nApp: " + appID + " FTPDirectory: " + FTPDirectory + " zipFilePath: " + zipFilePath + " ftpInfoFilePath: " + localInfoFile + " FTPDirectory: " + FTPDirectory + "  Exception: ", ex );
@@ -2232,7 +2232,7 @@ namespace RalmeVia
 								{
 									infoFtp.OnFileUploadDataSent -= new IxroZa.FtpTransferDelegate( infoFtp_OnFileUploadDataSent );
 								}
-							} while( infoSent == false && attemptNum3 < 5 );
+							} while( infoSent == false && infoAttemptNum < 5 );
 
 							this.sendFTPInfo = false;
 						}
@@ -2252,7 +2252,7 @@ namespace RalmeVia
 
             // Reached after the BITS path and after a successful default or old-client upload.
             // The default and old-client failures return earlier.
-            this.UpdateLastFTPDate(appID, myConnection, attahcments);
+            this.UpdateLastFTPDate(appID, myConnection, attachments);
 
 			try
 			{
@@ -2623,17 +2623,17 @@ namespace RalmeVia
 				}
 				remoteInfoFile += ".TXT";
 
-				FTPClient ftp3 = new FTPClient();
-				ftp3.User = this.userName;
-				ftp3.SetPassword( this.password );
-				ftp3.Port = 21;
-				ftp3.OnFileUploadDataSent += ftp_OnFileUploadDataSent;
+				FTPClient infoFtpClient = new FTPClient();
+				infoFtpClient.User = this.userName;
+				infoFtpClient.SetPassword( this.password );
+				infoFtpClient.Port = 21;
+				infoFtpClient.OnFileUploadDataSent += ftp_OnFileUploadDataSent;
 
-				ftp3.Host = url;
+				infoFtpClient.Host = url;
 				try
 				{
-					ftp3.FTPOpen();
-					ftp3.FTPConnect();
+					infoFtpClient.FTPOpen();
+					infoFtpClient.FTPConnect();
 				}
 				catch( Exception ex )
 				{
@@ -2645,7 +2645,7 @@ namespace RalmeVia
 				try
 				{
 					this.UpdateStatus( appID, "Changing Folders" );
-					ftp3.FTPSetDirectoryWithCreate( "" );
+					infoFtpClient.FTPSetDirectoryWithCreate( "" );
 					if( FTPDirectory != null && FTPDirectory.Length > 0 )
 					{
 						ArrayList dirs = new ArrayList( FTPDirectory.Split( '/' ) );
@@ -2653,7 +2653,7 @@ namespace RalmeVia
 						{
 							if( ftpDir.ToString().Length > 0 )
 							{
-								ftp3.FTPSetDirectoryWithCreate( ftpDir.ToString() );
+								infoFtpClient.FTPSetDirectoryWithCreate( ftpDir.ToString() );
 							}
 						}
 					}
@@ -2664,7 +2664,7 @@ namespace RalmeVia
 					this.error.HandleException( ex );
 					return;
 				}
-				ftp3.FTPPutFile( localInfoFile, remoteInfoFile, FileTransferType.Binary, FTPMode );
+				infoFtpClient.FTPPutFile( localInfoFile, remoteInfoFile, FileTransferType.Binary, FTPMode );
 				try
 				{
 					if( File.Exists( localInfoFile ) )
@@ -2679,7 +2679,7 @@ namespace RalmeVia
 				try
 				{
 					this.UpdateStatus( appID, "Closing FTP Connection" );
-					ftp3.FTPClose();
+					infoFtpClient.FTPClose();
 				}
 				catch( Exception ex )
 				{
