@@ -417,19 +417,19 @@ namespace RalmeVia
 
             if( useOldFTP )
             {
-                FTPClient testFTP = new FTPClient();
+                FTPClient oldTestFtp = new FTPClient();
                 try
                 {
-                    testFTP.User = userName;
-                    testFTP.SetPassword( password );
-                    testFTP.Port = 21;
-                    testFTP.OnFileUploadDataSent += ftp_OnFileUploadDataSent;
+                    oldTestFtp.User = userName;
+                    oldTestFtp.SetPassword( password );
+                    oldTestFtp.Port = 21;
+                    oldTestFtp.OnFileUploadDataSent += ftp_OnFileUploadDataSent;
 
-                    testFTP.Host = url;
+                    oldTestFtp.Host = url;
                     try
                     {
-                        testFTP.FTPOpen();
-                        testFTP.FTPConnect();
+                        oldTestFtp.FTPOpen();
+                        oldTestFtp.FTPConnect();
                     }
                     catch( Exception ex )
                     {
@@ -440,7 +440,7 @@ namespace RalmeVia
                     {
                         try
                         {
-                            testFTP.FTPSetDirectoryWithCreate( "" );
+                            oldTestFtp.FTPSetDirectoryWithCreate( "" );
                             if( FTPDirectory != null && FTPDirectory.Length > 0 )
                             {
                                 ArrayList dirs = new ArrayList( FTPDirectory.Split( '/' ) );
@@ -448,7 +448,7 @@ namespace RalmeVia
                                 {
                                     if( ftpDir.ToString().Length > 0 )
                                     {
-                                        testFTP.FTPSetDirectoryWithCreate( ftpDir.ToString() );
+                                        oldTestFtp.FTPSetDirectoryWithCreate( ftpDir.ToString() );
                                     }
                                 }
                             }
@@ -462,7 +462,7 @@ namespace RalmeVia
                 }
                 finally
                 {
-                    if( testFTP != null ) ((IDisposable)testFTP).Dispose();
+                    if( oldTestFtp != null ) ((IDisposable)oldTestFtp).Dispose();
                 }
             }
             else
