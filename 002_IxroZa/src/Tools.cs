@@ -56,13 +56,13 @@ namespace IxroZa
             
             if(server.Length>0)
             {
-                int i=Convert.ToInt32(ConvertToDotNetAppNum(appID)); 
-                string str=i.ToString("000");
-                if(str=="-001")
-                    str="000";
-                str="D"+str;
+                int dotNetAppNum=ConvertToDotNetAppNum(appID); 
+                string catalogPrefix=dotNetAppNum.ToString("000");
+                if(catalogPrefix=="-001")
+                    catalogPrefix="000";
+                catalogPrefix="D"+catalogPrefix;
                 
-                connectionString +=";Initial Catalog="+str+database;
+                connectionString +=";Initial Catalog="+catalogPrefix+database;
             }
 
             if (security==0)
