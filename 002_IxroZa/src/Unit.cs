@@ -373,7 +373,7 @@ namespace IxroZa
 
 				// AppID is index - 1, so Test gets -1, Default gets 0, Tax gets 1 and Cemetery
 				// Management gets 14.
-				NonQuery("INSERT INTO App(AppID, UnitID, AppName, Active, FTPDirectory, LocalFileDirectory, FileName, Status, Done, Attachments, LastModified) VALUES (" + ((index-1).ToString()) + ", " + unitID.ToString() + ", '" + AppName[index].ToString() + "', NO, null, '" + Directory[index].ToString() + "', '" + FileName[index].ToString() + "', null, NO, " + defaultAttachments + ", null)");
+				NonQuery("INSERT INTO App(AppID, UnitID, AppName, Active, FTPDirectory, LocalFileDirectory, FileName, Status, Done, Attachments, LastModified) VALUES (" + ((index-1).ToString()) + ", " + unitID.ToString() + ", '" + AppName[index] + "', NO, null, '" + Directory[index] + "', '" + FileName[index] + "', null, NO, " + defaultAttachments + ", null)");
 			}
 
 			//need to insert a schedule for each App
