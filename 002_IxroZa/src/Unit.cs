@@ -405,12 +405,12 @@ namespace IxroZa
 				RegistryKey hklmServices = hklmCurrentControlSet.OpenSubKey("Services");
 				RegistryKey serviceKey = hklmServices.OpenSubKey("JALTARO FTP Client - " + unitID.ToString(), true);
 
-				object o = serviceKey.GetValue("ImagePath");
+				object imagePath = serviceKey.GetValue("ImagePath");
 				// Adds a leading quote only when ImagePath lacks one, so an existing quote is
 				// never doubled.
-				if(!o.ToString().StartsWith("\""))
+				if(!imagePath.ToString().StartsWith("\""))
 				{
-					serviceKey.SetValue("ImagePath", "\"" + o.ToString());
+					serviceKey.SetValue("ImagePath", "\"" + imagePath.ToString());
 				}
 			}
 			catch(Exception ex)
