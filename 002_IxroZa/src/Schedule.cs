@@ -519,7 +519,7 @@ namespace IxroZa
 					if(daysAL.Contains("Sat"))
 						CheckBoxSat.Checked=true;
 
-					dateTimePicker1.Value = (DateTime)reader.GetDateTime(reader.GetOrdinal("TimeOfDay"));
+					dateTimePicker1.Value = reader.GetDateTime(reader.GetOrdinal("TimeOfDay"));
 				}
 				reader.Close();
 			}
