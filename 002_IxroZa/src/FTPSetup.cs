@@ -564,34 +564,34 @@ namespace IxroZa
 				command.Parameters.AddWithValue("@SettingValue", zipLocTextBox.Text);
 				command.ExecuteNonQuery();
 
-				String val = "Passive";
+				String ftpMode = "Passive";
 				if(activeButton.Checked)
 				{
-					val = "Active";
+					ftpMode = "Active";
 				}
 
 				// Unlike the other settings, this is an update, so nothing is stored if no FTPMode
 				// row exists yet.
-				queryString = "UPDATE Settings SET SettingValue='" + val + "' WHERE Setting='FTPMode'";
+				queryString = "UPDATE Settings SET SettingValue='" + ftpMode + "' WHERE Setting='FTPMode'";
 				command = new OleDbCommand(queryString, conn);
 				command.ExecuteNonQuery();
 
 				// This is one of New, Old or Win32. LoadSettings reads any other value as New.
-				String val2 = "New";
+				String ftpMethod = "New";
 				if(radioButtonOld.Checked)
 				{
-					val2 = "Old";
+					ftpMethod = "Old";
 				}
 				else if(radioButtonAlt.Checked)
 				{
-					val2 = "Win32";
+					ftpMethod = "Win32";
 				}
 
 				queryString = "DELETE FROM Settings WHERE Setting='UseOldFTP'";
 				command = new OleDbCommand(queryString, conn);
 				command.ExecuteNonQuery();
 				
-				queryString = "INSERT INTO Settings (SettingValue, Setting) VALUES('" + val2 + "', 'UseOldFTP')";
+				queryString = "INSERT INTO Settings (SettingValue, Setting) VALUES('" + ftpMethod + "', 'UseOldFTP')";
 				command = new OleDbCommand(queryString, conn);
 				command.ExecuteNonQuery();
 
@@ -631,7 +631,7 @@ namespace IxroZa
 
 		private void LoadSettings()
 		{
-			Boolean usesAnySettingsFile = false;
+			Boolean secureFtpSettingFound = false;
 
 			OleDbConnection conn = new OleDbConnection();
 			conn.ConnectionString = connectionString;
@@ -728,7 +728,7 @@ namespace IxroZa
 					{
 						// A row that is present but null turns secure FTP on, the same as a
 						// missing row.
-						usesAnySettingsFile = true;
+						secureFtpSettingFound = true;
 						if(!reader.IsDBNull(2))
 						{
 							if(reader.GetString(2) == "True")
@@ -790,7 +790,7 @@ namespace IxroZa
 			ToggleFTPSettingsEnabled(!CheckBoxDoNotSend.Checked);
 
 			// secure FTP is on by default
-			if(!usesAnySettingsFile)
+			if(!secureFtpSettingFound)
 			{
 				checkBoxUseSecureFTP.Checked = true;
 			}
