@@ -2037,11 +2037,11 @@ namespace IxroZa
 				{
 					this.unitsCombo.Items.Add(reader["UnitName"].ToString());
 
-					int res = 0;
+					int parsedUnitID = 0;
 					// A status connection is opened for every unit, not just the current one.
-					if (int.TryParse(reader["UnitID"].ToString(), out res))
+					if (int.TryParse(reader["UnitID"].ToString(), out parsedUnitID))
 					{
-						if(!statusClient.CreateUnitConnection(res))
+						if(!statusClient.CreateUnitConnection(parsedUnitID))
 						{
 							UpdateStatus(-2, "Statuses will not be updated");
 						}
@@ -2215,7 +2215,7 @@ namespace IxroZa
 
 			// Stop any services if they're running
 			ServiceController[] theSCs = ServiceController.GetServices();
-			bool stop = false;
+			bool servicesRunning = false;
 
 			foreach (ServiceController sctrl in theSCs)
 			{
@@ -2223,11 +2223,11 @@ namespace IxroZa
 				// checked.
 				if (sctrl.DisplayName.StartsWith("JALTARO FTP Client",StringComparison.InvariantCultureIgnoreCase) && (sctrl.Status != ServiceControllerStatus.Stopped))
 				{
-					stop = true;
+					servicesRunning = true;
 				}
 			}
 
-			if(stop)
+			if(servicesRunning)
 			{
 				DialogResult result = MessageBox.Show("Downloading Updated Files requires your FTP Service(s) to be stopped, do you wish to continue and have your FTP Service(s) stopped?" , "Download Latest File Updates..." ,MessageBoxButtons.YesNo);
 				if(result.ToString().ToUpper().Trim().Equals("YES"))
