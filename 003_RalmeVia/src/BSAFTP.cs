@@ -115,14 +115,14 @@ namespace RalmeVia
 		private void LoadInitialData()
 		{
 
-			Microsoft.Win32.RegistryKey key, key1, key2, key3;
+			Microsoft.Win32.RegistryKey localMachine, softwareKey, companyKey, ftpClientKey;
 			try
 			{
-				key = Microsoft.Win32.Registry.LocalMachine;
-				key1 = key.OpenSubKey( "Software", true );
-				key2 = key1.OpenSubKey( "JALTARO Software", true );
-				key3 = key2.OpenSubKey( "FTP Client", true );
-				clientPath = key3.GetValue( "ClientPath" ).ToString();
+				localMachine = Microsoft.Win32.Registry.LocalMachine;
+				softwareKey = localMachine.OpenSubKey( "Software", true );
+				companyKey = softwareKey.OpenSubKey( "JALTARO Software", true );
+				ftpClientKey = companyKey.OpenSubKey( "FTP Client", true );
+				clientPath = ftpClientKey.GetValue( "ClientPath" ).ToString();
 				if( !this.clientPath.EndsWith( @"\" ) )
 				{
 					this.clientPath += @"\";
@@ -291,8 +291,8 @@ namespace RalmeVia
                 {
                     if (argsFromMain[0] != null && argsFromMain[0].Length > 0)
                     {
-                        string temp = argsFromMain[0].Replace("/unit=", "");
-                        serviceID = Convert.ToInt32(temp);
+                        string unitText = argsFromMain[0].Replace("/unit=", "");
+                        serviceID = Convert.ToInt32(unitText);
                         idFound = true;
                     }
                 }
@@ -309,8 +309,8 @@ namespace RalmeVia
 				{
 					if( args[0] != null && args[0].Length > 0 )
 					{
-						string temp = args[0].Replace( "/unit=", "" );
-						serviceID = Convert.ToInt32( temp );
+						string unitText = args[0].Replace( "/unit=", "" );
+						serviceID = Convert.ToInt32( unitText );
 						idFound = true;
 					}
 				}
@@ -338,8 +338,8 @@ namespace RalmeVia
 					{
 						// The number after the last '-' is the unit. For example "... Ftp Client -
 						// 4" gives 4. When parsing fails, TryParse sets serviceID to 0.
-						string temp = serviceName.Substring( serviceName.LastIndexOf( '-' ) + 1 ).Trim();
-						Int32.TryParse( temp, out serviceID );
+						string unitText = serviceName.Substring( serviceName.LastIndexOf( '-' ) + 1 ).Trim();
+						Int32.TryParse( unitText, out serviceID );
 					}
 				}
 				catch( Exception ex )
