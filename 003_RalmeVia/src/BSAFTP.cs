@@ -272,10 +272,10 @@ namespace RalmeVia
 			string serviceName = null;
 
 			var searcher = new System.Management.ManagementObjectSearcher( @"root\CIMV2", string.Format( "SELECT * FROM Win32_Service where ProcessId={0}", processId ) );
-			var objCol = searcher.Get();
-			foreach( System.Management.ManagementObject obj in objCol )
+			var services = searcher.Get();
+			foreach( System.Management.ManagementObject service in services )
 			{
-				serviceName = Convert.ToString( obj["Name"] );
+				serviceName = Convert.ToString( service["Name"] );
 			}
 			return serviceName;
 		}
@@ -1568,17 +1568,17 @@ namespace RalmeVia
 			if( attachments )
 			{
 				this.currentApp = appID;
-				string testfileStr = Path.Combine( serverBRALANORTempPath, tempZipFileName );
+				string tempZipFilePath = Path.Combine( serverBRALANORTempPath, tempZipFileName );
 				AppFileNameFromTempFile[tempZipFileName] = zipFileName;
-				if( !File.Exists( testfileStr ) )
+				if( !File.Exists( tempZipFilePath ) )
 				{
-					FileStream fs = File.Create( testfileStr );
+					FileStream fs = File.Create( tempZipFilePath );
 					fs.Close();
 				}
-				Zipper zipper1 = new Zipper( testfileStr );
-				zipper1.ProgressTick += new ZipProgessTick( zipper_ProgressTick );
-				zipper1.FinishedZipping += new FinishedZipping( zipper_FinishedZipping );
-				zipper1.ZipFiles( filesToUpload );
+				Zipper attachmentsZipper = new Zipper( tempZipFilePath );
+				attachmentsZipper.ProgressTick += new ZipProgessTick( zipper_ProgressTick );
+				attachmentsZipper.FinishedZipping += new FinishedZipping( zipper_FinishedZipping );
+				attachmentsZipper.ZipFiles( filesToUpload );
 				return;
 			}
 
