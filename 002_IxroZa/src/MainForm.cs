@@ -1013,7 +1013,7 @@ namespace IxroZa
 					// Active is written into the SQL text as read, for example Yes, or NO when it
 					// was null. The text fields go in as positional parameters in the same order
 					// as the "?" markers.
-					NonQuery("INSERT INTO App(AppID, UnitID, AppName, Active, FTPDirectory, LocalFileDirectory, FileName, Status, Done, Attachments, LastModified) VALUES (" + n + ", 1, ?, " + ht_active[n].ToString() + ", ?, ?, ?, ?, NO, " + attach + ", " + LastModified.ToString() + ")",
+					NonQuery("INSERT INTO App(AppID, UnitID, AppName, Active, FTPDirectory, LocalFileDirectory, FileName, Status, Done, Attachments, LastModified) VALUES (" + n + ", 1, ?, " + ht_active[n].ToString() + ", ?, ?, ?, ?, NO, " + attach + ", " + LastModified + ")",
 						ht_appName[n].ToString(), ht_ftpDir[n].ToString(), ht_localDir[n].ToString(), ht_fileName[n].ToString(), ht_status[n].ToString());
 				}
 
