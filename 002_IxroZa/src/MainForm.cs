@@ -110,7 +110,7 @@ namespace IxroZa
 				// Settings row does not exist at all, the UPDATE changes nothing.
 				if(zipFileLocation == null || zipFileLocation.Length <= 0)
 				{
-					string tempFolder = System.IO.Path.GetTempPath().ToString();
+					string tempFolder = System.IO.Path.GetTempPath();
 
 					sql = "UPDATE Settings SET SettingValue=? WHERE Setting='ZipLocation'";
 					command = new OleDbCommand(sql,PMSconn);
@@ -1013,7 +1013,7 @@ namespace IxroZa
 					// Active is written into the SQL text as read, for example Yes, or NO when it
 					// was null. The text fields go in as positional parameters in the same order
 					// as the "?" markers.
-					NonQuery("INSERT INTO App(AppID, UnitID, AppName, Active, FTPDirectory, LocalFileDirectory, FileName, Status, Done, Attachments, LastModified) VALUES (" + n + ", 1, ?, " + ht_active[n].ToString() + ", ?, ?, ?, ?, NO, " + attach + ", " + LastModified.ToString() + ")",
+					NonQuery("INSERT INTO App(AppID, UnitID, AppName, Active, FTPDirectory, LocalFileDirectory, FileName, Status, Done, Attachments, LastModified) VALUES (" + n + ", 1, ?, " + ht_active[n].ToString() + ", ?, ?, ?, ?, NO, " + attach + ", " + LastModified + ")",
 						ht_appName[n].ToString(), ht_ftpDir[n].ToString(), ht_localDir[n].ToString(), ht_fileName[n].ToString(), ht_status[n].ToString());
 				}
 
@@ -1666,7 +1666,7 @@ namespace IxroZa
 				// Only Running and Stopped are acted on. A service in a pending state is left
 				// alone. Failures are swallowed, and the button text is refreshed through
 				// UpdateServiceStatus.
-				if(((object)serviceController.Status).Equals(ServiceControllerStatus.Running))
+				if(serviceController.Status.Equals(ServiceControllerStatus.Running))
 				{
 					try
 					{
@@ -1679,7 +1679,7 @@ namespace IxroZa
 					{
 					}
 				}
-				else if(((object)serviceController.Status).Equals(ServiceControllerStatus.Stopped))
+				else if(serviceController.Status.Equals(ServiceControllerStatus.Stopped))
 				{
 					try
 					{
@@ -1714,8 +1714,8 @@ namespace IxroZa
 			{
 				// The status text comes from the ServiceController. Reading it throws when no
 				// service with this name exists, which leads to the "Not Installed" branch.
-				statusBarPanelView.Text = "Service Status:  " + (((object)serviceController.Status).ToString()).Trim();
-				if(((((object)serviceController.Status).ToString()).Trim()).Equals("Running"))
+				statusBarPanelView.Text = "Service Status:  " + serviceController.Status.ToString().Trim();
+				if(serviceController.Status.ToString().Trim().Equals("Running"))
 				{
 					updateServiceStatus.Text = "Stop the Service";
 				}
@@ -2037,11 +2037,11 @@ namespace IxroZa
 				{
 					this.unitsCombo.Items.Add(reader["UnitName"].ToString());
 
-					int res = 0;
+					int parsedUnitID = 0;
 					// A status connection is opened for every unit, not just the current one.
-					if (int.TryParse(reader["UnitID"].ToString(), out res))
+					if (int.TryParse(reader["UnitID"].ToString(), out parsedUnitID))
 					{
-						if(!statusClient.CreateUnitConnection(res))
+						if(!statusClient.CreateUnitConnection(parsedUnitID))
 						{
 							UpdateStatus(-2, "Statuses will not be updated");
 						}
@@ -2215,7 +2215,7 @@ namespace IxroZa
 
 			// Stop any services if they're running
 			ServiceController[] theSCs = ServiceController.GetServices();
-			bool stop = false;
+			bool servicesRunning = false;
 
 			foreach (ServiceController sctrl in theSCs)
 			{
@@ -2223,11 +2223,11 @@ namespace IxroZa
 				// checked.
 				if (sctrl.DisplayName.StartsWith("JALTARO FTP Client",StringComparison.InvariantCultureIgnoreCase) && (sctrl.Status != ServiceControllerStatus.Stopped))
 				{
-					stop = true;
+					servicesRunning = true;
 				}
 			}
 
-			if(stop)
+			if(servicesRunning)
 			{
 				DialogResult result = MessageBox.Show("Downloading Updated Files requires your FTP Service(s) to be stopped, do you wish to continue and have your FTP Service(s) stopped?" , "Download Latest File Updates..." ,MessageBoxButtons.YesNo);
 				if(result.ToString().ToUpper().Trim().Equals("YES"))

@@ -373,7 +373,7 @@ namespace IxroZa
 
 				// AppID is index - 1, so Test gets -1, Default gets 0, Tax gets 1 and Cemetery
 				// Management gets 14.
-				NonQuery("INSERT INTO App(AppID, UnitID, AppName, Active, FTPDirectory, LocalFileDirectory, FileName, Status, Done, Attachments, LastModified) VALUES (" + ((index-1).ToString()) + ", " + unitID.ToString() + ", '" + AppName[index].ToString() + "', NO, null, '" + Directory[index].ToString() + "', '" + FileName[index].ToString() + "', null, NO, " + defaultAttachments + ", null)");
+				NonQuery("INSERT INTO App(AppID, UnitID, AppName, Active, FTPDirectory, LocalFileDirectory, FileName, Status, Done, Attachments, LastModified) VALUES (" + ((index-1).ToString()) + ", " + unitID.ToString() + ", '" + AppName[index] + "', NO, null, '" + Directory[index] + "', '" + FileName[index] + "', null, NO, " + defaultAttachments + ", null)");
 			}
 
 			//need to insert a schedule for each App
@@ -405,12 +405,12 @@ namespace IxroZa
 				RegistryKey hklmServices = hklmCurrentControlSet.OpenSubKey("Services");
 				RegistryKey serviceKey = hklmServices.OpenSubKey("JALTARO FTP Client - " + unitID.ToString(), true);
 
-				object o = serviceKey.GetValue("ImagePath");
+				object imagePath = serviceKey.GetValue("ImagePath");
 				// Adds a leading quote only when ImagePath lacks one, so an existing quote is
 				// never doubled.
-				if(!o.ToString().StartsWith("\""))
+				if(!imagePath.ToString().StartsWith("\""))
 				{
-					serviceKey.SetValue("ImagePath", "\"" + o.ToString());
+					serviceKey.SetValue("ImagePath", "\"" + imagePath.ToString());
 				}
 			}
 			catch(Exception ex)

@@ -115,14 +115,14 @@ namespace RalmeVia
 		private void LoadInitialData()
 		{
 
-			Microsoft.Win32.RegistryKey key, key1, key2, key3;
+			Microsoft.Win32.RegistryKey localMachine, softwareKey, companyKey, ftpClientKey;
 			try
 			{
-				key = Microsoft.Win32.Registry.LocalMachine;
-				key1 = key.OpenSubKey( "Software", true );
-				key2 = key1.OpenSubKey( "JALTARO Software", true );
-				key3 = key2.OpenSubKey( "FTP Client", true );
-				clientPath = key3.GetValue( "ClientPath" ).ToString();
+				localMachine = Microsoft.Win32.Registry.LocalMachine;
+				softwareKey = localMachine.OpenSubKey( "Software", true );
+				companyKey = softwareKey.OpenSubKey( "JALTARO Software", true );
+				ftpClientKey = companyKey.OpenSubKey( "FTP Client", true );
+				clientPath = ftpClientKey.GetValue( "ClientPath" ).ToString();
 				if( !this.clientPath.EndsWith( @"\" ) )
 				{
 					this.clientPath += @"\";
@@ -272,10 +272,10 @@ namespace RalmeVia
 			string serviceName = null;
 
 			var searcher = new System.Management.ManagementObjectSearcher( @"root\CIMV2", string.Format( "SELECT * FROM Win32_Service where ProcessId={0}", processId ) );
-			var objCol = searcher.Get();
-			foreach( System.Management.ManagementObject obj in objCol )
+			var services = searcher.Get();
+			foreach( System.Management.ManagementObject service in services )
 			{
-				serviceName = Convert.ToString( obj["Name"] );
+				serviceName = Convert.ToString( service["Name"] );
 			}
 			return serviceName;
 		}
@@ -291,8 +291,8 @@ namespace RalmeVia
                 {
                     if (argsFromMain[0] != null && argsFromMain[0].Length > 0)
                     {
-                        string temp = argsFromMain[0].Replace("/unit=", "");
-                        serviceID = Convert.ToInt32(temp);
+                        string unitText = argsFromMain[0].Replace("/unit=", "");
+                        serviceID = Convert.ToInt32(unitText);
                         idFound = true;
                     }
                 }
@@ -309,8 +309,8 @@ namespace RalmeVia
 				{
 					if( args[0] != null && args[0].Length > 0 )
 					{
-						string temp = args[0].Replace( "/unit=", "" );
-						serviceID = Convert.ToInt32( temp );
+						string unitText = args[0].Replace( "/unit=", "" );
+						serviceID = Convert.ToInt32( unitText );
 						idFound = true;
 					}
 				}
@@ -338,8 +338,8 @@ namespace RalmeVia
 					{
 						// The number after the last '-' is the unit. For example "... Ftp Client -
 						// 4" gives 4. When parsing fails, TryParse sets serviceID to 0.
-						string temp = serviceName.Substring( serviceName.LastIndexOf( '-' ) + 1 ).Trim();
-						Int32.TryParse( temp, out serviceID );
+						string unitText = serviceName.Substring( serviceName.LastIndexOf( '-' ) + 1 ).Trim();
+						Int32.TryParse( unitText, out serviceID );
 					}
 				}
 				catch( Exception ex )
@@ -417,19 +417,19 @@ namespace RalmeVia
 
             if( useOldFTP )
             {
-                FTPClient testFTP = new FTPClient();
+                FTPClient oldTestFtp = new FTPClient();
                 try
                 {
-                    testFTP.User = userName;
-                    testFTP.SetPassword( password );
-                    testFTP.Port = 21;
-                    testFTP.OnFileUploadDataSent += ftp_OnFileUploadDataSent;
+                    oldTestFtp.User = userName;
+                    oldTestFtp.SetPassword( password );
+                    oldTestFtp.Port = 21;
+                    oldTestFtp.OnFileUploadDataSent += ftp_OnFileUploadDataSent;
 
-                    testFTP.Host = url;
+                    oldTestFtp.Host = url;
                     try
                     {
-                        testFTP.FTPOpen();
-                        testFTP.FTPConnect();
+                        oldTestFtp.FTPOpen();
+                        oldTestFtp.FTPConnect();
                     }
                     catch( Exception ex )
                     {
@@ -440,7 +440,7 @@ namespace RalmeVia
                     {
                         try
                         {
-                            testFTP.FTPSetDirectoryWithCreate( "" );
+                            oldTestFtp.FTPSetDirectoryWithCreate( "" );
                             if( FTPDirectory != null && FTPDirectory.Length > 0 )
                             {
                                 ArrayList dirs = new ArrayList( FTPDirectory.Split( '/' ) );
@@ -448,7 +448,7 @@ namespace RalmeVia
                                 {
                                     if( ftpDir.ToString().Length > 0 )
                                     {
-                                        testFTP.FTPSetDirectoryWithCreate( ftpDir.ToString() );
+                                        oldTestFtp.FTPSetDirectoryWithCreate( ftpDir.ToString() );
                                     }
                                 }
                             }
@@ -462,7 +462,7 @@ namespace RalmeVia
                 }
                 finally
                 {
-                    if( testFTP != null ) ((IDisposable)testFTP).Dispose();
+                    if( oldTestFtp != null ) ((IDisposable)oldTestFtp).Dispose();
                 }
             }
             else
@@ -1151,10 +1151,10 @@ namespace RalmeVia
 		{
 			// One random name serves as the temp zip file name and as the key in
 			// AppFileNameFromTempFile. SendZip uses it to find the remote file name.
-			string randomNum = System.IO.Path.GetRandomFileName();
+			string tempZipFileName = System.IO.Path.GetRandomFileName();
 
-            bool att = false;
-            DateTime dt = DateTime.MinValue;
+            bool attachments = false;
+            DateTime lastModified = DateTime.MinValue;
             string commonFolder = "";
             string serverName = "";
             string databaseName = "";
@@ -1204,7 +1204,7 @@ namespace RalmeVia
 
 				if( backupLoc == null || backupLoc.Length <= 0 )
 				{
-					backupLoc = Path.GetTempPath().ToString();
+					backupLoc = Path.GetTempPath();
 				}
 
 				SQL = "SELECT FileName, Attachments, LastModified, LocalFileDirectory, [ServerName], [DatabaseName], [UserName], [Password], [AuthType], [CommonFolder] FROM App WHERE AppID=" + appID + " AND UnitID=" + this.serviceID;
@@ -1226,16 +1226,16 @@ namespace RalmeVia
 					    zipFileName = dr.GetString( 0 )+".ZIP"; //not dotNet
                         // The non-dotNet path records the final name here. The dotNet paths record
                         // it in DotNetZipProcess.
-                        AppFileNameFromTempFile[randomNum] = zipFileName;
+                        AppFileNameFromTempFile[tempZipFileName] = zipFileName;
                     }
-					att = dr.GetBoolean( 1 );
+					attachments = dr.GetBoolean( 1 );
 					if( !dr.IsDBNull( 2 ) )
 					{
-						dt = dr.GetDateTime( 2 );
+						lastModified = dr.GetDateTime( 2 );
 					}
 					else
 					{
-						dt = DateTime.MinValue;
+						lastModified = DateTime.MinValue;
 					}
 					if( !dr.IsDBNull( 3 ) )
 					{
@@ -1263,10 +1263,10 @@ namespace RalmeVia
 						{
 							databasePassword = dr.GetString( dr.GetOrdinal( "Password" ) );
 						}
-						int temp = -1;
+						int authType = -1;
 						if( !dr.IsDBNull( dr.GetOrdinal( "AuthType" ) ) )
 						{
-							temp = dr.GetInt32(dr.GetOrdinal("AuthType"));
+							authType = dr.GetInt32(dr.GetOrdinal("AuthType"));
 						}
 
 						if( !dr.IsDBNull( dr.GetOrdinal( "CommonFolder" ) ) )
@@ -1319,7 +1319,7 @@ namespace RalmeVia
 				appTempPath = Path.Combine( backupBRALANORTempPath, appTempPath ); //not dot net
 			}
 
-			if( att )
+			if( attachments )
 			{
 				try
 				{
@@ -1353,7 +1353,7 @@ namespace RalmeVia
 						{
 							sw.WriteLine( Path.GetFileName( filesToUpload[i].ToString() ) );
 							// remove old files
-							if( File.GetLastWriteTime( filesToUpload[i].ToString() ) < dt && File.GetCreationTime( filesToUpload[i].ToString() ) < dt )
+							if( File.GetLastWriteTime( filesToUpload[i].ToString() ) < lastModified && File.GetCreationTime( filesToUpload[i].ToString() ) < lastModified )
 							{
 								filesToUpload.RemoveAt( i );
 							}
@@ -1406,11 +1406,11 @@ namespace RalmeVia
 			string pervasiveTempPath = "";
 			if( dotNet )
 			{
-                DotNetZipProcess(att, appID, randomNum, zipFileName, serverBRALANORTempPath, serverName, databaseName, clientsCommonFolder, filesToUpload, databaseUserName, databasePassword);
+                DotNetZipProcess(attachments, appID, tempZipFileName, zipFileName, serverBRALANORTempPath, serverName, databaseName, clientsCommonFolder, filesToUpload, databaseUserName, databasePassword);
 			}
 			else
 			{
-				pervasiveTempPath = PervasiveZipProcess( att, appID, randomNum, zipFileName, serverBRALANORTempPath, serverName, databaseName, clientsCommonFolder, filesToUpload );
+				pervasiveTempPath = PervasiveZipProcess( attachments, appID, tempZipFileName, zipFileName, serverBRALANORTempPath, serverName, databaseName, clientsCommonFolder, filesToUpload );
 			}
 
 			// Waits up to 3,600,000 ms (60 minutes) for zipper_FinishedZipping, or for an error
@@ -1449,8 +1449,8 @@ namespace RalmeVia
 					DirectoryInfo tempdir = new DirectoryInfo( pervasiveTempPath );
 					if( tempdir.Exists && tempdir.GetFiles().Length > 0 )
 					{
-						FileInfo[] temp = tempdir.GetFiles();
-						foreach( FileInfo fi in temp )
+						FileInfo[] tempFiles = tempdir.GetFiles();
+						foreach( FileInfo fi in tempFiles )
 						{
 							if( fi.Exists )
 							{
@@ -1460,7 +1460,7 @@ namespace RalmeVia
 					}
 				}
 			}
-            if( att )
+            if( attachments )
             {
 				string fileListPath = Path.Combine( serverBRALANORTempPath, "FILELIST.BRALANOR" );
                 if (File.Exists(fileListPath))
@@ -1480,7 +1480,7 @@ namespace RalmeVia
 
 			// The caller gets the temp zip, not the final name. For example "x1y2z3ab.c4d" in the
 			// service temp folder is uploaded under the name stored for that key.
-			return Path.Combine( serverBRALANORTempPath, randomNum );
+			return Path.Combine( serverBRALANORTempPath, tempZipFileName );
 		}
 
         private string PervasiveZipProcess( bool attachments, int appID, string tempZipFileName, string zipFileName, string serverBRALANORTempPath, string serverName, string databaseName, string commonFolder, ArrayList filesToUpload )
@@ -1568,17 +1568,17 @@ namespace RalmeVia
 			if( attachments )
 			{
 				this.currentApp = appID;
-				string testfileStr = Path.Combine( serverBRALANORTempPath, tempZipFileName );
+				string tempZipFilePath = Path.Combine( serverBRALANORTempPath, tempZipFileName );
 				AppFileNameFromTempFile[tempZipFileName] = zipFileName;
-				if( !File.Exists( testfileStr ) )
+				if( !File.Exists( tempZipFilePath ) )
 				{
-					FileStream fs = File.Create( testfileStr );
+					FileStream fs = File.Create( tempZipFilePath );
 					fs.Close();
 				}
-				Zipper zipper1 = new Zipper( testfileStr );
-				zipper1.ProgressTick += new ZipProgessTick( zipper_ProgressTick );
-				zipper1.FinishedZipping += new FinishedZipping( zipper_FinishedZipping );
-				zipper1.ZipFiles( filesToUpload );
+				Zipper attachmentsZipper = new Zipper( tempZipFilePath );
+				attachmentsZipper.ProgressTick += new ZipProgessTick( zipper_ProgressTick );
+				attachmentsZipper.FinishedZipping += new FinishedZipping( zipper_FinishedZipping );
+				attachmentsZipper.ZipFiles( filesToUpload );
 				return;
 			}
 
@@ -1737,7 +1737,7 @@ namespace RalmeVia
 			string localInfoFile = "";
 			Melih.FTPClient.DataConnectionType FTPMode = DataConnectionType.Passive;
 			bool useWin32 = false;
-			bool attahcments = false;
+			bool attachments = false;
 			bool useSecureFtp = true;
 			bool useBitsUpload = false;
 			string zipFileName = "";
@@ -1777,7 +1777,7 @@ namespace RalmeVia
 
 			System.Data.OleDb.OleDbConnection myConnection = new System.Data.OleDb.OleDbConnection();
 			myConnection.ConnectionString = this.connectionString;
-			this.GetFTPSettings( appID, ref useOldFTP, ref useWin32, ref bypassProxy, ref FTPMode, ref FTPDirectory, ref doNotSend, ref attahcments, ref useSecureFtp, myConnection );
+			this.GetFTPSettings( appID, ref useOldFTP, ref useWin32, ref bypassProxy, ref FTPMode, ref FTPDirectory, ref doNotSend, ref attachments, ref useSecureFtp, myConnection );
 
 			if( doNotSend )
 			{
@@ -1829,17 +1829,17 @@ namespace RalmeVia
 				//Melih FTP
 				if( useOldFTP )
 				{
-					FTPClient testftp = new FTPClient();
-					testftp.User = this.userName;
-					testftp.SetPassword( this.password );
-					testftp.Port = 21;
-					testftp.OnFileUploadDataSent += ftp_OnFileUploadDataSent;
+					FTPClient zipFtp = new FTPClient();
+					zipFtp.User = this.userName;
+					zipFtp.SetPassword( this.password );
+					zipFtp.Port = 21;
+					zipFtp.OnFileUploadDataSent += ftp_OnFileUploadDataSent;
 
-					testftp.Host = url;
+					zipFtp.Host = url;
 					try
 					{
-						testftp.FTPOpen();
-						testftp.FTPConnect();
+						zipFtp.FTPOpen();
+						zipFtp.FTPConnect();
 					}
 					catch( Exception ex )
 					{
@@ -1851,7 +1851,7 @@ namespace RalmeVia
 					try
 					{
 						this.UpdateStatus( appID, "Changing Folders" );
-						testftp.FTPSetDirectoryWithCreate( "" );
+						zipFtp.FTPSetDirectoryWithCreate( "" );
 						if( FTPDirectory != null && FTPDirectory.Length > 0 )
 						{
 							ArrayList dirs = new ArrayList( FTPDirectory.Split( '/' ) );
@@ -1859,7 +1859,7 @@ namespace RalmeVia
 							{
 								if( ftpDir.ToString().Length > 0 )
 								{
-									testftp.FTPSetDirectoryWithCreate( ftpDir.ToString() );
+									zipFtp.FTPSetDirectoryWithCreate( ftpDir.ToString() );
 								}
 							}
 						}
@@ -1874,11 +1874,11 @@ namespace RalmeVia
 					try
 					{
 						this.UpdateStatus( appID, "Opening FTP Connection For " + zipFileName );
-						testftp.FTPPutFile( zipFilePath, zipFileName, FileTransferType.Binary, FTPMode );
+						zipFtp.FTPPutFile( zipFilePath, zipFileName, FileTransferType.Binary, FTPMode );
 						try
 						{
 							this.UpdateStatus( appID, "Closing FTP Connection" );
-							testftp.FTPClose();
+							zipFtp.FTPClose();
 						}
 						catch( Exception ex )
 						{
@@ -1985,12 +1985,12 @@ namespace RalmeVia
 					this.UpdateStatus( appID, "Adding Bits Job for " + zipFileName );
 					try
 					{
-						BitsCredentials cc = new BitsCredentials();
-						cc.UserName = this.userName;
-						cc.Password = this.password;
-						cc.AuthenticationScheme = AuthenticationScheme.Basic;
-						cc.AuthenticationTarget = AuthenticationTarget.Server;
-						job.AddCredentials( cc );
+						BitsCredentials credentials = new BitsCredentials();
+						credentials.UserName = this.userName;
+						credentials.Password = this.password;
+						credentials.AuthenticationScheme = AuthenticationScheme.Basic;
+						credentials.AuthenticationTarget = AuthenticationTarget.Server;
+						job.AddCredentials( credentials );
 
 						job.AddFile( "ftp://ftp.vendor.example/webdata/ftptest/test.zip", zipFilePath + @"\" + zipFileName );
 						job.Resume();
@@ -2085,16 +2085,16 @@ namespace RalmeVia
 						bool completionSuccess = false;
 
 						//create .fin file
-						int attemptNum2 = 0;
+						int finAttemptNum = 0;
 						do
 						{
-							if( attemptNum2 > 0 )
+							if( finAttemptNum > 0 )
 							{
 								System.Threading.Thread.Sleep( 10000 );
 							}
 							try
 							{
-								attemptNum2++;
+								finAttemptNum++;
 								this.UpdateStatus( appID, "Sending .FIN File" );
 
 								if( finFtp == null )
@@ -2133,7 +2133,7 @@ namespace RalmeVia
 							catch( Exception ex )
 							{
 								completionSuccess = false;
-								if( attemptNum2 == 5 )
+								if( finAttemptNum == 5 )
 								{
 									this.UpdateStatus( appID, "Could Not Upload .FIN File" );
 									this.error.HandleException( "Could Not Upload .FIN File\r\ndoneFilePath: " + localKeyFile + " remoteDoneFileName: " + remoteKeyFile + " FTPDirectory: " + FTPDirectory, ex );
@@ -2159,7 +2159,7 @@ namespace RalmeVia
 							{
 								finFtp.OnFileUploadDataSent -= new IxroZa.FtpTransferDelegate( finFtp_OnFileUploadDataSent );
 							}
-						} while( completionSuccess == false && attemptNum2 < 5 );
+						} while( completionSuccess == false && finAttemptNum < 5 );
 						if( completionSuccess )
 						{
 							this.UpdateStatus( appID, ".FIN File Upload Complete" );
@@ -2182,16 +2182,16 @@ namespace RalmeVia
 							//Send ftp server info file
 							bool infoSent = true;
 							string remoteInfoFile = "FTPServerInfo.TXT";
-							int attemptNum3 = 0;
+							int infoAttemptNum = 0;
 							do
 							{
-								if( attemptNum3 > 0 )
+								if( infoAttemptNum > 0 )
 								{
 									System.Threading.Thread.Sleep( 10000 );
 								}
 								try
 								{
-									attemptNum3++;
+									infoAttemptNum++;
 									string hostName = string.Empty;
 									localInfoFile = CreateFTPInfoFile( zipFilePath, out hostName );
 
@@ -2222,7 +2222,7 @@ namespace RalmeVia
 								catch( Exception ex )
 								{
 									infoSent = false;
-									if( attemptNum3 == 5 )
+									if( infoAttemptNum == 5 )
 									{
 										this.UpdateStatus( appID, "Error sending " + remoteInfoFile );
 										this.error.HandleException( "Error sending " + remoteInfoFile + "\r\nApp: " + appID + " FTPDirectory: " + FTPDirectory + " zipFilePath: " + zipFilePath + " ftpInfoFilePath: " + localInfoFile + " FTPDirectory: " + FTPDirectory + "  Exception: ", ex );
@@ -2232,7 +2232,7 @@ namespace RalmeVia
 								{
 									infoFtp.OnFileUploadDataSent -= new IxroZa.FtpTransferDelegate( infoFtp_OnFileUploadDataSent );
 								}
-							} while( infoSent == false && attemptNum3 < 5 );
+							} while( infoSent == false && infoAttemptNum < 5 );
 
 							this.sendFTPInfo = false;
 						}
@@ -2252,7 +2252,7 @@ namespace RalmeVia
 
             // Reached after the BITS path and after a successful default or old-client upload.
             // The default and old-client failures return earlier.
-            this.UpdateLastFTPDate(appID, myConnection, attahcments);
+            this.UpdateLastFTPDate(appID, myConnection, attachments);
 
 			try
 			{
@@ -2287,9 +2287,7 @@ namespace RalmeVia
 		#region SharpBits
 		private void job_OnJobModified( object sender, JobNotificationEventArgs e )
 		{
-			int tempInt = currentApp;
-
-			this.UpdateStatus( tempInt, "Uploading: " + this.job.Progress.BytesTransferred.ToString( "n0" ) + " of " + this.job.Progress.BytesTotal.ToString( "n0" ) + " bytes" );
+			this.UpdateStatus( currentApp, "Uploading: " + this.job.Progress.BytesTransferred.ToString( "n0" ) + " of " + this.job.Progress.BytesTotal.ToString( "n0" ) + " bytes" );
 		}
 
 		private void job_OnJobTransferred( object sender, JobNotificationEventArgs e )
@@ -2625,17 +2623,17 @@ namespace RalmeVia
 				}
 				remoteInfoFile += ".TXT";
 
-				FTPClient ftp3 = new FTPClient();
-				ftp3.User = this.userName;
-				ftp3.SetPassword( this.password );
-				ftp3.Port = 21;
-				ftp3.OnFileUploadDataSent += ftp_OnFileUploadDataSent;
+				FTPClient infoFtpClient = new FTPClient();
+				infoFtpClient.User = this.userName;
+				infoFtpClient.SetPassword( this.password );
+				infoFtpClient.Port = 21;
+				infoFtpClient.OnFileUploadDataSent += ftp_OnFileUploadDataSent;
 
-				ftp3.Host = url;
+				infoFtpClient.Host = url;
 				try
 				{
-					ftp3.FTPOpen();
-					ftp3.FTPConnect();
+					infoFtpClient.FTPOpen();
+					infoFtpClient.FTPConnect();
 				}
 				catch( Exception ex )
 				{
@@ -2647,7 +2645,7 @@ namespace RalmeVia
 				try
 				{
 					this.UpdateStatus( appID, "Changing Folders" );
-					ftp3.FTPSetDirectoryWithCreate( "" );
+					infoFtpClient.FTPSetDirectoryWithCreate( "" );
 					if( FTPDirectory != null && FTPDirectory.Length > 0 )
 					{
 						ArrayList dirs = new ArrayList( FTPDirectory.Split( '/' ) );
@@ -2655,7 +2653,7 @@ namespace RalmeVia
 						{
 							if( ftpDir.ToString().Length > 0 )
 							{
-								ftp3.FTPSetDirectoryWithCreate( ftpDir.ToString() );
+								infoFtpClient.FTPSetDirectoryWithCreate( ftpDir.ToString() );
 							}
 						}
 					}
@@ -2666,7 +2664,7 @@ namespace RalmeVia
 					this.error.HandleException( ex );
 					return;
 				}
-				ftp3.FTPPutFile( localInfoFile, remoteInfoFile, FileTransferType.Binary, FTPMode );
+				infoFtpClient.FTPPutFile( localInfoFile, remoteInfoFile, FileTransferType.Binary, FTPMode );
 				try
 				{
 					if( File.Exists( localInfoFile ) )
@@ -2681,7 +2679,7 @@ namespace RalmeVia
 				try
 				{
 					this.UpdateStatus( appID, "Closing FTP Connection" );
-					ftp3.FTPClose();
+					infoFtpClient.FTPClose();
 				}
 				catch( Exception ex )
 				{
@@ -2716,8 +2714,7 @@ namespace RalmeVia
 
 		private void ftp_OnFileUploadDataSent( object sender, MelveTor.Tools.FtpEventArgs e )
 		{
-			int tempInt = currentApp;
-			this.UpdateStatus( tempInt, "Uploading: " + e.BytesTransferred.ToString( "n0" ) + " of " + e.TotalFileLength.ToString( "n0" ) + " bytes" );
+			this.UpdateStatus( currentApp, "Uploading: " + e.BytesTransferred.ToString( "n0" ) + " of " + e.TotalFileLength.ToString( "n0" ) + " bytes" );
 
 			// Progress events that report every byte sent are counted. Any partial progress resets
 			// the count, and the eleventh such event in a row cancels the transfer.
@@ -2739,8 +2736,7 @@ namespace RalmeVia
 
 		private void finFtp_OnFileUploadDataSent( object sender, MelveTor.Tools.FtpEventArgs e )
 		{
-			int tempInt = currentApp;
-			this.UpdateStatus( tempInt, "Uploading: " + e.BytesTransferred.ToString( "n0" ) + " of " + e.TotalFileLength.ToString( "n0" ) + " bytes" );
+			this.UpdateStatus( currentApp, "Uploading: " + e.BytesTransferred.ToString( "n0" ) + " of " + e.TotalFileLength.ToString( "n0" ) + " bytes" );
 
 			if( e.BytesTransferred == e.TotalFileLength )
 			{
@@ -2759,8 +2755,7 @@ namespace RalmeVia
 
 		private void infoFtp_OnFileUploadDataSent( object sender, MelveTor.Tools.FtpEventArgs e )
 		{
-			int tempInt = currentApp;
-			this.UpdateStatus( tempInt, "Uploading: " + e.BytesTransferred.ToString( "n0" ) + " of " + e.TotalFileLength.ToString( "n0" ) + " bytes" );
+			this.UpdateStatus( currentApp, "Uploading: " + e.BytesTransferred.ToString( "n0" ) + " of " + e.TotalFileLength.ToString( "n0" ) + " bytes" );
 
 			if( e.BytesTransferred == e.TotalFileLength )
 			{
@@ -2779,8 +2774,7 @@ namespace RalmeVia
 
 		private void ftp_OnFileUploadDataSent( object sender, FileTransferEventArgs e )
 		{
-			int tempInt = currentApp;
-			this.UpdateStatus( tempInt, "Uploading: " + e.BytesTransferred.ToString() + " of " + e.TotalFileLength.ToString() + " bytes" );
+			this.UpdateStatus( currentApp, "Uploading: " + e.BytesTransferred.ToString() + " of " + e.TotalFileLength.ToString() + " bytes" );
 		}
 
 		private delegate void TimerHandler( object appID );
