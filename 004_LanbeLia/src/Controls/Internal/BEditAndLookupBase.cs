@@ -2119,7 +2119,7 @@ namespace LanbeLia.Controls.Internal
                 this.commitControlPreviousValue = previousValue.ToType<string>();
             }
             else if (!(ControlManager.GetValue(this.EditControl).Equals(previousValue) && !this.isDirty) && this.lastLoadedRecord == null && this.EditingControlDataGridView != null
-                    && (!this.inLookup && string.IsNullOrEmpty(ControlManager.GetValue(this.EditControl).ToString())) ) //BUG#075
+                    && (!this.inLookup && string.IsNullOrEmpty(ControlManager.GetValue(this.EditControl).ToString())) )
             {
                 this.needsRecordCleared = true;
             }
