@@ -299,9 +299,7 @@ namespace LanbeLia.Controls
             string destinationRoot = GetCommonFolderSettingsFileAndPath(false);
 
             //Now try and perform the actual directory copy
-            ErrorCode copyResult = ProgramUpdateTools.PerformUpdateDirectoryCopy(sourceRoot, destinationRoot, false);
-
-            return copyResult;
+            return ProgramUpdateTools.PerformUpdateDirectoryCopy(sourceRoot, destinationRoot, false);
         }
 
         private ErrorCode CopyCommonFolderUserSettingsToLocalFolder()
@@ -309,9 +307,7 @@ namespace LanbeLia.Controls
             string sourcePath = GetLocalSettingsFileAndPath(false);
             string destPath = GetCommonFolderSettingsFileAndPath(false);
 
-            ErrorCode copyResult = ProgramUpdateTools.PerformUpdateDirectoryCopy(destPath, sourcePath, false);
-
-            return copyResult;
+            return ProgramUpdateTools.PerformUpdateDirectoryCopy(destPath, sourcePath, false);
         }
 
         private void keyboardShortcutsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -651,9 +647,7 @@ namespace LanbeLia.Controls
             string destinationRoot = GetCommonFolderManualFileAndPath();
 
             //Now try and perform the actual directory copy
-            ErrorCode copyResult = ProgramUpdateTools.PerformUpdateDirectoryCopy(sourceRoot, destinationRoot, false);
-
-            return copyResult;
+            return ProgramUpdateTools.PerformUpdateDirectoryCopy(sourceRoot, destinationRoot, false);
         }
 
         private ErrorCode CopyCommonFolderManualToLocalFolder()
@@ -661,9 +655,7 @@ namespace LanbeLia.Controls
             string sourcePath = GetLocalManualFileAndPath(false);
             string destPath = GetCommonFolderManualFileAndPath();
 
-            ErrorCode copyResult = ProgramUpdateTools.PerformUpdateDirectoryCopy(destPath, sourcePath, false);
-
-            return copyResult;
+            return ProgramUpdateTools.PerformUpdateDirectoryCopy(destPath, sourcePath, false);
         }
 
         private ErrorCode ReplaceLocalManualWithNetCommonManualIfNecessary()

@@ -230,8 +230,7 @@ namespace LanbeLia.Controls
         /// </summary>
         public DialogResult DisplayMenuItemDialog(BRALANORForm form)
         {
-            DialogResult result = form.ShowDialog();
-            return result;
+            return form.ShowDialog();
         }
 
         /// <summary>

@@ -736,8 +736,7 @@ namespace LanbeLia.Controls
                 // update the common.xml file with the new network sql info
                 // if version updates to common file changed, then must change it in form 'Local Setup'
                 
-                ErrorCode tempError = ProgramUpdateTools.UpdateCommonXML();
-                return tempError;
+                return ProgramUpdateTools.UpdateCommonXML();
             }
             else
             {
