@@ -1485,8 +1485,7 @@ namespace LanbeLia.Controls
                 while (left.GetType() != this.CustomGridRowType && left.Parent != null) left = left.Parent;
                 while (right.GetType() != this.CustomGridRowType && right.Parent != null) right = right.Parent;
 
-                bool ret = CheckRowControlsEqualHelper(left, right);
-                return ret;
+                return CheckRowControlsEqualHelper(left, right);
             }
             else
                 return false;

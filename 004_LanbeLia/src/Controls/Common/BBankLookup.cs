@@ -145,8 +145,7 @@ namespace LanbeLia.Controls.Common
                     return ApplicationGlobal.ApplicationDatabaseSettings.DbInfo;
                 else if (ApplicationGlobal.ApplicationDatabaseSettings.IsLinkedToProgram(ApplicationType.ProcessingCenter))
                 {
-                    DatabaseConnectionInformation bankConnectionInformation = MelveTor.ProgramLinking.ExternalApplicationObjects.GetBankConnectionInfo(ApplicationGlobal.ApplicationDatabaseSettings);
-                    return bankConnectionInformation;
+                    return MelveTor.ProgramLinking.ExternalApplicationObjects.GetBankConnectionInfo(ApplicationGlobal.ApplicationDatabaseSettings);
                 }
 
                 return null;

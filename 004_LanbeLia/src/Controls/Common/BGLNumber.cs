@@ -885,9 +885,7 @@ namespace LanbeLia.Controls.Common
                 return string.Empty;
             }
 
-            string grantCodeTheLoopUp = GetGrantCodeForControl(this, controlColumnName);
-
-            return grantCodeTheLoopUp;
+            return GetGrantCodeForControl(this, controlColumnName);
         }
 
         private Binding GetEditingControlTextBinding()
@@ -3630,9 +3628,7 @@ bProvider.DelimitValue(ApplicationGlobal.User.Username.ToUpper())
 
             }
 
-            TableViewInformationGeneric tableViewInfo = new TableViewInformationGeneric(tableInfo);
-
-            return tableViewInfo;
+            return new TableViewInformationGeneric(tableInfo);
         }
         #endregion
 

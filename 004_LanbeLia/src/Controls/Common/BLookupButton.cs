@@ -866,8 +866,7 @@ namespace LanbeLia.Controls.Common
                         return false;
                     if (_CustomResultsDataTable == null)
                         return false;
-                    var success = DoDataSetLookup();
-                    return success;
+                    return DoDataSetLookup();
                 }
                 if (ApplicationGlobal.TableInformationDictionary.ContainsKey(TableName))
                     table = ApplicationGlobal.TableInformationDictionary[TableName];

@@ -973,8 +973,7 @@ namespace LanbeLia.Controls.Internal
         public virtual bool IsValidValue(out DataRow record)
         {
             int matchCount = 0;
-            bool success = this.IsValidValue(out record, out matchCount);
-            return success;
+            return this.IsValidValue(out record, out matchCount);
         }
 
         /// <summary>

@@ -673,8 +673,7 @@ namespace LanbeLia.Controls.Internal
 
             // Returns a new Font on every call, not a cached one, so the caller owns it and must
             // dispose it.
-            Font f = new Font(cellStyle.Font.FontFamily.Name, cellStyle.Font.Size, style, cellStyle.Font.Unit);
-            return f;
+            return new Font(cellStyle.Font.FontFamily.Name, cellStyle.Font.Size, style, cellStyle.Font.Unit);
 
         }
 
