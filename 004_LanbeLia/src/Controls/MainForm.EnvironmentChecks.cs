@@ -127,8 +127,8 @@ namespace LanbeLia.Controls
         void workerSqlCheck_DoWork(object sender, DoWorkEventArgs e)
         {
             var isValid = false;
-            object result = null;
-            object result2 = null;
+            object adminVersionResult = null;
+            object applicationVersionResult = null;
             try
             {
                 using (var con = new LorreviaConnection(ApplicationGlobal.DatabaseSettings.AdminConnectionInformation))
@@ -136,7 +136,7 @@ namespace LanbeLia.Controls
                     con.Open();
                     using (var command = new LorreviaCommand(con.DBType, "select serverproperty('productversion')", con))
                     {
-                        result = command.ExecuteScalar();
+                        adminVersionResult = command.ExecuteScalar();
                     }
                 }
                 using (var con = new LorreviaConnection(ApplicationGlobal.DatabaseSettings.ConnectionInformation))
@@ -144,12 +144,12 @@ namespace LanbeLia.Controls
                     con.Open();
                     using (var command = new LorreviaCommand(con.DBType, "select serverproperty('productversion')", con))
                     {
-                        result2 = command.ExecuteScalar();
+                        applicationVersionResult = command.ExecuteScalar();
                     }
                 }
-                var version = new Version(DataTools.ToType<string>(result2));
-                var version2 = new Version(DataTools.ToType<string>(result));
-                if (version.Major >= 10 && version2.Major >= 10)
+                var applicationVersion = new Version(DataTools.ToType<string>(applicationVersionResult));
+                var adminVersion = new Version(DataTools.ToType<string>(adminVersionResult));
+                if (applicationVersion.Major >= 10 && adminVersion.Major >= 10)
                 {
                     isValid = true;
                 }

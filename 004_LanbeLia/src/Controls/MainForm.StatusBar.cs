@@ -895,10 +895,10 @@ namespace LanbeLia.Controls
                 int bytesRead = 0;
                 IntPtr ipBytesRead = new IntPtr(&bytesRead);
 
-                bool result1 = Kernel32.ReadProcessMemory(hProcess, ipTBButtonBuffer, ipTbButton,
+                bool buttonRead = Kernel32.ReadProcessMemory(hProcess, ipTBButtonBuffer, ipTbButton,
                                                           new UIntPtr((uint)sizeof(TBBUTTON)), ipBytesRead);
 
-                if (!result1)
+                if (!buttonRead)
                 {
                     Kernel32.VirtualFreeEx(hProcess, ipTBButtonBuffer, UIntPtr.Zero, 0x8000);
                     Kernel32.CloseHandle(hProcess);
@@ -928,10 +928,10 @@ namespace LanbeLia.Controls
 
                 // The full 4096 bytes are copied back, matching both the remote allocation and the
                 // local buffer, so a text up to 2048 UTF-16 characters fits.
-                bool result2 = Kernel32.ReadProcessMemory(hProcess, ipTBButtonBuffer, ipBuffer,
+                bool textRead = Kernel32.ReadProcessMemory(hProcess, ipTBButtonBuffer, ipBuffer,
                                                           new UIntPtr(4096), ipBytesRead);
 
-                if (!result2)
+                if (!textRead)
                 {
                     Kernel32.VirtualFreeEx(hProcess, ipTBButtonBuffer, UIntPtr.Zero, 0x8000);
                     Kernel32.CloseHandle(hProcess);
@@ -958,10 +958,10 @@ namespace LanbeLia.Controls
                 int bytesRead = 0;
                 IntPtr ipBytesRead = new IntPtr(&bytesRead);
 
-                bool result2 = Kernel32.ReadProcessMemory(hProcess, ipDWData, ipBuffer,
+                bool dataRead = Kernel32.ReadProcessMemory(hProcess, ipDWData, ipBuffer,
                                                           new UIntPtr(4), ipBytesRead);
 
-                if (!result2)
+                if (!dataRead)
                 {
                     Kernel32.VirtualFreeEx(hProcess, ipTBButtonBuffer, UIntPtr.Zero, 0x8000);
                     Kernel32.CloseHandle(hProcess);
@@ -979,8 +979,8 @@ namespace LanbeLia.Controls
 
                 // Only 4 bytes are read and widened to IntPtr, so the handle keeps just its low 32
                 // bits.
-                int result3 = BitConverter.ToInt32(buffer, 0);
-                ipWindowHandle = new IntPtr(result3);
+                int windowHandle = BitConverter.ToInt32(buffer, 0);
+                ipWindowHandle = new IntPtr(windowHandle);
             }
 
             Kernel32.VirtualFreeEx(hProcess, ipTBButtonBuffer, UIntPtr.Zero, 0x8000);
