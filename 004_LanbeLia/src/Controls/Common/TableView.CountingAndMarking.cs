@@ -29,15 +29,15 @@ namespace LanbeLia.Controls.Common
     {
       // The first visible column is the fallback. If no column is visible, column 0 is used. If
       // the grid has no columns, the name stays empty and nothing turns red.
-      string str = string.Empty;
+      string highlightedColumnName = string.Empty;
       if (dataGridViewRecords.Columns.Count > 0)
       {
-        DataGridViewColumn index = dataGridViewRecords.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
-        if (index == null)
+        DataGridViewColumn firstVisibleColumn = dataGridViewRecords.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+        if (firstVisibleColumn == null)
         {
-          index = dataGridViewRecords.Columns[0];
+          firstVisibleColumn = dataGridViewRecords.Columns[0];
         }
-        str = index.Name;
+        highlightedColumnName = firstVisibleColumn.Name;
       }
       if (AllowIndexChange)
       {
@@ -47,7 +47,7 @@ namespace LanbeLia.Controls.Common
           // Visible test applies only to the header-text branch, because && binds tighter than ||.
           if (comboIndex.SelectedItem == null || column.HeaderText == comboIndex.SelectedItem.ToString() && column.Visible)
           {
-            str = column.Name;
+            highlightedColumnName = column.Name;
             break;
           }
         }
@@ -55,7 +55,7 @@ namespace LanbeLia.Controls.Common
       else
       {
         // When the index can't be changed, SortColumnName wins over whatever the combo shows.
-        str = SortColumnName;
+        highlightedColumnName = SortColumnName;
       }
       // All headers are reset first so that a column highlighted earlier doesn't stay red after
       // the sort column changes.
@@ -63,9 +63,9 @@ namespace LanbeLia.Controls.Common
       {
         column.HeaderCell.Style.ForeColor = Color.Black;
       }
-      if (dataGridViewRecords.Columns.Contains(str))
+      if (dataGridViewRecords.Columns.Contains(highlightedColumnName))
       {
-        dataGridViewRecords.Columns[str].HeaderCell.Style.ForeColor = Color.Red;
+        dataGridViewRecords.Columns[highlightedColumnName].HeaderCell.Style.ForeColor = Color.Red;
       }
     }
 
