@@ -362,10 +362,10 @@ namespace LanbeLia.Controls.Common
 					// The text is kept before parsing because a failed parse sets DateTime to
 					// null, which blanks the text. The warning is shown only when that blanking
 					// changed something, so leaving an already blank box stays silent.
-					var f = this.Text;
+					var textBeforeParse = this.Text;
 					this.DateTime = this.ParseDateTime();
 
-					if (this.DateTime == null && this.Text != f)
+					if (this.DateTime == null && this.Text != textBeforeParse)
 					{
 						if (this.RestoreInvalidDate)
 						{

@@ -190,9 +190,9 @@ namespace LanbeLia.Controls.Internal
                   if (!bPanel1.Controls.Contains(pdfViewer))
                     bPanel1.Controls.Add(pdfViewer);
 
-                  bool b = pdfViewer.OpenPDF(fileName);
+                  bool opened = pdfViewer.OpenPDF(fileName);
 
-                  if (!b)
+                  if (!opened)
                     return false;
 
                     pageCount = pdfViewer.GetPageCount();
