@@ -1430,7 +1430,7 @@ namespace LanbeLia.Controls.Common {
 				// first character. Number-pad keys are shifted by 48, so NumPad5 (key code 101)
 				// becomes '5' (53).
 				if (!EditInPlace && key >= Keys.NumPad0 && key <= Keys.NumPad9) {
-					char keyChar = (char)((int)key - (int)48);
+					char keyChar = (char)((int)key - 48);
 					EnterEditMode(false, 0, true, keyChar);
 					return true;
 				} else if ((key >= Keys.A && key <= Keys.Z) ||

@@ -2840,7 +2840,7 @@ namespace LanbeLia.Controls.Common
 
                 }
                 // With no decimals, a lone "0" is replaced by the digit.
-                if (_DecimalPlaces == 0 && this.Text.ToString() == "0")
+                if (_DecimalPlaces == 0 && this.Text == "0")
                 {
                     base.Text = e.KeyChar.ToString();
                     this.SelectionStart = 1;

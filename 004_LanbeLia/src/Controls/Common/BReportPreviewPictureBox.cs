@@ -216,15 +216,15 @@ namespace LanbeLia.Controls.Common
 
             //Do not allow EITHER height or width to be cut off when viewing report
             //the report must always fit in the display region, also at the minimum size
-            double buttonValue = Math.Max((double)0.5, ((double)minWidth / (double)originalWidth));
-            buttonValue = Math.Min(buttonValue, Math.Max((double)0.5, (double)minHeight / (double)originalHeight));
+            double buttonValue = Math.Max(0.5, ((double)minWidth / (double)originalWidth));
+            buttonValue = Math.Min(buttonValue, Math.Max(0.5, (double)minHeight / (double)originalHeight));
 
             //order is critical in assigning these UI values
-            if (trackBar1.Value <  (int)(((double)buttonValue / (double)2) * (double)trackBarMaxVal))
+            if (trackBar1.Value <  (int)((buttonValue / 2) * trackBarMaxVal))
             {
-                trackBar1.Value = Math.Max(trackBar1.Minimum, (int)(((double)buttonValue / (double)2) * (double)trackBarMaxVal));
+                trackBar1.Value = Math.Max(trackBar1.Minimum, (int)((buttonValue / 2) * trackBarMaxVal));
             }
-            trackBar1.Minimum = (int)(((double)buttonValue / (double)2) * (double)trackBarMaxVal);
+            trackBar1.Minimum = (int)((buttonValue / 2) * trackBarMaxVal);
 
             // This stores the possibly raised level.
             ApplicationGlobal.UserDatabaseSettings.ReportPreviewZoomLevel = trackBar1.Value;
