@@ -65,7 +65,7 @@ namespace LanbeLia.Dialog.Internal
 
       AddMissingUserGroupAppSettings(userId);
       bool success = User.UpdateAutoLogin(Settings.ApplicationGlobal.DatabaseSettings.AdminConnectionInformation,
-          (int)userId, (int)_ApplicationType, cbAutoLoginForApplication.Checked);
+          userId, (int)_ApplicationType, cbAutoLoginForApplication.Checked);
       if (success)
       {
         BMessageBox.Show("Auto login updated successfully!",
@@ -203,7 +203,7 @@ namespace LanbeLia.Dialog.Internal
     void bg_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
     {
       e.Result = User.HasAutoLoginEnabled(Settings.ApplicationGlobal.AdministrationSettings.DbInfo,
-          (int)userId, (int)_ApplicationType);
+          userId, (int)_ApplicationType);
     }
 
     void btnCancel_Click(object sender, EventArgs e)
