@@ -778,7 +778,7 @@ namespace LanbeLia.Controls.Common
                 // checked as 12.5.
                 double tempInput = value;
                 if (this.switchedType)
-                    tempInput = (double)(tempInput / System.Math.Pow(10, this.savedDecimals));
+                    tempInput = tempInput / System.Math.Pow(10, this.savedDecimals);
                 //Boundary Set-In
                 switch (InputType)
                 {

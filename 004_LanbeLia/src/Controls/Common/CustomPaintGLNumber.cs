@@ -217,11 +217,11 @@ namespace LanbeLia.Controls.Common
 
                         using (Pen myPen = new Pen(drawcolor, (float)1.3))
                         {
-                            int arrX1 = (int)arrloc.X;
-                            int arrX2 = (int)arrX1 + arrsize;
+                            int arrX1 = arrloc.X;
+                            int arrX2 = arrX1 + arrsize;
                             int arrWidth = arrX2 - arrX1;
-                            int arrY1 = (int)arrloc.Y + 1;
-                            int arrY2 = (int)arrY1 + arrsize;
+                            int arrY1 = arrloc.Y + 1;
+                            int arrY2 = arrY1 + arrsize;
                             int arrHeight = arrY2 - arrY1;
                             int space = 1;
 

@@ -2235,7 +2235,7 @@ namespace LanbeLia.Controls.Internal
                                 if (balloon.IsShowing) break;
 
                                 string notFoundText = string.Format("'{0}' not found. Click this button to look it up.", this.EditControl.Text);
-                                balloon.Format((Control)this, BalloonTipType.MessageBalloon, "Not Found", notFoundText,
+                                balloon.Format(this, BalloonTipType.MessageBalloon, "Not Found", notFoundText,
                                         BalloonAlignment.BottomRight, BalloonTipIcon.Info);
                                 balloon.Show();
                             }
@@ -2300,7 +2300,7 @@ namespace LanbeLia.Controls.Internal
                     if (!balloon.IsShowing)
                     {
                         string notFoundText = string.Format("'{0}' not a valid value.", this.EditControl.Text);
-                        balloon.Format((Control)this, BalloonTipType.MessageBalloon, "Not Found", notFoundText,
+                        balloon.Format(this, BalloonTipType.MessageBalloon, "Not Found", notFoundText,
                                 BalloonAlignment.BottomRight, BalloonTipIcon.Info);
                         balloon.Show();
                     }

@@ -48,7 +48,7 @@ namespace LanbeLia.Controls.Internal
             //detach
             if (labelUnderline.Parent != null)
             {
-                labelUnderline.Parent.Controls.Remove((Control)labelUnderline);
+                labelUnderline.Parent.Controls.Remove(labelUnderline);
             }
             // The helper is dropped along with the label; turning Underline back on builds both
             // again.
@@ -123,7 +123,7 @@ namespace LanbeLia.Controls.Internal
                         // For example, a text height of 13.8 in a 20-pixel control gives excess 20
                         // - 14 = 6 and height 13 + 3 = 16.
                         int excess = ownerControl.Height - (int)(szF.Height + .9);
-                        height = (int)szF.Height + (((int)excess) / 2);
+                        height = (int)szF.Height + (excess / 2);
                     }
                 }
                 Point newPos = new Point(sPoint.X, sPoint.Y + height);
