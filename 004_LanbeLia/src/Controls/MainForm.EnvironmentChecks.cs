@@ -220,11 +220,11 @@ namespace LanbeLia.Controls
         void seedWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             var args = (object[])e.Argument;
-            var dbInfo = (DatabaseConnectionInformation)args[0];
-            var dbInfo2 = (DatabaseConnectionInformation)args[1];
+            var applicationDbInfo = (DatabaseConnectionInformation)args[0];
+            var adminDbInfo = (DatabaseConnectionInformation)args[1];
 
-            AddFixSeedStoredProcIfNeeed(dbInfo);
-            AddFixSeedStoredProcIfNeeed(dbInfo2);
+            AddFixSeedStoredProcIfNeeed(applicationDbInfo);
+            AddFixSeedStoredProcIfNeeed(adminDbInfo);
         }
 
         private void AddFixSeedStoredProcIfNeeed(DatabaseConnectionInformation dbInfo)

@@ -639,25 +639,25 @@ namespace LanbeLia.Controls
 
             Trace.WriteLineIf(MelveTorConstants.TraceStartup, "Spawning thread for Startup.LoadUserDatabaseSettings");
             // The three settings loads run at the same time and are joined in the order their
-            // results are needed, not the order they were started. load1 must finish before
-            // FullScreenMode is read, load3 before the logged-in broadcast and the date displays,
-            // and load2 before the shared-database and approval-email steps, which read user
-            // application settings.
-            var load1 = new System.Threading.Thread(new System.Threading.ThreadStart(_Startup.LoadUserDatabaseSettings));
+            // results are needed, not the order they were started. userDatabaseSettingsLoad must
+            // finish before FullScreenMode is read, applicationDatabaseSettingsLoad before the
+            // logged-in broadcast and the date displays, and userApplicationSettingsLoad before the
+            // shared-database and approval-email steps, which read user application settings.
+            var userDatabaseSettingsLoad = new System.Threading.Thread(new System.Threading.ThreadStart(_Startup.LoadUserDatabaseSettings));
             Trace.WriteLineIf(MelveTorConstants.TraceStartup, "Spawning thread for Startup.LoadUserApplicationSettings");
-            var load2 = new System.Threading.Thread(new System.Threading.ThreadStart(_Startup.LoadUserApplicationSettings));
+            var userApplicationSettingsLoad = new System.Threading.Thread(new System.Threading.ThreadStart(_Startup.LoadUserApplicationSettings));
             Trace.WriteLineIf(MelveTorConstants.TraceStartup, "Spawning thread for Startup.LoadApplicationDatabaseSettings");
-            var load3 = new System.Threading.Thread(new System.Threading.ThreadStart(_Startup.LoadApplicationDatabaseSettings));
+            var applicationDatabaseSettingsLoad = new System.Threading.Thread(new System.Threading.ThreadStart(_Startup.LoadApplicationDatabaseSettings));
 
-            load1.Start();
-            load2.Start();
-            load3.Start();
+            userDatabaseSettingsLoad.Start();
+            userApplicationSettingsLoad.Start();
+            applicationDatabaseSettingsLoad.Start();
 
 			this.startupProgress.UpdateStatus("Loading User Database Settings", 40);
-            load1.Join();
+            userDatabaseSettingsLoad.Join();
             Trace.WriteLineIf(MelveTorConstants.TraceStartup, "Finished LoadUserDatabaseSettings");
             
-            // Read only after load1.Join, because LoadUserDatabaseSettings fills
+            // Read only after userDatabaseSettingsLoad.Join, because LoadUserDatabaseSettings fills
             // UserDatabaseSettings.
             this.FullScreenMode = Settings.ApplicationGlobal.UserDatabaseSettings.FullScreenMode;
 
@@ -671,7 +671,7 @@ namespace LanbeLia.Controls
             }
             
             this.startupProgress.UpdateStatus("Loading Application Database Settings", 44);
-            load3.Join();
+            applicationDatabaseSettingsLoad.Join();
             Trace.WriteLineIf(MelveTorConstants.TraceStartup, "Finished LoadApplicationDatabaseSettings");
 
             Settings.ApplicationGlobal.ProgramMultiCaster.SendUserLoggedInMessage();
@@ -697,7 +697,7 @@ namespace LanbeLia.Controls
 			this.checkEmailErrorsTimer.Tick += new EventHandler(this.CheckEmailErrors_Tick);
 			this.checkEmailErrorsTimer.Start();
 
-			load2.Join();
+			userApplicationSettingsLoad.Join();
 
             this.startupProgress.UpdateStatus("Verifying Shared Database Connections", 49);
 
