@@ -514,12 +514,12 @@ namespace LanbeLia.Controls.Common
             this.comboIndex.SelectedItem = selectedColumn.HeaderText;
             this.TableViewInit.FirstDisplayedColumnName = selectedColumn.Name;
 
-            var columnName2 = dataGridViewRecords.Columns[columnName].Name;
-            var columnName3 = dataGridViewRecords.Columns[columnName].HeaderText;
+            var newSortColumnName = dataGridViewRecords.Columns[columnName].Name;
+            var newSortColumnHeaderText = dataGridViewRecords.Columns[columnName].HeaderText;
             // The old sort column's header is reset to black before the new one turns red, so only
             // one header is highlighted.
             dataGridViewRecords.Columns[this.SortColumnName].HeaderCell.Style.ForeColor = Color.Black;
-            this.SortColumnName = columnName2;
+            this.SortColumnName = newSortColumnName;
 
             dataGridViewRecords.Columns[columnName].HeaderCell.Style.ForeColor = Color.Red;
 
@@ -560,8 +560,8 @@ namespace LanbeLia.Controls.Common
             if (!this.loadedData)
             {
                 this.tableViewDataCache.SetSelectCommandTemplateString(
-                    tableViewInformationObject.GetSqlSelectRecordsCommandTemplate(columnName2), 0, 100,
-                    columnName2, tableViewInformationObject.IsSortColumnAscending(columnName2));
+                    tableViewInformationObject.GetSqlSelectRecordsCommandTemplate(newSortColumnName), 0, 100,
+                    newSortColumnName, tableViewInformationObject.IsSortColumnAscending(newSortColumnName));
 
                 SetActiveIndexLabel();
 
@@ -581,7 +581,7 @@ namespace LanbeLia.Controls.Common
             this.dataGridViewRecords.Visible = false;
 
             this.labelProgress.Text = "Reloading table with selected index \"" +
-                                      columnName3 + "\"... Please wait...";
+                                      newSortColumnHeaderText + "\"... Please wait...";
 
             this.EnableProgressBar(true);
             // Pumps messages so the progress text and bar show before the background work starts.
@@ -591,7 +591,7 @@ namespace LanbeLia.Controls.Common
             // row, clearBlock, updateRowIndex.
             var workerArguments = new object[]
                                       {
-                                          columnName2,
+                                          newSortColumnName,
                                           oldRow,
                                           clearBlock,
                                           updateRowIndex

@@ -225,7 +225,7 @@ namespace LanbeLia.Controls.Common
                 }
 
                 string selectedColumnName = string.Empty;
-                string columnName1 = string.Empty;
+                string targetColumnName = string.Empty;
                 string tableName = string.Empty;
                 string populationWarningText = string.Empty;
                 string setFieldDisplayValue = tableViewInformationObject.TableInformation.RecordTypeName;
@@ -268,27 +268,27 @@ namespace LanbeLia.Controls.Common
                     {
                         // Set the TableName, ColumnName and Value Objects
                         selectedColumnName = columnInformation[friendlyNames[fieldsForm.SelectedListIndex]];
-                        columnName1 = columnInformation[friendlyNames[fieldsForm.SelectedListIndex]];
+                        targetColumnName = columnInformation[friendlyNames[fieldsForm.SelectedListIndex]];
 
                         // Means its from a lookup
-                        tableName = ti.SetFieldsCollection[columnName1].GetTableName(ti);
+                        tableName = ti.SetFieldsCollection[targetColumnName].GetTableName(ti);
 
                         // This might be a lookup, so we need to go through our setfields collection to check to see if
                         // it is from a lookup
-                        if (ti.SetFieldsCollection[columnName1].SetFieldRequiresAdminAccess &&
+                        if (ti.SetFieldsCollection[targetColumnName].SetFieldRequiresAdminAccess &&
                             !ApplicationGlobal.User.EnterpriseAdministrator &&
                             ApplicationGlobal.User.SecurityAccess[ApplicationGlobal.ApplicationConstants.ApplicationType] != SecurityAccess.AdministratorAccess)
                         {
-                            BMessageBox.Show("You must be an Administrator to do a Set Fields on the column '" + ti.SetFieldsCollection[columnName1].DisplayName + "'.",
+                            BMessageBox.Show("You must be an Administrator to do a Set Fields on the column '" + ti.SetFieldsCollection[targetColumnName].DisplayName + "'.",
                                 "Access Denied", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }
 
-                        // After this point columnName1 may be a column name in another table,
+                        // After this point targetColumnName may be a column name in another table,
                         // which is the column actually updated and audited.
-                        if (ti.SetFieldsCollection[columnName1].IsFromOtherTable)
+                        if (ti.SetFieldsCollection[targetColumnName].IsFromOtherTable)
                         {
-                            columnName1 = ti.SetFieldsCollection[columnName1].OtherTableColumnName;
+                            targetColumnName = ti.SetFieldsCollection[targetColumnName].OtherTableColumnName;
                         }
 
                         // If this is a search mask, (e.g. 9/27/2010 -> 20100927), then we want to display
@@ -321,7 +321,7 @@ namespace LanbeLia.Controls.Common
                         // See if there are any validations that need to be done
                         if (ti.SetFieldsCollection[selectedColumnName].ValidateSetFieldValue != null)
                         {
-                            ErrorCode ec = ti.SetFieldsCollection[selectedColumnName].ValidateSetFieldValue(ApplicationGlobal.ApplicationDatabaseSettings, columnName1, newValue);
+                            ErrorCode ec = ti.SetFieldsCollection[selectedColumnName].ValidateSetFieldValue(ApplicationGlobal.ApplicationDatabaseSettings, targetColumnName, newValue);
                             if (!ec.Success)
                             {
                                 MiscTools.DisplayError(ec, true);
@@ -334,7 +334,7 @@ namespace LanbeLia.Controls.Common
                 using (ProgressDialog pd = new ProgressDialog("Updating " + populationWarningText + " with new value.", "Set Fields", 
                     new object[] 
                     {
-                        population, selectedColumnName, columnName1, newValue, displayColumnName, auditDescription, tableName, GetSelectedDataRow()
+                        population, selectedColumnName, targetColumnName, newValue, displayColumnName, auditDescription, tableName, GetSelectedDataRow()
                     }))
                 {
                     pd.SetStartAsMarqueeProgressMode();
@@ -419,7 +419,7 @@ namespace LanbeLia.Controls.Common
             object[] args = (object[])e.Argument;
             Population population = (Population)args[0];
             string columnName = (string)args[1];
-            string columnName1 = (string)args[2];
+            string targetColumnName = (string)args[2];
             object newValue = args[3];
             string displayColumnName = (string)args[4];
             string auditDescription = (string)args[5];
@@ -501,7 +501,7 @@ namespace LanbeLia.Controls.Common
             Exception exc = null;
             SqlUpdateCommandString cs = new SqlUpdateCommandString(tableViewInformationObject.TableInformation.TableName,
                 wc, tableViewInformationObject.TableInformation.DatabaseType);
-            cs.AddField(columnName1, newValue);
+            cs.AddField(targetColumnName, newValue);
 
             // The long connect timeout and the 999-second command timeout below allow large
             // populations to finish instead of timing out mid-transaction.
@@ -537,7 +537,7 @@ namespace LanbeLia.Controls.Common
                         setFieldsCommand.ExecuteNonQuery();
                     }
 
-                    string fromSelectColumn = conn.Provider.DelimitColumn(tableViewInformationObject.TableInformation.TableName, columnName1);
+                    string fromSelectColumn = conn.Provider.DelimitColumn(tableViewInformationObject.TableInformation.TableName, targetColumnName);
                     string addedValueColumn = conn.Provider.DelimitValue(newValue);
 
                     // varchar(255) is for 'setField's that convert a date into a numeric format YYYYMMDD for 
@@ -558,7 +558,7 @@ namespace LanbeLia.Controls.Common
                     }
                     else if (dataType == typeof(DateTime))
                     {
-                        string delimitedColumn = conn.Provider.DelimitColumn(tableViewInformationObject.TableInformation.TableName, columnName1);
+                        string delimitedColumn = conn.Provider.DelimitColumn(tableViewInformationObject.TableInformation.TableName, targetColumnName);
                         // Dates are audited as M/D/YYYY text on both sides so old and new values
                         // compare in the same format; for example a stored 2010-09-27 becomes
                         // 9/27/2010 and the new value is written as 09/27/2010.
@@ -579,11 +579,11 @@ namespace LanbeLia.Controls.Common
                     }
                     else if (isSearchMaskField)
                     {
-                        string setFieldColumn = conn.Provider.DelimitColumn(tableViewInformationObject.TableInformation.TableName, columnName1);
+                        string setFieldColumn = conn.Provider.DelimitColumn(tableViewInformationObject.TableInformation.TableName, targetColumnName);
                         // Index-based fields store a position; the CASE maps each stored index
                         // 0..n-1 to its display string, and any index outside that range is
                         // audited as an empty string.
-                        fromSelectColumn = string.Format(" {0} = CASE {1} ", columnName1, setFieldColumn);
+                        fromSelectColumn = string.Format(" {0} = CASE {1} ", targetColumnName, setFieldColumn);
                         for (int i = 0; i < searchMaskArrayValues.Length; i++)
                         {
                             fromSelectColumn += string.Format("WHEN {0} THEN {1} ", i.ToString(), conn.Provider.DelimitValue(searchMaskArrayValues[i]));
@@ -598,7 +598,7 @@ namespace LanbeLia.Controls.Common
                     {
                         // Other types are cast to VARCHAR(255) so old and new values fit the text
                         // columns of AuditDetails.
-                        fromSelectColumn = string.Format(" CONVERT(VARCHAR(255), {0}) ", conn.Provider.DelimitColumn(tableViewInformationObject.TableInformation.TableName, columnName1));
+                        fromSelectColumn = string.Format(" CONVERT(VARCHAR(255), {0}) ", conn.Provider.DelimitColumn(tableViewInformationObject.TableInformation.TableName, targetColumnName));
                         addedValueColumn = string.Format(" CONVERT(VARCHAR(255), {0}) ", conn.Provider.DelimitValue(newValue));
                     }
 
@@ -612,7 +612,7 @@ namespace LanbeLia.Controls.Common
                         conn.Provider.DelimitColumn("Audit", "id"),
                         conn.Provider.DelimitColumn("Audit", "referenceId"),
                         conn.Provider.DelimitColumn("Audit", "referenceTable"),
-                        conn.Provider.DelimitValue(columnName1),
+                        conn.Provider.DelimitValue(targetColumnName),
                         conn.Provider.DelimitValue(displayColumnName.Substring(0, Math.Min(displayColumnName.Length, 60))),
                         fromSelectColumn,
                         addedValueColumn,
