@@ -302,21 +302,21 @@ namespace LanbeLia.Controls.Internal.Processes
                 {
                     //checks were exported - we just returned errors - let them view the report if they want
 
-                    string msg2 = string.Empty;
-                    string msg3 = string.Empty;
+                    string promptText = string.Empty;
+                    string promptCaption = string.Empty;
 
                     if (exportChecks)
                     {
-                        msg2 = "ACH check export completed but had some errors.  Would you like to view a status report?";
-                        msg3 = "ACH Check Export Complete";
+                        promptText = "ACH check export completed but had some errors.  Would you like to view a status report?";
+                        promptCaption = "ACH Check Export Complete";
                     }
                     else
                     {
-                        msg2 = "ACH prenote completed but had some errors.  Would you like to view a status report?"; 
-                        msg3 = "ACH Prenote Complete";
+                        promptText = "ACH prenote completed but had some errors.  Would you like to view a status report?"; 
+                        promptCaption = "ACH Prenote Complete";
                     }
 
-                    DialogResult result = UserInterface.BMessageBox.Show(msg2, msg3, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                    DialogResult result = UserInterface.BMessageBox.Show(promptText, promptCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
                     {
                         //Status report table
