@@ -555,7 +555,7 @@ namespace LanbeLia.Controls
                 // swapped, so the hide/show steps below do not flicker. It is skipped during
                 // initialization, and the matching redraw-on message at the end is skipped under
                 // the same condition, so the two calls always pair up.
-                SendMessage(panelMainForm.Handle, 11, 0, 0);
+                SendMessage(panelMainForm.Handle, WM_SETREDRAW, 0, 0);
             }
 
             panelMainForm.SuspendLayout();
@@ -636,7 +636,7 @@ namespace LanbeLia.Controls
                 // WM_SETREDRAW with 1 turns painting back on. A panel that had redraw disabled
                 // does not repaint by itself, so the explicit Refresh is needed to show the new
                 // view.
-                SendMessage(panelMainForm.Handle, 11, 1, 0);
+                SendMessage(panelMainForm.Handle, WM_SETREDRAW, 1, 0);
                 panelMainForm.Refresh();
             }
 

@@ -2325,7 +2325,7 @@ namespace LanbeLia.Controls.Common {
 		}
 		protected virtual void HandleNewRowEditing() {
 			//turn redraw off while the new row is prepared (11 is WM_SETREDRAW); it is turned back on below
-			Internal.BDoubleBufferDataGridView.SendMessage(Handle, 11, 0, 0);
+			Internal.BDoubleBufferDataGridView.SendMessage(Handle, WM_SETREDRAW, 0, 0);
 			int rowIndex = this.CurrentCell.RowIndex;
 			CurrentCell = Rows[rowIndex].Cells[FirstEditableCell];
 
@@ -2382,7 +2382,7 @@ namespace LanbeLia.Controls.Common {
 			// The current cell is reset after the synthetic key and edit cycle because either can
 			// move the selection away from the first editable cell.
 			CurrentCell = Rows[rowIndex].Cells[FirstEditableCell];
-			Internal.BDoubleBufferDataGridView.SendMessage(Handle, 11, 1, 0);
+			Internal.BDoubleBufferDataGridView.SendMessage(Handle, WM_SETREDRAW, 1, 0);
 
 			DataTable passedTable = GetUnderlyingDataTable();
 
