@@ -401,7 +401,7 @@ namespace LanbeLia.Controls.Common
             // Drawn onto the window DC in window coordinates, because the spinner lies outside the
             // client area. For a 100 by 20 control, r sits at x 83, y 2 and is 15 by 16. Each
             // button is 20 / 2 − 2 = 8 high, with up at y 2 and down at y 10.
-            if (m.Msg == 0x00f || m.Msg == 0x014)
+            if (m.Msg == WindowsAPI.Constants.WM_PAINT || m.Msg == WindowsAPI.Constants.WM_ERASEBKGND)
             {
                 Rectangle r = new Rectangle(this.Bounds.Width - (spinWidth + 2), 2, spinWidth, this.Bounds.Height - 4);
                 int buttonHeight = this.Bounds.Height / 2 - 2;
@@ -472,7 +472,7 @@ namespace LanbeLia.Controls.Common
                 ReleaseDC(this.Handle, ptr);
             }
 
-            if (m.Msg == 0x0083)
+            if (m.Msg == WindowsAPI.Constants.NCCALCSIZE)
             {
                 int ClientWindow = (int)m.WParam; //1 if LParam points to NCCALCSIZE_PARAMS, 0 if it points to a RECT
                 if (ClientWindow == 0)
@@ -495,7 +495,7 @@ namespace LanbeLia.Controls.Common
                 this.Invalidate();
             }
 
-            if (m.Msg == 0x0084)
+            if (m.Msg == WindowsAPI.Constants.WM_NCHITTEST)
             {
                 // LParam packs the screen x and y into one value, and Point(int) splits them.
                 Point p = new Point(unchecked((int)m.LParam.ToInt64()));

@@ -173,7 +173,7 @@ namespace LanbeLia.Controls.Common
             
             //Message received when the application wants to paint on the window.
             // This method does all the painting.
-            if (m.Msg == 0x85 && _rectDropDown != Rectangle.Empty)
+            if (m.Msg == WindowsAPI.Constants.NCPAINT && _rectDropDown != Rectangle.Empty)
             {
                 // Painting waits until the first WM_NCCALCSIZE has filled _rectDropDown. A grant
                 // code alone also counts as a reason to show the marker.
@@ -242,7 +242,7 @@ namespace LanbeLia.Controls.Common
             // An ELEGANT solution would have us specify the border size of the EditControl destined for the
             // Client. Unfortunately, I've not been able to figure that out. We'll need to set the border size
             // at that point through the callers code (externally), easily done with a control using this class.
-            if (m.Msg == 0x83)
+            if (m.Msg == WindowsAPI.Constants.NCCALCSIZE)
             {
                 hasProjectObjects = tbGLNumber.HasProjectObjects();
                 if (!hasProjectObjects && tbGLNumber != null && !String.IsNullOrEmpty(tbGLNumber.GetGrantCode()))
@@ -304,7 +304,7 @@ namespace LanbeLia.Controls.Common
 
             //Message received when the mouse is passing over a particular part of the window. There's
             // a code for the client rect and non-client rect. 
-            if (m.Msg == 0x84)
+            if (m.Msg == WindowsAPI.Constants.WM_NCHITTEST)
             {
                 hasProjectObjects = tbGLNumber.HasProjectObjects();
                 if (!hasProjectObjects && tbGLNumber != null && !String.IsNullOrEmpty(tbGLNumber.GetGrantCode()))
