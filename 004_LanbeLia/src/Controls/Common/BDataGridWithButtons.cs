@@ -143,9 +143,9 @@ namespace LanbeLia.Controls.Common
 
             if (this.ButtonEnableChanging != null)
             {
-                ButtonEnableChanging(btnAdd.Name.ToString(), ref addEnabled);
-                ButtonEnableChanging(btnEdit.Name.ToString(), ref editEnabled);
-                ButtonEnableChanging(btnDelete.Name.ToString(), ref deleteEnabled);
+                ButtonEnableChanging(btnAdd.Name, ref addEnabled);
+                ButtonEnableChanging(btnEdit.Name, ref editEnabled);
+                ButtonEnableChanging(btnDelete.Name, ref deleteEnabled);
             }
 
             if (this.btnAdd.Enabled != addEnabled)
