@@ -771,25 +771,21 @@ namespace LanbeLia.Controls
     /// </summary>
     private Color GetColor(Color color, double multiplier)
     {
-      Color returnColor;
-      
       // Each channel is scaled and then capped at 255 so a multiplier above 1 cannot give
       // Color.FromArgb an out-of-range value. For example, R = 200 with a multiplier of 1.5 gives
       // 300, which is capped to 255, while R = 100 with 0.5 gives 50.
-      int red = Convert.ToInt32(Convert.ToInt32(color.R) * multiplier);
+      int red = Convert.ToInt32(color.R * multiplier);
       red = Math.Min(255, red);
       
-      int green = Convert.ToInt32(Convert.ToInt32(color.G) * multiplier);
+      int green = Convert.ToInt32(color.G * multiplier);
       green = Math.Min(255, green);
       
-      int blue = Convert.ToInt32(Convert.ToInt32(color.B) * multiplier);
+      int blue = Convert.ToInt32(color.B * multiplier);
       blue = Math.Min(255, blue);
       
       // The result is always fully opaque, because only red, green and blue are passed and the
       // source alpha is not carried over.
-      returnColor = Color.FromArgb(red, green, blue);
-
-      return (returnColor);
+      return Color.FromArgb(red, green, blue);
     }
 
     public bool ApplicationRecognizesJournalCode(SystemJournalCodes journalCode)
