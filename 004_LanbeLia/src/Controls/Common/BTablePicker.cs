@@ -769,8 +769,8 @@ namespace LanbeLia.Controls.Common
             BindingSource bsRight = new BindingSource();
 
             FreezePainting(true);
-            ScrollBars sb = this.gridLeftTable.ScrollBars;
-            ScrollBars sb2 = this.gridRightTable.ScrollBars;
+            ScrollBars leftScrollBars = this.gridLeftTable.ScrollBars;
+            ScrollBars rightScrollBars = this.gridRightTable.ScrollBars;
 
             this.gridLeftTable.FreezePainting = true;
             this.gridRightTable.FreezePainting = true;
@@ -791,8 +791,8 @@ namespace LanbeLia.Controls.Common
             bsRight.DataSource = viewRight;
 
             //put stuff back
-            this.gridLeftTable.ScrollBars = sb;
-            this.gridRightTable.ScrollBars = sb2;
+            this.gridLeftTable.ScrollBars = leftScrollBars;
+            this.gridRightTable.ScrollBars = rightScrollBars;
 
             this.gridLeftTable.FreezePainting = false;
             this.gridRightTable.FreezePainting = false;
