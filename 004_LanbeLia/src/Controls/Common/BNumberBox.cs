@@ -778,7 +778,7 @@ namespace LanbeLia.Controls.Common
                 // checked as 12.5.
                 double tempInput = value;
                 if (this.switchedType)
-                    tempInput = (double)(tempInput / System.Math.Pow(10, this.savedDecimals));
+                    tempInput = tempInput / System.Math.Pow(10, this.savedDecimals);
                 //Boundary Set-In
                 switch (InputType)
                 {
@@ -2840,7 +2840,7 @@ namespace LanbeLia.Controls.Common
 
                 }
                 // With no decimals, a lone "0" is replaced by the digit.
-                if (_DecimalPlaces == 0 && this.Text.ToString() == "0")
+                if (_DecimalPlaces == 0 && this.Text == "0")
                 {
                     base.Text = e.KeyChar.ToString();
                     this.SelectionStart = 1;

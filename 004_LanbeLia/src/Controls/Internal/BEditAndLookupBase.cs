@@ -973,8 +973,7 @@ namespace LanbeLia.Controls.Internal
         public virtual bool IsValidValue(out DataRow record)
         {
             int matchCount = 0;
-            bool success = this.IsValidValue(out record, out matchCount);
-            return success;
+            return this.IsValidValue(out record, out matchCount);
         }
 
         /// <summary>
@@ -2119,7 +2118,7 @@ namespace LanbeLia.Controls.Internal
                 this.commitControlPreviousValue = previousValue.ToType<string>();
             }
             else if (!(ControlManager.GetValue(this.EditControl).Equals(previousValue) && !this.isDirty) && this.lastLoadedRecord == null && this.EditingControlDataGridView != null
-                    && (!this.inLookup && string.IsNullOrEmpty(ControlManager.GetValue(this.EditControl).ToString())) ) //BUG#075
+                    && (!this.inLookup && string.IsNullOrEmpty(ControlManager.GetValue(this.EditControl).ToString())) )
             {
                 this.needsRecordCleared = true;
             }
@@ -2236,7 +2235,7 @@ namespace LanbeLia.Controls.Internal
                                 if (balloon.IsShowing) break;
 
                                 string notFoundText = string.Format("'{0}' not found. Click this button to look it up.", this.EditControl.Text);
-                                balloon.Format((Control)this, BalloonTipType.MessageBalloon, "Not Found", notFoundText,
+                                balloon.Format(this, BalloonTipType.MessageBalloon, "Not Found", notFoundText,
                                         BalloonAlignment.BottomRight, BalloonTipIcon.Info);
                                 balloon.Show();
                             }
@@ -2301,7 +2300,7 @@ namespace LanbeLia.Controls.Internal
                     if (!balloon.IsShowing)
                     {
                         string notFoundText = string.Format("'{0}' not a valid value.", this.EditControl.Text);
-                        balloon.Format((Control)this, BalloonTipType.MessageBalloon, "Not Found", notFoundText,
+                        balloon.Format(this, BalloonTipType.MessageBalloon, "Not Found", notFoundText,
                                 BalloonAlignment.BottomRight, BalloonTipIcon.Info);
                         balloon.Show();
                     }

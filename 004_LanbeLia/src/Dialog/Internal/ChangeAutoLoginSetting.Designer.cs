@@ -1,242 +1,259 @@
-using System;
-using System.Data;
-using System.Windows.Forms;
-using LanbeLia.Dialog.Base;
-using LanbeLia.Controls;
-using MelveTor;
-using MelveTor.Security;
-using MelveTor.Security.User;
-using LanbeLia.UserInterface;
-using MelveTor.Tools;
-using MelveTor.Tools.ActiveDirectory;
-using MelveTor.Data;
-using MelveTor.Data.SqlClient;
-
 namespace LanbeLia.Dialog.Internal
 {
-  public partial class ChangeAutoLoginSetting : BRALANORForm
+  partial class ChangeAutoLoginSetting
   {
+    /// <summary>
+    /// Required designer variable.
+    /// </summary>
+    private System.ComponentModel.IContainer components = null;
 
-    public bool AutoLogin
+    /// <summary>
+    /// Clean up any resources being used.
+    /// </summary>
+    /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+    protected override void Dispose(bool disposing)
     {
-      get { return cbAutoLoginForApplication.Checked; }
-      set { cbAutoLoginForApplication.Checked = value; }
+      if (disposing && (components != null))
+      {
+        components.Dispose();
+      }
+      base.Dispose(disposing);
     }
 
-    ApplicationType _ApplicationType;
-    public int userId = -1;
-    private string NO_AD_USER_STRING = "Warning: The program could not determine your active directory user name.  This setting will not appply unless the program can determine your active directory name.";
+    #region Windows Form Designer generated code
 
-
-    private string FEATURE_NOT_ENABLED = "The administration setting for auto login is not enabled.  Please have an administrator turn the option on under the administration settings in order to enable this feature.";
-
-    #region Constructors
-
-    public ChangeAutoLoginSetting(int userId, string userName,
-        ApplicationType applicationType, string applicationName)
-      : base(true)
+    /// <summary>
+    /// Required method for Designer support - do not modify
+    /// the contents of this method with the code editor.
+    /// </summary>
+    private void InitializeComponent()
     {
-      this.InitializeComponent();
-      ControlTools.SetControlsReadOnly(this.Controls,
-          !DataTools.ToType<bool>(Settings.ApplicationGlobal.AdministrationSettings.AllowActiveDirectoryAutoLogin));
-
-      btnCancel.ReadOnly = false;
-      this.rtWarning.ForeColor = System.Drawing.Color.Red;
+      this.btnCancel = new LanbeLia.Controls.Common.BButton();
+      this.btnSave = new LanbeLia.Controls.Common.BButton();
+      this.bTableLayoutPanel1 = new LanbeLia.Controls.Common.BTableLayoutPanel();
+      this.rtApplicationName = new LanbeLia.Controls.Common.BReadOnlyField();
+      this.bLabel1 = new LanbeLia.Controls.Common.BLabel();
+      this.rtUserName = new LanbeLia.Controls.Common.BReadOnlyField();
+      this.label2 = new LanbeLia.Controls.Common.BLabel();
+      this.cbAutoLoginForApplication = new LanbeLia.Controls.Common.BCheckBox();
+      this.bFlowLayoutPanel1 = new LanbeLia.Controls.Common.BFlowLayoutPanel();
+      this.bevelLine1 = new LanbeLia.Controls.BevelLine();
+      this.rtWarning = new LanbeLia.Controls.Common.BReadOnlyField();
+      this.bTableLayoutPanel1.SuspendLayout();
+      this.bFlowLayoutPanel1.SuspendLayout();
+      this.SuspendLayout();
+      // 
+      // btnCancel
+      // 
+      this.btnCancel.BackColor = System.Drawing.Color.WhiteSmoke;
+      this.btnCancel.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      this.btnCancel.ForeColor = System.Drawing.Color.Black;
+      this.btnCancel.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+      this.btnCancel.Location = new System.Drawing.Point(83, 3);
+      this.btnCancel.Name = "btnCancel";
+      this.btnCancel.ReadOnly = false;
+      this.btnCancel.Size = new System.Drawing.Size(72, 23);
+      this.btnCancel.TabIndex = 1;
+      this.btnCancel.Text = "&Cancel";
+      this.btnCancel.UseVisualStyleBackColor = false;
+      // 
+      // btnSave
+      // 
+      this.btnSave.BackColor = System.Drawing.Color.WhiteSmoke;
+      this.btnSave.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      this.btnSave.ForeColor = System.Drawing.Color.Black;
+      this.btnSave.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+      this.btnSave.Location = new System.Drawing.Point(5, 3);
+      this.btnSave.Name = "btnSave";
+      this.btnSave.ReadOnly = false;
+      this.btnSave.Size = new System.Drawing.Size(72, 23);
+      this.btnSave.TabIndex = 0;
+      this.btnSave.Text = "&Save";
+      this.btnSave.UseVisualStyleBackColor = false;
+      // 
+      // bTableLayoutPanel1
+      // 
+      this.bTableLayoutPanel1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right));
+      this.bTableLayoutPanel1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(232)))), ((int)(((byte)(232)))), ((int)(((byte)(232)))));
+      this.bTableLayoutPanel1.ColumnCount = 2;
+      this.bTableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+      this.bTableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+      this.bTableLayoutPanel1.Controls.Add(this.rtApplicationName, 1, 1);
+      this.bTableLayoutPanel1.Controls.Add(this.bLabel1, 0, 0);
+      this.bTableLayoutPanel1.Controls.Add(this.rtUserName, 1, 0);
+      this.bTableLayoutPanel1.Controls.Add(this.label2, 0, 1);
+      this.bTableLayoutPanel1.Controls.Add(this.cbAutoLoginForApplication, 1, 2);
+      this.bTableLayoutPanel1.Location = new System.Drawing.Point(12, 12);
+      this.bTableLayoutPanel1.Name = "bTableLayoutPanel1";
+      this.bTableLayoutPanel1.RowCount = 3;
+      this.bTableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 25F));
+      this.bTableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 25F));
+      this.bTableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+      this.bTableLayoutPanel1.Size = new System.Drawing.Size(498, 77);
+      this.bTableLayoutPanel1.TabIndex = 0;
+      // 
+      // rtApplicationName
+      // 
+      this.rtApplicationName.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+      this.rtApplicationName.AssociatedLabel = null;
+      this.rtApplicationName.AutoSize = true;
+      this.rtApplicationName.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(232)))), ((int)(((byte)(232)))), ((int)(((byte)(232)))));
+      this.rtApplicationName.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      this.rtApplicationName.ForeColor = System.Drawing.Color.Navy;
+      this.rtApplicationName.Location = new System.Drawing.Point(102, 22);
+      this.rtApplicationName.Name = "rtApplicationName";
+      this.rtApplicationName.ReadOnly = false;
+      this.rtApplicationName.Size = new System.Drawing.Size(393, 13);
+      this.rtApplicationName.TabIndex = 1;
+      this.rtApplicationName.Text = "<none>";
+      this.rtApplicationName.Underline = false;
+      this.rtApplicationName.UseMnemonic = false;
+      // 
+      // bLabel1
+      // 
+      this.bLabel1.Anchor = System.Windows.Forms.AnchorStyles.Right;
+      this.bLabel1.AssociatedControl = null;
+      this.bLabel1.AutoSize = true;
+      this.bLabel1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(232)))), ((int)(((byte)(232)))), ((int)(((byte)(232)))));
+      this.bLabel1.FlatStyle = System.Windows.Forms.FlatStyle.System;
+      this.bLabel1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      this.bLabel1.ForeColor = System.Drawing.SystemColors.ControlText;
+      this.bLabel1.Location = new System.Drawing.Point(37, 3);
+      this.bLabel1.Name = "bLabel1";
+      this.bLabel1.ReadOnly = false;
+      this.bLabel1.RequiredField = false;
+      this.bLabel1.Size = new System.Drawing.Size(59, 13);
+      this.bLabel1.TabIndex = 8;
+      this.bLabel1.Text = "Username:";
+      // 
+      // rtUserName
+      // 
+      this.rtUserName.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+      this.rtUserName.AssociatedLabel = null;
+      this.rtUserName.AutoSize = true;
+      this.rtUserName.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(232)))), ((int)(((byte)(232)))), ((int)(((byte)(232)))));
+      this.rtUserName.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      this.rtUserName.ForeColor = System.Drawing.Color.Navy;
+      this.rtUserName.Location = new System.Drawing.Point(102, 3);
+      this.rtUserName.Name = "rtUserName";
+      this.rtUserName.ReadOnly = false;
+      this.rtUserName.Size = new System.Drawing.Size(393, 13);
+      this.rtUserName.TabIndex = 0;
+      this.rtUserName.Text = "<none>";
+      this.rtUserName.Underline = false;
+      this.rtUserName.UseMnemonic = false;
+      // 
+      // label2
+      // 
+      this.label2.Anchor = System.Windows.Forms.AnchorStyles.Right;
+      this.label2.AssociatedControl = null;
+      this.label2.AutoSize = true;
+      this.label2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(232)))), ((int)(((byte)(232)))), ((int)(((byte)(232)))));
+      this.label2.FlatStyle = System.Windows.Forms.FlatStyle.System;
+      this.label2.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      this.label2.ForeColor = System.Drawing.SystemColors.ControlText;
+      this.label2.Location = new System.Drawing.Point(3, 22);
+      this.label2.Name = "label2";
+      this.label2.ReadOnly = false;
+      this.label2.RequiredField = false;
+      this.label2.Size = new System.Drawing.Size(93, 13);
+      this.label2.TabIndex = 5;
+      this.label2.Text = "Application Name:";
+      // 
+      // cbAutoLoginForApplication
+      // 
+      this.cbAutoLoginForApplication.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+      this.cbAutoLoginForApplication.AutoSize = true;
+      this.cbAutoLoginForApplication.EditingControlDataGridView = null;
+      this.cbAutoLoginForApplication.EditingControlFormattedValue = false;
+      this.cbAutoLoginForApplication.EditingControlRowIndex = 0;
+      this.cbAutoLoginForApplication.EditingControlValueChanged = false;
+      this.cbAutoLoginForApplication.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      this.cbAutoLoginForApplication.Location = new System.Drawing.Point(102, 49);
+      this.cbAutoLoginForApplication.Name = "cbAutoLoginForApplication";
+      this.cbAutoLoginForApplication.ReadOnly = false;
+      this.cbAutoLoginForApplication.Size = new System.Drawing.Size(393, 17);
+      this.cbAutoLoginForApplication.TabIndex = 2;
+      this.cbAutoLoginForApplication.Text = "Log user into this application automatically using Windows login name";
+      this.cbAutoLoginForApplication.UseVisualStyleBackColor = true;
+      // 
+      // bFlowLayoutPanel1
+      // 
+      this.bFlowLayoutPanel1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+      this.bFlowLayoutPanel1.AutoSize = true;
+      this.bFlowLayoutPanel1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(232)))), ((int)(((byte)(232)))), ((int)(((byte)(232)))));
+      this.bFlowLayoutPanel1.Controls.Add(this.btnCancel);
+      this.bFlowLayoutPanel1.Controls.Add(this.btnSave);
+      this.bFlowLayoutPanel1.FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft;
+      this.bFlowLayoutPanel1.Location = new System.Drawing.Point(352, 143);
+      this.bFlowLayoutPanel1.Name = "bFlowLayoutPanel1";
+      this.bFlowLayoutPanel1.Size = new System.Drawing.Size(158, 29);
+      this.bFlowLayoutPanel1.TabIndex = 1;
+      // 
+      // bevelLine1
+      // 
+      this.bevelLine1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+      this.bevelLine1.Angle = 90;
+      this.bevelLine1.Location = new System.Drawing.Point(12, 135);
+      this.bevelLine1.Name = "bevelLine1";
+      this.bevelLine1.Size = new System.Drawing.Size(498, 2);
+      this.bevelLine1.TabIndex = 12;
+      this.bevelLine1.TabStop = false;
+      // 
+      // rtWarning
+      // 
+      this.rtWarning.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+      this.rtWarning.AssociatedLabel = null;
+      this.rtWarning.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(232)))), ((int)(((byte)(232)))), ((int)(((byte)(232)))));
+      this.rtWarning.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      this.rtWarning.ForeColor = System.Drawing.Color.Navy;
+      this.rtWarning.Location = new System.Drawing.Point(12, 92);
+      this.rtWarning.Name = "rtWarning";
       this.rtWarning.OverrideCustomColorWithDefault = true;
+      this.rtWarning.ReadOnly = false;
+      this.rtWarning.Size = new System.Drawing.Size(498, 40);
+      this.rtWarning.TabIndex = 13;
+      this.rtWarning.Text = "<warning>";
+      this.rtWarning.Underline = false;
+      this.rtWarning.UseMnemonic = false;
+      this.rtWarning.Visible = false;
+      // 
+      // ChangeAutoLoginSetting
+      // 
+      this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+      this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+      this.ClientSize = new System.Drawing.Size(522, 184);
+      this.Controls.Add(this.bevelLine1);
+      this.Controls.Add(this.bFlowLayoutPanel1);
+      this.Controls.Add(this.bTableLayoutPanel1);
+      this.Controls.Add(this.rtWarning);
+      this.Name = "ChangeAutoLoginSetting";
+      this.Text = "My Auto Login Setting";
+      this.bTableLayoutPanel1.ResumeLayout(false);
+      this.bTableLayoutPanel1.PerformLayout();
+      this.bFlowLayoutPanel1.ResumeLayout(false);
+      this.ResumeLayout(false);
+      this.PerformLayout();
 
-      btnSave.Click += new EventHandler(btnSave_Click);
-      btnCancel.Click += new EventHandler(btnCancel_Click);
-
-      this.userId = userId;
-      rtUserName.Text = userName;
-      rtApplicationName.Text = applicationName;
-      _ApplicationType = applicationType;
-    }
-
-    private void SaveAutoLogin()
-    {
-      if (!Settings.ApplicationGlobal.User.EnterpriseAdministrator && (userId != Settings.ApplicationGlobal.User.Id))
-      {
-        BMessageBox.Show("Did not update auto login.  You must be an Enterprise Administrator in order to change another user's password.",
-            "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-        DialogResult = DialogResult.Cancel;
-        return;
-      }
-
-      AddMissingUserGroupAppSettings(userId);
-      bool success = User.UpdateAutoLogin(Settings.ApplicationGlobal.DatabaseSettings.AdminConnectionInformation,
-          (int)userId, (int)_ApplicationType, cbAutoLoginForApplication.Checked);
-      if (success)
-      {
-        BMessageBox.Show("Auto login updated successfully!",
-            "Auto Login Changed",
-            MessageBoxButtons.OK, MessageBoxIcon.Information);
-        DialogResult = DialogResult.OK;
-      }
-      else
-      {
-        BMessageBox.Show("Error:  Failed attempting to update auto login.",
-            "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-        DialogResult = DialogResult.None;
-      }
-    }
-
-    private void AddMissingUserGroupAppSettings(long userId)
-    {
-      LorreviaProvider provider = LorreviaProviderFactory.GetProvider(Settings.ApplicationGlobal.DatabaseSettings.AdminConnectionInformation.DBType);
-      DataRow row = DataTools.GetDataRow(Settings.ApplicationGlobal.DatabaseSettings.AdminConnectionInformation,
-          "UserGroupAppSettings", string.Format("{0} AND {1} AND {2} AND {3}",
-            provider.DelimitEqual("UserGroupAppSettings", "userOrGroupID", userId),
-            provider.DelimitEqual("UserGroupAppSettings", "userOrGroup", 0),
-            provider.DelimitEqual("UserGroupAppSettings", "application", (int)_ApplicationType),
-            provider.DelimitEqual("UserGroupAppSettings", "databaseName", Settings.ApplicationGlobal.DatabaseSettings.ConnectionInformation.DatabaseName)
-          ));
-      if (row == null)
-      {
-        SqlInsertCommandString ins = new SqlInsertCommandString("UserGroupAppSettings",
-            Settings.ApplicationGlobal.DatabaseSettings.AdminDatabaseType);
-        ins.AddField("userOrGroupID", userId);
-        ins.AddField("userOrGroup", 0);
-        ins.AddField("securityAccess", 0);
-        ins.AddField("application", (int)_ApplicationType);
-        ins.AddField("databaseName", Settings.ApplicationGlobal.DatabaseSettings.ConnectionInformation.DatabaseName);
-        ins.AddField("allowAutoLogin", false);
-        DataTools.ExecuteNonQuery(Settings.ApplicationGlobal.DatabaseSettings.AdminConnectionInformation, ins.ToString());
-      }
-    }
-    #endregion
-
-    #region Private Functions
-
-    private void VerifyUserMatchesWindowsLoginAsync()
-    {
-      MelveTor.Tools.BRALANORBackgroundWorker bg = new BRALANORBackgroundWorker(this);
-      bg.DoWork += new System.ComponentModel.DoWorkEventHandler(verifyBG_DoWork);
-      bg.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(verifyBG_RunWorkerCompleted);
-      bg.RunWorkerAsync();
-    }
-
-    private void LoadAutoLoginAsync()
-    {
-      if (userId < 0) return;
-
-      MelveTor.Tools.BRALANORBackgroundWorker bg = new BRALANORBackgroundWorker(this);
-      bg.DoWork += new System.ComponentModel.DoWorkEventHandler(bg_DoWork);
-      bg.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(bg_RunWorkerCompleted);
-      bg.RunWorkerAsync();
     }
 
     #endregion
 
-    #region Events
+    private LanbeLia.Controls.Common.BButton btnCancel;
+    private LanbeLia.Controls.Common.BButton btnSave;
+    private LanbeLia.Controls.Common.BTableLayoutPanel bTableLayoutPanel1;
+    private LanbeLia.Controls.Common.BLabel label2;
+    private LanbeLia.Controls.Common.BFlowLayoutPanel bFlowLayoutPanel1;
+    private LanbeLia.Controls.BevelLine bevelLine1;
+    private LanbeLia.Controls.Common.BReadOnlyField rtApplicationName;
+    private LanbeLia.Controls.Common.BCheckBox cbAutoLoginForApplication;
+    private LanbeLia.Controls.Common.BLabel bLabel1;
+    private LanbeLia.Controls.Common.BReadOnlyField rtUserName;
+    private LanbeLia.Controls.Common.BReadOnlyField rtWarning;
 
-    void verifyBG_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
-    {
-      string adUserName = string.Empty;
-      bool doesNotMatch = false;
-      if (e.Result != null)
-      {
-        object[] results = (object[])e.Result;
-        doesNotMatch = DataTools.ToType<bool>(results[0]);
-        adUserName = DataTools.ToType<string>(results[1]);
-        if (doesNotMatch)
-        {
-          if (!DataTools.ToType<bool>(Settings.ApplicationGlobal.AdministrationSettings.AllowActiveDirectoryAutoLogin))
-          {
-            //warning text for feature not enabled
-            rtWarning.Text = FEATURE_NOT_ENABLED;
-          }
-          else if (adUserName == NO_AD_USER_STRING)
-          {
-            //warning text
-            rtWarning.Text = NO_AD_USER_STRING;
-          }
-          else
-          {
-            //warning text
-            rtWarning.Text = "Warning: Your Windows login name (" + adUserName + ") does not match the current program user.  In order for this setting to apply, your program user name must match your Windows login name.";
-          }
-        }
-        rtWarning.Visible = doesNotMatch;
-      }
-    }
 
-    void verifyBG_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
-    {
-      try
-      {
-        //check to see if username matches current windows account
-        //if they do not match, show warning
-        UserInfo currentUser = UserInfo.GetCurrentUser();
-        string domain = currentUser.DomainName;
-        if (currentUser.HasActiveDirectoryEntry
-            && !string.IsNullOrEmpty(domain))
-        {
-          if (!Settings.ApplicationGlobal.User.Username.Equals(currentUser.Name,
-              StringComparison.InvariantCultureIgnoreCase))
-          {
-            e.Result = new object[] { true, currentUser.Name };
-          }
-          else
-          {
-            e.Result = new object[] { false, currentUser.Name };
-          }
-        }
-        else
-        {
-          e.Result = new object[] { true, NO_AD_USER_STRING };
-        }
-      }
-      catch
-      {
-        e.Result = new object[] { true, NO_AD_USER_STRING };
-      }
-
-    }
-
-    void bg_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
-    {
-      if (e.Result != null)
-        cbAutoLoginForApplication.Checked = DataTools.ToType<bool>(e.Result);
-    }
-
-    void bg_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
-    {
-      e.Result = User.HasAutoLoginEnabled(Settings.ApplicationGlobal.AdministrationSettings.DbInfo,
-          (int)userId, (int)_ApplicationType);
-    }
-
-    void btnCancel_Click(object sender, EventArgs e)
-    {
-      Close();
-    }
-
-    void btnSave_Click(object sender, EventArgs e)
-    {
-
-      if (userId < 0)
-      {
-        DialogResult = DialogResult.OK;
-        this.Close();
-        return;
-      }
-      SaveAutoLogin();
-    }
-
-    protected override void OnLoad(EventArgs e)
-    {
-      base.OnLoad(e);
-      LoadAutoLoginAsync();
-      
-      if (userId == Settings.ApplicationGlobal.User.Id) {
-        VerifyUserMatchesWindowsLoginAsync();
-      }
-      if (userId < 0)
-      {
-        this.btnCancel.Visible = false;
-        this.btnSave.Text = "&Close";
-      }
-    }
-    #endregion
   }
 }
