@@ -270,7 +270,7 @@ namespace MelveTor.Data.Address
             }
 
             //"EXT" abreviation for extension is treated as a part of the street name in the address parser. We look for the pattern and lookup the address without the EXT
-            //204057 #16 - It was also considered part of the street address, but it usually can be regarded as unit #.
+            //It was also considered part of the street address, but it usually can be regarded as unit #.
             string extensionNum = string.Empty;
             string tempStreetName = string.Empty;
             // A trailing "EXT" after ST/AVE is removed before parsing and put back as the unit.
@@ -348,7 +348,6 @@ namespace MelveTor.Data.Address
                 SuggestedDL = parser.Parse(addressString, ParseType.StandardizeWithoutBasicCorrection, true);
             }
 
-            //207540
             string StreetName = SuggestedDL.StreetName;
             string UnitandApt = SuggestedDL.UnitNumber;
             string UnitorAptCheck = SuggestedDL.UnitType;

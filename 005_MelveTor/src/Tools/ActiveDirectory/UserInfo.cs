@@ -73,7 +73,7 @@ namespace MelveTor.Tools.ActiveDirectory
         /// "Corp.Example.COM" becomes "corp.example", then "corp", which is compared with
         /// DomainName.
         /// </summary>
-        public bool DomainMatches(string requiredDomainName, bool domainMatchRequired)   //26307 & 26308
+        public bool DomainMatches(string requiredDomainName, bool domainMatchRequired)
         {
             if (!domainMatchRequired)
             {
@@ -197,7 +197,7 @@ namespace MelveTor.Tools.ActiveDirectory
             this["LockOutTime"] = 0;
         }
 
-        public string GetStringValue(string property)      //26308
+        public string GetStringValue(string property)
         {
             // Values that are not strings, such as multi-valued attributes, come back as null
             // instead of throwing.
@@ -305,7 +305,7 @@ namespace MelveTor.Tools.ActiveDirectory
             }
         }
 
-        public bool DeliverAndRedirect             //26308
+        public bool DeliverAndRedirect
         {
             get
             {
@@ -340,7 +340,7 @@ namespace MelveTor.Tools.ActiveDirectory
             }
         }
 
-        public string FullName          //26308
+        public string FullName
         {
             get
             {
@@ -348,7 +348,7 @@ namespace MelveTor.Tools.ActiveDirectory
             }
         }
 
-        public string DomainName                //26308
+        public string DomainName
         {
             get
             {
@@ -400,7 +400,7 @@ namespace MelveTor.Tools.ActiveDirectory
             }
         }
 
-        public string PrincipalName         //FogBugz 26308
+        public string PrincipalName
         {
             get
             {
@@ -432,7 +432,7 @@ namespace MelveTor.Tools.ActiveDirectory
             }
         }
 
-        public DateTime LockoutTime         //26308
+        public DateTime LockoutTime
         {
             get
             {
@@ -440,7 +440,7 @@ namespace MelveTor.Tools.ActiveDirectory
             }
         }
 
-        public DateTime PasswordLastSet     //26308
+        public DateTime PasswordLastSet
         {
             get
             {
@@ -463,7 +463,7 @@ namespace MelveTor.Tools.ActiveDirectory
             }
         }
 
-        public override string ToString()               //26308
+        public override string ToString()
         {
             return this.Name;
         }
