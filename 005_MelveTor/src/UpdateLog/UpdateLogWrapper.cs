@@ -230,7 +230,7 @@ namespace MelveTor.UpdateLog
         {
             try
             {
-                webService.SendWebResolutionInfoAsync((MelveTor.ApplicationType)applicationType, uniqueIDString, resolutionString, numMonitors, unitName, versionDate);
+                webService.SendWebResolutionInfoAsync(applicationType, uniqueIDString, resolutionString, numMonitors, unitName, versionDate);
             }
             catch
             {
@@ -240,7 +240,7 @@ namespace MelveTor.UpdateLog
         {
             try
             {
-                webService.SendWebSqlVersionInfoWithEditionAsync((MelveTor.ApplicationType)applicationType, uniqueIDString, adminSqlString, programSqlString, adminEdition, programEdition, unitName, versionDate);
+                webService.SendWebSqlVersionInfoWithEditionAsync(applicationType, uniqueIDString, adminSqlString, programSqlString, adminEdition, programEdition, unitName, versionDate);
 
             }
             catch
@@ -253,7 +253,7 @@ namespace MelveTor.UpdateLog
             {
                 // Unlike its siblings, this call is synchronous, so it blocks for up to the
                 // service timeout.
-                webService.SendWebOsVersion((MelveTor.ApplicationType)applicationType, uniqueIDString, osVersion, unitName, versionDate);
+                webService.SendWebOsVersion(applicationType, uniqueIDString, osVersion, unitName, versionDate);
 
             }
             catch
@@ -287,7 +287,7 @@ namespace MelveTor.UpdateLog
         {
             try
             {
-                webService.SendProgramUpdateInfoAsync((MelveTor.ApplicationType)applicationType, unitName, currentVersionDate, updateVersionDate);
+                webService.SendProgramUpdateInfoAsync(applicationType, unitName, currentVersionDate, updateVersionDate);
             }
             catch
             {
@@ -304,7 +304,7 @@ namespace MelveTor.UpdateLog
             {
                 try
                 {
-                    return webService.GetApplicationUpdateLog((MelveTor.ApplicationType)applicationType, dateFrom);
+                    return webService.GetApplicationUpdateLog(applicationType, dateFrom);
                 }
                 catch
                 {
@@ -320,7 +320,7 @@ namespace MelveTor.UpdateLog
                 // same callback twice, which would otherwise fire it once per subscription.
                 webService.GetApplicationUpdateLogCompleted -= callBack;
                 webService.GetApplicationUpdateLogCompleted += callBack;
-                webService.GetApplicationUpdateLogAsync((MelveTor.ApplicationType)applicationType, dateFrom);
+                webService.GetApplicationUpdateLogAsync(applicationType, dateFrom);
             }
         }
         public void GetUpdateLogDataTableAsync(GetApplicationUpdateLog2CompletedEventHandler callBack, DateTime dateFrom, DateTime dateTo)
@@ -329,7 +329,7 @@ namespace MelveTor.UpdateLog
             {
                 webService.GetApplicationUpdateLog2Completed -= callBack;
                 webService.GetApplicationUpdateLog2Completed += callBack;
-                webService.GetApplicationUpdateLog2Async((MelveTor.ApplicationType)applicationType, dateFrom, dateTo);
+                webService.GetApplicationUpdateLog2Async(applicationType, dateFrom, dateTo);
             }
         }
         public void GetVisibleAndNonVisibleUpdateLogDataTableAsync(GetApplicationUpdateLogAllEntriesCompletedEventHandler callBack, DateTime dateFrom, DateTime dateTo)
@@ -338,7 +338,7 @@ namespace MelveTor.UpdateLog
             {
                 webService.GetApplicationUpdateLogAllEntriesCompleted -= callBack;
                 webService.GetApplicationUpdateLogAllEntriesCompleted += callBack;
-                webService.GetApplicationUpdateLogAllEntriesAsync((MelveTor.ApplicationType)applicationType, dateFrom, dateTo);
+                webService.GetApplicationUpdateLogAllEntriesAsync(applicationType, dateFrom, dateTo);
             }
         }
         /// <summary>
@@ -351,7 +351,7 @@ namespace MelveTor.UpdateLog
             {
                 try
                 {
-                    return (webService.GetNumberOfCriticalUpdates((MelveTor.ApplicationType)applicationType, dateFrom) > 0);
+                    return (webService.GetNumberOfCriticalUpdates(applicationType, dateFrom) > 0);
                 }
                 catch
                 {
@@ -368,7 +368,7 @@ namespace MelveTor.UpdateLog
             {
                 try
                 {
-                    return (short)webService.GetProgramUpdatePriority((MelveTor.ApplicationType) applicationType, dateFrom);
+                    return (short)webService.GetProgramUpdatePriority(applicationType, dateFrom);
                 }
                 catch
                 {
@@ -382,7 +382,7 @@ namespace MelveTor.UpdateLog
             {
                 try
                 {
-                    return (short)webService.GetProgramUpdatePriority2((MelveTor.ApplicationType) applicationType, dateFrom, dateTo);
+                    return (short)webService.GetProgramUpdatePriority2(applicationType, dateFrom, dateTo);
                 }
                 catch
                 {
@@ -457,12 +457,12 @@ namespace MelveTor.UpdateLog
                         if (cutoffDate.HasValue)
                         {
                             return webService.GetWebTipOfTheDaysFromDateByState((short) licenseState,
-                                                                      (MelveTor.ApplicationType) applicationType,
+                                                                      applicationType,
                                                                       cutoffWebTipID, cutoffDate.Value);
                         }
 
                         return webService.GetWebTipOfTheDaysByState((short) licenseState,
-                                                          (MelveTor.ApplicationType) applicationType,
+                                                          applicationType,
                                                           cutoffWebTipID);
                     }
                     else
@@ -470,11 +470,11 @@ namespace MelveTor.UpdateLog
                         if (cutoffDate.HasValue)
                         {
                             return webService.GetWebTipOfTheDaysFromDateByCategoryByState((short) licenseState,
-                                                                      (MelveTor.ApplicationType) applicationType,
+                                                                      applicationType,
                                                                       cutoffWebTipID, cutoffDate.Value, listCategories.ToArray());
                         }
                         return webService.GetWebTipOfTheDaysByCategoryByState((short) licenseState,
-                                                                  (MelveTor.ApplicationType) applicationType,
+                                                                  applicationType,
                                                                   cutoffWebTipID, listCategories.ToArray());
                     }
                 }
@@ -506,12 +506,12 @@ namespace MelveTor.UpdateLog
                         if (cutoffDate.HasValue)
                         {
                             return webService.GetNumberOfWebTipOfTheDaysFromDateByState((short) licenseState,
-                                                                            (MelveTor.ApplicationType) applicationType,
+                                                                            applicationType,
                                                                             cutoffWebTipID, cutoffDate.Value);
                         }
 
                         return webService.GetNumberOfWebTipOfTheDaysByState((short)licenseState,
-                                                                (MelveTor.ApplicationType)applicationType,
+                                                                applicationType,
                                                                 cutoffWebTipID);
                     }
                     else
@@ -519,11 +519,11 @@ namespace MelveTor.UpdateLog
                         if (cutoffDate.HasValue)
                         {
                             return webService.GetNumberOfWebTipOfTheDaysFromDateByCategoryByState((short) licenseState,
-                                                                      (MelveTor.ApplicationType) applicationType,
+                                                                      applicationType,
                                                                       cutoffWebTipID, cutoffDate.Value, listCategories.ToArray());
                         }
                         return webService.GetNumberOfWebTipOfTheDaysByCategoryByState((short) licenseState,
-                                                                  (MelveTor.ApplicationType)applicationType,
+                                                                  applicationType,
                                                                   cutoffWebTipID, listCategories.ToArray());
                     }
                 }
@@ -554,15 +554,15 @@ namespace MelveTor.UpdateLog
                     {
                         if (cutoffDate.HasValue)
                         {
-                            return webService.GetMinWebTipOfTheDaysOrderIDFromDateByState((short)licenseState,(MelveTor.ApplicationType)applicationType, cutoffDate.Value);
+                            return webService.GetMinWebTipOfTheDaysOrderIDFromDateByState((short)licenseState,applicationType, cutoffDate.Value);
                         }
-                        return webService.GetMinWebTipOfTheDaysOrderIDByState((short)licenseState, (MelveTor.ApplicationType)applicationType);
+                        return webService.GetMinWebTipOfTheDaysOrderIDByState((short)licenseState, applicationType);
                     }
                     if (cutoffDate.HasValue)
                     {
-                        return webService.GetMinWebTipOfTheDaysOrderIDFromDateByCategoryByState((short)licenseState, (MelveTor.ApplicationType)applicationType, cutoffDate.Value, listCategories.ToArray());
+                        return webService.GetMinWebTipOfTheDaysOrderIDFromDateByCategoryByState((short)licenseState, applicationType, cutoffDate.Value, listCategories.ToArray());
                     }
-                    return webService.GetMinWebTipOfTheDaysOrderIDByCategoryByState((short)licenseState, (MelveTor.ApplicationType)applicationType, listCategories.ToArray());
+                    return webService.GetMinWebTipOfTheDaysOrderIDByCategoryByState((short)licenseState, applicationType, listCategories.ToArray());
                 }
                 catch
                 {
@@ -589,16 +589,16 @@ namespace MelveTor.UpdateLog
                         if (cutoffDate.HasValue)
                         {
                             return webService.GetMaxWebTipOfTheDaysOrderIDFromDateByState((short)licenseState,
-                                                                             (MelveTor.ApplicationType)applicationType,
+                                                                             applicationType,
                                                                              cutoffDate.Value);
                         }
-                        return webService.GetMaxWebTipOfTheDaysOrderIDByState((short)licenseState, (MelveTor.ApplicationType)applicationType);
+                        return webService.GetMaxWebTipOfTheDaysOrderIDByState((short)licenseState, applicationType);
                     }
                     if (cutoffDate.HasValue)
                     {
-                        return webService.GetMaxWebTipOfTheDaysOrderIDFromDateByCategoryByState((short)licenseState, (MelveTor.ApplicationType)applicationType, cutoffDate.Value, listCategories.ToArray());
+                        return webService.GetMaxWebTipOfTheDaysOrderIDFromDateByCategoryByState((short)licenseState, applicationType, cutoffDate.Value, listCategories.ToArray());
                     }
-                    return webService.GetMaxWebTipOfTheDaysOrderIDByCategoryByState((short)licenseState, (MelveTor.ApplicationType)applicationType, listCategories.ToArray());
+                    return webService.GetMaxWebTipOfTheDaysOrderIDByCategoryByState((short)licenseState, applicationType, listCategories.ToArray());
                 }
                 catch
                 {
@@ -613,7 +613,7 @@ namespace MelveTor.UpdateLog
             {
                 webService.GetWebTipOfTheDaysByStateCompleted -= callBack;
                 webService.GetWebTipOfTheDaysByStateCompleted += callBack;
-                webService.GetWebTipOfTheDaysByStateAsync((short)licenseState, (MelveTor.ApplicationType)applicationType, cutoffWebTipID);
+                webService.GetWebTipOfTheDaysByStateAsync((short)licenseState, applicationType, cutoffWebTipID);
             }
         }
         /// <summary>
@@ -626,7 +626,7 @@ namespace MelveTor.UpdateLog
             {
                 webService.GetWebTipOfTheDaysFromDateByStateCompleted -= callBack;
                 webService.GetWebTipOfTheDaysFromDateByStateCompleted += callBack;
-                webService.GetWebTipOfTheDaysFromDateByStateAsync((short)licenseState, (MelveTor.ApplicationType)applicationType, cutoffWebTipID, cutoffDate.Value);
+                webService.GetWebTipOfTheDaysFromDateByStateAsync((short)licenseState, applicationType, cutoffWebTipID, cutoffDate.Value);
             }
         }
         public void GetWebTipOfTheDayDataTableAsync(GetWebTipOfTheDaysFromDateByCategoryByStateCompletedEventHandler callBack, long cutoffWebTipID, DateTime? cutoffDate, List<string> listCategories)
@@ -635,7 +635,7 @@ namespace MelveTor.UpdateLog
             {
                 webService.GetWebTipOfTheDaysFromDateByCategoryByStateCompleted -= callBack;
                 webService.GetWebTipOfTheDaysFromDateByCategoryByStateCompleted += callBack;
-                webService.GetWebTipOfTheDaysFromDateByCategoryByStateAsync((short)licenseState, (MelveTor.ApplicationType)applicationType, cutoffWebTipID, cutoffDate.Value, listCategories.ToArray());
+                webService.GetWebTipOfTheDaysFromDateByCategoryByStateAsync((short)licenseState, applicationType, cutoffWebTipID, cutoffDate.Value, listCategories.ToArray());
             }
         }
         /// <summary>
@@ -647,7 +647,7 @@ namespace MelveTor.UpdateLog
             {
                 webService.GetWebTipOfTheDaysByCategoryByStateCompleted -= callBack;
                 webService.GetWebTipOfTheDaysByCategoryByStateCompleted += callBack;
-                webService.GetWebTipOfTheDaysByCategoryByStateAsync((short)licenseState, (MelveTor.ApplicationType)applicationType, cutoffWebTipID, listCategories.ToArray());
+                webService.GetWebTipOfTheDaysByCategoryByStateAsync((short)licenseState, applicationType, cutoffWebTipID, listCategories.ToArray());
             }
         }
 
@@ -657,7 +657,7 @@ namespace MelveTor.UpdateLog
             {
                 try
                 {
-                    return webService.GetImportantMinWebTipOfTheDaysOrderIDByState((short)licenseState, (MelveTor.ApplicationType)applicationType, cutoffId);
+                    return webService.GetImportantMinWebTipOfTheDaysOrderIDByState((short)licenseState, applicationType, cutoffId);
                 }
                 catch
                 {
@@ -671,7 +671,7 @@ namespace MelveTor.UpdateLog
             {
                 try
                 {
-                    return webService.GetImportantNumberOfWebTipOfTheDaysByState((short)licenseState, (MelveTor.ApplicationType)applicationType, cutoffWebTipID);
+                    return webService.GetImportantNumberOfWebTipOfTheDaysByState((short)licenseState, applicationType, cutoffWebTipID);
                 }
                 catch
                 {
