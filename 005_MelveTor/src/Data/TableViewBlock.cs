@@ -1017,7 +1017,7 @@ namespace MelveTor.Data
                     tableBlockRowExists = true;
                     // Unreadable settings are ignored and _RangeSettings stays as it was, so a bad
                     // stored value does not stop the bounds from loading.
-                    if (row["uniqueProperty"] != null && row["uniqueProperty"] != (object)System.DBNull.Value)
+                    if (row["uniqueProperty"] != null && row["uniqueProperty"] != System.DBNull.Value)
                     {
                         string uniqueProperty = StringTools.GetString(row["uniqueProperty"]);
                         if (uniqueProperty != null && uniqueProperty.Length > 0)
@@ -1031,7 +1031,7 @@ namespace MelveTor.Data
                         }
                     }
                     // An empty stored sort property leaves SortColumnName unchanged.
-                    if (row["sortProperty"] != null && row["sortProperty"] != (object)System.DBNull.Value && row["sortProperty"].ToString().Length > 0)
+                    if (row["sortProperty"] != null && row["sortProperty"] != System.DBNull.Value && row["sortProperty"].ToString().Length > 0)
                     {
                         this.SortColumnName = row["sortProperty"].ToString();
                     }
@@ -1041,7 +1041,7 @@ namespace MelveTor.Data
                     // to the unique field type, and Guids are parsed from their string form, so
                     // later key comparisons see the proper type.
                     this._StartKey = null;
-                    if (row["startKeyObject"] != null && row["startKeyObject"] != (object)System.DBNull.Value && row["startKeyObject"].ToString().Length > 0)
+                    if (row["startKeyObject"] != null && row["startKeyObject"] != System.DBNull.Value && row["startKeyObject"].ToString().Length > 0)
                     {
                         if(this.EntityType == TableViewBlockType.Range)
                             this._StartKey = row["startKeyObject"];
@@ -1051,7 +1051,7 @@ namespace MelveTor.Data
                             this._StartKey = Convert.ChangeType(row["startKeyObject"], this.uniqueFieldType);
                     }
                     _EndKey = null;
-                    if (row["endKeyObject"] != null && row["endKeyObject"] != (object)System.DBNull.Value && row["endKeyObject"].ToString().Length > 0)
+                    if (row["endKeyObject"] != null && row["endKeyObject"] != System.DBNull.Value && row["endKeyObject"].ToString().Length > 0)
                     {
                         if (this.EntityType == TableViewBlockType.Range)
                             this._EndKey = row["endKeyObject"];

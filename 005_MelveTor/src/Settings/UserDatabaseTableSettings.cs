@@ -96,7 +96,7 @@ namespace MelveTor.Settings
                                 // currentRecord is converted to the table's KeyType.
                                 if (usingGuidFieldAdded && reader[usingGuidColumnName] != DBNull.Value && reader[usingGuidColumnName].ToString().Length > 0)
                                 {
-                                    ti.SetKeyFromDatabase(DataTools.ToType<Guid?>(reader[usingGuidColumnName]) as object);
+                                    ti.SetKeyFromDatabase(DataTools.ToType<Guid?>(reader[usingGuidColumnName]));
                                 }
                                 else if (reader["currentRecord"] != DBNull.Value && reader["currentRecord"].ToString().Length > 0)
                                 {
@@ -173,7 +173,7 @@ namespace MelveTor.Settings
 
                                 if (usingGuidFieldAdded && reader[usingGuidColumnName] != DBNull.Value && reader[usingGuidColumnName].ToString().Length > 0)
                                 {
-                                    tableInformation.SetKeyFromDatabase(DataTools.ToType<Guid?>(reader[usingGuidColumnName]) as object);
+                                    tableInformation.SetKeyFromDatabase(DataTools.ToType<Guid?>(reader[usingGuidColumnName]));
                                 }
                                 else if (reader["currentRecord"] != DBNull.Value && reader["currentRecord"].ToString().Length > 0)
                                 {

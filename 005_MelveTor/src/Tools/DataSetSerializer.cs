@@ -51,7 +51,7 @@ namespace MelveTor.Tools
         {
             ds = new T();
 
-            DataSetSerializeContentType dataSetSerializeContentType = ((byte)dataSetBytes[0]).ToType<DataSetSerializeContentType>();
+            DataSetSerializeContentType dataSetSerializeContentType = dataSetBytes[0].ToType<DataSetSerializeContentType>();
             byte[] dataXml = null;
             if (dataSetSerializeContentType == DataSetSerializeContentType.NoSchema ||
                 dataSetSerializeContentType == DataSetSerializeContentType.WithSchema ||
@@ -132,7 +132,7 @@ namespace MelveTor.Tools
 
                         BinaryFormatter binaryFormatter = new BinaryFormatter();
                         DataSetSurrogate dataSetSurrogate = binaryFormatter.Deserialize(memoryStream) as DataSetSurrogate;
-                        ds = dataSetSurrogate.ConvertToDataSet<T>() as T;
+                        ds = dataSetSurrogate.ConvertToDataSet<T>();
                     }
                 }
                 finally

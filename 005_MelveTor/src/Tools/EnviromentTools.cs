@@ -127,7 +127,7 @@ namespace MelveTor.Tools
             wkSpecs.TotalCores += numCores;
 
             // Example: 4 cores at 3200 MHz add 12800, which meets RECOMMENDED_TOTAL_CLOCK_SPEED.
-            wkSpecs.TotalClockMHz += (uint)(numCores * singleClock);
+            wkSpecs.TotalClockMHz += numCores * singleClock;
          }
 
          oMgmtClass = new ManagementClass("Win32_ComputerSystem");

@@ -344,7 +344,7 @@ namespace MelveTor.WorkFlow
                 }
 
                 //create history record in database, and generate audit record
-                DataToolsInterface.SaveDataTableToDatabase(Connection, Transaction, historyDS.WorkFlowHistory.Columns["id"].ColumnName, (DataTable)historyDS.WorkFlowHistory, true);
+                DataToolsInterface.SaveDataTableToDatabase(Connection, Transaction, historyDS.WorkFlowHistory.Columns["id"].ColumnName, historyDS.WorkFlowHistory, true);
 
 
                 string objectDescription = Tools.GetRecordTypeDescription(recordRow);

@@ -19,23 +19,23 @@ namespace MelveTor.Data.SqlClient {
       provider = LorreviaProviderFactory.GetProvider(dbType);
       // The cast assumes the provider returns an IDataParameter; any other object throws
       // InvalidCastException here.
-      bParameter = (IDataParameter)provider.CreateParameter();
+      bParameter = provider.CreateParameter();
     }
     public LorreviaParameter(DatabaseType dbType, string parameterName, object value) {
       provider = LorreviaProviderFactory.GetProvider(dbType);
-      bParameter = (IDataParameter)provider.CreateParameter(parameterName, value);
+      bParameter = provider.CreateParameter(parameterName, value);
     }
     public LorreviaParameter(DatabaseType dbType, string parameterName, DbType type) {
       provider = LorreviaProviderFactory.GetProvider(dbType);
-      bParameter = (IDataParameter)provider.CreateParameter(parameterName, type);
+      bParameter = provider.CreateParameter(parameterName, type);
     }
     public LorreviaParameter(DatabaseType dbType, string parameterName, DbType type, int size) {
       provider = LorreviaProviderFactory.GetProvider(dbType);
-      bParameter = (IDataParameter)provider.CreateParameter(parameterName, type, size);
+      bParameter = provider.CreateParameter(parameterName, type, size);
     }
     public LorreviaParameter(DatabaseType dbType, string parameterName, DbType type, int size, string sourceColumn) {
       provider = LorreviaProviderFactory.GetProvider(dbType);
-      bParameter = (IDataParameter)provider.CreateParameter(parameterName, type, size, sourceColumn);
+      bParameter = provider.CreateParameter(parameterName, type, size, sourceColumn);
     }
     /// <summary>
     /// Only the name, type, size, source column and value reach the inner parameter; direction,
@@ -43,7 +43,7 @@ namespace MelveTor.Data.SqlClient {
     /// </summary>
     public LorreviaParameter(DatabaseType dbType, string parameterName, DbType type, int size, ParameterDirection direction, bool isNullable, byte precision, byte scale, string sourceColumn, DataRowVersion sourceVersion, object value) {
       provider = LorreviaProviderFactory.GetProvider(dbType);
-      bParameter = (IDataParameter)provider.CreateParameter(parameterName, type, size, sourceColumn, value);
+      bParameter = provider.CreateParameter(parameterName, type, size, sourceColumn, value);
     }
     #endregion
 

@@ -325,7 +325,7 @@ namespace MelveTor.Tools.ActiveDirectory
 				using (ie)
 				foreach (SearchResult item in ie)
 				{
-					var de = (DirectoryEntry)item.GetDirectoryEntry();
+					var de = item.GetDirectoryEntry();
 					// Skips the root itself, which a subtree search also returns; the comparison
 					// is by relative name only, so any result with the same name is dropped too.
 					if (de.Name == root.Name)

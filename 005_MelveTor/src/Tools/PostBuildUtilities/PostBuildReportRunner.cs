@@ -162,16 +162,16 @@ namespace MelveTor.Tools.PostBuildUtilities
 
                     // The argument order must match the ReportInfo column order: category, name,
                     // file type, run GUID, options-list flag.
-                    reportInfo.Rows.Add((object)dto.ReportCategory, (object)dto.ReportName, (object)outputFileType, (object)reportRunGuid, (object)getReportOptionsList);
+                    reportInfo.Rows.Add(dto.ReportCategory, dto.ReportName, outputFileType, reportRunGuid, getReportOptionsList);
 
                     DataTable optionValues = clickEventsDS.Tables["OptionValues"];
 
-                    optionValues.Rows.Add(new object[] { "ReportOptionsXml", (object)dto.ReportOptionsXml });
-                    optionValues.Rows.Add(new object[] { "ForBalancing", (object)true });
-                    optionValues.Rows.Add(new object[] { "BankCodeForBankRecReport", (object)dto.BankCodeForBankRecReport });
+                    optionValues.Rows.Add(new object[] { "ReportOptionsXml", dto.ReportOptionsXml });
+                    optionValues.Rows.Add(new object[] { "ForBalancing", true });
+                    optionValues.Rows.Add(new object[] { "BankCodeForBankRecReport", dto.BankCodeForBankRecReport });
                     // For expanded entries, only one of these two values is set. The other stays
                     // null, and the row still receives it.
-                    optionValues.Rows.Add(new object[] { "TnnTypeForVendor1099Report", (object)dto.TnnTypeForVendor1099Report });
+                    optionValues.Rows.Add(new object[] { "TnnTypeForVendor1099Report", dto.TnnTypeForVendor1099Report });
 
                     IsReportOutputResult result = mgr.GenerateReportAsFile(clickEventsDS, true, reportRunGuid, true);
                     if (result.Result.Success == false)
