@@ -37,8 +37,7 @@ namespace MelveTor.Tools
                 {
                     return false;
                 }
-                bool visible = DataTools.ToType<bool>(ret);
-                return visible;
+                return DataTools.ToType<bool>(ret);
             }
             set
             {
@@ -55,8 +54,7 @@ namespace MelveTor.Tools
                 {
                     return false;
                 }
-                bool visible = DataTools.ToType<bool>(ret);
-                return visible;
+                return DataTools.ToType<bool>(ret);
             }
             set
             {
@@ -72,8 +70,7 @@ namespace MelveTor.Tools
                 {
                     return null;
                 }
-                object activeWindowObj = COMTools.GetProperty(_objExcelApp, "ActiveWindow");
-                return activeWindowObj;
+                return COMTools.GetProperty(_objExcelApp, "ActiveWindow");
             }
         }
 
@@ -118,8 +115,7 @@ namespace MelveTor.Tools
                 {
                     return null;
                 }
-                object activeSheetObj = COMTools.GetProperty(_objExcelApp, "ActiveSheet");
-                return activeSheetObj;
+                return COMTools.GetProperty(_objExcelApp, "ActiveSheet");
             }
         }
 

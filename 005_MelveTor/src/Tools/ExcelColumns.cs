@@ -34,9 +34,7 @@ namespace MelveTor.Tools
                 if (standardWidth == null)
                     return false;
 
-                bool ret = DataTools.ToType<bool>(standardWidth);
-
-                return ret;
+                return DataTools.ToType<bool>(standardWidth);
             }
             set
             {

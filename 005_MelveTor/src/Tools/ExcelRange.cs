@@ -325,8 +325,7 @@ namespace MelveTor.Tools
 
                     if (returning != null)
                     {
-                        String retrString = returning.ToString();
-                        return retrString;
+                        return returning.ToString();
                     }
                     else
                     {
@@ -351,8 +350,7 @@ namespace MelveTor.Tools
 
                     if (returning != null)
                     {
-                        String retrString = returning.ToString();
-                        return retrString;
+                        return returning.ToString();
                     }
                     else
                     {
@@ -531,8 +529,7 @@ namespace MelveTor.Tools
             {
                 Int32 top = FirstRow;
                 Int32 bottom = LastRow;
-                Int32 count = ((bottom - top) + 1);
-                return count;
+                return ((bottom - top) + 1);
             }
         }
 
@@ -545,8 +542,7 @@ namespace MelveTor.Tools
             {
                 Int32 left = FirstColumn;
                 Int32 right = LastColumn;
-                Int32 count = ((right - left) + 1);
-                return count;
+                return ((right - left) + 1);
             }
         }
 
@@ -1424,8 +1420,7 @@ namespace MelveTor.Tools
                             {
                                 // Cache indexes are used directly as sheet row and column numbers.
                                 // The result is a new single-cell range that the caller owns.
-                                ExcelRange _XLRange = new ExcelRange(this.ExcelSheet, "R" + row.ToString() + "C" + col.ToString());
-                                return _XLRange;
+                                return new ExcelRange(this.ExcelSheet, "R" + row.ToString() + "C" + col.ToString());
                             }
                             else
                             {

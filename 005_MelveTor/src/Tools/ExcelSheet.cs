@@ -306,9 +306,7 @@ namespace MelveTor.Tools
                 if (indexObject == null)
                     return 0;
 
-                int index = DataTools.ToType<int>(indexObject);
-
-                return index;
+                return DataTools.ToType<int>(indexObject);
             }
         }
 

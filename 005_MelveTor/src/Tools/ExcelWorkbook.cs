@@ -121,9 +121,7 @@ namespace MelveTor.Tools
                 if (saved == null)
                     return false;
 
-                bool isSaved = DataTools.ToType<bool>(saved);
-
-                return isSaved;
+                return DataTools.ToType<bool>(saved);
             }
             set
             {

@@ -87,9 +87,7 @@ namespace MelveTor.Tools
                 if (countObject == null)
                     return 0;
 
-                int count = DataTools.ToType<int>(countObject);
-
-                return count;
+                return DataTools.ToType<int>(countObject);
             }
         }
 
