@@ -101,9 +101,7 @@ namespace MelveTor.Tools.Email
         public static string EncodeAsciiStringToBase64String(string toEncode)
         {
             byte[] toEncodeAsBytes = System.Text.Encoding.ASCII.GetBytes(toEncode);
-            string returnValue = System.Convert.ToBase64String(toEncodeAsBytes);
-
-            return returnValue;
+            return System.Convert.ToBase64String(toEncodeAsBytes);
         }
 
         /// <summary>
@@ -111,9 +109,7 @@ namespace MelveTor.Tools.Email
         /// </summary>
         public static string EncodeBytesToBase64String(byte[] toEncodeAsBytes)
         {
-            string returnValue = System.Convert.ToBase64String(toEncodeAsBytes);
-
-            return returnValue;
+            return System.Convert.ToBase64String(toEncodeAsBytes);
         }
 
         /// <summary>
@@ -125,9 +121,7 @@ namespace MelveTor.Tools.Email
             // text; non-ASCII characters become '?' on the way.
             byte[] toEncodeAsBytes = System.Text.Encoding.ASCII.GetBytes(toEncode);
             string returnValue = System.Convert.ToBase64String(toEncodeAsBytes);
-            byte[] returnBytes = System.Convert.FromBase64String(returnValue);
-
-            return returnBytes;
+            return System.Convert.FromBase64String(returnValue);
         }
 
         /// <summary>
@@ -139,9 +133,7 @@ namespace MelveTor.Tools.Email
             // wire format relies on that.
             string encodedData = System.Convert.ToBase64String(encodedDataBytes);
             byte[] encodedDataAsBytes = System.Convert.FromBase64String(encodedData);
-            string returnValue = System.Text.Encoding.ASCII.GetString(encodedDataAsBytes);
-
-            return returnValue;
+            return System.Text.Encoding.ASCII.GetString(encodedDataAsBytes);
         }
 
         /// <summary>
@@ -150,9 +142,7 @@ namespace MelveTor.Tools.Email
         public static string DecodeAscciStringFromBase64String(string encodedData)
         {
             byte[] encodedDataAsBytes = System.Convert.FromBase64String(encodedData);
-            string returnValue = System.Text.Encoding.ASCII.GetString(encodedDataAsBytes);
-
-            return returnValue;
+            return System.Text.Encoding.ASCII.GetString(encodedDataAsBytes);
         }
 
         /// <summary>
@@ -160,9 +150,7 @@ namespace MelveTor.Tools.Email
         /// </summary>
         public static byte[] DecodeBase64BytesFrom64String(string encodedData)
         {
-            byte[] encodedDataAsBytes = System.Convert.FromBase64String(encodedData);
-
-            return encodedDataAsBytes;
+            return System.Convert.FromBase64String(encodedData);
         }
 
         /// <summary>
@@ -171,9 +159,7 @@ namespace MelveTor.Tools.Email
         public static string DecodeBase64StringFomBase64Bytes(byte[] base64Bytes)
         {
             // Encodes the bytes into base64 text rather than decoding them, despite the name.
-            string returnValue = System.Convert.ToBase64String(base64Bytes);
-
-            return returnValue;
+            return System.Convert.ToBase64String(base64Bytes);
         }
                 
         /// <summary>

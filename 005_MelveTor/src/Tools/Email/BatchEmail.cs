@@ -711,8 +711,7 @@ namespace MelveTor.Tools.Email
             }
             string combinedWhereClause = string.Join(" AND ", whereClauses);
 
-            string strSQL = string.Format("SELECT {0} {1} FROM {2} WHERE {3} {4}", limit, delimitedColumns, tableName, combinedWhereClause, orderByClause);
-            return strSQL;
+            return string.Format("SELECT {0} {1} FROM {2} WHERE {3} {4}", limit, delimitedColumns, tableName, combinedWhereClause, orderByClause);
         }
 
         private ErrorCode GetEmailsToSendDataSet(out EmailQueueDataSet emailQueueDS, string whereClause, int maxRowsToSelectFromEmailQueue)
@@ -872,8 +871,7 @@ namespace MelveTor.Tools.Email
                 valuesList += colItem.Value;
             }
 
-            string sqlCommandString = string.Format("INSERT INTO EmailQueue ({0}) VALUES ({1}) ", columnList, valuesList);
-            return sqlCommandString;
+            return string.Format("INSERT INTO EmailQueue ({0}) VALUES ({1}) ", columnList, valuesList);
         }
 
 

@@ -448,8 +448,7 @@ namespace MelveTor.Tools.Email
     /// </summary>
     public virtual EmailDatabaseSettings DeepCopy()
     {
-      EmailDatabaseSettings copy = this.Copy();
-      return copy;
+      return this.Copy();
     } 
     #endregion
 

@@ -705,8 +705,7 @@ namespace MelveTor.Tools.Email
                   // gives "<apptype>$mail$srv01". This uses the enum name, while the
                   // per-application tables use the numeric value. DatabaseName and ServerName must
                   // not be null.
-                  string key = dbInfo.ApplicationType.ToString().ToLower() + "$" + dbInfo.DatabaseName.ToLower() + "$" + dbInfo.ServerName.ToLower();
-                  return key;
+                  return dbInfo.ApplicationType.ToString().ToLower() + "$" + dbInfo.DatabaseName.ToLower() + "$" + dbInfo.ServerName.ToLower();
             }
 
             //this is another way to create the key to the settings hashtable to find just like the get connectionKey except you can create with passed params
@@ -714,8 +713,7 @@ namespace MelveTor.Tools.Email
             {
                   // Must build the same format as the overload above so both give the same key for
                   // the same connection.
-                  string key = appType.ToString().ToLower() + "$" + databaseName.ToLower() + "$" + serverName.ToLower();
-                  return key;
+                  return appType.ToString().ToLower() + "$" + databaseName.ToLower() + "$" + serverName.ToLower();
             }
 
             public static DatabaseConnectionInformation DBInfoFromSerializable(SerializableDatabaseConnectionInformation info)

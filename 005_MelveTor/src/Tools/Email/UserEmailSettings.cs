@@ -198,8 +198,7 @@ namespace MelveTor.Tools.Email
     /// </summary>
     public virtual UserEmailSettings DeepCopy()
     {
-      UserEmailSettings copy = this.Copy();
-      return copy;
+      return this.Copy();
     } 
     #endregion
 
