@@ -29,9 +29,7 @@ namespace MelveTor.Tools
             for (int i = 0; i < index; i++)
                 kenum.MoveNext();
 
-            K key = kenum.Current;
-
-            return key;
+            return kenum.Current;
         }
 
         /// <summary>
@@ -51,9 +49,7 @@ namespace MelveTor.Tools
             venum.MoveNext();
             for (int i = 0; i < index; i++)
                 venum.MoveNext();
-            V value = venum.Current;
-
-            return value;
+            return venum.Current;
         }
 
         /// <summary>

@@ -287,8 +287,7 @@ namespace MelveTor.Tools
                 command.CommandText = insertCommand;
                 if (returnIdentity) {
                     command.CommandText = insertCommand + "; SELECT SCOPE_IDENTITY()";
-                    object identity = command.ExecuteScalar();
-                    return identity;
+                    return command.ExecuteScalar();
                 }
 
                 command.ExecuteNonQuery();
@@ -435,8 +434,7 @@ namespace MelveTor.Tools
                 whereClause = string.Join(" AND ", conditions);
             }
 
-            string result = string.Format("DELETE FROM {0} WHERE {1}", row.Table.TableName, whereClause);
-            return result;
+            return string.Format("DELETE FROM {0} WHERE {1}", row.Table.TableName, whereClause);
         }
 
         public static bool FillDataSet(MelveTor.Data.DatabaseConnectionInformation dbInfo, System.Data.DataSet ds, string parentLinkKey, object parentIdentifier, string tableName)

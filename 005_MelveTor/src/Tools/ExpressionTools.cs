@@ -58,9 +58,7 @@ namespace MelveTor.Tools
             propertyAccessExpression = Expression.Convert(propertyAccessExpression, typeof(object));   // box ints and other value types
 
          // combine the "c => " with "c.FirstName"
-         var lambda = Expression.Lambda<Func<T, object>>(propertyAccessExpression, parameter);
-
-         return lambda;
+         return Expression.Lambda<Func<T, object>>(propertyAccessExpression, parameter);
       }
 
       /// <summary>

@@ -32,8 +32,7 @@ namespace MelveTor.Tools
             }
             // Worked example: mark id 3 gives 1 << 3 = 8, so bit 8 of the stored integer carries
             // mark 3.
-            var bitShiftValue = 1 << markID;
-            return bitShiftValue;
+            return 1 << markID;
         }
 
         #endregion
@@ -68,8 +67,7 @@ namespace MelveTor.Tools
         {
             var bitShiftValue = BitShiftMarkID(markID);
             // remove all bits that are not off for the nth value
-            var value = valueToModify & ~bitShiftValue;
-            return value;
+            return valueToModify & ~bitShiftValue;
         }
 
         #endregion
@@ -86,8 +84,7 @@ namespace MelveTor.Tools
         {
             var bitShiftValue = BitShiftMarkID(markID);
             // set the nth value to existing value
-            var value = valueToModify | bitShiftValue;
-            return value;
+            return valueToModify | bitShiftValue;
         }
 
         #endregion

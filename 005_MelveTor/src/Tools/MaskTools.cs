@@ -48,8 +48,7 @@ namespace MelveTor.Tools
             // result is "123". The number must be at least as long as the mask up to the last code
             // character.
             int length = mask.LastIndexOf(code) - startIndex + 1;
-            string code_result = number.Substring(startIndex, length);
-            return code_result;
+            return number.Substring(startIndex, length);
         }
 
         /// <summary>

@@ -125,8 +125,7 @@ namespace MelveTor.Tools
                 // With nothing stored this saves an empty document, which may fail in PdfSharp.
                 destDoc.Save(memoryStream);
                 memoryStream.Position = 0;
-                var returnValue = GetBytes(memoryStream);
-                return returnValue;
+                return GetBytes(memoryStream);
             }
         }
 

@@ -31,8 +31,7 @@ namespace MelveTor.Tools
         public CompilerResults Compile(string interfaceReferencePath)
         {
             // Scripts are always compiled as C#.
-            var results = Scripting.CompileScript(this.ScriptText, interfaceReferencePath, Scripting.Languages.CSharp);
-            return results;
+            return Scripting.CompileScript(this.ScriptText, interfaceReferencePath, Scripting.Languages.CSharp);
         }
     }
 
@@ -80,8 +79,7 @@ namespace MelveTor.Tools
             cp.ReferencedAssemblies.Add("System.dll");
 
             // Compile errors do not throw. They come back in the result's Errors collection.
-            var cr = provider.CompileAssemblyFromSource(cp, new string[] {source});
-            return cr;
+            return provider.CompileAssemblyFromSource(cp, new string[] {source});
         }
 
 

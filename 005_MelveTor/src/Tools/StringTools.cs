@@ -945,9 +945,7 @@ namespace MelveTor.Tools
 
             int leftSpaces = (length - stringValue.Length) / 2;
             int rightSpaces = (length - stringValue.Length) / 2 + (length - stringValue.Length) % 2;
-            string returnValue = string.Empty.PadLeft(leftSpaces) + stringValue + string.Empty.PadRight(rightSpaces);
-
-            return returnValue;
+            return string.Empty.PadLeft(leftSpaces) + stringValue + string.Empty.PadRight(rightSpaces);
         }
 
         public static string RemoveMnemonic(string str)

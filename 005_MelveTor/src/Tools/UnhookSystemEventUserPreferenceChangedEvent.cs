@@ -139,8 +139,7 @@ namespace MelveTor.Tools
             FieldInfo fieldInfo = t.GetField("_delegate",
                 BindingFlags.NonPublic | BindingFlags.Instance
                 | BindingFlags.GetField | BindingFlags.FlattenHierarchy);
-            Delegate eventDelegate = fieldInfo.GetValue(pSystemEventInvokeInfo) as Delegate;
-            return eventDelegate;
+            return fieldInfo.GetValue(pSystemEventInvokeInfo) as Delegate;
         }
     }
 }

@@ -111,9 +111,7 @@ namespace MelveTor.Tools.AdminSchema
 
     protected virtual ErrorCode OnRun(SchemaHelper schemaHelper, List<string> commands)
     {
-      ErrorCode retVal = new ErrorCode(true);
-
-      return retVal;
+      return new ErrorCode(true);
     }
   }
 }

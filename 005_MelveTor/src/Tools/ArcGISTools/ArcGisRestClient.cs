@@ -102,8 +102,7 @@ namespace MelveTor.Tools.ArcGISTools
                 );
             }
 
-            UpdateResult result = new JavaScriptSerializer().Deserialize<UpdateResult>(response);
-            return result;
+            return new JavaScriptSerializer().Deserialize<UpdateResult>(response);
         }
 
         /// <summary>

@@ -45,8 +45,7 @@ namespace MelveTor.Tools.CashReceipting
             {
                 // Throws if the wrapped row is null, unlike ReceiptDetails and
                 // ReceiptPaymentDetails, which return empty arrays in that case.
-                var dataSet = (ReceiptsDataSet)RecordRow.Table.DataSet;
-                return dataSet;
+                return (ReceiptsDataSet)RecordRow.Table.DataSet;
             }
         }
 

@@ -232,9 +232,7 @@ namespace MelveTor.Tools.ZipTools
 
                 xmlData = xmlData.Replace("|_^_^_^|", "\r\n");
 
-                var appInfo = (ZipCommentInfo)DataTools.ConvertFromBinaryXMLStringToObject(typeof(ZipCommentInfo), xmlData);
-
-                return appInfo;
+                return (ZipCommentInfo)DataTools.ConvertFromBinaryXMLStringToObject(typeof(ZipCommentInfo), xmlData);
             }
             catch (Exception)
             {

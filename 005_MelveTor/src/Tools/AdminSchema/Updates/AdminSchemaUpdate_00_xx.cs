@@ -1459,16 +1459,12 @@ DECLARE @DatabaseName varchar(255)
         /// </summary>
         private ErrorCode Execute_62(SchemaHelper schemaHelper, List<string> commands)
         {
-            ErrorCode result = new ErrorCode();
-
-            return result;
+            return new ErrorCode();
         }
 
         private ErrorCode Execute_63(SchemaHelper schemaHelper, List<string> commands)
         {
-            ErrorCode result = new ErrorCode();
-
-            return result;
+            return new ErrorCode();
         }
 
         /// <summary>
