@@ -2779,8 +2779,7 @@ namespace MelveTor.Settings
 
         public FalconDataServiceTools GetFalconDataServiceTools()
         {
-            FalconDataServiceTools fals = new FalconDataServiceTools(FalconAddress, FalconPort, FalconDatabaseId, FalconDatabaseKey);
-            return fals;
+            return new FalconDataServiceTools(FalconAddress, FalconPort, FalconDatabaseId, FalconDatabaseKey);
 		}
 
 		public ApplicationDatabaseSettings()

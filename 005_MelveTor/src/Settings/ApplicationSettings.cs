@@ -227,9 +227,7 @@ namespace MelveTor.Settings
         {
             get
             {
-                string attachementParent = System.IO.Path.Combine(CommonApplicationFolder, "Attachments\\");
-
-                return attachementParent;
+                return System.IO.Path.Combine(CommonApplicationFolder, "Attachments\\");
             }
         }
 
@@ -238,9 +236,7 @@ namespace MelveTor.Settings
         {
             get
             {
-                string savedReportsParent = System.IO.Path.Combine(CommonApplicationFolder, "Reports\\");
-
-                return savedReportsParent;
+                return System.IO.Path.Combine(CommonApplicationFolder, "Reports\\");
             }
         }
 

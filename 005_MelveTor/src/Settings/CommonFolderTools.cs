@@ -297,9 +297,7 @@ namespace MelveTor.Settings
             string queryCommand = "SELECT " + provider.DelimitColumn("SharedProgramFolder", "path") + " FROM SharedProgramFolder WHERE " + whereConstraint;
 
             object commonFolderObject = DataTools.ExecuteScalar(connection, transaction, queryCommand);
-            string commonFolder = StringTools.GetString(commonFolderObject);
-
-            return commonFolder;
+            return StringTools.GetString(commonFolderObject);
         }
     }
 }

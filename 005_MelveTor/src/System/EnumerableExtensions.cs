@@ -344,9 +344,7 @@ namespace System
                 return null;
             }
 
-            var retVal = customAttributeList.Cast<T>();
-
-            return retVal;
+            return customAttributeList.Cast<T>();
         }
 
         /// <summary>

@@ -17,8 +17,7 @@ namespace System
         {
             // Whatever state the reply carries goes into the wrapper; no failure check happens
             // here.
-            var returnDataSet = new WebStreamResponseAsDataSet(stream.ProcessResultStream());
-            return returnDataSet;
+            return new WebStreamResponseAsDataSet(stream.ProcessResultStream());
         }
 
         /// <summary>

@@ -25,8 +25,7 @@ namespace System
 
             // The packed header carries the compression flag, which DecompressByteData reads back
             // to choose whether to decompress.
-            var totalBuffer = WebExtensions.BuildReturnWebBuffer(isCompressed, success, returnBuffer);
-            return totalBuffer;
+            return WebExtensions.BuildReturnWebBuffer(isCompressed, success, returnBuffer);
         }
 
         /// <summary>
@@ -55,8 +54,7 @@ namespace System
                 return returnBufferWithoutSuccess;
 
             var cmp = new WebServiceDataCompressor();
-            var returnDecompressedData = cmp.Decompress(returnBufferWithoutSuccess);
-            return returnDecompressedData;
+            return cmp.Decompress(returnBufferWithoutSuccess);
         }
     }
 }

@@ -965,9 +965,7 @@ namespace MelveTor.Settings.Formats
 			string displayValue = GetCustomDisplayString(glFormat, includeFund, includeDepartment, includeAccount, includeProject);
 	
 			//then, we change our displaymask to an actual mask
-			var maskString = DisplayStringToMask(displayValue);
-	
-			return maskString;
+			return DisplayStringToMask(displayValue);
 		}//end method getcustammask
 
 		/// <summary>
@@ -1131,9 +1129,7 @@ namespace MelveTor.Settings.Formats
 					
 			}
 
-			var str = new string(chars);
-
-			return str;
+			return new string(chars);
 		}
 
 		public static string StripProject(GLFormat glFormat, string glNumber)
