@@ -201,9 +201,7 @@ namespace MelveTor.Btrieve
             ushort bufferLength = 0;
 
             // The status is returned but not stored in Status.
-            short result = Native.BtrCall(Operation.B_OPEN_FILE, positionBlock, dataBuffer, ref bufferLength, keyBuf, (short)keyBuf.Length, keyNum);
-
-            return result;
+            return Native.BtrCall(Operation.B_OPEN_FILE, positionBlock, dataBuffer, ref bufferLength, keyBuf, (short)keyBuf.Length, keyNum);
         }
 
         /// <summary>
@@ -1248,9 +1246,7 @@ namespace MelveTor.Btrieve
 
             // Key number 0, with whatever keyBuf was last assigned. The status is returned but not
             // stored in Status.
-            short result = Native.BtrCall(Operation.B_CLOSE_FILE, positionBlock, dataBuffer, ref bufferLength, keyBuf, this.keyBufLen, 0);
-
-            return result;
+            return Native.BtrCall(Operation.B_CLOSE_FILE, positionBlock, dataBuffer, ref bufferLength, keyBuf, this.keyBufLen, 0);
         }
 
         /// <summary>

@@ -126,9 +126,7 @@ namespace MelveTor.Data
                 whereExpression = whereExpression.Length > 0 ? "(" + whereClause + ") AND (" + whereExpression + ")" : whereClause;
             }
 
-            string query = this.LoadQueryString(whereExpression, sortExpression, selectFields);
-
-            return query;
+            return this.LoadQueryString(whereExpression, sortExpression, selectFields);
 
         }
 

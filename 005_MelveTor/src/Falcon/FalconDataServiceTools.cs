@@ -456,13 +456,11 @@ namespace MelveTor.Falcon
         {
             if (msg.StartsWith("The requested security protocol is not supported", StringComparison.OrdinalIgnoreCase))
             {
-                var tempErrorMessage = string.Format("{0}\r\n{1}", msg, "Unable to process request because the Microsoft .NET Framework version is too old. Please install Microsoft .NET Framework 4.5 or newer. Installation file can be downloaded from here: \r\n\r\nhttps://www.microsoft.com/en-us/download/details.aspx?id=30653");
-                return tempErrorMessage;
+                return string.Format("{0}\r\n{1}", msg, "Unable to process request because the Microsoft .NET Framework version is too old. Please install Microsoft .NET Framework 4.5 or newer. Installation file can be downloaded from here: \r\n\r\nhttps://www.microsoft.com/en-us/download/details.aspx?id=30653");
             }
             else if (msg.StartsWith("An unexpected error occurred on a send", StringComparison.OrdinalIgnoreCase))
             {
-                var tempErrorMessage = string.Format("{0}\r\n{1}", msg, "Unable to process request, likely because the Microsoft .NET Framework version is too old. Please install Microsoft .NET Framework 4.5 or newer. Installation file can be downloaded from here: \r\n\r\nhttps://www.microsoft.com/en-us/download/details.aspx?id=30653");
-                return tempErrorMessage;
+                return string.Format("{0}\r\n{1}", msg, "Unable to process request, likely because the Microsoft .NET Framework version is too old. Please install Microsoft .NET Framework 4.5 or newer. Installation file can be downloaded from here: \r\n\r\nhttps://www.microsoft.com/en-us/download/details.aspx?id=30653");
             }
 
 

@@ -151,9 +151,7 @@ namespace MelveTor.Infrastructure
 
 			// Rows that are not readable are filtered out first; the optional cache lets a caller
 			// keep mappings apart from the shared static cache.
-			var retVal = table.AsEnumerable().Where(o => o.RowIsReadable()).Select(o => (object)MapToBusinessObject(entityType, o, dataRowCache)).ToList();
-
-			return retVal;
+			return table.AsEnumerable().Where(o => o.RowIsReadable()).Select(o => (object)MapToBusinessObject(entityType, o, dataRowCache)).ToList();
 		}
 
 		protected static dynamic MapToBusinessObject(Type entityType, DataRow row, ConcurrentDictionary<BusinessObjectMapKey, MapBusinessObjectFromDataRow> dataRowCache = null)
@@ -164,8 +162,7 @@ namespace MelveTor.Infrastructure
 			}
 
 			MapBusinessObjectFromDataRow mappingMethod = GetEntityTypeMapping(entityType, row, dataRowCache);
-			object retVal = mappingMethod(row);
-			return retVal;
+			return mappingMethod(row);
 		}
 
 		protected static void UpdateBusinessObjectFromRow(Type entityType, object entity, DataRow row, ConcurrentDictionary<BusinessObjectMapKey, UpdateBusinessObjectFromDataRow> dataRowCache = null)

@@ -592,9 +592,7 @@ namespace MelveTor.Processes
 
         protected virtual StatusList OnProcessCurrentBatch(LorreviaConnection connection, IDbTransaction transaction, MelveTor.Reporting.LoadVirtualBatchOfDataArgs loadArgs)
         {
-            StatusList returnList = new StatusList();
-
-            return returnList;
+            return new StatusList();
         }
 
 		/// <summary>

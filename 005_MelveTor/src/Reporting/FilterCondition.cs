@@ -1358,9 +1358,7 @@ namespace MelveTor.Reporting
                 throw new TableInformation.UnableToGetTableInformationException();
             }
 
-            TableInformation ti = this.ReportFilter.GetTableInformation(tableName);
-
-            return ti;
+            return this.ReportFilter.GetTableInformation(tableName);
         }
 
         /// <summary>
@@ -1376,9 +1374,7 @@ namespace MelveTor.Reporting
                 // The table lookup passes no name, so the table is whatever the report filter
                 // picks by default, not necessarily FieldTable.
                 TableInformation ti = this.GetTableInformation();
-                TableFieldInformation fi = ti.GetTableFieldInformation(fieldName);
-
-                return fi;
+                return ti.GetTableFieldInformation(fieldName);
             }
             catch (TableInformation.UnableToGetTableInformationException)
             {

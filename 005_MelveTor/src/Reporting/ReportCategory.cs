@@ -428,8 +428,7 @@ namespace MelveTor.Reporting
 				// none match.
 				if (reportObject.Name.Equals(reportName, StringComparison.InvariantCultureIgnoreCase))
 				{
-					IReportView reportView = reportObject.GetReportInstance(currentUserId, reportProfileDetailId, loadReportOptions);
-					return reportView;
+					return reportObject.GetReportInstance(currentUserId, reportProfileDetailId, loadReportOptions);
 				}
 			}
 			return null;

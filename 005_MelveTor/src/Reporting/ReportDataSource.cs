@@ -869,8 +869,7 @@ namespace MelveTor.Reporting
 
         public virtual AdvancedSortData GetAdvancedSortData()
         {
-            AdvancedSortData asData = new AdvancedSortData();
-            return asData;
+            return new AdvancedSortData();
         }
 
         public virtual bool ColumnSupportsFilterOperator(DataColumn column, FilterOperatorType op)

@@ -1966,9 +1966,7 @@ namespace MelveTor.Reporting
             }
 
             string filterOperator = (filter.ConditionOperator == FilterConditionOperator.All) ? " AND " : " OR ";
-            string filterWhereClause = string.Join(filterOperator, filterWheres.ToArray());
-
-            return filterWhereClause;
+            return string.Join(filterOperator, filterWheres.ToArray());
         }
 
         private DataRelation GetRelation(LorreviaProvider provider, DataSet dataSet, string tableName1, string tableName2)

@@ -66,9 +66,7 @@ namespace MelveTor.Data.DataGateway
 		private LorreviaConnection CreateConnection()
 		{
 			var connectionInformation = _getDatabaseConnectionInformationFunc.Invoke();
-			var connection = new LorreviaConnection(connectionInformation.DBType, connectionInformation.ConnectionString);
-
-			return connection;
+			return new LorreviaConnection(connectionInformation.DBType, connectionInformation.ConnectionString);
 		}
 
 		public TDataRow GetOrLoadRecord<TDataRow>(long id) where TDataRow : DataRow

@@ -1305,8 +1305,7 @@ namespace MelveTor.Security.User
                         {
                             if (reader.Read())
                             {
-                                bool autoLogin = DataTools.ToType<bool>(reader["allowAutoLogin"]);
-                                return autoLogin;
+                                return DataTools.ToType<bool>(reader["allowAutoLogin"]);
                             }
                         }
                     }
