@@ -885,8 +885,8 @@ namespace MelveTor.Reporting
 			ReportOrientation? reportOrientation = null;
 			if (row["reportOrientation"] != null && row["reportOrientation"] != DBNull.Value)
 			{
-				int num = DataTools.ToType<int>(row["reportOrientation"]);
-				reportOrientation = (ReportOrientation)num;
+				int orientationValue = DataTools.ToType<int>(row["reportOrientation"]);
+				reportOrientation = (ReportOrientation)orientationValue;
 			}
 
 

@@ -442,15 +442,15 @@ namespace MelveTor.Tools
 				worker.DoWork += new DoWorkEventHandler(worker_DoWork);
 				worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(worker_RunWorkerCompleted);
 
-				object[] obj = new object[2] { fileName, localFileName };
+				object[] fileNames = new object[2] { fileName, localFileName };
 
 				if (async == true)
 				{
-					this.worker.RunWorkerAsync(obj);
+					this.worker.RunWorkerAsync(fileNames);
 				}
 				else
 				{ 
-					DoWorkEventArgs args = new DoWorkEventArgs(obj);
+					DoWorkEventArgs args = new DoWorkEventArgs(fileNames);
 					worker_DoWork(this, args);
 					worker_RunWorkerCompleted(this, new RunWorkerCompletedEventArgs(args.Result, null, args.Cancel));
 				}
@@ -475,9 +475,9 @@ namespace MelveTor.Tools
 				IntPtr hInternet = IntPtr.Zero;
 				
 				// open the 'hInternet' session
-				object[] obj = e.Argument as object[];
-				string fileName = obj[0] as string;
-				string localFileName = obj[1] as string;
+				object[] fileNames = e.Argument as object[];
+				string fileName = fileNames[0] as string;
+				string localFileName = fileNames[1] as string;
 
 				try
 				{

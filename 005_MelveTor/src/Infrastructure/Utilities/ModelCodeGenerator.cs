@@ -393,9 +393,9 @@ namespace MelveTor.Infrastructure.Utilities {
                 connection.Open();
 
                 foreach(var table in tables) {
-                    var table1 = DataSetTools.GetTableSchema(table.TableName, table, connection);
-                    table1.TableName = table.TableName;
-                    results.Add(table1);
+                    var schemaTable = DataSetTools.GetTableSchema(table.TableName, table, connection);
+                    schemaTable.TableName = table.TableName;
+                    results.Add(schemaTable);
                 }
             }
 

@@ -829,9 +829,9 @@ namespace MelveTor.Security.GLSecurity
             if (DataSet.Users.Count == 0 || DataSet.UserGLAccess.Count == 0) return false;
 
             DepartmentAccessDataSet.UsersRow row = DataSet.Users[0];
-            DepartmentAccessDataSet.UserGLAccessRow row2 = DataSet.UserGLAccess[0];
+            DepartmentAccessDataSet.UserGLAccessRow glAccessRow = DataSet.UserGLAccess[0];
 
-            if (row2["useGLNumberWhiteList"].ToType<int>() == 0 && row2["useGLNumberBlackList"].ToType<int>() == 0) return false;
+            if (glAccessRow["useGLNumberWhiteList"].ToType<int>() == 0 && glAccessRow["useGLNumberBlackList"].ToType<int>() == 0) return false;
 
             ApplicationType appType = DBSettings.DbInfo.ApplicationType;
             if (!DBSettings.UseSeparateGLAcessSettingsForCurrentDatabase) appType = ApplicationType.GeneralLedger;
@@ -849,7 +849,7 @@ namespace MelveTor.Security.GLSecurity
             queryCondition += " AND " + provider.DelimitEqual("UserGLNumberAccess", "applicationType", (int)appType);
             queryCondition += " AND " + provider.DelimitEqual("UserGLNumberAccess", "glNumber", glNumber);
 
-            if (row2["useGLNumberWhiteList"].ToType<int>() == 1)
+            if (glAccessRow["useGLNumberWhiteList"].ToType<int>() == 1)
             {
                 // Uses the loaded list when there is one; otherwise runs one count query for this
                 // number.
@@ -871,7 +871,7 @@ namespace MelveTor.Security.GLSecurity
                 }
             }
 
-            if (row2["useGLNumberBlackList"].ToType<int>() == 1)
+            if (glAccessRow["useGLNumberBlackList"].ToType<int>() == 1)
             {
                 // A black-list hit in the loaded list denies without a query. On a miss, the count
                 // query below still runs, even when the list is loaded.

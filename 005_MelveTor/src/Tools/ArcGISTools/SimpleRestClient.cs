@@ -193,11 +193,11 @@ namespace MelveTor.Tools.ArcGISTools
             if (ParsedResponse.Count == 1 && ParsedResponse.ContainsKey("error"))
             {
                 IDictionary<string, object> jsonErrors = null;
-                object obj = new object();
-                if (ParsedResponse.TryGetValue("error", out obj))
+                object errorValue = new object();
+                if (ParsedResponse.TryGetValue("error", out errorValue))
                 {
                     LastRequestError = String.Empty;
-                    jsonErrors = obj as IDictionary<string, object>;
+                    jsonErrors = errorValue as IDictionary<string, object>;
                     if (jsonErrors != null)
                     {
                         foreach (var item in jsonErrors)
@@ -208,7 +208,7 @@ namespace MelveTor.Tools.ArcGISTools
                 }
                 if(String.IsNullOrEmpty(LastRequestError))
                 {
-                    LastRequestError = obj.ToString();
+                    LastRequestError = errorValue.ToString();
                 }
                 ParsedResponse = null;
                 return true;
