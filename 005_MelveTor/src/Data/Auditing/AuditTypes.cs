@@ -3,6 +3,8 @@ using System.ComponentModel;
 namespace MelveTor.Data.Auditing
 {
     /// <summary>
+    /// Kind of change an audit entry records; Other is for actions that are not an insert, update
+    /// or delete.
     /// Numeric values double as indexes into AuditTypesStrings.Values; renumbering breaks that
     /// lookup.
     /// </summary>
