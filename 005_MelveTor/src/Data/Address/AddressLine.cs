@@ -373,7 +373,6 @@ namespace MelveTor.Data.Address
                 SuffixApt = tempStreetSuffix;
             }
 
-            //fix for 208550
             if (StreetName.EqualsIgnoreCase("C Street") && UnitandApt.EqualsIgnoreCase("C"))
             {
                 UnitandApt = string.Empty;
@@ -381,7 +380,7 @@ namespace MelveTor.Data.Address
             }
 
 
-            //Manually fix Key West[Apt. Key] 205961 #3
+            //Manually fix Key West[Apt. Key]
             if (UnitorAptCheck.EqualsIgnoreCase("KEY") && UnitandApt.EqualsIgnoreCase("WEST"))
             {
                 UnitandApt = string.Empty;
