@@ -405,9 +405,8 @@ namespace MelveTor.Data
 
 
 
-                        string propName = propertyName;
 
-                        sort.Append(propName);
+                        sort.Append(propertyName);
 
                         sort.Append(" ASC");
 
@@ -433,8 +432,7 @@ namespace MelveTor.Data
                             sort.Append(", ");
                         }
 
-                        string propName = propertyName;
-                        sort.Append(propName);
+                        sort.Append(propertyName);
                         sort.Append(" DESC");
                     }
 
@@ -447,8 +445,7 @@ namespace MelveTor.Data
                         {
                             sort.Append(", ");
                         }
-                        string propName = propertyName;
-                        sort.Append(propName);
+                        sort.Append(propertyName);
                         sort.Append(" ASC");
                     }
 
@@ -470,9 +467,8 @@ namespace MelveTor.Data
 
 
 
-                        string propName = propertyName;
 
-                        sort.Append(propName);
+                        sort.Append(propertyName);
 
                         sort.Append(" DESC");
 

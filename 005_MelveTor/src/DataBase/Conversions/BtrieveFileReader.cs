@@ -164,8 +164,7 @@ namespace MelveTor.DataBase.Conversions
             // The record type must be a marshalable struct or sequential class, because
             // Marshal.SizeOf and StructureToPtr are used on it.
             Object returnDataType = Activator.CreateInstance(recordType);
-            Type t = recordType;
-            int ptrSize = Marshal.SizeOf(t);
+            int ptrSize = Marshal.SizeOf(recordType);
             // The buffer length sent to Btrieve is the managed layout size. It is cast to ushort,
             // so layouts over 65535 bytes would wrap.
             ushort dataLength = (ushort)ptrSize;
@@ -200,8 +199,7 @@ namespace MelveTor.DataBase.Conversions
         public T ReadRecord<T>(bool useStepCommands) where T : new()
         {
             T returnDataType = new T();
-            Type t = typeof(T);
-            int ptrSize = Marshal.SizeOf(t);
+            int ptrSize = Marshal.SizeOf(typeof(T));
             ushort dataLength = (ushort)ptrSize;
             ptr = Marshal.AllocCoTaskMem(ptrSize);
             Marshal.StructureToPtr(returnDataType, ptr, false);

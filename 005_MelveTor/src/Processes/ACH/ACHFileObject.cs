@@ -1015,10 +1015,9 @@ namespace MelveTor.Processes.ACH
         private static String RemoveNonDigits(String input)
         {
             StringBuilder sb = new StringBuilder();
-            string s = input;
-            for (int i = 0; i < s.Length; ++i)
+            for (int i = 0; i < input.Length; ++i)
             {
-                char ch = s[i];
+                char ch = input[i];
                 if (Char.IsDigit(ch)) sb.Append(ch);
             }
             return sb.ToString();
