@@ -48,14 +48,13 @@ namespace MelveTor.Tools.Email
             protected SerializableDatabaseConnectionInformation(SerializationInfo info, StreamingContext context)
             {
                   SerializationInfoEnumerator enumerator = info.GetEnumerator();
-                  SerializationInfoEnumerator enumerator2 = info.GetEnumerator();
 
                   // Each entry is matched by an exact name or by a name that contains the field
                   // name. An entry that is missing leaves the field at its default, and a later
                   // matching entry overwrites an earlier one.
-                  while(enumerator2.MoveNext() == true)
+                  while(enumerator.MoveNext() == true)
                   {
-                        SerializationEntry serializeObj = enumerator2.Current;
+                        SerializationEntry serializeObj = enumerator.Current;
                         if((serializeObj.Name == "DBType" || serializeObj.Name.Contains("DBType")))
                         {
                               // The "as DatabaseType?" cast gives null when the value is not a
@@ -328,11 +327,10 @@ namespace MelveTor.Tools.Email
                   // GetType() is used, so the public properties of a subclass are read as well.
                   PropertyInfo[] properties = this.GetType().GetProperties();
                   //iterate through all the properties and use the setter to set the property
-                  SerializationInfoEnumerator enumerator2 = info.GetEnumerator();
 
-                  while(enumerator2.MoveNext() == true)
+                  while(enumerator.MoveNext() == true)
                   {
-                        SerializationEntry serializeObj = enumerator2.Current;
+                        SerializationEntry serializeObj = enumerator.Current;
                         foreach(PropertyInfo prop in properties)
                         {
                               // An entry is given to the first property whose name it equals or
