@@ -57,7 +57,7 @@ namespace MelveTor.Tools
             return EncodeIMBarcode(barcodeIdentifier,
                 serviceTypeIdentifier,
                 mailerIdentifier,
-                "".ToString(),
+                "",
                 zipCode,
                 "");
         }
