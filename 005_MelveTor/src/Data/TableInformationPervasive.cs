@@ -126,9 +126,7 @@ namespace MelveTor.Data
                 whereExpression = whereExpression.Length > 0 ? "(" + whereClause + ") AND (" + whereExpression + ")" : whereClause;
             }
 
-            string query = this.LoadQueryString(whereExpression, sortExpression, selectFields);
-
-            return query;
+            return this.LoadQueryString(whereExpression, sortExpression, selectFields);
 
         }
 
@@ -407,9 +405,8 @@ namespace MelveTor.Data
 
 
 
-                        string propName = propertyName;
 
-                        sort.Append(propName);
+                        sort.Append(propertyName);
 
                         sort.Append(" ASC");
 
@@ -435,8 +432,7 @@ namespace MelveTor.Data
                             sort.Append(", ");
                         }
 
-                        string propName = propertyName;
-                        sort.Append(propName);
+                        sort.Append(propertyName);
                         sort.Append(" DESC");
                     }
 
@@ -449,8 +445,7 @@ namespace MelveTor.Data
                         {
                             sort.Append(", ");
                         }
-                        string propName = propertyName;
-                        sort.Append(propName);
+                        sort.Append(propertyName);
                         sort.Append(" ASC");
                     }
 
@@ -472,9 +467,8 @@ namespace MelveTor.Data
 
 
 
-                        string propName = propertyName;
 
-                        sort.Append(propName);
+                        sort.Append(propertyName);
 
                         sort.Append(" DESC");
 

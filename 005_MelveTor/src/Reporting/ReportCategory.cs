@@ -428,8 +428,7 @@ namespace MelveTor.Reporting
 				// none match.
 				if (reportObject.Name.Equals(reportName, StringComparison.InvariantCultureIgnoreCase))
 				{
-					IReportView reportView = reportObject.GetReportInstance(currentUserId, reportProfileDetailId, loadReportOptions);
-					return reportView;
+					return reportObject.GetReportInstance(currentUserId, reportProfileDetailId, loadReportOptions);
 				}
 			}
 			return null;
@@ -886,8 +885,8 @@ namespace MelveTor.Reporting
 			ReportOrientation? reportOrientation = null;
 			if (row["reportOrientation"] != null && row["reportOrientation"] != DBNull.Value)
 			{
-				int num = DataTools.ToType<int>(row["reportOrientation"]);
-				reportOrientation = (ReportOrientation)num;
+				int orientationValue = DataTools.ToType<int>(row["reportOrientation"]);
+				reportOrientation = (ReportOrientation)orientationValue;
 			}
 
 
