@@ -170,7 +170,7 @@ namespace LanbeLia.UserManagement
                         {
                             // Insert record
                             
-							// BUG 4270 - setting the ID is erroring out for users that are worthless.  Regardless, the ID probably doesn't belong in the insert command anyways
+							// Setting the ID is erroring out for users that are worthless.  Regardless, the ID probably doesn't belong in the insert command anyways
 							SqlInsertCommandString insertCommand = new SqlInsertCommandString("UserRights", ApplicationGlobal.DatabaseSettings.AdminDatabaseType);
 							insertCommand.AddField("userId", this.id);
 							insertCommand.AddField("userOrGroup", (int)this.mode);
@@ -241,7 +241,7 @@ namespace LanbeLia.UserManagement
                 }
                 else
                 {
-					// BUG 4270 - setting the ID is erroring out for users that are worthless.  Regardless, the ID probably doesn't belong in the 
+					// Setting the ID is erroring out for users that are worthless.  Regardless, the ID probably doesn't belong in the 
 					//	insert command anyways
 					SqlInsertCommandString insertCommand = new SqlInsertCommandString("UserGroupAppSettings", ApplicationGlobal.DatabaseSettings.AdminDatabaseType);
 					insertCommand.AddField("userOrGroupID", this.id);
