@@ -206,8 +206,8 @@ namespace LanbeLia.Web.Common
             {
         ' '
             })).Where<string>((Func<string, bool>)(t => t.HasValue())).ToArray<string>();
-            int num1 = 0;
-            int num2 = 0;
+            int selectedRowIndex = 0;
+            int filteredIndex = 0;
             foreach (ChangeIsUnitForm.UnitDisplay unit in this.masterUnitList)
             {
                 // Every search term must appear in at least one field (name, county, state or id)
@@ -225,11 +225,11 @@ namespace LanbeLia.Web.Common
                     long unitId = unit.UnitId;
                     long? nullable = selectedUnitId;
                     long valueOrDefault = nullable.GetValueOrDefault();
-                    // num1 is the selected unit's position within the filtered list, not the
+                    // selectedRowIndex is the selected unit's position within the filtered list, not the
                     // master list, so it can serve as a grid row offset.
                     if (unitId == valueOrDefault & nullable.HasValue)
-                        num1 = num2;
-                    ++num2;
+                        selectedRowIndex = filteredIndex;
+                    ++filteredIndex;
                 }
             }
             this.gridBindingSource.DataSource = (object)source;
@@ -244,7 +244,7 @@ namespace LanbeLia.Web.Common
             if (this.SelectedUnit == null)
                 this.SelectFirstRow();
             else
-                this.SelectRowInGrid(num1);
+                this.SelectRowInGrid(selectedRowIndex);
         }
 
         private bool StringContainsSearchTerm(string input, string searchTerm)
