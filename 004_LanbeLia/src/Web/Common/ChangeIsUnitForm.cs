@@ -129,7 +129,7 @@ namespace LanbeLia.Web.Common
             this.Init();
             // Units are sorted by state, then county, then name. Filtering keeps this order
             // because it walks the master list in sequence.
-            this.masterUnitList = unitTable.Rows.Cast<DataRow>().Select<DataRow, ChangeIsUnitForm.UnitDisplay>((Func<DataRow, ChangeIsUnitForm.UnitDisplay>)(unit => new ChangeIsUnitForm.UnitDisplay()
+            this.masterUnitList = unitTable.Rows.Cast<DataRow>().Select<DataRow, ChangeIsUnitForm.UnitDisplay>(unit => new ChangeIsUnitForm.UnitDisplay()
             {
                 UnitName = unit["UnitName"].ToType<string>(),
                 CountyName = unit["CountyName"].ToType<string>(),
@@ -137,7 +137,7 @@ namespace LanbeLia.Web.Common
                 UnitId = unit["UnitID"].ToType<long>(),
                 UserType = !unit.Table.Columns.Contains("UserType") ? 0 : unit["UserType"].ToType<int>(),
                 HasFinancialAccess = !unit.Table.Columns.Contains("HasFinancialAccess") ? false : unit["HasFinancialAccess"].ToType<bool>()
-            })).OrderBy<ChangeIsUnitForm.UnitDisplay, string>((Func<ChangeIsUnitForm.UnitDisplay, string>)(u => u.State)).ThenBy<ChangeIsUnitForm.UnitDisplay, string>((Func<ChangeIsUnitForm.UnitDisplay, string>)(u => u.CountyName)).ThenBy<ChangeIsUnitForm.UnitDisplay, string>((Func<ChangeIsUnitForm.UnitDisplay, string>)(u => u.UnitName)).ToList<ChangeIsUnitForm.UnitDisplay>();
+            }).OrderBy<ChangeIsUnitForm.UnitDisplay, string>(u => u.State).ThenBy<ChangeIsUnitForm.UnitDisplay, string>(u => u.CountyName).ThenBy<ChangeIsUnitForm.UnitDisplay, string>(u => u.UnitName).ToList<ChangeIsUnitForm.UnitDisplay>();
             // An empty table leaves the grid unbound and no unit selected.
             if (this.masterUnitList.Count == 0)
                 return;
@@ -202,10 +202,10 @@ namespace LanbeLia.Web.Common
         {
             this.gridUnits.Rows.Clear();
             List<ChangeIsUnitForm.UnitDisplay> source = new List<ChangeIsUnitForm.UnitDisplay>();
-            string[] array = ((IEnumerable<string>)this.tbSearch.Text.Split(new char[1]
+            string[] array = this.tbSearch.Text.Split(new char[1]
             {
         ' '
-            })).Where<string>((Func<string, bool>)(t => t.HasValue())).ToArray<string>();
+            }).Where<string>(t => t.HasValue()).ToArray<string>();
             int selectedRowIndex = 0;
             int filteredIndex = 0;
             foreach (ChangeIsUnitForm.UnitDisplay unit in this.masterUnitList)
@@ -213,13 +213,13 @@ namespace LanbeLia.Web.Common
                 // Every search term must appear in at least one field (name, county, state or id)
                 // as a case-insensitive substring. For example, "12 oak" keeps id 123 named
                 // "Oakridge" but drops id 45 named "Oakridge".
-                if (array == null || array.Length == 0 || array.All<string>((Func<string, bool>)(term =>
+                if (array == null || array.Length == 0 || array.All<string>(term =>
                 {
                     // The id is matched against its current-culture text form.
                     if (!this.StringContainsSearchTerm(unit.UnitName, term) && !this.StringContainsSearchTerm(unit.CountyName, term) && !this.StringContainsSearchTerm(unit.State, term))
-                        return this.StringContainsSearchTerm(unit.UnitId.ToString((IFormatProvider)CultureInfo.CurrentCulture), term);
+                        return this.StringContainsSearchTerm(unit.UnitId.ToString(CultureInfo.CurrentCulture), term);
                     return true;
-                })))
+                }))
                 {
                     source.Add(unit);
                     long unitId = unit.UnitId;
@@ -232,15 +232,15 @@ namespace LanbeLia.Web.Common
                     ++filteredIndex;
                 }
             }
-            this.gridBindingSource.DataSource = (object)source;
-            this.gridUnits.DataSource = (object)this.gridBindingSource;
-            this.SelectedUnit = source.FirstOrDefault<ChangeIsUnitForm.UnitDisplay>((Func<ChangeIsUnitForm.UnitDisplay, bool>)(u =>
+            this.gridBindingSource.DataSource = source;
+            this.gridUnits.DataSource = this.gridBindingSource;
+            this.SelectedUnit = source.FirstOrDefault<ChangeIsUnitForm.UnitDisplay>(u =>
             {
                 long unitId = u.UnitId;
                 long? nullable = selectedUnitId;
                 long valueOrDefault = nullable.GetValueOrDefault();
                 return unitId == valueOrDefault & nullable.HasValue;
-            }));
+            });
             if (this.SelectedUnit == null)
                 this.SelectFirstRow();
             else
