@@ -713,19 +713,19 @@ namespace LanbeLia.WorkFlow
             PointF point = new System.Drawing.PointF(offsetX, offsetY);
             SizeF size = new System.Drawing.SizeF(40, 15);
 
-            ShapeNode node2 = Diagram.Factory.CreateShapeNode(point, size, shape);
-            node2.LayoutTraits[FlowLayoutTraits.Lane] = laneNumber; 
-            node2.LayoutTraits[FlowLayoutTraits.UserObject] = NodeLogicIDStrings.GetString(logicID);
-            node2.Tag = id;
-            node2.Text = label;
-            node2.Brush = StandardNodeBrush;
-            node2.Pen = StandardNodePen;
-            node2.TextColor = System.Drawing.Color.Black;
-            node2.TextFormat.Alignment = System.Drawing.StringAlignment.Center;
-            node2.Font = new Font(node2.Font.FontFamily, 8f, node2.Font.Style);
-            node2.EnabledHandles = AdjustmentHandles.None;
+            ShapeNode newNode = Diagram.Factory.CreateShapeNode(point, size, shape);
+            newNode.LayoutTraits[FlowLayoutTraits.Lane] = laneNumber; 
+            newNode.LayoutTraits[FlowLayoutTraits.UserObject] = NodeLogicIDStrings.GetString(logicID);
+            newNode.Tag = id;
+            newNode.Text = label;
+            newNode.Brush = StandardNodeBrush;
+            newNode.Pen = StandardNodePen;
+            newNode.TextColor = System.Drawing.Color.Black;
+            newNode.TextFormat.Alignment = System.Drawing.StringAlignment.Center;
+            newNode.Font = new Font(newNode.Font.FontFamily, 8f, newNode.Font.Style);
+            newNode.EnabledHandles = AdjustmentHandles.None;
 
-            RectangleF bounds = node2.Bounds;
+            RectangleF bounds = newNode.Bounds;
             PointF p = new PointF(offsetX, offsetY);
             Grid grid = Diagram.LaneGrid;
             RectangleF rhead = RectangleF.Empty;
@@ -734,9 +734,9 @@ namespace LanbeLia.WorkFlow
             // Snaps the node to the top of the lane cell that contains its start point, plus 4
             // units (GetPixel returns 1).
             bounds.Y = rhead.Y + 4 * en;
-            node2.Bounds = bounds;
+            newNode.Bounds = bounds;
             
-            return node2;
+            return newNode;
         }
 
         private MindFusion.Diagramming.Shape GetShapeForNode(DiagramNode diagramNode)

@@ -150,19 +150,19 @@ namespace LanbeLia.WorkFlow
 					{
 						if (row.RowState != DataRowState.Deleted && row.isForGroup != 0)
 						{
-							string table1 = row.Table.TableName;
-							string table2 = flowGroupRow.Table.TableName;
+							string departmentsTable = row.Table.TableName;
+							string groupsTable = flowGroupRow.Table.TableName;
 
 							// This matches a row in another group that claims the same department
 							// for the group and whose group is not inactive. The LEFT JOIN brings
 							// in the group row so its inactive flag can be tested.
-							string where = provider.DelimitEqual(table1, "department", row.department);
-							where += " AND " + provider.DelimitEqual(table1, "isForGroup", 1);
-							where += " AND " + provider.DelimitNotEqual(table1, "id", row.id);
-							where += " AND " + provider.DelimitNotEqual(table1, "flowGroupID", row.flowGroupID);
-							where += " AND " + provider.DelimitNotEqual(table2, "inactive", true);
+							string where = provider.DelimitEqual(departmentsTable, "department", row.department);
+							where += " AND " + provider.DelimitEqual(departmentsTable, "isForGroup", 1);
+							where += " AND " + provider.DelimitNotEqual(departmentsTable, "id", row.id);
+							where += " AND " + provider.DelimitNotEqual(departmentsTable, "flowGroupID", row.flowGroupID);
+							where += " AND " + provider.DelimitNotEqual(groupsTable, "inactive", true);
 
-							string selectSql = "SELECT * FROM " + table1 + " LEFT JOIN " + table2 + " ON " + provider.DelimitEqual(table1, "flowGroupID", table2, "id") + " WHERE " + where;
+							string selectSql = "SELECT * FROM " + departmentsTable + " LEFT JOIN " + groupsTable + " ON " + provider.DelimitEqual(departmentsTable, "flowGroupID", groupsTable, "id") + " WHERE " + where;
 
 							DataTable dt = DataTools.GetDataTable(cn, null, selectSql);
 
