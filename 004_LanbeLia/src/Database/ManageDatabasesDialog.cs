@@ -278,22 +278,22 @@ namespace LanbeLia.Database
     {
       // Argument layout: [0] new name, [1] template zip path, [2] application type, [3]
       // SchemaUpdateManager or null. It must match the array built in AddNewDatabase.
-      object[] objArray = (object[]) e.Argument;
+      object[] arguments = (object[]) e.Argument;
 
       // New Database name
-      string databaseName = objArray[ 0 ].ToType<string>();
+      string databaseName = arguments[ 0 ].ToType<string>();
 
       // Database initial zip file to be restored from (i.e, blank.zip)
-      string zipDBFileName = objArray[ 1 ].ToType<string>();
+      string zipDBFileName = arguments[ 1 ].ToType<string>();
 
       // Application type
-      ApplicationType appType = objArray[ 2 ].ToType<ApplicationType>();
+      ApplicationType appType = arguments[ 2 ].ToType<ApplicationType>();
 
       SchemaUpdateManager schemaManager = null;
       
-      if(objArray[ 3 ] != null)
+      if(arguments[ 3 ] != null)
       {
-        schemaManager = (SchemaUpdateManager) objArray[ 3 ];        
+        schemaManager = (SchemaUpdateManager) arguments[ 3 ];        
       }
 
       // The connection carries an empty database name because the target database does not exist
@@ -427,11 +427,11 @@ namespace LanbeLia.Database
 
     private void dbToolsWorker_CopyDB(object sender, DoWorkEventArgs e)
     {
-      object[] objArray = (object[]) e.Argument;
+      object[] arguments = (object[]) e.Argument;
 
-      string databaseToCopy = objArray[ 0 ].ToType<string>();
-      string newDatabaseName = objArray[ 1 ].ToType<string>();
-      bool newDatabase = objArray[ 2 ].ToType<bool>();
+      string databaseToCopy = arguments[ 0 ].ToType<string>();
+      string newDatabaseName = arguments[ 1 ].ToType<string>();
+      bool newDatabase = arguments[ 2 ].ToType<bool>();
 
       ErrorCode ec = manager.CopyDatabase(databaseToCopy, newDatabaseName, GetConnectionInformation(databaseToCopy));
 

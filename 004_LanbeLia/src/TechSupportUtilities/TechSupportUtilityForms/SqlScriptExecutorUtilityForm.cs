@@ -216,14 +216,14 @@ namespace LanbeLia.TechSupportUtilities.TechSupportUtilityForms
         {
             DatabaseConnectionInformation connInfo=null;
 
-            object[] objArray = (object[])e.Argument;
+            object[] arguments = (object[])e.Argument;
 
-            string sql = DataTools.ToType<string>(objArray[0]);
-            bool useTransaction = DataTools.ToType<bool>(objArray[1]);
+            string sql = DataTools.ToType<string>(arguments[0]);
+            bool useTransaction = DataTools.ToType<bool>(arguments[1]);
             // The third argument is the database combo index converted to bool: 0 (Application
             // Database) gives false and the main connection, 1 (Admin Database) gives true and the
             // admin connection.
-            bool useManualConnInfo = DataTools.ToType<bool>(objArray[2]);
+            bool useManualConnInfo = DataTools.ToType<bool>(arguments[2]);
 
             // A null result means success. ExecuteScript treats only an Exception result as
             // failure.
