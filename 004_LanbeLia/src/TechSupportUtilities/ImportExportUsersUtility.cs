@@ -221,10 +221,10 @@ namespace LanbeLia.TechSupportUtilities
                 foreach (DataRow dr in importTable.Rows)
                 {
                     string username = StringTools.GetString(dr["userName"]);
-                    foreach (DataRow dr2 in userTable.Rows)
+                    foreach (DataRow existingUser in userTable.Rows)
                     {
-                        string username2 = StringTools.GetString(dr2["userName"]);
-                        if (username.ToLower() == username2.ToLower())
+                        string existingUsername = StringTools.GetString(existingUser["userName"]);
+                        if (username.ToLower() == existingUsername.ToLower())
                         {
                             existingUsers = true;
                             break;
@@ -251,13 +251,13 @@ namespace LanbeLia.TechSupportUtilities
                     // Runs backwards because RemoveAt shifts the later rows down.
                     for (int i = importTable.Rows.Count - 1; i >= 0; i--)
                     {
-                        DataRow dr1 = importTable.Rows[i];
-                        string username = StringTools.GetString(dr1["userName"]);
+                        DataRow importRow = importTable.Rows[i];
+                        string username = StringTools.GetString(importRow["userName"]);
 
                         //Remove own username regardless
                         if (username.ToLower() == ApplicationGlobal.User.Username.ToLower())
                         {
-                            droppedIDs.Add(DataTools.ToType<long>(dr1["id"]));
+                            droppedIDs.Add(DataTools.ToType<long>(importRow["id"]));
                             importTable.Rows.RemoveAt(i);
                             if (onlyImportNew)
                             {
@@ -266,12 +266,12 @@ namespace LanbeLia.TechSupportUtilities
                         }
                         else if (!onlyImportNew)
                         {
-                            foreach (DataRow dr2 in userTable.Rows)
+                            foreach (DataRow existingUser in userTable.Rows)
                             {
-                                string username2 = StringTools.GetString(dr2["userName"]);
-                                if (username.ToLower() == username2.ToLower())
+                                string existingUsername = StringTools.GetString(existingUser["userName"]);
+                                if (username.ToLower() == existingUsername.ToLower())
                                 {
-                                    droppedIDs.Add(DataTools.ToType<long>(dr1["id"]));
+                                    droppedIDs.Add(DataTools.ToType<long>(importRow["id"]));
                                     importTable.Rows.RemoveAt(i);
                                     break;
                                 }
@@ -297,13 +297,13 @@ namespace LanbeLia.TechSupportUtilities
                             // are deleted by that existing user's database id; group rows under the
                             // same id in UserRights and UserGroupAppSettings stay.
                             DataTools.DeleteRecord(conn, tran, "Users", "userName", dr["userName"]);
-                            foreach (DataRow dr3 in userTable.Rows)
+                            foreach (DataRow existingUser in userTable.Rows)
                             {
-                                if (StringTools.GetString(dr3["userName"]).ToLower() == StringTools.GetString(dr["userName"]).ToLower())
+                                if (StringTools.GetString(existingUser["userName"]).ToLower() == StringTools.GetString(dr["userName"]).ToLower())
                                 {
                                     foreach (string tablename in userTables)
                                     {
-                                        Dictionary<string, object> keys = new Dictionary<string, object> { { userTableRefFields[tablename], dr3["id"] } };
+                                        Dictionary<string, object> keys = new Dictionary<string, object> { { userTableRefFields[tablename], existingUser["id"] } };
                                         if (tablename == "UserRights" || tablename == "UserGroupAppSettings")
                                         {
                                             keys["userOrGroup"] = (int)LanbeLia.UserManagement.UserGroupMode.User;
@@ -321,11 +321,11 @@ namespace LanbeLia.TechSupportUtilities
                                 long newID = DataTools.ToType<long>(_newID);
                                 foreach (string tablename in userTables)
                                 {
-                                    foreach (DataRow dr2 in importDS.Tables[tablename].Rows)
+                                    foreach (DataRow childRow in importDS.Tables[tablename].Rows)
                                     {
-                                        if (DataTools.ToType<long>(dr2[userTableRefFields[tablename]]) == DataTools.ToType<long>(dr["id"]))
+                                        if (DataTools.ToType<long>(childRow[userTableRefFields[tablename]]) == DataTools.ToType<long>(dr["id"]))
                                         {
-                                            dr2[userTableRefFields[tablename]] = newID;
+                                            childRow[userTableRefFields[tablename]] = newID;
                                         }
                                     }
                                 }
