@@ -1681,11 +1681,11 @@ namespace LanbeLia.Dialog.Base
         {
           // Only the scan code byte of lParam is rewritten. The repeat count and flag bytes are
           // written back unchanged through the same byte array.
-          int num = msg.LParam.ToInt32();
+          int lParam = msg.LParam.ToInt32();
           Keys key = keyData & ~Keys.Alt;
           if ((int)key >= 96 && (int)key <= 105)
           {
-            byte[] arr = BitConverter.GetBytes(num);
+            byte[] arr = BitConverter.GetBytes(lParam);
             if (arr[2] == 79) arr[2] = 2;
             if (arr[2] == 80) arr[2] = 3;
             if (arr[2] == 81) arr[2] = 4;
@@ -1696,12 +1696,12 @@ namespace LanbeLia.Dialog.Base
             if (arr[2] == 72) arr[2] = 9;
             if (arr[2] == 73) arr[2] = 10;
             if (arr[2] == 82) arr[2] = 11;
-            num = BitConverter.ToInt32(arr, 0);
+            lParam = BitConverter.ToInt32(arr, 0);
             // The offset is -48. For example, keypad 5 (101) becomes 101 - 48 = 53, the code for
             // the top-row '5'.
             int offset = -(96 - 48);
             msg.WParam = new IntPtr((int)key + offset);
-            msg.LParam = new IntPtr(num);
+            msg.LParam = new IntPtr(lParam);
             keyData = (Keys)((int)key + offset);
           }
         }

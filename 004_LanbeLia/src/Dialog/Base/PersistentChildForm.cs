@@ -117,13 +117,13 @@ namespace LanbeLia.Dialog.Base
             base.OnLoad(e);
             // Only direct children are scanned, and the panel itself is among them. For example,
             // fields at 0 to 3 plus the panel's designer value 8 give the panel 9.
-            int num = 0;
+            int highestTabIndex = 0;
             foreach (Control control in this.Controls) {
-                if (control.TabIndex > num) {
-                    num = control.TabIndex;
+                if (control.TabIndex > highestTabIndex) {
+                    highestTabIndex = control.TabIndex;
                 }
             }
-            this.panelSaveCancel.TabIndex = num + 1;
+            this.panelSaveCancel.TabIndex = highestTabIndex + 1;
          }
         
         /// <summary>

@@ -141,14 +141,14 @@ namespace LanbeLia.Dialog.Common {
 
       // The label is measured before the text is set so its growth can push the panel down. A
       // 13→26 growth adds 13 to the dialog height and the panel's Y.
-      int num =labelEnterValueText.Height;
+      int previousLabelHeight =labelEnterValueText.Height;
       this.labelEnterValueText.Text =enterValueText;
       this.valueControl =ControlManager.GetControl(dataType);
       this.valueControl.Name ="controlValue";
 
-      if (this.labelEnterValueText.Height > num) {
-        Height +=labelEnterValueText.Height - num;
-        this.panel1.Location =new Point(panel1.Location.X, panel1.Location.Y +(labelEnterValueText.Height -num));
+      if (this.labelEnterValueText.Height > previousLabelHeight) {
+        Height +=labelEnterValueText.Height - previousLabelHeight;
+        this.panel1.Location =new Point(panel1.Location.X, panel1.Location.Y +(labelEnterValueText.Height -previousLabelHeight));
       }
       this.ResizeDialog();
 
@@ -224,14 +224,14 @@ namespace LanbeLia.Dialog.Common {
       // both.
       if (valueControl.GetType() != typeof (BDateTextBox)) {
         if (valueControl.Height > panel1.Height) {
-          int num =valueControl.Height - panel1.Height;
+          int extraHeight =valueControl.Height - panel1.Height;
           panel1.Height =valueControl.Height;
-          Height +=num;
+          Height +=extraHeight;
         }
         if (valueControl.Width > panel1.Width) {
-          int num =valueControl.Width - panel1.Width;
+          int extraWidth =valueControl.Width - panel1.Width;
           panel1.Width =valueControl.Width;
-          Width +=num;
+          Width +=extraWidth;
         }
         if (valueControl.GetType() != typeof (BPanel))
           valueControl.Dock =DockStyle.Fill;
