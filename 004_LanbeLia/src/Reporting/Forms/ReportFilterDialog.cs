@@ -277,8 +277,8 @@ namespace LanbeLia.Reporting.Forms
         /// <summary>The filter set as GetReportFiltersFromXMLString reads it.</summary>
         string GetFiltersXMLString(string queryName)
         {
-            var text = new MemoryStream();
-            using (XmlWriter xml = XmlWriter.Create(text, new XmlWriterSettings { Indent = true, Encoding = new System.Text.UTF8Encoding(false) }))
+            var stream = new MemoryStream();
+            using (XmlWriter xml = XmlWriter.Create(stream, new XmlWriterSettings { Indent = true, Encoding = new System.Text.UTF8Encoding(false) }))
             {
                 xml.WriteStartDocument();
                 xml.WriteStartElement("ReportFilters");
@@ -327,7 +327,7 @@ namespace LanbeLia.Reporting.Forms
                 xml.WriteElementString("MasterFilterConditionOperatorValue", reportView.ReportOptions.FilterConditionOperator.ToString());
                 xml.WriteEndDocument();
             }
-            return new System.Text.UTF8Encoding(false).GetString(text.ToArray());
+            return new System.Text.UTF8Encoding(false).GetString(stream.ToArray());
         }
 
         /// <summary>
