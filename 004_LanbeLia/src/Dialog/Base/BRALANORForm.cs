@@ -1675,7 +1675,7 @@ namespace LanbeLia.Dialog.Base
       // scan code byte (byte 2 of lParam) with the table below. It then shifts the key code down
       // by 48, so keypad 0 to 9 (96 to 105) become the top-row digits 0 to 9 (48 to 57). The Alt
       // bit is dropped from keyData, so the later Alt branches never see these keys.
-      if (msg.Msg == 0x0100 || msg.Msg == 0x0104) //WM_KEYDOWN or WM_SYSKEYDOWN for numlock nonsense
+      if (msg.Msg == WindowsAPI.WM_KEYDOWN || msg.Msg == WindowsAPI.WM_SYSKEYDOWN) //numlock nonsense
       {
         if ((keyData & Keys.Alt) == Keys.Alt)
         {
@@ -1683,7 +1683,7 @@ namespace LanbeLia.Dialog.Base
           // written back unchanged through the same byte array.
           int lParam = msg.LParam.ToInt32();
           Keys key = keyData & ~Keys.Alt;
-          if ((int)key >= 96 && (int)key <= 105)
+          if (key >= Keys.NumPad0 && key <= Keys.NumPad9)
           {
             byte[] arr = BitConverter.GetBytes(lParam);
             if (arr[2] == 79) arr[2] = 2;
@@ -1699,7 +1699,7 @@ namespace LanbeLia.Dialog.Base
             lParam = BitConverter.ToInt32(arr, 0);
             // The offset is -48. For example, keypad 5 (101) becomes 101 - 48 = 53, the code for
             // the top-row '5'.
-            int offset = -(96 - 48);
+            int offset = -((int)Keys.NumPad0 - (int)Keys.D0);
             msg.WParam = new IntPtr((int)key + offset);
             msg.LParam = new IntPtr(lParam);
             keyData = (Keys)((int)key + offset);
