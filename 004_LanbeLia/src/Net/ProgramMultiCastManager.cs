@@ -451,7 +451,7 @@ namespace LanbeLia.Net
             if (messageSegments.Length >= 9)
                 databaseServer = messageSegments[8].Trim();
 
-            applicationType = (ApplicationType)0;
+            applicationType = ApplicationType.None;
 
             if (messageSegments.Length >= 10)
                 applicationType = (ApplicationType)Convert.ToInt32(messageSegments[9].Trim());
@@ -504,7 +504,7 @@ namespace LanbeLia.Net
             string application = string.Empty;
             string isAdmin = "0";
             string databaseServer = string.Empty;
-            ApplicationType applicationType = (ApplicationType)0;
+            ApplicationType applicationType = ApplicationType.None;
             
             //get the userdata from settings.
             if (Settings.ApplicationGlobal.User != null)
@@ -571,7 +571,7 @@ namespace LanbeLia.Net
             string application = string.Empty;
             string isAdmin = "0";
             string databaseServer = string.Empty;
-            ApplicationType applicationType = (ApplicationType)0;
+            ApplicationType applicationType = ApplicationType.None;
 
             //get the userdata from settings.
             if (Settings.ApplicationGlobal.User != null)
@@ -617,7 +617,7 @@ namespace LanbeLia.Net
             string application = string.Empty;
             string isAdmin = "0";
             string databaseServer = string.Empty;
-            ApplicationType applicationType = (ApplicationType)0;
+            ApplicationType applicationType = ApplicationType.None;
 
             //get the userdata from settings.
             if (Settings.ApplicationGlobal.User != null)
