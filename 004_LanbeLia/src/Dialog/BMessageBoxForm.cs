@@ -465,7 +465,7 @@ namespace LanbeLia.Dialog
         {
             // Width is capped at 500 pixels. The text is then measured with word wrap at that
             // width, up to 10000 pixels tall.
-            int labelWidth = (int)Math.Min(this.label1.PreferredWidth, 500);
+            int labelWidth = Math.Min(this.label1.PreferredWidth, 500);
             int labelHeight = this.label1.PreferredHeight;
             var size = TextRenderer.MeasureText(this.label1.Text, this.label1.Font, new Size(labelWidth, 10000), TextFormatFlags.WordBreak);
             // Size.Height is whole, so adding .5 and rounding away from zero always adds one
@@ -503,8 +503,8 @@ namespace LanbeLia.Dialog
             this.Width = measuredClientAreaWidth;
             this.Height = measuredClientAreaHeight;
 
-            this.label1.Width = (int)labelWidth;
-            this.label1.Height = (int)labelHeight;
+            this.label1.Width = labelWidth;
+            this.label1.Height = labelHeight;
         }
 
         protected override void Dispose(bool disposing)

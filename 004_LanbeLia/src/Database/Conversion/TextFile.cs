@@ -219,7 +219,7 @@ namespace LanbeLia.Database.Conversion
             {
                 tempFixedSize++;
             }
-            int zeroValue = (int)data.Length;
+            int zeroValue = data.Length;
 
             string tempDataValue = string.Format ("{0,-"+ tempFixedSize.ToString() + "}", data);
 

@@ -334,7 +334,7 @@ namespace LanbeLia.Dialog.Common
                 // The delegate is invoked again for the end field below. A control can have only
                 // one parent, so using one instance for both panels would pull it out of the start
                 // panel.
-                var result = this.tviObject.TableInformation.IndexColumns[searchKey].GetCustomSearchControl.Invoke((TableFieldInformation)this.tviObject.TableInformation.IndexColumns[searchKey], searchKey);
+                var result = this.tviObject.TableInformation.IndexColumns[searchKey].GetCustomSearchControl.Invoke(this.tviObject.TableInformation.IndexColumns[searchKey], searchKey);
 
                 // A result that is not a Control is ignored and the normal fallbacks apply.
                 if (result is Control)
@@ -421,7 +421,7 @@ namespace LanbeLia.Dialog.Common
                     this.tviObject.TableInformation.IndexColumns[searchKey].GetCustomSearchControl != null)
                 {
                     var result = this.tviObject.TableInformation.IndexColumns[searchKey].GetCustomSearchControl.Invoke(
-                        (TableFieldInformation)this.tviObject.TableInformation.IndexColumns[searchKey], searchKey);
+                        this.tviObject.TableInformation.IndexColumns[searchKey], searchKey);
 
                     if (result is Control)
                     {

@@ -141,7 +141,7 @@ namespace LanbeLia.Dialog.Common
 			// record's trail. A Guid.Empty key or a negative number counts only when
 			// AuditTrailType is All.
 			if ((LinkedRecordId == null)
-				|| (LinkedRecordId is string && ((string)(LinkedRecordId as string)).Length == 0)
+				|| (LinkedRecordId is string && (LinkedRecordId as string).Length == 0)
 				|| (LinkedRecordId is Guid && LinkedRecordId.Equals(System.Guid.Empty) && AuditTrailType == AuditTrailType.All)
 				|| (lRecordKey < 0 && AuditTrailType == AuditTrailType.All))
 			{

@@ -176,7 +176,7 @@ namespace LanbeLia.Dialog.Common
                     }
                     else
                     {
-                        long? referenceNumber = (this.gridChanges.Rows[e.RowIndex].Cells["referenceId"].Value as object).ToType<long?>();
+                        long? referenceNumber = this.gridChanges.Rows[e.RowIndex].Cells["referenceId"].Value.ToType<long?>();
 
                         if (referenceNumber != null)
                             formattedValue += referenceNumber.Value.ToString();

@@ -238,7 +238,7 @@ namespace LanbeLia.Dialog.Common
         {
             if (internet != null)
             {
-                ((InternetHandle)internet).Dispose();
+                internet.Dispose();
                 internet = null;
             }
 

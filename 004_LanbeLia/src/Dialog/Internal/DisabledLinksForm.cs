@@ -115,7 +115,7 @@ namespace LanbeLia.Dialog.Internal
                             dr["application"].ToString(), dr["requiredVersion"].ToString(), AuditTypes.UpdateRecord));
                     }
                     AuditManager.InsertAuditRecord(record, 
-                        ((BaseSettings<ApplicationDatabaseSettings>)ApplicationGlobal.ApplicationDatabaseSettings).DbInfo);
+                        ApplicationGlobal.ApplicationDatabaseSettings.DbInfo);
                 }
             }
 

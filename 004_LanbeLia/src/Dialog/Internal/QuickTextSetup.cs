@@ -188,7 +188,7 @@ namespace LanbeLia.Dialog.Internal
                         // Newly added rows have no original version, and deleted rows have only
                         // that version. So the id is matched against original values, and rows
                         // without them are skipped.
-                        if (row.HasVersion(DataRowVersion.Original) && row["id", DataRowVersion.Original].ToType<long>() == ((object)d.ReferenceId).ToType<long>())
+                        if (row.HasVersion(DataRowVersion.Original) && row["id", DataRowVersion.Original].ToType<long>() == d.ReferenceId.ToType<long>())
                         {
                             d.OldValue = row["title", DataRowVersion.Original].GetString();
                         }

@@ -658,7 +658,7 @@ namespace LanbeLia.Dialog.Internal
 
 			try
 			{
-				SharedDBGroupsDataSet.SharedDatabaseGroupDetailsRow selectedRowDataRow = (SharedDBGroupsDataSet.SharedDatabaseGroupDetailsRow)gridViewDataTable[selectedRow];
+				SharedDBGroupsDataSet.SharedDatabaseGroupDetailsRow selectedRowDataRow = gridViewDataTable[selectedRow];
 				string rowAppTypeString = DataTools.ToType<string>(selectedRowDataRow["application"]);
 				ApplicationType rowAppType = (ApplicationType)Enum.Parse(typeof(ApplicationType), rowAppTypeString.Replace(" ", ""));
 
@@ -1631,7 +1631,7 @@ namespace LanbeLia.Dialog.Internal
                 // selected this throws, and the catch below shows the error.
                 int selectedRow = this.gridApplications.SelectedRows[0].Index;
 
-                SharedDBGroupsDataSet.SharedDatabaseGroupDetailsRow selectedRowDataRow = (SharedDBGroupsDataSet.SharedDatabaseGroupDetailsRow)gridViewDataTable[selectedRow];
+                SharedDBGroupsDataSet.SharedDatabaseGroupDetailsRow selectedRowDataRow = gridViewDataTable[selectedRow];
                 string rowAppTypeString = DataTools.ToType<string>(selectedRowDataRow["application"]);
                 ApplicationType rowAppType = (ApplicationType)Enum.Parse(typeof(ApplicationType), rowAppTypeString.Replace(" ", ""));
 
@@ -1691,7 +1691,7 @@ namespace LanbeLia.Dialog.Internal
                 // The row travels to the worker inside an object array, which
                 // LoadDatabasesInformation_DoWork unpacks from e.Argument.
                 object[] databasesLoadInfo = new object[] { newDetailsRow };
-                using (ProgressDialog dlg = new ProgressDialog("Loading Information...", "Loading Information", (object)databasesLoadInfo))
+                using (ProgressDialog dlg = new ProgressDialog("Loading Information...", "Loading Information", databasesLoadInfo))
                 {
                     dlg.DisplayCancelButton = false;
                     dlg.SetStartAsMarqueeProgressMode();

@@ -126,7 +126,7 @@ namespace LanbeLia.Dialogs.Common
             // first filter is this application.
             ApplicationTypeFilterIndex = (int)applicationType;
             // The application combo is enabled only while the filter box is checked.
-            ControlTools.AddObjectLink((Control)cbApplicationName, "Enabled", "Checked", cbFilterByApplication);
+            ControlTools.AddObjectLink(cbApplicationName, "Enabled", "Checked", cbFilterByApplication);
             ControlTools.SetComboBoxItemsForApplicationTypes((BComboBox)cbApplicationName.EditControl);
             cbApplicationName.EditControl.DataBindings.Add("SelectedValue", this, "ApplicationTypeFilterIndex");
         }

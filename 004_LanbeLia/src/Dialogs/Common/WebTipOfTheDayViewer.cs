@@ -75,12 +75,12 @@ namespace LanbeLia.Dialogs.Common
             
             _minTipID = LogWrapper.GetMinWebTipOfTheDaysOrderID();
             _maxTipID = LogWrapper.GetMaxWebTipOfTheDaysOrderID();
-            _numTipsTotal = (int)LogWrapper.GetNumberOfWebTipOfTheDay(-1);
+            _numTipsTotal = LogWrapper.GetNumberOfWebTipOfTheDay(-1);
             
             if(showImportantMessagesOnly)
             {
             	_minTipID = _LogWrapper.GetImportantMinWebTipOfTheDaysOrderID(cutoffWebTipID);
-            	_numTipsTotal = (int)_LogWrapper.GetNumberOfWebTipOfTheDay(_minTipID);
+            	_numTipsTotal = _LogWrapper.GetNumberOfWebTipOfTheDay(_minTipID);
             }
             
             if(_minTipID <= GetOfficalPaymentsMessageOrderId()
@@ -485,7 +485,7 @@ namespace LanbeLia.Dialogs.Common
                 
 				_currentTipID = DataTools.ToType<long>(_currentRow["orderID"]);
 				
-				_numTipsGreaterThanCurrentTip = (int)this._LogWrapper.GetNumberOfWebTipOfTheDay(_currentTipID);
+				_numTipsGreaterThanCurrentTip = this._LogWrapper.GetNumberOfWebTipOfTheDay(_currentTipID);
                 if(_numTipsGreaterThanCurrentTip > 0 && !ShowOfficialPaymentsMessage() && _currentTipID <= GetOfficalPaymentsMessageOrderId() && _maxTipID >= GetOfficalPaymentsMessageOrderId())
                 	_numTipsGreaterThanCurrentTip--;
                 
