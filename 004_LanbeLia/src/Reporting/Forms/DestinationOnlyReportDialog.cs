@@ -574,7 +574,7 @@ namespace LanbeLia.Reporting.Forms
                              this.reportView.ReportOptions.BottomMargin.ToString(), AuditTypes.InsertRecord));
                     }
                     MelveTor.Data.Auditing.AuditManager.InsertAuditRecord(audit,
-                        ((MelveTor.Settings.BaseSettings<MelveTor.Settings.ApplicationDatabaseSettings>)ApplicationGlobal.ApplicationDatabaseSettings).DbInfo);
+                        ApplicationGlobal.ApplicationDatabaseSettings.DbInfo);
                 }
             }
         }

@@ -1838,7 +1838,7 @@ namespace LanbeLia.Reporting.Forms
         {
             ReportCopier reportCopier = new ReportCopier(reportCreationParameters);
 
-            using (ProgressDialog dlg = new ProgressDialog((BProcess)reportCopier, "Please wait while the system is adding your new report.", "Adding report"))
+            using (ProgressDialog dlg = new ProgressDialog(reportCopier, "Please wait while the system is adding your new report.", "Adding report"))
             {
                 dlg.Style = ProgressBarStyle.Marquee;
                 dlg.ShowDialog();
@@ -2255,10 +2255,10 @@ namespace LanbeLia.Reporting.Forms
                         }
 
                         if (ApplicationGlobal.ApplicationDatabaseSettings != null
-                            && ((BaseSettings<ApplicationDatabaseSettings>)ApplicationGlobal.ApplicationDatabaseSettings).DbInfo != null)
+                            && ApplicationGlobal.ApplicationDatabaseSettings.DbInfo != null)
                         {
-                            message += "\nDatabase Server: " + ((BaseSettings<ApplicationDatabaseSettings>)ApplicationGlobal.ApplicationDatabaseSettings).DbInfo.ServerName;
-                            message += "\nDatabase: " + ((BaseSettings<ApplicationDatabaseSettings>)ApplicationGlobal.ApplicationDatabaseSettings).DbInfo.DatabaseName;
+                            message += "\nDatabase Server: " + ApplicationGlobal.ApplicationDatabaseSettings.DbInfo.ServerName;
+                            message += "\nDatabase: " + ApplicationGlobal.ApplicationDatabaseSettings.DbInfo.DatabaseName;
                         }
 
                         try
@@ -2457,7 +2457,7 @@ namespace LanbeLia.Reporting.Forms
 
                 ReportSettingsChanger reportSettingsChanger = new ReportSettingsChanger(pd.PrinterSettings);
 
-                using (ProgressDialog dlg = new ProgressDialog((BProcess)reportSettingsChanger, "Please wait while the system is updating the Printer Settings.", "Updating report settings"))
+                using (ProgressDialog dlg = new ProgressDialog(reportSettingsChanger, "Please wait while the system is updating the Printer Settings.", "Updating report settings"))
                 {
                     dlg.Style = ProgressBarStyle.Marquee;
                     // The cancel button is hidden, so the settings change always runs to
@@ -2522,7 +2522,7 @@ namespace LanbeLia.Reporting.Forms
 
                 ReportSettingsChanger reportSettingsChanger = new ReportSettingsChanger(reportDefaultFontSettingsForm.Options, reportObjects);
 
-                using (ProgressDialog dlg = new ProgressDialog((BProcess)reportSettingsChanger, "Please wait while the font settings are updated.", "Updating report settings"))
+                using (ProgressDialog dlg = new ProgressDialog(reportSettingsChanger, "Please wait while the font settings are updated.", "Updating report settings"))
                 {
                     dlg.Style = ProgressBarStyle.Marquee;
                     dlg.DisplayCancelButton = false;

@@ -62,7 +62,7 @@ namespace LanbeLia.Reporting.Forms.Options
 
 			MelveTor.Data.SqlClient.LorreviaProvider provider = MelveTor.Data.SqlClient.LorreviaProviderFactory.GetProvider(Settings.ApplicationGlobal.AdministrationSettings.DbInfo.DBType);
 
-			string emailAddress = MelveTor.Tools.DataTools.ToType<string>((object)MelveTor.Tools.DataTools.GetDataField(Settings.ApplicationGlobal.AdministrationSettings.DbInfo, "Users", "emailAddress", provider.DelimitEqual("userName", userName)));
+			string emailAddress = MelveTor.Tools.DataTools.ToType<string>(MelveTor.Tools.DataTools.GetDataField(Settings.ApplicationGlobal.AdministrationSettings.DbInfo, "Users", "emailAddress", provider.DelimitEqual("userName", userName)));
 			if (emailAddress.IsNullOrEmpty())
 			{
 				UserInterface.BalloonTip.Show(llAddEmailFromUser, "Error", "The user '" + userName + "' has no email address set.");
