@@ -63,7 +63,7 @@ namespace LanbeLia.TechSupportUtilities
 			// Count and error are reset each run because the worker sets them and Run reads them
 			// after the dialog closes.
 			error = new ErrorCode(true);
-			using(ProgressDialog dlg = new ProgressDialog("Zipping Exported Report File...", "Export Reports", (object)toLocation))
+			using(ProgressDialog dlg = new ProgressDialog("Zipping Exported Report File...", "Export Reports", toLocation))
 			{
 				dlg.DisplayCancelButton = false;
 				dlg.BackgroundWorker.DoWork += new DoWorkEventHandler(this.BackgroundWorker_ZipExport);

@@ -528,7 +528,7 @@ namespace LanbeLia.Tools
 			options.TitleText = reportTitle;
 			options.HeaderDetailsText = titleDetails;
 			options.FontSize = fontSize;
-			((ReportOptionsBase)options).Orientation = orientation;
+			options.Orientation = orientation;
 			options.PromptDestination = promptDestination;
 			options.UseWordWrap = wordWrap;
 			options.RenderHTML = false;
@@ -600,7 +600,7 @@ namespace LanbeLia.Tools
 			options.TitleText = reportTitle;
 			options.HeaderDetailsText = titleDetails;
 			options.FontSize = fontSize;
-			((ReportOptionsBase)options).Orientation = orientation;
+			options.Orientation = orientation;
 			options.PromptDestination = promptDestination;
 			options.UseWordWrap = wordWrap;
 			options.RenderHTML = true;

@@ -272,7 +272,7 @@ namespace LanbeLia.UserInterface
         /// </summary>
         private int MAKELONG(int loWord, int hiWord)
         {
-            return ((int)((loWord) & 0xffff) | (int)((int)(hiWord) << 16));
+            return ((loWord & 0xffff) | (hiWord << 16));
 
         }
 

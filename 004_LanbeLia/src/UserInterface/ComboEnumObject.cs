@@ -66,7 +66,7 @@ namespace LanbeLia.UserInterface
             int i = 0;
             foreach (T enumValue in Enum.GetValues(typeof(T)))
             {
-                comboList.Add(new ComboEnumObject(enumValue, (int)i, getStringEnum(enumValue.ToString())));
+                comboList.Add(new ComboEnumObject(enumValue, i, getStringEnum(enumValue.ToString())));
                 i += 1;
             }
             comboBox.DisplayMember = "DisplayString";

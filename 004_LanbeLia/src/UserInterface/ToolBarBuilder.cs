@@ -21,7 +21,7 @@ namespace LanbeLia.UserInterface
 			toolBar.Items.Clear();
 			foreach (ToolStripButton button in tbButtons)
 			{
-				toolBar.Items.Add((System.Windows.Forms.ToolStripItem)button);
+				toolBar.Items.Add(button);
 			}
 		}
 	}

@@ -234,7 +234,7 @@ namespace LanbeLia.WorkFlow
                 // Deleted and detached rows are tested first, because reading nodeCategory from a
                 // deleted row throws. A level with nodeCategory 0 keeps its user list read only
                 // even when editing is enabled.
-                if (this.approvalControl.SelectedWorkFlow != null && ((DataRow)this.approvalControl.SelectedWorkFlow).RowState != DataRowState.Deleted && ((DataRow)this.approvalControl.SelectedWorkFlow).RowState != DataRowState.Detached
+                if (this.approvalControl.SelectedWorkFlow != null && this.approvalControl.SelectedWorkFlow.RowState != DataRowState.Deleted && this.approvalControl.SelectedWorkFlow.RowState != DataRowState.Detached
                     && this.approvalControl.SelectedWorkFlow.nodeCategory == 0)
                 {
                     this.gridLevelUsers.ReadOnly = true;

@@ -14,8 +14,8 @@ namespace LanbeLia.UserManagement.Forms
 
             // These Int32 values replace the designer's text values, so the radio pair stands for
             // 0 (off) and 1 (on).
-            rbDoNotUse.Value = (Int32)0;
-            rbUse.Value = (Int32)1;
+            rbDoNotUse.Value = 0;
+            rbUse.Value = 1;
         }
         #endregion
 

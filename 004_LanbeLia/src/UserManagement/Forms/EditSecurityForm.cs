@@ -354,7 +354,7 @@ namespace LanbeLia.UserManagement.Forms
             else
             {
                 // run
-                BRALANORBackgroundWorker workerThread = new BRALANORBackgroundWorker((object) this);
+                BRALANORBackgroundWorker workerThread = new BRALANORBackgroundWorker(this);
                 workerThread.DoWork += new DoWorkEventHandler(worker_DoWork);
                 workerThread.RunWorkerCompleted += new RunWorkerCompletedEventHandler(worker_RunWorkerCompleted);
 

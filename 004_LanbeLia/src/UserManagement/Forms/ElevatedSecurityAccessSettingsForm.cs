@@ -191,19 +191,19 @@ namespace LanbeLia.UserManagement.Forms
         public override bool OnObjectSaving()
         {
             if (!txtDomain.ReadOnly && txtDomain.Enabled && String.IsNullOrWhiteSpace(txtDomain.Text)) {
-                BalloonTip.Show((Control)this.txtDomain, BalloonTipType.MessageBalloon, "Error", "Please enter domain.", BalloonAlignment.BottomRight, BalloonTipIcon.Warning);
+                BalloonTip.Show(this.txtDomain, BalloonTipType.MessageBalloon, "Error", "Please enter domain.", BalloonAlignment.BottomRight, BalloonTipIcon.Warning);
                 return false;
             }
             
             
             if (!txtUserName.ReadOnly && String.IsNullOrWhiteSpace(txtUserName.Text))
             {
-                BalloonTip.Show((Control)this.txtUserName, BalloonTipType.MessageBalloon, "Error", "Please enter username.", BalloonAlignment.BottomRight, BalloonTipIcon.Warning);
+                BalloonTip.Show(this.txtUserName, BalloonTipType.MessageBalloon, "Error", "Please enter username.", BalloonAlignment.BottomRight, BalloonTipIcon.Warning);
                 return false;
             }
             if (!txtPassword.ReadOnly && String.IsNullOrWhiteSpace(txtPassword.Text))
             {
-                BalloonTip.Show((Control)this.txtPassword, BalloonTipType.MessageBalloon, "Error", "Please enter password.", BalloonAlignment.BottomRight, BalloonTipIcon.Warning);
+                BalloonTip.Show(this.txtPassword, BalloonTipType.MessageBalloon, "Error", "Please enter password.", BalloonAlignment.BottomRight, BalloonTipIcon.Warning);
                 return false;
             }
 

@@ -907,7 +907,7 @@ namespace LanbeLia.UserManagement.Forms
 
         private void ActiveDatabase_BackgroundWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            long groupId = (long)RecordKey.ToType<long>();
+            long groupId = RecordKey.ToType<long>();
             DatabaseConnectionInformation adminConnInfo = ApplicationGlobal.DatabaseSettings.AdminConnectionInformation;
             ApplicationType applicationType = ApplicationGlobal.ApplicationConstants.ApplicationType;
             // Index 0 of the argument array given to the ProgressDialog.
