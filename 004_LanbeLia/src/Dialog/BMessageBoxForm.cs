@@ -384,7 +384,7 @@ namespace LanbeLia.Dialog
         {
             if (this._PlayAlertSound)
             {
-                if ((int)this._MessageBoxIcon != 0)
+                if (this._MessageBoxIcon != MessageBoxIcon.None)
                 {
                     // MessageBoxIcon values equal the Win32 MB_ICON* flags MessageBeep expects, so
                     // the sound matches the icon.
