@@ -222,12 +222,9 @@ namespace LanbeLia.Web.Common
                 }))
                 {
                     source.Add(unit);
-                    long unitId = unit.UnitId;
-                    long? nullable = selectedUnitId;
-                    long valueOrDefault = nullable.GetValueOrDefault();
                     // selectedRowIndex is the selected unit's position within the filtered list, not the
                     // master list, so it can serve as a grid row offset.
-                    if (unitId == valueOrDefault & nullable.HasValue)
+                    if (unit.UnitId == selectedUnitId)
                         selectedRowIndex = filteredIndex;
                     ++filteredIndex;
                 }
@@ -236,10 +233,7 @@ namespace LanbeLia.Web.Common
             this.gridUnits.DataSource = this.gridBindingSource;
             this.SelectedUnit = source.FirstOrDefault<ChangeIsUnitForm.UnitDisplay>(u =>
             {
-                long unitId = u.UnitId;
-                long? nullable = selectedUnitId;
-                long valueOrDefault = nullable.GetValueOrDefault();
-                return unitId == valueOrDefault & nullable.HasValue;
+                return u.UnitId == selectedUnitId;
             });
             if (this.SelectedUnit == null)
                 this.SelectFirstRow();
