@@ -201,8 +201,8 @@ namespace LanbeLia.Web.Common
         private void FillListView(long? selectedUnitId)
         {
             this.gridUnits.Rows.Clear();
-            List<ChangeIsUnitForm.UnitDisplay> source = new List<ChangeIsUnitForm.UnitDisplay>();
-            string[] array = this.tbSearch.Text.Split(new char[1]
+            List<ChangeIsUnitForm.UnitDisplay> filteredUnits = new List<ChangeIsUnitForm.UnitDisplay>();
+            string[] searchTerms = this.tbSearch.Text.Split(new char[1]
             {
         ' '
             }).Where<string>(t => t.HasValue()).ToArray<string>();
@@ -213,7 +213,7 @@ namespace LanbeLia.Web.Common
                 // Every search term must appear in at least one field (name, county, state or id)
                 // as a case-insensitive substring. For example, "12 oak" keeps id 123 named
                 // "Oakridge" but drops id 45 named "Oakridge".
-                if (array == null || array.Length == 0 || array.All<string>(term =>
+                if (searchTerms == null || searchTerms.Length == 0 || searchTerms.All<string>(term =>
                 {
                     // The id is matched against its current-culture text form.
                     if (!this.StringContainsSearchTerm(unit.UnitName, term) && !this.StringContainsSearchTerm(unit.CountyName, term) && !this.StringContainsSearchTerm(unit.State, term))
@@ -221,7 +221,7 @@ namespace LanbeLia.Web.Common
                     return true;
                 }))
                 {
-                    source.Add(unit);
+                    filteredUnits.Add(unit);
                     // selectedRowIndex is the selected unit's position within the filtered list, not the
                     // master list, so it can serve as a grid row offset.
                     if (unit.UnitId == selectedUnitId)
@@ -229,9 +229,9 @@ namespace LanbeLia.Web.Common
                     ++filteredIndex;
                 }
             }
-            this.gridBindingSource.DataSource = source;
+            this.gridBindingSource.DataSource = filteredUnits;
             this.gridUnits.DataSource = this.gridBindingSource;
-            this.SelectedUnit = source.FirstOrDefault<ChangeIsUnitForm.UnitDisplay>(u =>
+            this.SelectedUnit = filteredUnits.FirstOrDefault<ChangeIsUnitForm.UnitDisplay>(u =>
             {
                 return u.UnitId == selectedUnitId;
             });
