@@ -1204,9 +1204,9 @@ namespace LanbeLia.UserInterface
                         colIndexes.Add(column.DisplayIndex, column.Index);
                     }
 
-                    foreach (int index2 in colIndexes.Keys)
+                    foreach (int displayIndex in colIndexes.Keys)
                     {
-                        int colNumber = colIndexes[index2];
+                        int colNumber = colIndexes[displayIndex];
 
                         if (dataGridView.Columns[colNumber].Visible)
                         {
