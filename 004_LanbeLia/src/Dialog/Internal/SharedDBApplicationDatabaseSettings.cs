@@ -28,7 +28,7 @@ namespace LanbeLia.Dialog.Internal
             this.detailsRow = row;
 
             // This condition must stay the same as the one in OkToCloseAndSave.
-            if ((this.detailsRow.application == 15))
+            if ((this.detailsRow.application == (int)MelveTor.ApplicationType.Payroll))
             {
                 if (Settings.ApplicationGlobal.ApplicationConstants.ApplicationType == MelveTor.ApplicationType.BRALANORMapper)
                 {
@@ -58,15 +58,15 @@ namespace LanbeLia.Dialog.Internal
         /// <returns></returns>
         private bool OkToCloseAndSave()
         {
-            // Defaults to type 1; only the same application-15 and BRALANORMapper check as in the
-            // constructor switches it to 0, so keep the two conditions matching.
-            this.detailsRow.databaseType = 1;
+            // Defaults to Microsoft_SQL; only the same Payroll and BRALANORMapper check as in the
+            // constructor switches it to Pervasive_SQL, so keep the two conditions matching.
+            this.detailsRow.databaseType = (int)MelveTor.Data.SqlClient.DatabaseType.Microsoft_SQL;
             
-            if ((this.detailsRow.application == 15))
+            if ((this.detailsRow.application == (int)MelveTor.ApplicationType.Payroll))
             {
                 if (Settings.ApplicationGlobal.ApplicationConstants.ApplicationType == MelveTor.ApplicationType.BRALANORMapper)
                 {
-                    this.detailsRow.databaseType = 0;
+                    this.detailsRow.databaseType = (int)MelveTor.Data.SqlClient.DatabaseType.Pervasive_SQL;
                 }
             }
 
