@@ -235,7 +235,7 @@ namespace LanbeLia.WorkFlow
                 // deleted row throws. A level with nodeCategory 0 keeps its user list read only
                 // even when editing is enabled.
                 if (this.approvalControl.SelectedWorkFlow != null && this.approvalControl.SelectedWorkFlow.RowState != DataRowState.Deleted && this.approvalControl.SelectedWorkFlow.RowState != DataRowState.Detached
-                    && this.approvalControl.SelectedWorkFlow.nodeCategory == 0)
+                    && this.approvalControl.SelectedWorkFlow.nodeCategory == (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.Start)
                 {
                     this.gridLevelUsers.ReadOnly = true;
                 }
@@ -604,7 +604,7 @@ namespace LanbeLia.WorkFlow
         /// </summary>
         protected virtual bool ShouldMakeNodeUserListReadOnly(MelveTor.WorkFlow.WorkFlowDataSet.FlowLevelsRow flowLevel)
         {
-            if (flowLevel == null || flowLevel.nodeCategory == 0)
+            if (flowLevel == null || flowLevel.nodeCategory == (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.Start)
             {
                 return true;
             }

@@ -429,14 +429,14 @@ namespace LanbeLia.WorkFlow
                             // For editing, reaching a nodeCategory 0 level among the previous
                             // levels grants access to anyone. For denial, only the user who
                             // entered the record is allowed there.
-                            if (levelRow2.nodeCategory == 0)
+                            if (levelRow2.nodeCategory == (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.Start)
                             {
                                 return true;
                             }
                         }
                         else
                         {
-                            if (levelRow2.nodeCategory == 0 &&
+                            if (levelRow2.nodeCategory == (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.Start &&
                                     WorkFlowTools.RequirementValues.EnteredBy.ToLower() == ApplicationGlobal.User.Username.ToLower())
                             {
                                 return true;
@@ -490,7 +490,7 @@ namespace LanbeLia.WorkFlow
                 }
 
                 //Allows the person who created the record the ability to delete it if it is not approved yet even if he doesn't have access to it
-                if (dictLevels.Keys.Count == 0 && levelRow.nodeCategory == 0)
+                if (dictLevels.Keys.Count == 0 && levelRow.nodeCategory == (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.Start)
                 {
                     if (ApplicationGlobal.User.Username.ToLower() == username.ToLower())
                     {
@@ -644,7 +644,7 @@ namespace LanbeLia.WorkFlow
 
                     // A single next level with nodeCategory 1 is never skipped, even when the user
                     // could move to it.
-                    if (nextLevelEval.Success && nextLevel.nodeCategory != 1)
+                    if (nextLevelEval.Success && nextLevel.nodeCategory != (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.End)
                     {
                         WorkFlowTools.RequirementValues.CurrentWorkFlowLevelID = nextLevel.id;
                         error = WorkFlowTools.GetNextLevels(out listLevels);
