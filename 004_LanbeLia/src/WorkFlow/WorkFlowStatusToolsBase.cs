@@ -419,37 +419,37 @@ namespace LanbeLia.WorkFlow
             {
                 foreach (var level in dictLevels)
                 {
-                    var levelRow2 = WorkFlowTools.DataSet.FlowLevels.FindByid(level.Key);
+                    var previousLevelRow = WorkFlowTools.DataSet.FlowLevels.FindByid(level.Key);
 
                     //The first level is always allowed to edit the entire record
-                    if (levelRow2 != null)
+                    if (previousLevelRow != null)
                     {
                         if (forEdit)
                         {
                             // For editing, reaching a nodeCategory 0 level among the previous
                             // levels grants access to anyone. For denial, only the user who
                             // entered the record is allowed there.
-                            if (levelRow2.nodeCategory == (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.Start)
+                            if (previousLevelRow.nodeCategory == (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.Start)
                             {
                                 return true;
                             }
                         }
                         else
                         {
-                            if (levelRow2.nodeCategory == (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.Start &&
+                            if (previousLevelRow.nodeCategory == (int)MelveTor.WorkFlow.WorkFlowTools.NodeCategory.Start &&
                                     WorkFlowTools.RequirementValues.EnteredBy.ToLower() == ApplicationGlobal.User.Username.ToLower())
                             {
                                 return true;
                             }
                         }
 
-                        var flowUsers2 = levelRow2.GetFlowUsersRows();
+                        var previousLevelUsers = previousLevelRow.GetFlowUsersRows();
 
                         //Has no flow users but has security access to workflow form
-                        if (flowUsers2.Length == 0 & isAdministrator)
+                        if (previousLevelUsers.Length == 0 & isAdministrator)
                             return true;
 
-                        foreach (var user in flowUsers2)
+                        foreach (var user in previousLevelUsers)
                         {
                             var depts = WorkFlowTools.DataSet.FlowDepartments.Select("flowUserID = " + user.id + " and isForGroup = 0") as WorkFlowDataSet.FlowDepartmentsRow[];
                             if (user.userID == ApplicationGlobal.User.Id || user.userName.ToLower() == ApplicationGlobal.User.Username.ToLower())
