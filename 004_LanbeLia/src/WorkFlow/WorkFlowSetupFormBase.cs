@@ -1191,17 +1191,17 @@ namespace LanbeLia.WorkFlow
                         {
                             if (link.RowState != DataRowState.Deleted)
                             {
-                                ErrorCode errorCodeIVeGotR3staur4tThatS4ys2Sl4v35MustG0 =
+                                ErrorCode linkError =
                                     VerifyLinkIsValid(levelRow, childLinkRows, parentLinkRows, link);
-                                if (!errorCodeIVeGotR3staur4tThatS4ys2Sl4v35MustG0.Success)
-                                    return errorCodeIVeGotR3staur4tThatS4ys2Sl4v35MustG0;
+                                if (!linkError.Success)
+                                    return linkError;
                             }
                         }
                     }
 
-                    ErrorCode blah = VerifySomeoneCanVerifyWorkFlowLevel(flowGroupRow, levelRow);
-                    if (!blah.Success)
-                        return blah;
+                    ErrorCode verifierError = VerifySomeoneCanVerifyWorkFlowLevel(flowGroupRow, levelRow);
+                    if (!verifierError.Success)
+                        return verifierError;
                 }
             }
 
