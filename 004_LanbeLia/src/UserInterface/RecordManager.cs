@@ -467,7 +467,6 @@ namespace LanbeLia.UserInterface
             foreach (BindingSource bindingSource in recordView.BindingSourceDictionary.Values)
             {
                 string tableName = string.Empty;
-                BindingSource bindingSource2 = bindingSource;
                 if (bindingSource.DataSource is BindingSource)
                 {
                     // For a chained BindingSource, the parent's DataMember is used as the table
@@ -493,7 +492,7 @@ namespace LanbeLia.UserInterface
                 {
                     tableName = (bindingSource.DataSource as DataView).Table.TableName;
                 }
-                auditControlHelper.AddBoundControlsToCache(tableName, bindingSource2);
+                auditControlHelper.AddBoundControlsToCache(tableName, bindingSource);
             }
         }
         protected override void UnfreezeGrids()
