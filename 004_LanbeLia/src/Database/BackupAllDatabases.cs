@@ -242,14 +242,14 @@ namespace LanbeLia.Database
             }
 
             // perform backup
-            ErrorCode r2 = databaseBackup.DoDatabaseBackup(tbFileName.Text, dbs, false);
+            ErrorCode backupResult = databaseBackup.DoDatabaseBackup(tbFileName.Text, dbs, false);
             // The event fires before the success check, so listeners also receive failed results.
             // It fires before the location is saved and before any upload.
-            if (OnAfterBackupCompleteEvent != null) OnAfterBackupCompleteEvent(r2);
+            if (OnAfterBackupCompleteEvent != null) OnAfterBackupCompleteEvent(backupResult);
 
             // After a failed backup, the last location is not remembered and no upload is
             // attempted.
-            if (!r2.Success) return false;
+            if (!backupResult.Success) return false;
 
             // Remembering the folder is best-effort. A failure here is ignored so that a backup
             // that already finished is still reported as successful.

@@ -508,18 +508,18 @@ namespace LanbeLia.UserInterface
                 // here and then reset to the default. Only an unchanged default grows with long
                 // text, by one unit per 20 characters past 100. A 300-character text gives 5000 +
                 // 200 / 20 = 5010, with integer division.
-                int showDuration2 = BalloonShowDuration;
+                int showDuration = BalloonShowDuration;
                 BalloonShowDuration = DefaultDuration;
-                if (showDuration2 == DefaultDuration && this.Text.Length > 100)
+                if (showDuration == DefaultDuration && this.Text.Length > 100)
                 {
-                    showDuration2 += (this.Text.Length - 100) / 20;
+                    showDuration += (this.Text.Length - 100) / 20;
                 }
 
                 // The byte and short casts fix the boxed type handed over by late binding.
                 // Changing them changes the argument type the component receives.
                 COMTools.SetProperty(objToolTip, "Round", (byte)3);
                 COMTools.SetProperty(objToolTip, "IsBalloonTip", true);
-                COMTools.SetProperty(objToolTip, "DisplayTime", showDuration2);
+                COMTools.SetProperty(objToolTip, "DisplayTime", showDuration);
                 COMTools.SetProperty(objToolTip, "TraceMode", false);
                 COMTools.SetProperty(objToolTip, "HasTail", true);
                 COMTools.SetProperty(objToolTip, "FadeHide", (short)200);
