@@ -44,8 +44,7 @@ namespace LanbeLia.UserInterface
             {
                 // ClientRectangle starts at 0,0 in client coordinates; converting it gives the
                 // control's client area on screen.
-                System.Drawing.Rectangle rect = _parentControl.RectangleToScreen(_parentControl.ClientRectangle);
-                return rect;
+                return _parentControl.RectangleToScreen(_parentControl.ClientRectangle);
             }
 
             return System.Drawing.Rectangle.Empty;

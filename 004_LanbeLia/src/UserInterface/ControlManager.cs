@@ -160,8 +160,7 @@ namespace LanbeLia.UserInterface
         /// <returns>The same as GetControl(string mask) returns.</returns>
         public static Control GetControl(string[] maskList)
         {
-            BMultiMaskedTextBox control = new BMultiMaskedTextBox(maskList);
-            return control;
+            return new BMultiMaskedTextBox(maskList);
         }
 
         /// <summary>
@@ -224,18 +223,15 @@ namespace LanbeLia.UserInterface
             }
             if (dataType == typeof(DateTime) || dataType == typeof(DateTime?))
             {
-                Control control = new BDateTextBox();
-                return control;
+                return new BDateTextBox();
             }
             if (dataType == typeof(TimeSpan))
             {
-                Control control = new BTimeTextBox();
-                return control;
+                return new BTimeTextBox();
             }
             if (dataType == typeof(string))
             {
-                Control control = new BTextBox();
-                return control;
+                return new BTextBox();
             }
             if (dataType == typeof(bool))
             {
@@ -561,8 +557,7 @@ namespace LanbeLia.UserInterface
                     // Text is cut just after the last assigned edit position, so unfilled trailing
                     // mask positions are not returned. When nothing is assigned,
                     // LastAssignedPosition is -1 and the result is an empty string.
-                    string returnValue = masked.Text.Substring(0, masked.MaskedTextProvider.LastAssignedPosition + 1);
-                    return returnValue;
+                    return masked.Text.Substring(0, masked.MaskedTextProvider.LastAssignedPosition + 1);
                 }
                 else
                 {

@@ -2052,8 +2052,7 @@ namespace LanbeLia.UserInterface
 		/// <returns></returns>
 		public static Font GetBralanorDefaultFont(Font originalFont)
 		{
-			Font bralanorFont = new Font("Tahoma", defaultFontSize, originalFont.Style, originalFont.Unit, originalFont.GdiCharSet, originalFont.GdiVerticalFont);
-			return bralanorFont;
+			return new Font("Tahoma", defaultFontSize, originalFont.Style, originalFont.Unit, originalFont.GdiCharSet, originalFont.GdiVerticalFont);
 		}
 
 		#endregion

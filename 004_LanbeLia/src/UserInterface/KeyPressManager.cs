@@ -482,8 +482,7 @@ namespace LanbeLia.UserInterface
 				}
 			}
 
-			Control returnControl = items[items.Keys[firstSelectedItemIndex]].Values[0];
-			return returnControl;
+			return items[items.Keys[firstSelectedItemIndex]].Values[0];
 		}
         /// <summary>
         /// returns the last control in the last row.  end key then focuses at that control.        
@@ -537,8 +536,7 @@ namespace LanbeLia.UserInterface
 				}
 			}
 
-			Control returnControl = items[items.Keys[lastRowIndex]].Values[lastColumnIndex];
-			return returnControl;
+			return items[items.Keys[lastRowIndex]].Values[lastColumnIndex];
 		}
 		/// <summary>
 		/// centralize device focus considerations for controls that need to somehow reselect in the event they are passed into

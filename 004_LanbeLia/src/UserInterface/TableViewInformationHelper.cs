@@ -250,8 +250,7 @@ namespace LanbeLia.UserInterface
 
         public string SelectIndex()
         {
-            string indexField = GetSelectedIndex();
-            return indexField;
+            return GetSelectedIndex();
         }
         
         public SearchResultsReturnType DoLookup(string sortOrderIndexColumn, object currentSortValue, object recordKey)
