@@ -79,8 +79,7 @@ namespace LanbeLia.Database.Conversion
         {
             ushort lgt = 0;
             // Open passes the key length of the name buffer, while Close passes the fixed 128.
-            short result = Native.BtrCall(BtLib.Operation.Open, positionBlock, dataBuffer, ref lgt, keyBuf, System.Convert.ToInt16(keyBuf.Length), 0);
-            return result;
+            return Native.BtrCall(BtLib.Operation.Open, positionBlock, dataBuffer, ref lgt, keyBuf, System.Convert.ToInt16(keyBuf.Length), 0);
         }
 
         public int CloseFile()

@@ -406,8 +406,7 @@ namespace LanbeLia.Database.Conversion
                 record = this.ReadRecord<T>();
             }
 
-            T[] returnValue = (T[])records.ToArray(typeof(T));
-            return returnValue;
+            return (T[])records.ToArray(typeof(T));
         }
 
         /** @brief Reads the next record of type T from the opened file

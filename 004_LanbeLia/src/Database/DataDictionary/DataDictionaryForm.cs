@@ -457,8 +457,7 @@ namespace LanbeLia.Database.DataDictionary
             int xType = DataTools.ToType<int>(columnRow["xusertype"]);
             String filter = this.provider.DelimitEqual("xusertype", xType);
             DataRow[] selected = this.columnTypes.Select(filter);
-            String columnType = StringTools.GetString(selected[0]["name"]);
-            return columnType;
+            return StringTools.GetString(selected[0]["name"]);
         }
 
         private DataTable GetStoredProceduresInDatabase()
