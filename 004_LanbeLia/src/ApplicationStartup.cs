@@ -1610,8 +1610,7 @@ namespace LanbeLia
         /// <returns>List of quick search items.</returns>
         public virtual List<QuickSearchItem> GetQuickSearchItems()
         {
-            List<QuickSearchItem> quickSearchItems = new List<QuickSearchItem>();
-            return quickSearchItems;
+            return new List<QuickSearchItem>();
         }
 
         /// <summary>

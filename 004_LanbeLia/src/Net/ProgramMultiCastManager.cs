@@ -160,8 +160,7 @@ namespace LanbeLia.Net
             string strHostName = System.Net.Dns.GetHostName();
             IPHostEntry ipEntry = System.Net.Dns.GetHostEntry(strHostName);
             IPAddress[] addr = ipEntry.AddressList;
-            string sIpAddress = (addr.Length > 0) ? addr[0].ToString() : string.Empty;
-            return sIpAddress;
+            return (addr.Length > 0) ? addr[0].ToString() : string.Empty;
         }
 
         private static string StripDelimiter(string text)

@@ -44,8 +44,7 @@ namespace LanbeLia.Tools
                 // Create the FwMgr object.
                 INetFwMgr fwMgr = GetFirewallManager();
                 // Get the current state of the firewall.
-                bool enabled = fwMgr.LocalPolicy.CurrentProfile.FirewallEnabled;
-                return enabled;
+                return fwMgr.LocalPolicy.CurrentProfile.FirewallEnabled;
             }
             catch (Exception)
             {

@@ -105,8 +105,7 @@ namespace LanbeLia.Tools
 
             try
             {
-                Image image = Image.FromHbitmap(hBitmap);
-                return image;
+                return Image.FromHbitmap(hBitmap);
             }
             catch (Exception error)
             {

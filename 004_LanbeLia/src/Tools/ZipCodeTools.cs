@@ -150,8 +150,7 @@ namespace LanbeLia.Tools
           GetZipCodeValidator().GetValidationWhereClause(zip, city, state);
         if (zipTableView.WhereClause.HasValue())
           sql = sql + String.Format(" WHERE {0}", zipTableView.WhereClause);
-        DataTable dt = DataTools.GetDataTable(ApplicationGlobal.DatabaseSettings.AdminConnectionInformation, sql);      
-        return dt;
+        return DataTools.GetDataTable(ApplicationGlobal.DatabaseSettings.AdminConnectionInformation, sql);
       }
       finally
       {

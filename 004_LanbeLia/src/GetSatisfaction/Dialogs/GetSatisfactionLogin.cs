@@ -413,8 +413,7 @@ namespace LanbeLia.GetSatisfaction.Dialogs
 		{
 			char[] guidArray = guidString.ToCharArray();
 			guidArray = Array.FindAll(guidArray, c => char.IsLetterOrDigit(c));
-			string value = new string(guidArray).SafeSubstring(8);
-			return value;
+			return new string(guidArray).SafeSubstring(8);
 		}
 
 		/// <summary>

@@ -97,8 +97,7 @@ namespace LanbeLia.Reporting.Forms
                     int index = GetTableRowIndex(this.tableFilters, this.listFilters.SelectedIndices[0]);
                     if (index < this.tableFilters.Rows.Count)
                     {
-                        string filterName = DataTools.ToType<string>(this.tableFilters.Rows[index]["name"]);
-                        return filterName;
+                        return DataTools.ToType<string>(this.tableFilters.Rows[index]["name"]);
                     }
                 }
                 return string.Empty;
@@ -148,8 +147,7 @@ namespace LanbeLia.Reporting.Forms
                     int index = GetTableRowIndex(this.tableFilters, this.listFilters.SelectedIndices[0]);
                     if (index < this.tableFilters.Rows.Count)
                     {
-                        string xml = DataTools.ToType<string>(this.tableFilters.Rows[index]["filtersXMLData"]);
-                        return xml;
+                        return DataTools.ToType<string>(this.tableFilters.Rows[index]["filtersXMLData"]);
                     }
                 }
                 return string.Empty;
