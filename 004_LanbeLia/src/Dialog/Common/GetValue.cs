@@ -334,12 +334,12 @@ namespace LanbeLia.Dialog.Common {
       // Math.Max keeps the original height when numLines is 0 or negative. Height 20 with 3 lines
       // gives 60, so panel and dialog grow by 40.
       btextBox.Size =new Size(textboxWidth, Math.Max(height, height *numLines));
-      int width1 =panel1.Width;
+      int previousPanelWidth =panel1.Width;
       this.panel1.Height +=btextBox.Height - height;
       this.panel1.Width +=btextBox.Width - width;
       this.Height +=btextBox.Height - height;
       // Dialog width follows the panel's change, and the panel follows the text box's change.
-      this.Width +=panel1.Width - width1;
+      this.Width +=panel1.Width - previousPanelWidth;
       this.ResizeDialog();
     }
 
