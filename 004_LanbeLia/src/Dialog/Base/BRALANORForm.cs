@@ -2108,14 +2108,14 @@ namespace LanbeLia.Dialog.Base
         PropertyInfo pi = this.GetType().GetProperty("PrintingSystem");
         if (pi != null)
         {
-          object o = pi.GetValue(this, null);
-          if (o != null)
+          object printingSystem = pi.GetValue(this, null);
+          if (printingSystem != null)
           {
-            PropertyInfo pj = o.GetType().GetProperty("ReportView");
-            object o2 = pj.GetValue(o, null);
-            if (o2 != null)
+            PropertyInfo pj = printingSystem.GetType().GetProperty("ReportView");
+            object reportViewObject = pj.GetValue(printingSystem, null);
+            if (reportViewObject != null)
             {
-              IReportView reportView = o2 as IReportView;
+              IReportView reportView = reportViewObject as IReportView;
               string data;
               LanbeLia.Reporting.Forms.ReportManagerForm.ReportOptionsImportExportTools.ExportToText(reportView, out data);
               textData = data;

@@ -1932,13 +1932,13 @@ namespace LanbeLia.Reporting.Forms
 
             // A fresh instance is fetched by category and name so the worker does not render
             // through the view the UI is using. The completion handler disposes it.
-            IReportView rv2 = LanbeLia.Settings.ApplicationGlobal.ReportManager.GetReportInstance(rv.ReportCategory, rv.ReportName);
+            IReportView previewReportView = LanbeLia.Settings.ApplicationGlobal.ReportManager.GetReportInstance(rv.ReportCategory, rv.ReportName);
 
             Bitmap bmp = null;
 
-            ErrorCode errorCode = LanbeLia.Settings.ApplicationGlobal.ReportManager.GetReportPreviewBitmap(rv2, ref bmp);
+            ErrorCode errorCode = LanbeLia.Settings.ApplicationGlobal.ReportManager.GetReportPreviewBitmap(previewReportView, ref bmp);
 
-            e.Results = new object[] { rv2, errorCode, bmp };
+            e.Results = new object[] { previewReportView, errorCode, bmp };
         }
 
         // This method is directly called by threadpool on completion of
