@@ -989,7 +989,7 @@ namespace LanbeLia.Dialog.Common
 					//figure out the longest typed string
 					int extraSpace = this.Width - lvSelectionItems.Width;
 					Graphics g = lvSelectionItems.CreateGraphics();
-					int fieldNameLen = (int)g.MeasureString(lvSelectionItems.Items[longestText].Text.ToString(), lvSelectionItems.Font).Width;
+					int fieldNameLen = (int)g.MeasureString(lvSelectionItems.Items[longestText].Text, lvSelectionItems.Font).Width;
 
 					if (haveMultiItems)
 					{
