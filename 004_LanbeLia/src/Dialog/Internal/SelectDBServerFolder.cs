@@ -82,10 +82,9 @@ namespace LanbeLia.Dialog.Internal
 			{
                 Shell32.SHFILEINFO dummy = new Shell32.SHFILEINFO();
                 // With SHGFI_SYSICONINDEX this returns the system small-icon list. Attaching it to
-                // the tree makes every ImageIndex below a system icon index. 128 is
-                // FileAttributes.Normal.
+                // the tree makes every ImageIndex below a system icon index.
                 nint iconHandle = Shell32.SHGetFileInfo(".txt",
-						(uint)128,
+						(uint)FileAttributes.Normal,
 						ref dummy,
 						(uint)Marshal.SizeOf(dummy),
 						(uint)(SHGFI_USEFILEATTRIBUTES | SHGFI_SYSICONINDEX | SHGFI_SMALLICON));
