@@ -316,9 +316,9 @@ namespace LanbeLia.WorkFlow
                 groupWasAdded = true;
             }
 
-            bool b = base.OnCancelClick();
+            bool cancelAccepted = base.OnCancelClick();
 
-            if (!b)
+            if (!cancelAccepted)
                 return false;
 
             // This must run before RejectChanges. That call restores the original name, and the
@@ -355,7 +355,7 @@ namespace LanbeLia.WorkFlow
             approvalControl.GenerateDiagramFromDataSet(DataSet);
 	
             DialogResult = DialogResult.None;
-	        return b;
+	        return cancelAccepted;
         }
 
         public override bool OnSaveClick()
@@ -372,11 +372,11 @@ namespace LanbeLia.WorkFlow
 
             SaveFlowLevels();
 
-            bool b = base.OnSaveClick();
+            bool saved = base.OnSaveClick();
 
             // The diagram is rebuilt because the save accepted changes and reloaded FlowUsers.
             approvalControl.GenerateDiagramFromDataSet(DataSet);
-            return b;
+            return saved;
         }
 
         public virtual void SaveFlowLevels()
