@@ -403,8 +403,8 @@ namespace LanbeLia.UserInterface
                                             // fails and no message is shown.
                                             if (tableRet == null) { return false; }
                                             string tableName = tableRet.TableName;
-                                            bool b = base.CheckRecordFieldUnique(connection, transaction, tableName, binding.BindingMemberInfo.BindingField, sFieldValue);
-                                            if (!b)
+                                            bool isUnique = base.CheckRecordFieldUnique(connection, transaction, tableName, binding.BindingMemberInfo.BindingField, sFieldValue);
+                                            if (!isUnique)
                                             {
                                                 errorMessage = "This value is already in use.";
                                                 System.Reflection.PropertyInfo propertyNotUniqueMessage = type.GetProperty("NotUniqueMessage");

@@ -1347,17 +1347,17 @@ namespace LanbeLia.Dialog.Base
                 {
                     foreach (string field in listRequiredFields)
                     {
-                        bool temp = false;
+                        bool isReadOnly = false;
                         foreach (string rofld in listReadOnlyFields)
                         {
                             if (field.ToLower() == rofld.ToLower())
                             {
                                 fieldName = field;
-                                temp = true;
+                                isReadOnly = true;
                                 break;
                             }
                         }
-                        if (temp)
+                        if (isReadOnly)
                         {
                             break;
                         }
