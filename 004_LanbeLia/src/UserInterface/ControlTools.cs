@@ -1957,14 +1957,14 @@ namespace LanbeLia.UserInterface
 
 						for (int i = 0; i < controlList.Count; i++)
 						{
-							object temp = controlList[i];
-							Type currentType = temp.GetType();
+							object listedControl = controlList[i];
+							Type currentType = listedControl.GetType();
 							// Using reflection, determine if "FreezePainting" property exists
 							PropertyInfo propertyInfo = currentType.GetProperty("FreezePainting");
 
 							if (propertyInfo != null)
 							{
-								propertyInfo.SetValue(temp, false, null);
+								propertyInfo.SetValue(listedControl, false, null);
 							}
 						}
 					}

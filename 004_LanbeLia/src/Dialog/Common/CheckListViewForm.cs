@@ -28,12 +28,12 @@ namespace LanbeLia.Dialog.Common
         {
             get
             {
-                var r = new List<object>();
+                var checkedTags = new List<object>();
                 for (int x = 0; x < bListView1.CheckedItems.Count; x++)
                 {
-                    r.Add(bListView1.CheckedItems[x].Tag);
+                    checkedTags.Add(bListView1.CheckedItems[x].Tag);
                 }
-                return r.ToArray();
+                return checkedTags.ToArray();
             }
             set
             {
@@ -59,12 +59,12 @@ namespace LanbeLia.Dialog.Common
         {
             get
             {
-                var r = new List<string>();
+                var checkedTexts = new List<string>();
                 for (int x = 0; x < bListView1.CheckedItems.Count; x++)
                 {
-                    r.Add(bListView1.CheckedItems[x].Text);
+                    checkedTexts.Add(bListView1.CheckedItems[x].Text);
                 }
-                return r.ToArray();
+                return checkedTexts.ToArray();
             }
             set
             {

@@ -1164,7 +1164,7 @@ namespace LanbeLia.Dialog.Internal
             if (LanbeLia.Security.SecurityManager.HasAccess(MelveTor.Security.User.SecurityCategories.Database.BackupDatabase, true))
             {
                 //Read the selected Shared DB Group
-                string temp = ApplicationGlobal.ApplicationDatabaseSettings.CurrentSharedDBGroupName;
+                string previousSharedDBGroupName = ApplicationGlobal.ApplicationDatabaseSettings.CurrentSharedDBGroupName;
                 string originalSharedDB = this.comboSharedDatabaseGroupNames.SelectedItem.ToString();
 
                 if (string.IsNullOrEmpty(originalSharedDB) || originalSharedDB == MelveTor.Settings.ApplicationDatabaseSettings.NONE_SHARED_DB_GROUP_NAME)
@@ -1181,7 +1181,7 @@ namespace LanbeLia.Dialog.Internal
                 {
                     frm.ShowDialog();
                 }
-                ApplicationGlobal.ApplicationDatabaseSettings.CurrentSharedDBGroupName = temp;
+                ApplicationGlobal.ApplicationDatabaseSettings.CurrentSharedDBGroupName = previousSharedDBGroupName;
             }
 		}
 

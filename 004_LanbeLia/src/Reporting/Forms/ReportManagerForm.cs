@@ -1753,9 +1753,9 @@ namespace LanbeLia.Reporting.Forms
                 return;
             }
 
-            var f = ReportOptionsControl.ActiveReportView.ReportCategory;
-            var n = ReportOptionsControl.ActiveReportView.ReportName;
-            ReportOptionsControl.SetActiveReport(f, n);
+            var reportCategory = ReportOptionsControl.ActiveReportView.ReportCategory;
+            var reportName = ReportOptionsControl.ActiveReportView.ReportName;
+            ReportOptionsControl.SetActiveReport(reportCategory, reportName);
         }
 
         public bool PromptForReportName(LanbeLia.Dialog.Common.GetValue gv, out string newReportName)
