@@ -160,8 +160,7 @@ namespace LanbeLia.Net
             string strHostName = System.Net.Dns.GetHostName();
             IPHostEntry ipEntry = System.Net.Dns.GetHostEntry(strHostName);
             IPAddress[] addr = ipEntry.AddressList;
-            string sIpAddress = (addr.Length > 0) ? addr[0].ToString() : string.Empty;
-            return sIpAddress;
+            return (addr.Length > 0) ? addr[0].ToString() : string.Empty;
         }
 
         private static string StripDelimiter(string text)
@@ -451,7 +450,7 @@ namespace LanbeLia.Net
             if (messageSegments.Length >= 9)
                 databaseServer = messageSegments[8].Trim();
 
-            applicationType = (ApplicationType)0;
+            applicationType = ApplicationType.None;
 
             if (messageSegments.Length >= 10)
                 applicationType = (ApplicationType)Convert.ToInt32(messageSegments[9].Trim());
@@ -504,7 +503,7 @@ namespace LanbeLia.Net
             string application = string.Empty;
             string isAdmin = "0";
             string databaseServer = string.Empty;
-            ApplicationType applicationType = (ApplicationType)0;
+            ApplicationType applicationType = ApplicationType.None;
             
             //get the userdata from settings.
             if (Settings.ApplicationGlobal.User != null)
@@ -571,7 +570,7 @@ namespace LanbeLia.Net
             string application = string.Empty;
             string isAdmin = "0";
             string databaseServer = string.Empty;
-            ApplicationType applicationType = (ApplicationType)0;
+            ApplicationType applicationType = ApplicationType.None;
 
             //get the userdata from settings.
             if (Settings.ApplicationGlobal.User != null)
@@ -617,7 +616,7 @@ namespace LanbeLia.Net
             string application = string.Empty;
             string isAdmin = "0";
             string databaseServer = string.Empty;
-            ApplicationType applicationType = (ApplicationType)0;
+            ApplicationType applicationType = ApplicationType.None;
 
             //get the userdata from settings.
             if (Settings.ApplicationGlobal.User != null)

@@ -1957,14 +1957,14 @@ namespace LanbeLia.UserInterface
 
 						for (int i = 0; i < controlList.Count; i++)
 						{
-							object temp = controlList[i];
-							Type currentType = temp.GetType();
+							object listedControl = controlList[i];
+							Type currentType = listedControl.GetType();
 							// Using reflection, determine if "FreezePainting" property exists
 							PropertyInfo propertyInfo = currentType.GetProperty("FreezePainting");
 
 							if (propertyInfo != null)
 							{
-								propertyInfo.SetValue(temp, false, null);
+								propertyInfo.SetValue(listedControl, false, null);
 							}
 						}
 					}
@@ -2052,8 +2052,7 @@ namespace LanbeLia.UserInterface
 		/// <returns></returns>
 		public static Font GetBralanorDefaultFont(Font originalFont)
 		{
-			Font bralanorFont = new Font("Tahoma", defaultFontSize, originalFont.Style, originalFont.Unit, originalFont.GdiCharSet, originalFont.GdiVerticalFont);
-			return bralanorFont;
+			return new Font("Tahoma", defaultFontSize, originalFont.Style, originalFont.Unit, originalFont.GdiCharSet, originalFont.GdiVerticalFont);
 		}
 
 		#endregion

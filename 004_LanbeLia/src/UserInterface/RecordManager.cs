@@ -403,8 +403,8 @@ namespace LanbeLia.UserInterface
                                             // fails and no message is shown.
                                             if (tableRet == null) { return false; }
                                             string tableName = tableRet.TableName;
-                                            bool b = base.CheckRecordFieldUnique(connection, transaction, tableName, binding.BindingMemberInfo.BindingField, sFieldValue);
-                                            if (!b)
+                                            bool isUnique = base.CheckRecordFieldUnique(connection, transaction, tableName, binding.BindingMemberInfo.BindingField, sFieldValue);
+                                            if (!isUnique)
                                             {
                                                 errorMessage = "This value is already in use.";
                                                 System.Reflection.PropertyInfo propertyNotUniqueMessage = type.GetProperty("NotUniqueMessage");
@@ -467,7 +467,6 @@ namespace LanbeLia.UserInterface
             foreach (BindingSource bindingSource in recordView.BindingSourceDictionary.Values)
             {
                 string tableName = string.Empty;
-                BindingSource bindingSource2 = bindingSource;
                 if (bindingSource.DataSource is BindingSource)
                 {
                     // For a chained BindingSource, the parent's DataMember is used as the table
@@ -493,7 +492,7 @@ namespace LanbeLia.UserInterface
                 {
                     tableName = (bindingSource.DataSource as DataView).Table.TableName;
                 }
-                auditControlHelper.AddBoundControlsToCache(tableName, bindingSource2);
+                auditControlHelper.AddBoundControlsToCache(tableName, bindingSource);
             }
         }
         protected override void UnfreezeGrids()

@@ -219,7 +219,7 @@ namespace LanbeLia.Database.Conversion
             {
                 tempFixedSize++;
             }
-            int zeroValue = (int)data.Length;
+            int zeroValue = data.Length;
 
             string tempDataValue = string.Format ("{0,-"+ tempFixedSize.ToString() + "}", data);
 
@@ -406,8 +406,7 @@ namespace LanbeLia.Database.Conversion
                 record = this.ReadRecord<T>();
             }
 
-            T[] returnValue = (T[])records.ToArray(typeof(T));
-            return returnValue;
+            return (T[])records.ToArray(typeof(T));
         }
 
         /** @brief Reads the next record of type T from the opened file

@@ -1675,17 +1675,17 @@ namespace LanbeLia.Dialog.Base
       // scan code byte (byte 2 of lParam) with the table below. It then shifts the key code down
       // by 48, so keypad 0 to 9 (96 to 105) become the top-row digits 0 to 9 (48 to 57). The Alt
       // bit is dropped from keyData, so the later Alt branches never see these keys.
-      if (msg.Msg == 0x0100 || msg.Msg == 0x0104) //WM_KEYDOWN or WM_SYSKEYDOWN for numlock nonsense
+      if (msg.Msg == WindowsAPI.WM_KEYDOWN || msg.Msg == WindowsAPI.WM_SYSKEYDOWN) //numlock nonsense
       {
         if ((keyData & Keys.Alt) == Keys.Alt)
         {
           // Only the scan code byte of lParam is rewritten. The repeat count and flag bytes are
           // written back unchanged through the same byte array.
-          int num = msg.LParam.ToInt32();
+          int lParam = msg.LParam.ToInt32();
           Keys key = keyData & ~Keys.Alt;
-          if ((int)key >= 96 && (int)key <= 105)
+          if (key >= Keys.NumPad0 && key <= Keys.NumPad9)
           {
-            byte[] arr = BitConverter.GetBytes(num);
+            byte[] arr = BitConverter.GetBytes(lParam);
             if (arr[2] == 79) arr[2] = 2;
             if (arr[2] == 80) arr[2] = 3;
             if (arr[2] == 81) arr[2] = 4;
@@ -1696,12 +1696,12 @@ namespace LanbeLia.Dialog.Base
             if (arr[2] == 72) arr[2] = 9;
             if (arr[2] == 73) arr[2] = 10;
             if (arr[2] == 82) arr[2] = 11;
-            num = BitConverter.ToInt32(arr, 0);
+            lParam = BitConverter.ToInt32(arr, 0);
             // The offset is -48. For example, keypad 5 (101) becomes 101 - 48 = 53, the code for
             // the top-row '5'.
-            int offset = -(96 - 48);
+            int offset = -((int)Keys.NumPad0 - (int)Keys.D0);
             msg.WParam = new IntPtr((int)key + offset);
-            msg.LParam = new IntPtr(num);
+            msg.LParam = new IntPtr(lParam);
             keyData = (Keys)((int)key + offset);
           }
         }
@@ -2108,14 +2108,14 @@ namespace LanbeLia.Dialog.Base
         PropertyInfo pi = this.GetType().GetProperty("PrintingSystem");
         if (pi != null)
         {
-          object o = pi.GetValue(this, null);
-          if (o != null)
+          object printingSystem = pi.GetValue(this, null);
+          if (printingSystem != null)
           {
-            PropertyInfo pj = o.GetType().GetProperty("ReportView");
-            object o2 = pj.GetValue(o, null);
-            if (o2 != null)
+            PropertyInfo pj = printingSystem.GetType().GetProperty("ReportView");
+            object reportViewObject = pj.GetValue(printingSystem, null);
+            if (reportViewObject != null)
             {
-              IReportView reportView = o2 as IReportView;
+              IReportView reportView = reportViewObject as IReportView;
               string data;
               LanbeLia.Reporting.Forms.ReportManagerForm.ReportOptionsImportExportTools.ExportToText(reportView, out data);
               textData = data;

@@ -141,14 +141,14 @@ namespace LanbeLia.Dialog.Common {
 
       // The label is measured before the text is set so its growth can push the panel down. A
       // 13→26 growth adds 13 to the dialog height and the panel's Y.
-      int num =labelEnterValueText.Height;
+      int previousLabelHeight =labelEnterValueText.Height;
       this.labelEnterValueText.Text =enterValueText;
       this.valueControl =ControlManager.GetControl(dataType);
       this.valueControl.Name ="controlValue";
 
-      if (this.labelEnterValueText.Height > num) {
-        Height +=labelEnterValueText.Height - num;
-        this.panel1.Location =new Point(panel1.Location.X, panel1.Location.Y +(labelEnterValueText.Height -num));
+      if (this.labelEnterValueText.Height > previousLabelHeight) {
+        Height +=labelEnterValueText.Height - previousLabelHeight;
+        this.panel1.Location =new Point(panel1.Location.X, panel1.Location.Y +(labelEnterValueText.Height -previousLabelHeight));
       }
       this.ResizeDialog();
 
@@ -224,14 +224,14 @@ namespace LanbeLia.Dialog.Common {
       // both.
       if (valueControl.GetType() != typeof (BDateTextBox)) {
         if (valueControl.Height > panel1.Height) {
-          int num =valueControl.Height - panel1.Height;
+          int extraHeight =valueControl.Height - panel1.Height;
           panel1.Height =valueControl.Height;
-          Height +=num;
+          Height +=extraHeight;
         }
         if (valueControl.Width > panel1.Width) {
-          int num =valueControl.Width - panel1.Width;
+          int extraWidth =valueControl.Width - panel1.Width;
           panel1.Width =valueControl.Width;
-          Width +=num;
+          Width +=extraWidth;
         }
         if (valueControl.GetType() != typeof (BPanel))
           valueControl.Dock =DockStyle.Fill;
@@ -334,12 +334,12 @@ namespace LanbeLia.Dialog.Common {
       // Math.Max keeps the original height when numLines is 0 or negative. Height 20 with 3 lines
       // gives 60, so panel and dialog grow by 40.
       btextBox.Size =new Size(textboxWidth, Math.Max(height, height *numLines));
-      int width1 =panel1.Width;
+      int previousPanelWidth =panel1.Width;
       this.panel1.Height +=btextBox.Height - height;
       this.panel1.Width +=btextBox.Width - width;
       this.Height +=btextBox.Height - height;
       // Dialog width follows the panel's change, and the panel follows the text box's change.
-      this.Width +=panel1.Width - width1;
+      this.Width +=panel1.Width - previousPanelWidth;
       this.ResizeDialog();
     }
 

@@ -1753,9 +1753,9 @@ namespace LanbeLia.Reporting.Forms
                 return;
             }
 
-            var f = ReportOptionsControl.ActiveReportView.ReportCategory;
-            var n = ReportOptionsControl.ActiveReportView.ReportName;
-            ReportOptionsControl.SetActiveReport(f, n);
+            var reportCategory = ReportOptionsControl.ActiveReportView.ReportCategory;
+            var reportName = ReportOptionsControl.ActiveReportView.ReportName;
+            ReportOptionsControl.SetActiveReport(reportCategory, reportName);
         }
 
         public bool PromptForReportName(LanbeLia.Dialog.Common.GetValue gv, out string newReportName)
@@ -1838,7 +1838,7 @@ namespace LanbeLia.Reporting.Forms
         {
             ReportCopier reportCopier = new ReportCopier(reportCreationParameters);
 
-            using (ProgressDialog dlg = new ProgressDialog((BProcess)reportCopier, "Please wait while the system is adding your new report.", "Adding report"))
+            using (ProgressDialog dlg = new ProgressDialog(reportCopier, "Please wait while the system is adding your new report.", "Adding report"))
             {
                 dlg.Style = ProgressBarStyle.Marquee;
                 dlg.ShowDialog();
@@ -1932,13 +1932,13 @@ namespace LanbeLia.Reporting.Forms
 
             // A fresh instance is fetched by category and name so the worker does not render
             // through the view the UI is using. The completion handler disposes it.
-            IReportView rv2 = LanbeLia.Settings.ApplicationGlobal.ReportManager.GetReportInstance(rv.ReportCategory, rv.ReportName);
+            IReportView previewReportView = LanbeLia.Settings.ApplicationGlobal.ReportManager.GetReportInstance(rv.ReportCategory, rv.ReportName);
 
             Bitmap bmp = null;
 
-            ErrorCode errorCode = LanbeLia.Settings.ApplicationGlobal.ReportManager.GetReportPreviewBitmap(rv2, ref bmp);
+            ErrorCode errorCode = LanbeLia.Settings.ApplicationGlobal.ReportManager.GetReportPreviewBitmap(previewReportView, ref bmp);
 
-            e.Results = new object[] { rv2, errorCode, bmp };
+            e.Results = new object[] { previewReportView, errorCode, bmp };
         }
 
         // This method is directly called by threadpool on completion of
@@ -2255,10 +2255,10 @@ namespace LanbeLia.Reporting.Forms
                         }
 
                         if (ApplicationGlobal.ApplicationDatabaseSettings != null
-                            && ((BaseSettings<ApplicationDatabaseSettings>)ApplicationGlobal.ApplicationDatabaseSettings).DbInfo != null)
+                            && ApplicationGlobal.ApplicationDatabaseSettings.DbInfo != null)
                         {
-                            message += "\nDatabase Server: " + ((BaseSettings<ApplicationDatabaseSettings>)ApplicationGlobal.ApplicationDatabaseSettings).DbInfo.ServerName;
-                            message += "\nDatabase: " + ((BaseSettings<ApplicationDatabaseSettings>)ApplicationGlobal.ApplicationDatabaseSettings).DbInfo.DatabaseName;
+                            message += "\nDatabase Server: " + ApplicationGlobal.ApplicationDatabaseSettings.DbInfo.ServerName;
+                            message += "\nDatabase: " + ApplicationGlobal.ApplicationDatabaseSettings.DbInfo.DatabaseName;
                         }
 
                         try
@@ -2457,7 +2457,7 @@ namespace LanbeLia.Reporting.Forms
 
                 ReportSettingsChanger reportSettingsChanger = new ReportSettingsChanger(pd.PrinterSettings);
 
-                using (ProgressDialog dlg = new ProgressDialog((BProcess)reportSettingsChanger, "Please wait while the system is updating the Printer Settings.", "Updating report settings"))
+                using (ProgressDialog dlg = new ProgressDialog(reportSettingsChanger, "Please wait while the system is updating the Printer Settings.", "Updating report settings"))
                 {
                     dlg.Style = ProgressBarStyle.Marquee;
                     // The cancel button is hidden, so the settings change always runs to
@@ -2522,7 +2522,7 @@ namespace LanbeLia.Reporting.Forms
 
                 ReportSettingsChanger reportSettingsChanger = new ReportSettingsChanger(reportDefaultFontSettingsForm.Options, reportObjects);
 
-                using (ProgressDialog dlg = new ProgressDialog((BProcess)reportSettingsChanger, "Please wait while the font settings are updated.", "Updating report settings"))
+                using (ProgressDialog dlg = new ProgressDialog(reportSettingsChanger, "Please wait while the font settings are updated.", "Updating report settings"))
                 {
                     dlg.Style = ProgressBarStyle.Marquee;
                     dlg.DisplayCancelButton = false;
