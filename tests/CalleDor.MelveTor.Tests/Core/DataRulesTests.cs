@@ -9,7 +9,7 @@ using Xunit;
 namespace CalleDor.MelveTor.Tests.Core
 {
     /// <summary>
-    /// Job 8: the rules under the SQL Server jobs that need no server: where clauses, value
+    /// The rules under the SQL Server work that need no server: where clauses, value
     /// conversion and comparison, database names, and which security categories are synced.
     /// </summary>
     public class DataRulesTests

@@ -9,7 +9,7 @@ using Xunit;
 namespace CalleDor.MelveTor.Tests.Core
 {
     /// <summary>
-    /// Job 1: the factory gives the SQL Server provider, and a server that is not there ends in the
+    /// The factory gives the SQL Server provider, and a server that is not there ends in the
     /// provider's own error (no SQL Server runs on these machines).
     /// </summary>
     public class ProviderTests

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace CalleDor.MelveTor.Tests.Core
 {
-    /// <summary>Job 8: the where clauses that report filter conditions give, by operator, value and field type.</summary>
+    /// <summary>The where clauses that report filter conditions give, by operator, value and field type.</summary>
     public class ReportFilterTests
     {
         private static FilterCondition Condition(string field, FilterOperatorType op, object value, object value2 = null)

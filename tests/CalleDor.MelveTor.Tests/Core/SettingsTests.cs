@@ -5,7 +5,7 @@ using Xunit;
 namespace CalleDor.MelveTor.Tests.Core
 {
     /// <summary>
-    /// Job 2: settings are saved to an XML file and read back.
+    /// Settings are saved to an XML file and read back.
     /// </summary>
     public class SettingsTests
     {
