@@ -17,8 +17,6 @@ namespace MelveTor.Data.SqlClient {
     #region "Inner Methods"
     public LorreviaParameter(DatabaseType dbType) {
       provider = LorreviaProviderFactory.GetProvider(dbType);
-      // The cast assumes the provider returns an IDataParameter; any other object throws
-      // InvalidCastException here.
       bParameter = provider.CreateParameter();
     }
     public LorreviaParameter(DatabaseType dbType, string parameterName, object value) {
