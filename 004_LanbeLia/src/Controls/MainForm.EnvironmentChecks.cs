@@ -284,7 +284,7 @@ EXEC sp_HelpText 'sp_FixSeeds';";
                         }
 
                         var modifySql = storedProcDef.Replace("CREATE PROCEDURE", "ALTER PROCEDURE");
-                        var trans = (IDbTransaction)con.BeginTransaction();
+                        var trans = con.BeginTransaction();
                         try
                         {
                             DataTools.ExecuteNonQuery(con, trans, "Use Master; ");
@@ -303,7 +303,7 @@ EXEC sp_HelpText 'sp_FixSeeds';";
 
                     if (checkCount == 0)
                     {
-                        var trans = (IDbTransaction)con.BeginTransaction();
+                        var trans = con.BeginTransaction();
                         try
                         {
                             DataTools.ExecuteNonQuery(con, trans, "Use Master; ");

@@ -1462,7 +1462,7 @@ namespace LanbeLia.Controls.Common
 			// While read-only, a point over the button area reports HTBORDER and any other point
 			// reports 0. The message returns without reaching the base procedure, so the list
 			// cannot be opened by mouse.
-			if (m.Msg == (int)WindowsAPI.Constants.WM_NCHITTEST)
+			if (m.Msg == WindowsAPI.Constants.WM_NCHITTEST)
 			{
 				if (ReadOnly)
 				{

@@ -984,7 +984,7 @@ namespace LanbeLia.Controls.Common {
 					gridBitmap = null;
 				}
 			}
-			PreformPostEditFormWork((BRALANORForm)(sender as BRALANORForm));
+			PreformPostEditFormWork(sender as BRALANORForm);
 			(sender as BRALANORForm).FormClosed -= new FormClosedEventHandler(editForm_FormClosed);
 		}
 		/// <summary>

@@ -575,7 +575,7 @@ namespace LanbeLia.Controls.Common
         /// </summary>
         public virtual BDataGridViewReadOnly GetRightTableGrid()
         {
-            return (BDataGridViewReadOnly)this.gridRightTable;
+            return this.gridRightTable;
         }
 
         public void MoveToLeftTable()

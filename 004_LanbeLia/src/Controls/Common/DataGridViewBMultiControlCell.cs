@@ -457,7 +457,7 @@ namespace LanbeLia.Controls.Common
                             bralanorDGV != null &&
                             rowIndex >= 0 &&
                             rowIndex < maxRowIndex &&
-                            (bralanorDGV as BDoubleBufferDataGridView).BoundDataTable.Columns.Contains(parent.ComboBoxColumn.DataPropertyName) &&
+                            bralanorDGV.BoundDataTable.Columns.Contains(parent.ComboBoxColumn.DataPropertyName) &&
                             rowIndex != bralanorDGV.NewRowIndex)
                         {
                             // Grid indexes are mapped to data rows through DataRowFromGridIndex,
@@ -477,7 +477,7 @@ namespace LanbeLia.Controls.Common
                             bralanorDGV != null &&
                             rowIndex >= 0 &&
                             rowIndex < maxRowIndex &&
-                            (bralanorDGV as BDoubleBufferDataGridView).BoundDataTable.Columns.Contains(parent.NumberBoxColumn.DataPropertyName) &&
+                            bralanorDGV.BoundDataTable.Columns.Contains(parent.NumberBoxColumn.DataPropertyName) &&
                             rowIndex != bralanorDGV.NewRowIndex)
                         {
                             DataRow olvRow = bralanorDGV.DataRowFromGridIndex(rowIndex);
@@ -492,7 +492,7 @@ namespace LanbeLia.Controls.Common
                             bralanorDGV != null &&
                             rowIndex >= 0 &&
                             rowIndex < maxRowIndex &&
-                            (bralanorDGV as BDoubleBufferDataGridView).BoundDataTable.Columns.Contains(parent.CalcNumberBoxColumn.DataPropertyName) &&
+                            bralanorDGV.BoundDataTable.Columns.Contains(parent.CalcNumberBoxColumn.DataPropertyName) &&
                             rowIndex != bralanorDGV.NewRowIndex)
                         {
                             DataRow olvRow = bralanorDGV.DataRowFromGridIndex(rowIndex);
@@ -507,7 +507,7 @@ namespace LanbeLia.Controls.Common
                             bralanorDGV != null &&
                             rowIndex >= 0 &&
                             rowIndex < maxRowIndex &&
-                            (bralanorDGV as BDoubleBufferDataGridView).BoundDataTable.Columns.Contains(parent.LinkLabelColumn.DataPropertyName) &&
+                            bralanorDGV.BoundDataTable.Columns.Contains(parent.LinkLabelColumn.DataPropertyName) &&
                             rowIndex != bralanorDGV.NewRowIndex)
                         {
                             DataRow olvRow = bralanorDGV.DataRowFromGridIndex(rowIndex);
@@ -522,7 +522,7 @@ namespace LanbeLia.Controls.Common
                             bralanorDGV != null &&
                             rowIndex >= 0 &&
                             rowIndex < maxRowIndex &&
-                            (bralanorDGV as BDoubleBufferDataGridView).BoundDataTable.Columns.Contains(parent.GLNumberColumn.DataPropertyName) &&
+                            bralanorDGV.BoundDataTable.Columns.Contains(parent.GLNumberColumn.DataPropertyName) &&
                             rowIndex != bralanorDGV.NewRowIndex)
                         {
                             DataRow olvRow = bralanorDGV.DataRowFromGridIndex(rowIndex);
@@ -540,7 +540,7 @@ namespace LanbeLia.Controls.Common
                             bralanorDGV != null &&
                             rowIndex >= 0 &&
                             rowIndex < maxRowIndex &&
-                            (bralanorDGV as BDoubleBufferDataGridView).BoundDataTable.Columns.Contains(parent.LookupTextBoxColumn.DataPropertyName))
+                            bralanorDGV.BoundDataTable.Columns.Contains(parent.LookupTextBoxColumn.DataPropertyName))
                         {
                             DataRow olvRow = bralanorDGV.DataRowFromGridIndex(rowIndex);
                             if (olvRow != null)
@@ -554,7 +554,7 @@ namespace LanbeLia.Controls.Common
                             bralanorDGV != null &&
                             rowIndex >= 0 &&
                             rowIndex < maxRowIndex &&
-                            (bralanorDGV as BDoubleBufferDataGridView).BoundDataTable.Columns.Contains(parent.LookupMaskedTextBoxColumn.DataPropertyName))
+                            bralanorDGV.BoundDataTable.Columns.Contains(parent.LookupMaskedTextBoxColumn.DataPropertyName))
                         {
                             DataRow olvRow = bralanorDGV.DataRowFromGridIndex(rowIndex);
                             if (olvRow != null)
@@ -651,7 +651,7 @@ namespace LanbeLia.Controls.Common
                             bralanorDGV != null &&
                             rowIndex >= 0 &&
                             rowIndex < maxRowIndex &&
-                            (bralanorDGV as BDoubleBufferDataGridView).BoundDataTable.Columns.Contains(parent.DateTextBoxColumn.DataPropertyName))
+                            bralanorDGV.BoundDataTable.Columns.Contains(parent.DateTextBoxColumn.DataPropertyName))
                         {
                             DataRow olvRow = bralanorDGV.DataRowFromGridIndex(rowIndex);
                             if (olvRow != null)

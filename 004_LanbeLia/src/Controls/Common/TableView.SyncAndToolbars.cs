@@ -69,7 +69,7 @@ namespace LanbeLia.Controls.Common
 
             TableInformation tableInformation = null;
             if (ApplicationGlobal.TableInformationDictionary.ContainsKey(tableViewInformationObject.TableName))
-            { tableInformation = ApplicationGlobal.TableInformationDictionary[tableViewInformationObject.TableName] as TableInformation; }
+            { tableInformation = ApplicationGlobal.TableInformationDictionary[tableViewInformationObject.TableName]; }
             else if (this.TableViewInformation != null)
             { tableInformation = this.TableViewInformation.TableInformation; }
             if (tableInformation == null) { return; }
@@ -97,7 +97,7 @@ namespace LanbeLia.Controls.Common
             this.dataGridViewRecords.RowPrePaint -= dataGridViewRecords_RowPrePaint;
             TableInformation tableInformation = null;
 
-            if (ApplicationGlobal.TableInformationDictionary.ContainsKey(tableViewInformationObject.TableName)) { tableInformation = ApplicationGlobal.TableInformationDictionary[tableViewInformationObject.TableName] as TableInformation; }
+            if (ApplicationGlobal.TableInformationDictionary.ContainsKey(tableViewInformationObject.TableName)) { tableInformation = ApplicationGlobal.TableInformationDictionary[tableViewInformationObject.TableName]; }
             object[] results = new object[0];
 
             if (tableInformation != null)
@@ -158,7 +158,7 @@ namespace LanbeLia.Controls.Common
             { tableInformation = this.TableViewInformation.TableInformation; }
 
             else if (ApplicationGlobal.TableInformationDictionary.ContainsKey(tableViewInformationObject.TableName))
-            { tableInformation = ApplicationGlobal.TableInformationDictionary[tableViewInformationObject.TableName] as TableInformation; }
+            { tableInformation = ApplicationGlobal.TableInformationDictionary[tableViewInformationObject.TableName]; }
 
             if (tableInformation == null) { return; }
             selectionDict.Clear();

@@ -964,7 +964,7 @@ namespace LanbeLia.Controls.Internal
                         // whatever sort the BindingSource applies.
                         int iRow = row.Table.Rows.IndexOf(row);
                         if (iRow >= 0) {
-                            dataRowIndex = (int)iRow;
+                            dataRowIndex = iRow;
                         }
                     }
                 }

@@ -409,8 +409,8 @@ namespace LanbeLia.Reporting.Forms
 							}
 							record = usersdatReader.ReadRecord(ApplicationGlobal.ReportManager.ReportTypeStructureType);
 						}
-						else if ((reportCategoryFilter == -1 && !ApplicationGlobal.ApplicationConstants.ReportConversionValidImportCategories.Contains((int)reportCategory))
-							|| (reportCategoryFilter != -1 && reportCategory != (int)reportCategoryFilter))
+						else if ((reportCategoryFilter == -1 && !ApplicationGlobal.ApplicationConstants.ReportConversionValidImportCategories.Contains(reportCategory))
+							|| (reportCategoryFilter != -1 && reportCategory != reportCategoryFilter))
 						{
 							record = usersdatReader.ReadRecord(ApplicationGlobal.ReportManager.ReportTypeStructureType);
 						}

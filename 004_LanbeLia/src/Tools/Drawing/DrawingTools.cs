@@ -207,7 +207,7 @@ namespace LanbeLia.Tools.Drawing
                         // This guard avoids a zero denominator when the segment is exactly
                         // vertical.
                         if (yDest == nXCur)
-                            xCur = (int)nXCur;
+                            xCur = nXCur;
                         else
                             xCur = (int)((yCur - nYCur) / ((float)(xBase - nYCur) / (float)(yDest - nXCur)) + nXCur);
                         if ((yv % (2 + nTearSpan / 12 / 3)) == 0)
