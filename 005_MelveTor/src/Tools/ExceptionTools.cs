@@ -12,14 +12,12 @@ namespace MelveTor.Tools
 
       public static ErrorCode GetErrorCode(Exception ex, bool forceStackTrace)
       {
-         ErrorCode err = new ErrorCode(false, ex.Message, GetExceptionDetailsString(ex, forceStackTrace, false));
-         return err;
+         return new ErrorCode(false, ex.Message, GetExceptionDetailsString(ex, forceStackTrace, false));
       }
 
       public static ErrorCode GetErrorCode(Exception ex, ProgramLicense license)
       {
-         ErrorCode err = new ErrorCode(false, ex.Message, GetExceptionDetailsString(ex, license, false));
-         return err;
+         return new ErrorCode(false, ex.Message, GetExceptionDetailsString(ex, license, false));
       }
 
       /// <summary>
