@@ -872,7 +872,7 @@ namespace LanbeLia.Controls
 
             using (WebDownload wd = new WebDownload(ApplicationGlobal.ApplicationConstants.WebUpdateFilename,
                 localSetupPath, 
-                @"http://update.contoso.example/Support/updates/dotnet/", false))
+                @"https://update.contoso.example/Support/updates/dotnet/", false))
             {
                 if (!string.IsNullOrEmpty(alternatePath))
                 {
@@ -983,7 +983,7 @@ namespace LanbeLia.Controls
 
         public void DownloadUnscheduledUpdate()
         {
-            DoAutoDownload(@"http://update.contoso.example/Support/updates/dotnet/UnscheduledReleases/" +
+            DoAutoDownload(@"https://update.contoso.example/Support/updates/dotnet/UnscheduledReleases/" +
                 ApplicationGlobal.ApplicationConstants.WebUpdateFilename);
         }
 

@@ -757,7 +757,7 @@ namespace LanbeLia.Tools
 			LorreviaProvider checkProvider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL, application);
 
 			// Download the file.
-			string baseURL = "http://update.vendor.example/support/updates/dotnet/examples/";
+			string baseURL = "https://update.vendor.example/support/updates/dotnet/examples/";
 			string downloadFile = baseURL + checkProvider.GetDatabasePrefix() + "examples.bak";
 			string examplesFolder = MelveTor.Settings.CommonFolderTools.GetCommonFolder(ApplicationGlobal.AdministrationSettings, application);
 			string dbName = checkProvider.GetDatabasePrefix() + "Examples";
@@ -784,7 +784,7 @@ namespace LanbeLia.Tools
 			// Download the database.
 			if (downloadCompleted)
 			{
-				using (WebDownload webDownload = new WebDownload(downloadFile, examplesFile, "http://update.vendor.example/Support/updates/dotnet/", false))
+				using (WebDownload webDownload = new WebDownload(downloadFile, examplesFile, "https://update.vendor.example/Support/updates/dotnet/", false))
 				{
 					webDownload.ShowDialog();
 					if (webDownload.cancelled != true)

@@ -174,7 +174,7 @@ namespace LanbeLia.Dialog.Common
             using (WebDownload d = new WebDownload(
                 ApplicationGlobal.ApplicationConstants.WebUpdateFilename,
                 file,
-                "http://update.contoso.example/Support/updates/dotnet/", false))
+                "https://update.contoso.example/Support/updates/dotnet/", false))
             {
                 d.ShowDialog();
                 if (!d.cancelled)
