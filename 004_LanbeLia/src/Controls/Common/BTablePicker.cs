@@ -230,8 +230,8 @@ namespace LanbeLia.Controls.Common
                 if (!this.PutButtonsBelowEachTableForNonSBS)
                 {
                     btnMoveToRightTable.Location = new System.Drawing.Point(btnMoveToLeftTable.Width + btnMoveToLeftTable.Location.X + 6, 6);
-                    btnNone.Location = new System.Drawing.Point(btnAll.Width + btnAll.Location.X + 6, 6);
                     btnAll.Location = new System.Drawing.Point(btnMoveToRightTable.Width + btnMoveToRightTable.Location.X + 6, 6);
+                    btnNone.Location = new System.Drawing.Point(btnAll.Width + btnAll.Location.X + 6, 6);
                     btnCustom.Location = new System.Drawing.Point(btnNone.Width + btnNone.Location.X + 6, 6);
                 }
                 else
