@@ -1168,9 +1168,10 @@ namespace LanbeLia.Controls.Common {
 					// This is set only once a RecordView is found. Later invalidation, visibility
 					// changes and control creation therefore keep retrying until one is available.
 					this.subscribedToEvents = true;
+					// Runs once, when the view is found. Without a view, OnVisibleChanged refreshes
+					// with mode 0 whenever the control is shown, so a repaint leaves the focus alone.
+					RefreshVisibleControl(editMode);
 				}
-				// Runs whether or not a view was found, using mode 0 when there is none.
-				RefreshVisibleControl(editMode);
 			}
 		}
 
