@@ -1061,8 +1061,8 @@ namespace LanbeLia.Controls.Internal
                 return;
             }
             if (!handled) {
-                // If DeletionPrompt is false and no handler took over, nothing is deleted, but
-                // DeletedRow is still raised.
+                // With DeletionPrompt false, or a handler suppressing the confirmation, the row
+                // is deleted without asking.
                 if (DeletionPrompt) {
                     if (!supressconfirmation) {
                         DialogResult result = LanbeLia.UserInterface.BMessageBox.Show(DeletionDefaultText, DeletionTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -1070,11 +1070,10 @@ namespace LanbeLia.Controls.Internal
                             return;
                         }
                     }
-                    InternalDeleteRow(rowIndex, dataRowIndex);
                 }
+                InternalDeleteRow(rowIndex, dataRowIndex);
             }
-            // DeletedRow is raised after the confirmed delete, and also when a handler set
-            // handled.
+            // DeletedRow is raised after the delete, and also when a handler set handled.
             if (DeletedRow != null) {
                 DeletedRow(dataRowIndex, rowIndex);
             }
