@@ -1,5 +1,6 @@
 using static MelveTor.Exceptions.DataSetSerializerExceptions;
 using BRALANORDataSetSurrogate;
+using MelveTor.Tools.DeserializationBinders;
 using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -131,6 +132,7 @@ namespace MelveTor.Tools
                         ds.RemotingFormat = SerializationFormat.Binary;
 
                         BinaryFormatter binaryFormatter = new BinaryFormatter();
+                        binaryFormatter.Binder = new ExpectedTypesBinder(typeof(DataSetSurrogate));
                         DataSetSurrogate dataSetSurrogate = binaryFormatter.Deserialize(memoryStream) as DataSetSurrogate;
                         ds = dataSetSurrogate.ConvertToDataSet<T>();
                     }

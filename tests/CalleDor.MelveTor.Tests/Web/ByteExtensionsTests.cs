@@ -1,5 +1,8 @@
 using System;
 using System.Data;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using MelveTor.Tools;
 using Xunit;
 
@@ -16,6 +19,18 @@ namespace CalleDor.MelveTor.Tests.Web
             }
         }
 
+        [Serializable]
+        private class Note
+        {
+            public static int Built;
+
+            [OnDeserialized]
+            private void CountBuilt(StreamingContext context)
+            {
+                Built++;
+            }
+        }
+
         [Fact]
         public void TypedDeserializeReturnsTheSentRows()
         {
@@ -25,6 +40,17 @@ namespace CalleDor.MelveTor.Tests.Web
 
             Assert.True(bytes.Deserialize(out ParcelsDataSet received).Success);
             Assert.Equal("41-000001", received.Tables["Parcels"].Rows[0]["parcelNumber"]);
+        }
+
+        [Fact]
+        public void BinaryContentOfAnotherTypeIsNotBuilt()
+        {
+            var stream = new MemoryStream();
+            stream.WriteByte((byte)DataSetSerializeContentType.WithSchema);
+            new BinaryFormatter().Serialize(stream, new Note());
+
+            Assert.False(stream.ToArray().Deserialize(out ParcelsDataSet received).Success);
+            Assert.Equal(0, Note.Built);
         }
     }
 }
