@@ -4,6 +4,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
+using MelveTor.Tools.DeserializationBinders;
 
 namespace MelveTor.Web.Dtos.Cd
 {
@@ -44,6 +45,7 @@ namespace MelveTor.Web.Dtos.Cd
 				using (var memStream = new MemoryStream(byteArray))
 				{
 					var formatter = new BinaryFormatter();
+					formatter.Binder = new ExpectedTypesBinder(typeof(T));
 					return (T)formatter.Deserialize(memStream);
 				}
 			}
