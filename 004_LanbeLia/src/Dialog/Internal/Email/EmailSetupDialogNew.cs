@@ -10,6 +10,7 @@ using MelveTor.Data;
 using MelveTor.Interfaces;
 using MelveTor.Settings;
 using MelveTor.Tools;
+using MelveTor.Tools.DeserializationBinders;
 using MelveTor.Tools.Email;
 using System;
 using System.Collections.Generic;
@@ -773,6 +774,7 @@ namespace LanbeLia.Dialog.Internal.Email
 						EmailSetupDialogNew.SerializableEmailServiceSettings serializableEmailServiceSettings;
 						BinaryFormatter binaryFormatter = new BinaryFormatter();
 						binaryFormatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
+						binaryFormatter.Binder = new ExpectedTypesBinder(typeof(EmailSetupDialogNew.SerializableEmailServiceSettings), typeof(DataTable), typeof(Version));
 						using (FileStream fileStream = new FileStream(openFileDialog.FileName, FileMode.Open))
 						{
 							serializableEmailServiceSettings = (EmailSetupDialogNew.SerializableEmailServiceSettings)binaryFormatter.Deserialize(fileStream);
