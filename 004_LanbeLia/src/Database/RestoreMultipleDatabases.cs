@@ -132,7 +132,7 @@ namespace LanbeLia.Database
       private ErrorCode RestoreDatabaseFiles()
       {
          // The security check is skipped when no user is logged in.
-         if ( ( ApplicationGlobal.User != null ) && ( SecurityManager.HasAccess( MelveTor.Security.User.SecurityCategories.Database.BackupDatabase, true ) ) == false )
+         if ( ( ApplicationGlobal.User != null ) && ( SecurityManager.HasAccess( MelveTor.Security.User.SecurityCategories.Database.RestoreDatabase, true ) ) == false )
          {
             return new ErrorCode( false, "You do not have security access to restore a database." );
          }
