@@ -542,10 +542,9 @@ namespace LanbeLia.Database
                 }
                 else
                 {
-                    // The Banks entry follows radioCreateNewBankDatabase alone, not rbNewDatabase.
-                    // Only the create-new choice passes destinationBankDB; every other bank
-                    // restore passes an empty string.
-                    databaseList.Add( ApplicationType.BankModule, string.Empty );                
+                    // The bank database chosen from the combo for a new database, or the linked
+                    // bank database when restoring over the current one.
+                    databaseList.Add( ApplicationType.BankModule, destinationBankDB );
                 }
             }
 
