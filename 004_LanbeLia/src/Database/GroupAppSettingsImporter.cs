@@ -58,14 +58,14 @@ namespace LanbeLia.Database
           continue;
         }
 
-        //Parse the xml file.
-        XmlDocument xDoc = new XmlDocument();
-        xDoc.XmlResolver = null;
-        xDoc.Load(Path.Combine(temppath, _AppFiles[(int)appType]));
-
-        //Save the Xml doc to the database.
         try
         {
+          //Parse the xml file.
+          XmlDocument xDoc = new XmlDocument();
+          xDoc.XmlResolver = null;
+          xDoc.Load(Path.Combine(temppath, _AppFiles[(int)appType]));
+
+          //Save the Xml doc to the database.
           var dbSettings = new DatabaseConnectionInformation(_DbInfo.DBType, appType, _DbInfo.ServerName, _TargetDatabases[appType], _DbInfo.DatabaseUser, _DbInfo.DatabasePassword, _DbInfo.DataFolder);
 
           using(var conn = new LorreviaConnection(dbSettings))
@@ -82,8 +82,8 @@ namespace LanbeLia.Database
         }
         catch(System.Exception exc)
         {
-          // A failed update is recorded as a warning, and the loop moves on to the next
-          // application.
+          // A file that does not parse or a failed update is recorded as a warning, and the
+          // loop moves on to the next application.
           statusList.AddStatusCode(new StatusCode(StatusType.Warning, string.Format("Falied updating settings for application: {0}", appType.GetString()), exc.Message), false);
         }
       }
