@@ -31,6 +31,7 @@ namespace CalleDor.LanbeLia.Tests
 
                 StatusList statusList = importer.ImportApplicationDatabaseSettings();
                 Assert.Single(statusList.Statuses);
+                Assert.False(statusList.Success);
             }
             finally
             {

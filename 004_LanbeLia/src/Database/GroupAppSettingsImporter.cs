@@ -82,9 +82,9 @@ namespace LanbeLia.Database
         }
         catch(System.Exception exc)
         {
-          // A file that does not parse or a failed update is recorded as a warning, and the
-          // loop moves on to the next application.
-          statusList.AddStatusCode(new StatusCode(StatusType.Warning, string.Format("Falied updating settings for application: {0}", appType.GetString()), exc.Message), false);
+          // A file that does not parse or a failed update is recorded as an error, so the import
+          // is not reported as a success, and the loop moves on to the next application.
+          statusList.AddStatusCode(new StatusCode(StatusType.Error, string.Format("Falied updating settings for application: {0}", appType.GetString()), exc.Message), false);
         }
       }
 
