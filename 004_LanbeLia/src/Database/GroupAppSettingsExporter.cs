@@ -65,10 +65,14 @@ namespace LanbeLia.Database
       progressDialog.ShowDialog();
 
       // The worker's result replaces the status only when it is a StatusList; otherwise the status
-      // from path validation is returned.
+      // from path validation is returned, with the error of a worker that threw.
       if (progressDialog.ProgressWorkerResult != null && progressDialog.ProgressWorkerResult is StatusList)
       {
         statusList = progressDialog.ProgressWorkerResult as StatusList;
+      }
+      if (progressDialog.Error != null)
+      {
+        statusList.AddErrorCode(progressDialog.Error.GetErrorCode(ApplicationGlobal.License));
       }
 
       return statusList;
