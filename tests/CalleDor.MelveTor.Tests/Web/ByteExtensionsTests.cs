@@ -4,6 +4,7 @@ using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using MelveTor.Tools;
+using MelveTor.Web.Dtos.Cd;
 using Xunit;
 
 namespace CalleDor.MelveTor.Tests.Web
@@ -50,6 +51,15 @@ namespace CalleDor.MelveTor.Tests.Web
             new BinaryFormatter().Serialize(stream, new Note());
 
             Assert.False(stream.ToArray().Deserialize(out ParcelsDataSet received).Success);
+            Assert.Equal(0, Note.Built);
+        }
+
+        [Fact]
+        public void DeserializeBuildsOnlyTheAskedType()
+        {
+            Assert.Equal("token key", "token key".SerializeToByteArray().Deserialize<string>());
+
+            Assert.Null(new Note().SerializeToByteArray().Deserialize<string>());
             Assert.Equal(0, Note.Built);
         }
     }
