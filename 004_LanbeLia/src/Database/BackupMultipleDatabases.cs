@@ -801,7 +801,7 @@ namespace LanbeLia.Database
 			// through as null.
 			return value == null ? null : value.Replace("'", "''");
 		}
-		private static string ValidateCommandLineValue(string value)
+		internal static string ValidateCommandLineValue(string value)
 		{	// values are placed inside double quotes on the command line, where they cannot contain a quote or a line break
 			// A double quote or line break would end the quoted argument or the command, so such
 			// values are rejected instead of being passed to bcp.

@@ -581,11 +581,10 @@ namespace LanbeLia.Database
                   string commandTextFormatMSBackup = " EXEC master..xp_cmdshell '" + binnLocation + " bcp \"{0}.dbo.{1}\" in \"{2}\" -t \"|_|\" -r \"|+~+|\" -w -k -V80 -a1000 -E -S\"{3}\" -U\"{4}\" -P\"{5}\"";
 
                   // Server, login, password and database name sit inside double quotes on the
-                  // command line, where a quote cannot be carried.
+                  // command line, where a quote or line break cannot be carried.
                   foreach (string argument in new[] { dbInfo.ServerName, dbInfo.DatabaseUser, dbInfo.DatabasePassword, provider.GetFullDatabaseName(databaseName) })
                   {
-                      if (argument != null && argument.Contains("\""))
-                          throw new ArgumentException("A value passed to bcp contains a character that cannot be used on the command line.");
+                      BackupMultipleDatabases.ValidateCommandLineValue(argument);
                   }
 
                   int i;

@@ -536,16 +536,9 @@ namespace LanbeLia.Database
             databaseList.Add(ApplicationGlobal.ApplicationConstants.ApplicationType, destinationDB);
             if ( ckRestoreBankDatabase.Checked )
             {
-                if (radioCreateNewBankDatabase.Checked)
-                {
-                    databaseList.Add( ApplicationType.BankModule, destinationBankDB );
-                }
-                else
-                {
-                    // The bank database chosen from the combo for a new database, or the linked
-                    // bank database when restoring over the current one.
-                    databaseList.Add( ApplicationType.BankModule, destinationBankDB );
-                }
+                // The new bank database, the one chosen from the combo for a new database, or the
+                // linked bank database when restoring over the current one.
+                databaseList.Add( ApplicationType.BankModule, destinationBankDB );
             }
 
             // On failure nothing is activated and DialogResult stays None.
