@@ -8,11 +8,7 @@ namespace MelveTor.Web.Dtos.EqDotNetToFalcon
         public long Id { get; set; }
         public string ParcelNumber { get; set; }
         public int TaxSeason { get; set; }
-        /// <summary>
-        /// This property is private, so Newtonsoft.Json neither writes nor reads it by default, and
-        /// callers outside the class cannot set it.
-        /// </summary>
-        private int TaxYear { get; set; }
+        public int TaxYear { get; set; }
         public string TaxUnitId { get; set; }
         public System.DateTime? PostDate { get; set; }
         public System.DateTime? InterestDate { get; set; }
