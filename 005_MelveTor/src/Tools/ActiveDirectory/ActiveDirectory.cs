@@ -395,7 +395,10 @@ namespace MelveTor.Tools.ActiveDirectory
 		public static ADFilter GetFilter(string cn, string objectclass)
 		{
 			ADFilter ret = new ADFilter();
-			ret.objectClass = objectclass;
+			if (objectclass != null)
+			{
+				ret.objectClass = objectclass;
+			}
 			if (cn == null)
 			{
 				ret["cn"] = "*";
