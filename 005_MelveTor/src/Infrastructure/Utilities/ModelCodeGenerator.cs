@@ -436,11 +436,12 @@ namespace MelveTor.Infrastructure.Utilities {
             CheckoutFile( projectPath );
 
             var originalProjectLines = File.ReadAllLines( projectPath );
+            var includePath = path.Substring( _solutionDirectory.Length ).TrimStart( '\\', '/' );
             using( var sw = new StreamWriter( projectPath ) ) {
                 var written = false;
                 foreach( var originalLine in originalProjectLines ) {
-                    if( !written && originalLine.TrimStart().StartsWith( "<Compile Include=\"Infrastructure\\Models\\Generated\\" ) ) {
-                        sw.WriteLine( "    <Compile Include=\"Infrastructure\\Models\\Generated\\{0}.cs\" />", modelName );
+                    if( !written && originalLine.TrimStart().StartsWith( "<Compile Include=\"" ) ) {
+                        sw.WriteLine( "    <Compile Include=\"{0}\" />", includePath );
                         written = true;
                     }
 
