@@ -173,7 +173,29 @@ namespace MelveTor.Web
             ChannelFactory<IWebDataService> myChannelFactory =
                 new ChannelFactory<IWebDataService>(myBinding, $"net.tcp://{address}:{WebServicePort}");
 
-            return myChannelFactory.CreateChannel();
+            IWebDataService channel = myChannelFactory.CreateChannel();
+            // The factory is released with its channel, so closing the client closes both.
+            ((ICommunicationObject)channel).Closed += (sender, e) => myChannelFactory.Abort();
+            return channel;
+        }
+
+        // Closes a client from GetWebDataServiceClient; one that cannot close (e.g. faulted) is aborted.
+        private static void CloseWebDataServiceClient(IWebDataService client)
+        {
+            var channel = client as ICommunicationObject;
+            if (channel == null)
+            {
+                return;
+            }
+
+            try
+            {
+                channel.Close();
+            }
+            catch (Exception)
+            {
+                channel.Abort();
+            }
         }
 
         public static ErrorCode GetUnitID(string webServiceAddress, string state, string county, string unitName, out long unitID)
@@ -203,6 +225,10 @@ namespace MelveTor.Web
             {
                 return new ErrorCode("Failed to retrieve unit name from web data service client.", exc);
             }
+            finally
+            {
+                CloseWebDataServiceClient(webDataServiceClient);
+            }
 
             return new ErrorCode();
         }
@@ -216,9 +242,11 @@ namespace MelveTor.Web
             string state,
             int unitType)
         {
+            IWebDataService webDataServiceClient = null;
             try
             {
-                var dsResult = GetWebDataServiceClient(webServiceAddress)
+                webDataServiceClient = GetWebDataServiceClient(webServiceAddress);
+                var dsResult = webDataServiceClient
                     .GetUnitIdFromLicense(unitName, county, state, unitType)
                     .AsDataSetResponse();
 
@@ -227,6 +255,10 @@ namespace MelveTor.Web
             catch (Exception)
             {
                 return null;
+            }
+            finally
+            {
+                CloseWebDataServiceClient(webDataServiceClient);
             }
         }
 
@@ -360,6 +392,10 @@ namespace MelveTor.Web
             {
                 return new ErrorCode("Failed to retrieve action GUID from web data service client", exc);
             }
+            finally
+            {
+                CloseWebDataServiceClient(webDataServiceClient);
+            }
         }
 
         public enum ReportLoadingStatus
@@ -407,6 +443,10 @@ namespace MelveTor.Web
             catch (Exception exc)
             {
                 return new ErrorCode("Failed to retrieve report status GUID from web data service client", exc);
+            }
+            finally
+            {
+                CloseWebDataServiceClient(webDataServiceClient);
             }
         }
 
@@ -456,6 +496,10 @@ namespace MelveTor.Web
             {
                 return new ErrorCode("Failed to updatereport status GUID from web data service client", exc);
             }
+            finally
+            {
+                CloseWebDataServiceClient(webDataServiceClient);
+            }
         }
 
         public static ErrorCode UpdateBidderApplicationStatus(
@@ -502,6 +546,10 @@ namespace MelveTor.Web
             catch (Exception exc)
             {
                 return new ErrorCode("Failed to updatereport status GUID from web data service client", exc);
+            }
+            finally
+            {
+                CloseWebDataServiceClient(webDataServiceClient);
             }
         }
     }
