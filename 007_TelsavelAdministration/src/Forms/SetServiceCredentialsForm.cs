@@ -186,10 +186,17 @@ namespace Telsavel.Administration.Forms
                 var serviceManager = new NORDEVEXServiceManager(serviceName.serviceType, serviceName.application);
                 try
                 {
-                    serviceManager.SetStatus(StatusChangeType.Start, new TimeSpan(0, 0, 5));
+                    ErrorCode startResult = serviceManager.SetStatus(StatusChangeType.Start, new TimeSpan(0, 0, 5));
+                    if (!startResult.Success)
+                    {
+                        _anyServicesFailed = true;
+                        _lastErrorMessage = startResult.Message;
+                    }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    _anyServicesFailed = true;
+                    _lastErrorMessage = ex.Message;
                 }
             });
 
