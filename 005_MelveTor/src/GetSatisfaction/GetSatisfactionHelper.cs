@@ -7,6 +7,7 @@ using MelveTor.Data.SqlClient;
 using MelveTor.GetSatisfaction.DataEntities;
 using MelveTor.Interfaces;
 using MelveTor.Web;
+using MelveTor.WebDataService;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -92,14 +93,20 @@ namespace MelveTor.GetSatisfaction
         /// <summary>The community accounts, other than the user's own, that use the user's e-mail address.</summary>
         public static ErrorResult<WebStreamResponseAsDataSet> GetNordevexUserMatches(IGetSatisfactionUser user, string webServerAddress, LorreviaProvider provider)
         {
+            IWebDataService client = null;
             try
             {
-                WebStreamResponseAsDataSet response = WebDataServiceTools.GetWebDataServiceClient(webServerAddress).GS_LoadMatchingAccounts(GetMatchingAccountsWhereClause(user, provider)).AsDataSetResponse();
+                client = WebDataServiceTools.GetWebDataServiceClient(webServerAddress);
+                WebStreamResponseAsDataSet response = client.GS_LoadMatchingAccounts(GetMatchingAccountsWhereClause(user, provider)).AsDataSetResponse();
                 return new ErrorResult<WebStreamResponseAsDataSet>(response, response.ErrorCode);
             }
             catch (Exception ex)
             {
                 return new ErrorResult<WebStreamResponseAsDataSet>(new ErrorCode(false, "Loading the community accounts failed.", ex.Message));
+            }
+            finally
+            {
+                WebDataServiceTools.CloseWebDataServiceClient(client);
             }
         }
 
@@ -118,15 +125,21 @@ namespace MelveTor.GetSatisfaction
             string where = provider.DelimitEqual("GetSatisfactionEmail", user.EmailGetSatisfaction);
             Func<ErrorCode> verify = () =>
             {
+                IWebDataService client = null;
                 try
                 {
-                    return WebDataServiceTools.GetWebDataServiceClient(webServerAddress)
+                    client = WebDataServiceTools.GetWebDataServiceClient(webServerAddress);
+                    return client
                         .GS_CreateNordevexUserOrUpdateExistingMatches(where, user.UsernameGetSatisfaction, user.EmailGetSatisfaction, user.UniqueIDGetSatisfaction, user.PasswordGetSatisfaction)
                         .AsDataSetResponse().ErrorCode;
                 }
                 catch (Exception ex)
                 {
                     return new ErrorCode(false, "Saving the community account failed.", ex.Message);
+                }
+                finally
+                {
+                    WebDataServiceTools.CloseWebDataServiceClient(client);
                 }
             };
             if (!inBackground)

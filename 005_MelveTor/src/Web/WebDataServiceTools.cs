@@ -180,7 +180,7 @@ namespace MelveTor.Web
         }
 
         // Closes a client from GetWebDataServiceClient; one that cannot close (e.g. faulted) is aborted.
-        private static void CloseWebDataServiceClient(IWebDataService client)
+        public static void CloseWebDataServiceClient(IWebDataService client)
         {
             var channel = client as ICommunicationObject;
             if (channel == null)

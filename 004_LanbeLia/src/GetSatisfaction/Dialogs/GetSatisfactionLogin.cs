@@ -441,10 +441,11 @@ namespace LanbeLia.GetSatisfaction.Dialogs
 
 		private ErrorResult<DataRow> LoadGetSatisfactionUser()
 		{
+			IWebDataService client = null;
 			try
 			{
 				// create the web service to query
-				IWebDataService client = WebDataServiceTools.GetWebDataServiceClient(WebServerAddress);
+				client = WebDataServiceTools.GetWebDataServiceClient(WebServerAddress);
 				
 				if (client == null)
 				{
@@ -481,6 +482,10 @@ namespace LanbeLia.GetSatisfaction.Dialogs
 			catch (Exception ex)
 			{
 				return new ErrorResult<DataRow>(null, new ErrorCode(false, "An error occurred attempting to log in:\n" + ExceptionTools.GetExceptionDetailsString(ex, null)));
+			}
+			finally
+			{
+				WebDataServiceTools.CloseWebDataServiceClient(client);
 			}
 		}
 

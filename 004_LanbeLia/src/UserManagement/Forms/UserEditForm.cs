@@ -863,12 +863,12 @@ namespace LanbeLia.UserManagement.Forms
         /// <returns>Success flag.</returns>
         private bool IsValidNordevexUser(string nordevexUserAccount)
         {
+            IWebDataService webDataServiceClient = null;
             try
             {
                 // Any failure, whether creating the client or calling it, shows an error and
                 // returns false. An unreachable service is therefore reported to the caller as an
                 // invalid account.
-                IWebDataService webDataServiceClient = null;
                 try
                 {
                     webDataServiceClient = WebDataServiceTools.GetWebDataServiceClient(ApplicationGlobal.ApplicationDatabaseSettings.GetNordevexWebServiceAddress());
@@ -885,6 +885,10 @@ namespace LanbeLia.UserManagement.Forms
             {
                 BMessageBoxWithDetails.ShowError("An unexpected error occurred while trying to verify this account.  Site Accessed:  " + LanbeLia.Settings.ApplicationGlobal.ApplicationDatabaseSettings.GetNordevexWebServiceAddress(), exc);
                 return false;
+            }
+            finally
+            {
+                WebDataServiceTools.CloseWebDataServiceClient(webDataServiceClient);
             }
         }
 

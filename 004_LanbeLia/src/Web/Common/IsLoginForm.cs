@@ -135,9 +135,9 @@ namespace LanbeLia.Web.Common
         {
             var result = new LoginWebResult();
 
+            IWebDataService wds = null;
             try
             {
-                IWebDataService wds;
                 try
                 {
                     wds = MelveTor.Web.WebDataServiceTools.GetWebDataServiceClient(this.WebServerAddress);
@@ -201,6 +201,10 @@ namespace LanbeLia.Web.Common
                 result.errorMessage = "An error occurred attempting to log in:\n" +
                                       ExceptionTools.GetExceptionDetailsString(ex);
                 e.Result = result;
+            }
+            finally
+            {
+                MelveTor.Web.WebDataServiceTools.CloseWebDataServiceClient(wds);
             }
         }
         private void btnCancel_Click(object sender, EventArgs e)

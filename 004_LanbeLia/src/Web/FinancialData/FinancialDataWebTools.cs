@@ -82,6 +82,9 @@
               catch (Exception ex) {
                   return new ErrorCode(false, "Failed to retrieve financial data from web data service client.", ex.Message);
               }
+              finally {
+                  WebDataServiceTools.CloseWebDataServiceClient(client);
+              }
   
               // A default ErrorCode is returned only when every step above has succeeded.
               return new ErrorCode();
@@ -153,6 +156,9 @@
               }
               catch (Exception ex) {
                   return new ErrorCode(false, "Failed to retrieve financial data from web data service client.", ex.Message);
+              }
+              finally {
+                  WebDataServiceTools.CloseWebDataServiceClient(client);
               }
   
               return new ErrorCode();
@@ -431,6 +437,9 @@
               catch (Exception ex) {
                   return new ErrorCode(false, "Failed to retrieve financial data schema from web data service client.", ex.Message);
               }
+              finally {
+                  WebDataServiceTools.CloseWebDataServiceClient(client);
+              }
   
               return new ErrorCode();
           }
@@ -521,6 +530,9 @@
                   // Any exception after the client exists, including a short reply array, is
                   // turned into a failed ErrorCode, so this method never throws to its caller.
                   return new ErrorCode(false, "Failed to create F65 Forms.", ex.Message);
+              }
+              finally {
+                  WebDataServiceTools.CloseWebDataServiceClient(client);
               }
   
               return new ErrorCode();

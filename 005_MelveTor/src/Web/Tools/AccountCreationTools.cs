@@ -137,6 +137,10 @@ namespace MelveTor.Web.Tools
             {
                 return new ErrorCode("An error occured while communicating with Fabrikam Online web service", ex);
             }
+            finally
+            {
+                WebDataServiceTools.CloseWebDataServiceClient(webservice);
+            }
 
             return new ErrorCode(true);
         }
@@ -175,7 +179,14 @@ namespace MelveTor.Web.Tools
             }
             catch (Exception ex) { return new ErrorResult<string>(new ErrorCode(false, "Failed to retrieve web data service client", ex.Message)); }
 
-            return webservice.PreviewRegistrationEmail(credentials).AsStringResultResponse();
+            try
+            {
+                return webservice.PreviewRegistrationEmail(credentials).AsStringResultResponse();
+            }
+            finally
+            {
+                WebDataServiceTools.CloseWebDataServiceClient(webservice);
+            }
         }
 
         public ErrorCode GetAccountGroupList()
