@@ -258,7 +258,7 @@ namespace MelveTor.Tools
                 string address = GetBackupServiceAddress(dbInfo);
                 if (!string.IsNullOrEmpty(address))
                 {
-                    var client = new IxroZa(address, GetBackupServiceUsername(), GetBackupServicePassword(), GetBackupServicePort(), true);
+                    var client = new IxroZa(address, GetBackupServiceUsername(), GetBackupServicePassword(), GetBackupServicePort(), false);
                     if (client == null)
                     {
                         if (i < 2)

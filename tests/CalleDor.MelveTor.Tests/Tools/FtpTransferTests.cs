@@ -1,4 +1,7 @@
 using System.IO;
+using MelveTor;
+using MelveTor.Data;
+using MelveTor.Data.SqlClient;
 using MelveTor.Tools;
 using Xunit;
 
@@ -65,6 +68,17 @@ namespace CalleDor.MelveTor.Tests.Tools
                 {
                     File.Delete(local);
                 }
+            }
+        }
+
+        /// <summary>The backup service speaks FTP on its own port: the client made for it gets a temporary folder there.</summary>
+        [Fact]
+        public void BackupServiceClientReachesTheServiceOverFtp()
+        {
+            using (new FtpServer(false, IxroZa.GetBackupServicePort(), IxroZa.GetBackupServiceUsername(), IxroZa.GetBackupServicePassword()))
+            {
+                var dbInfo = new DatabaseConnectionInformation(DatabaseType.Microsoft_SQL, ApplicationType.None, "127.0.0.1", "Program", "user", "password");
+                Assert.True(IxroZa.CanConnectToBackupService(dbInfo));
             }
         }
 
