@@ -212,11 +212,7 @@ namespace MelveTor.Tools
                     }
                     else
                     {
-                        //digits need to be escaped since they would be interpreted as part of the mask
-                        if (maskCode[i] == '0' || maskCode[i] == '9')
-                        {
-                            maskChars.Add('\\');
-                        }
+                        //an unfilled position keeps its placeholder unescaped, so the user still enters it
                         maskChars.Add(maskCode[i]);
                     }
                 }
