@@ -426,6 +426,10 @@ namespace MelveTor.Tools
 
         private void threadPoolItem_RunWorkerCompleted(ThreadPoolWorkerEventArgs e)
         {
+            // A failed load has no results; its error is raised here, as BackgroundWorker's Result
+            // does.
+            if (e.Error != null)
+                throw new System.Reflection.TargetInvocationException(e.Error);
             this.RunWorkerCompleted(e.Results);
         }
 
@@ -465,13 +469,15 @@ namespace MelveTor.Tools
             using (LorreviaConnection connection = new LorreviaConnection(DBInfo))
             {
                 connection.Open();
-                // Exceptions from the DoWork handler are swallowed, so a failed load looks the
-                // same as an empty one.
+                // An exception from the DoWork handler reaches the caller, as a failed Open does.
+                // Only a load for a parent with no record key ignores it, as RunWorkerCompleted
+                // then just removes its tables from the parent (DetailsLoaderDataTable throws on a
+                // null key).
                 try
                 {
                     this.OnDoWork(connection, detailsData, recordKey, this.Arguments, ref results);
                 }
-                catch
+                catch when (recordKey == null && detailsParent != null)
                 {
                 }
             }
