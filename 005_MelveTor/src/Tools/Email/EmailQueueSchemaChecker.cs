@@ -34,7 +34,7 @@ namespace MelveTor.Tools.Email
 
             /// <summary>
             /// First makes sure the MiscVersionInformation table exists in its own transaction,
-            /// then asks the update manager whether more changes are needed. An exception in the
+            /// then asks the update manager whether more changes are needed. A failure in the
             /// table step is rolled back here and the check still goes on to the update manager.
             /// </summary>
             public override bool CheckNeedsSchemaChanges()
@@ -52,9 +52,18 @@ namespace MelveTor.Tools.Email
                               if(!schemaHelper.TableExists("MiscVersionInformation"))
                               {
                                     // Failures inside this call come back as an ErrorCode, not an
-                                    // exception, so the Commit below runs either way.
-                                    AddMiscVersionInformationTable(schemaHelper);
-                                    trans.Commit();
+                                    // exception: a failed one is reported in the check's ErrorCode
+                                    // and rolled back instead of committed.
+                                    ErrorCode tableError = AddMiscVersionInformationTable(schemaHelper);
+                                    if(tableError.Success)
+                                    {
+                                          trans.Commit();
+                                    }
+                                    else
+                                    {
+                                          schemaArgs.ErrorCode.CombineErrorCode(tableError);
+                                          trans.Rollback();
+                                    }
                               }
                         }
                         catch(Exception)
