@@ -184,7 +184,7 @@ namespace MelveTor.Interfaces
                     if (testString != row.Table.TableName)
                         continue;
                 }
-                if (attach.ForeignKey == DataTools.ToType<long>(row["id"]))
+                if (attach.ForeignKey == DataTools.ToType<long>(row["id", DataRowVersion.Original]))
                 {
                     listDeletedAttachments.Add(attach);
                     // Stops at the first match, so only one attachment per deleted row is marked.
