@@ -168,7 +168,7 @@ namespace MelveTor.Interfaces
 
         #region RecordView Events
         /// <summary>
-        /// Marks the first tracked attachment whose foreign key matches the deleted row's id; it is
+        /// Marks every tracked attachment whose foreign key matches the deleted row's id; each is
         /// deleted when the save commits or the edit is cancelled. When the attachment's foreign
         /// type has a mapped table, the row's table name must match it, and unmapped types match
         /// any table.
@@ -187,8 +187,6 @@ namespace MelveTor.Interfaces
                 if (attach.ForeignKey == DataTools.ToType<long>(row["id", DataRowVersion.Original]))
                 {
                     listDeletedAttachments.Add(attach);
-                    // Stops at the first match, so only one attachment per deleted row is marked.
-                    break;
                 }
             }
             return true;

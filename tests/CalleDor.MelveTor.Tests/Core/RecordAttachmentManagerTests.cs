@@ -17,6 +17,7 @@ namespace CalleDor.MelveTor.Tests.Core
         {
             var manager = new RecordAttachmentManager(null, null, null, null, ApplicationType.AdminDatabase, 1, "Owners");
             manager.AttachmentAdded(new Attachment { ID = 10, ForeignType = 1, ForeignKey = 7 });
+            manager.AttachmentAdded(new Attachment { ID = 11, ForeignType = 1, ForeignKey = 7 });
             manager.AttachmentAdded(new Attachment { ID = 12, ForeignType = 1, ForeignKey = 8 });
 
             var table = new DataTable("Owners");
@@ -28,7 +29,7 @@ namespace CalleDor.MelveTor.Tests.Core
             typeof(RecordAttachmentManager).GetMethod("recordView_RecordDeleted", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(manager, new object[] { row, null, null });
             var marked = (List<Attachment>)typeof(RecordAttachmentManager).GetField("listDeletedAttachments", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager);
-            Assert.Equal(new long[] { 10 }, marked.ConvertAll(a => a.ID));
+            Assert.Equal(new long[] { 10, 11 }, marked.ConvertAll(a => a.ID));
         }
     }
 }
