@@ -1,4 +1,6 @@
 using System.Data.SqlClient;
+using System.Globalization;
+using System.Threading;
 using MelveTor;
 using MelveTor.Data;
 using MelveTor.Data.SqlClient;
@@ -28,6 +30,23 @@ namespace CalleDor.MelveTor.Tests.Core
             var error = Assert.Throws<SqlException>(() => DataTools.ExecuteScalar(dbInfo, "SELECT 1"));
             Assert.NotEmpty(error.Message);
             Assert.False(provider.AttemptConnection("nosuchserver.invalid", "user", "secret", ApplicationType.AdminDatabase));
+        }
+
+        [Fact]
+        public void NumbersBecomeSqlLiteralsWhateverTheUsersCulture()
+        {
+            LorreviaProvider provider = LorreviaProviderFactory.GetProvider(DatabaseType.Microsoft_SQL, ApplicationType.AdminDatabase);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("1234.5", provider.DelimitValue(1234.5m));
+                Assert.Equal("0.25", provider.DelimitValue(0.25d));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }

@@ -1177,7 +1177,7 @@ namespace MelveTor.Data.SqlClient
             }
             else
             {
-                resultStr = value + "";
+                resultStr = Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
             }
 
             // The quote test uses the runtime type, not the branch taken above. A date still gets
