@@ -1,5 +1,7 @@
 using System.IO;
+using System.Xml.Serialization;
 using MelveTor.Settings;
+using MelveTor.Settings.Formats;
 using Xunit;
 
 namespace CalleDor.MelveTor.Tests.Core
@@ -28,6 +30,23 @@ namespace CalleDor.MelveTor.Tests.Core
             Assert.Equal(12, loaded.AttachmentWindowPosX);
             Assert.Equal(640, loaded.HelpVideoWindowPosWidth);
             Directory.Delete(Path.GetDirectoryName(file), true);
+        }
+
+        [Fact]
+        public void AReadOnlyGLFormatKeepsItsFormatThroughXml()
+        {
+            var format = new GLFormat { String = "FF-DDDD-AAA" };
+            format.ReadOnly = true;
+            var serializer = new XmlSerializer(typeof(GLFormat));
+            var xml = new StringWriter();
+            serializer.Serialize(xml, format);
+
+            var loaded = (GLFormat)serializer.Deserialize(new StringReader(xml.ToString()));
+            Assert.Equal("FF-DDDD-AAA", loaded.String);
+            Assert.Equal("00-0000-000", loaded.Mask);
+            // a format saved while read-only, as the files hold it
+            loaded = (GLFormat)serializer.Deserialize(new StringReader("<GLFormat><ReadOnly>true</ReadOnly><String>FF-DDDD-AAA</String></GLFormat>"));
+            Assert.Equal("FF-DDDD-AAA", loaded.String);
         }
     }
 }

@@ -39,6 +39,7 @@ namespace MelveTor.Settings.Formats
 		/// setting the String property), will return immediately without modification
 		/// to the object.
 		/// </summary>
+		[XmlIgnore]
 		public bool ReadOnly
 		{
 			get { return _ReadOnly; }
