@@ -201,9 +201,9 @@ namespace MelveTor.Data
 
             if (!string.IsNullOrEmpty(TableInformation.IndexColumns[sortColumnName].CombineWithField))
             {
-                // A combined field adds a second sort key in the same direction in place of the
-                // unique key.
-                selectRecordsSqlStatementTemplate.Append(" ORDER BY " + sortColumnString + " {1}, " + provider.DelimitColumn(TableName, TableInformation.IndexColumns[sortColumnName].CombineWithField) + " {1}");
+                // A combined field is only shown with the column; ties are broken by the unique key,
+                // as the page queries and position counts order them.
+                selectRecordsSqlStatementTemplate.Append(" ORDER BY " + sortColumnString + " {1}, " + TableInformation.GetUniqueKeyField(sortColumnName, provider) + " {1}");
             }
             else if (!sortColumnName.Equals(UniqueKeyName, StringComparison.InvariantCultureIgnoreCase))
             {

@@ -25,5 +25,19 @@ namespace CalleDor.MelveTor.Tests.Data
             Assert.Equal(9, TableViewCache.ToRecordIndex(10, 10, true, false));
             Assert.Equal(0, TableViewCache.ToRecordIndex(0, 0, true, true));
         }
+
+        [Fact]
+        public void APagesFirstRowIsFoundInTheOrderThePageIsRead()
+        {
+            var info = new TableInformation(null, "Owners", "id", typeof(long), "lastName", null, (DatabaseConnectionInformation)null);
+            info.IndexColumns["id"] = new TableFieldInformation(typeof(long), "id", "Id");
+            info.IndexColumns["lastName"] = new TableFieldInformation(typeof(string), "lastName", "Name") { CombineWithField = "firstName" };
+
+            string template = new TableCache(info, false).GetSqlSelectRecordsCommandTemplate("lastName");
+            string anchor = template.Substring(0, template.IndexOf("<STARTISNULL>"));
+            string page = template.Substring(template.IndexOf("<STARTNOTNULL>"));
+            string pageOrder = page.Substring(page.IndexOf("ORDER BY")).Replace("<ENDNOTNULL>", string.Empty).Trim();
+            Assert.Contains(pageOrder.Replace("{3}", "{1}"), anchor);
+        }
     }
 }
