@@ -461,8 +461,8 @@ namespace MelveTor.Reporting
 				IDbTransaction transaction = cmd.BeginTransaction();
 				try
 				{
-					DataTools.UpdateRecord(cmd, transaction, "UserReports", "filename", newReportName, filterText);
 					DataTools.UpdateRecord(cmd, transaction, "UserReports", "lastModifiedDate", DateTime.Now, filterText);
+					DataTools.UpdateRecord(cmd, transaction, "UserReports", "filename", newReportName, filterText);
 
 					filterText = string.Format("{0}={1} AND {2}={3} AND {4}",
 						provider.DelimitColumn("reportName"),
