@@ -125,7 +125,7 @@ namespace LanbeLia.Dialog.Internal
                 if (ApplicationGlobal.DatabaseSettings.DatabaseConfigurationType != LanbeLia.Settings.DatabaseConfigurationType.LocalDefault)
                 {
                     bool networkCheckForUnc = FileTools.IsPathOnDriveType(Path.GetDirectoryName(tbWatermarkImageFile.Text), FileTools.DriveType.Network);
-                    bool networkCheckForSharedPath = FileTools.IsPathOnDriveType(Path.GetDirectoryName(tbWatermarkImageFile.Text), FileTools.DriveType.Localdisk);
+                    bool networkCheckForSharedPath = FileTools.IsPathOnDriveType(Path.GetDirectoryName(tbWatermarkImageFile.Text), FileTools.DriveType.NoRoot);
 
                     int driveType = FileTools.GetDriveType(Path.GetDirectoryName(tbWatermarkImageFile.Text));
                    
