@@ -161,24 +161,21 @@ namespace LanbeLia.WorkFlow
                     string property = objs[0].ToType<string>();
 
                     object value = GetValueFromBindingSourceCurrent(bindingSource, property);
-                    if (value != null)
+                    if (value != null && objs[1] != null && objs[1] is ConvertEventHandler)
                     {
-                        if (objs[1] != null && objs[1] is ConvertEventHandler)
-                        {
-                            ConvertEventHandler formatHandler = objs[1] as ConvertEventHandler;
-                            ConvertEventArgs fArgs = new ConvertEventArgs(value, value.GetType());
-                            formatHandler(this, fArgs);
-                            value = fArgs.Value;
-                        }
+                        ConvertEventHandler formatHandler = objs[1] as ConvertEventHandler;
+                        ConvertEventArgs fArgs = new ConvertEventArgs(value, value.GetType());
+                        formatHandler(this, fArgs);
+                        value = fArgs.Value;
+                    }
 
-                        if (c is LanbeLia.Controls.Common.BRadioButton)
-                        {
-                            (c as LanbeLia.Controls.Common.BRadioButton).SelectedValue = value;
-                        }
-                        else
-                        {
-                            ControlManager.SetValue(c, value);
-                        }
+                    if (c is LanbeLia.Controls.Common.BRadioButton)
+                    {
+                        (c as LanbeLia.Controls.Common.BRadioButton).SelectedValue = value;
+                    }
+                    else
+                    {
+                        ControlManager.SetValue(c, value);
                     }
                 }
             }
