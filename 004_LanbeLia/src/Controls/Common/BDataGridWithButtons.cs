@@ -516,11 +516,11 @@ namespace LanbeLia.Controls.Common
                             DataTools.DeleteRecord(cn, trans, dt.TableName, columns);
                             row.Delete();
                         }
-
-                        trans.Commit();
                     }
                     else
                         row.Delete();
+
+                    trans.Commit();
 
                     // Raised only after a successful path, never after a rollback, so handlers can
                     // treat the row as gone.
