@@ -70,9 +70,10 @@ namespace LanbeLia.Dialog.Common
         /// </summary>
         public static void ShowCommonFolderDialog()
         {
-            // Set before the load attempt, so the collections are cleared after the dialog even
+            // Set before the load attempt, so the two tables are taken out after the dialog even
             // when loading failed partway through.
             bool insertAndRemoveDatabaseTableOnError = false;
+            TableInformation previousAudit = null;
 
             //// - Our ApplicationGlobal Startup process REMOVES the SharedProgramFolder Table at the end, so once called, there should
             //// be no SharedProgramFolder table at this point!  Check if we need to temporarily add them.
@@ -88,6 +89,7 @@ namespace LanbeLia.Dialog.Common
                     try
                     {
                         insertAndRemoveDatabaseTableOnError = true;
+                        ApplicationGlobal.TableInformationDictionary.TryGetValue( "Audit", out previousAudit );
 
                         DatabaseConnectionInformation dbInfo = ApplicationGlobal.AdministrationSettings.DbInfo;
                         ApplicationGlobal.TableInformationDictionary["SharedProgramFolder"] = MelveTorTableDictionaryLoader.LoadTableInformation( dbInfo, ApplicationGlobal.AdministrationSettings.DbInfo, ApplicationGlobal.User, "SharedProgramFolder" );
@@ -115,9 +117,15 @@ namespace LanbeLia.Dialog.Common
 
             if( insertAndRemoveDatabaseTableOnError )
             {
-                // Clear() empties both collections entirely, not only the two tables added above.
-                ApplicationGlobal.TableInformationDictionary.Clear();
-                ApplicationGlobal.TableViewInformationManager.Clear();
+                // Only the two tables added above are taken out again; an Audit table the program
+                // had loaded before is put back, with its view.
+                ApplicationGlobal.TableInformationDictionary.Remove( "SharedProgramFolder" );
+                ApplicationGlobal.TableInformationDictionary.Remove( "Audit" );
+                if( previousAudit != null )
+                {
+                    ApplicationGlobal.TableInformationDictionary["Audit"] = previousAudit;
+                    ApplicationGlobal.TableViewInformationManager.Add( previousAudit );
+                }
             }
         }
 
