@@ -181,7 +181,7 @@ namespace LanbeLia.Database
 					ApplicationGlobal.UserApplicationSettings.LastBackupLocation = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			}
             // A location of "C:\Backups" gives "C:\Backups\DatabaseBackup.zip".
-            tbFileName.Text = ApplicationGlobal.UserApplicationSettings.LastBackupLocation + @"\DatabaseBackup.zip";
+            tbFileName.Text = (ApplicationGlobal.UserApplicationSettings != null ? ApplicationGlobal.UserApplicationSettings.LastBackupLocation : Environment.GetFolderPath(Environment.SpecialFolder.Personal)) + @"\DatabaseBackup.zip";
 
 			// These are set before the CheckedChanged handlers are attached below, so the initial
 			// state does not run UpdateBankOptions.
