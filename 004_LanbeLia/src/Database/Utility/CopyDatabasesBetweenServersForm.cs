@@ -132,7 +132,7 @@ namespace LanbeLia.Database.Utility
 
 			if (!OkToCloseAndSave()) return;
 			// perform the actual copy
-			CopyDatabasesBetweenServers(this.dbcCopyFrom, this.dbcCopyTo);
+			if (!CopyDatabasesBetweenServers(this.dbcCopyFrom, this.dbcCopyTo)) return;
 
 			// save the shared database group (along with data)
 			string groupName = comboSharedDatabaseGroupNames.Items[comboSharedDatabaseGroupNames.SelectedIndex].ToString();
@@ -140,7 +140,7 @@ namespace LanbeLia.Database.Utility
 			// from the target server's Admin database and edits it, and the save writes whatever
 			// that manager holds back to the target.
 			UpdateGroup(groupName);
-			SaveSharedDatabaseGroup();
+			if (!SaveSharedDatabaseGroup()) return;
 
 			// now update the settings of the copied databases
 			UpdateSharedDatabaseGroups(groupName);
@@ -803,7 +803,7 @@ namespace LanbeLia.Database.Utility
 		#endregion
 
 		#region CopyDatabasesBetweenServers
-		private void CopyDatabasesBetweenServers(DatabaseSelectionControl copyFrom, DatabaseSelectionControl copyTo)
+		private bool CopyDatabasesBetweenServers(DatabaseSelectionControl copyFrom, DatabaseSelectionControl copyTo)
 		{
 			string serverFrom = copyFrom.DatabaseServer;
 			string loginFrom = copyFrom.DatabaseLogin;
@@ -838,9 +838,10 @@ namespace LanbeLia.Database.Utility
 					{
 						MiscTools.DisplayError(errorCode, true, "Error Copying Databases");
 					}
-					return;
+					return false;
 				}
 			}
+			return true;
 		}
 
 		#region CopyDatabases_DoWork
