@@ -1344,7 +1344,7 @@ namespace LanbeLia.Database.Utility
 				{
 					try
 					{
-						using (var conn = new LorreviaConnection(DatabaseType.Microsoft_SQL, GetConnectionString(serverNameTo, "", userNameTo, passwordTo)))
+						using (var conn = new LorreviaConnection(DatabaseType.Microsoft_SQL, GetConnectionString(serverNameTo, db.Name, userNameTo, passwordTo)))
 						{
 							conn.Open();
 
