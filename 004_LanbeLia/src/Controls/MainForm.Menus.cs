@@ -385,7 +385,7 @@ namespace LanbeLia.Controls
         /// and saves the result as ProgramSettings.dat. Otherwise it loads the .dat, or, when
         /// neither file exists, saves the current settings as a local default. The .dat path is
         /// built by plain concatenation, so GetAllUsersDataPath must end with a directory
-        /// separator. Exceptions are absorbed, and whatever was applied before them stays in place.
+        /// separator. Exceptions are shown to the user, and whatever was applied before them stays in place.
         /// </summary>
         private void LoadDatabaseSettingsNew()
         {
@@ -525,9 +525,9 @@ namespace LanbeLia.Controls
 
                     ApplicationGlobal.DatabaseSettings.AdminDatabaseName = dbSettingsRow.AdminDatabaseName;
 
-                    // An unrecognised type name makes Enum.Parse throw. The catch below absorbs it
-                    // before the xml is deleted and before anything is saved, so the xml remains
-                    // for the next start while ProgramSettings.dat has already been deleted.
+                    // An unrecognised type name makes Enum.Parse throw. The catch below shows it;
+                    // it comes before the xml is deleted and before anything is saved, so the xml
+                    // remains for the next start while ProgramSettings.dat has already been deleted.
                     ApplicationGlobal.DatabaseSettings.AdminDatabaseType = (DatabaseType)Enum.Parse(typeof(DatabaseType), dbSettingsRow.AdminDatabaseType);
                     ApplicationGlobal.DatabaseSettings.DatabaseType = (DatabaseType)Enum.Parse(typeof(DatabaseType), dbSettingsRow.DatabaseType);
 
@@ -599,11 +599,11 @@ namespace LanbeLia.Controls
             }
             catch (FileNotFoundException fe)
             {
-
+                BMessageBoxWithDetails.ShowError("There was an error trying to load your database settings.", fe);
             }
             catch (Exception e)
             {
-
+                BMessageBoxWithDetails.ShowError("There was an error trying to load your database settings.", e);
             }
 
             // This runs even after a caught exception, and each call adds one more subscription to
