@@ -6,9 +6,9 @@ namespace CalleDor.MelveTor.Tests.Tools
     public class ActiveDirectoryTests
     {
         [Fact]
-        public void Filter_WithNameOnly_HasNoEmptyObjectClassComparison()
+        public void Filter_WithNameOnly_IsOneEqualityComparison()
         {
-            Assert.DoesNotContain("objectClass", ActiveDirectory.GetFilter("Bob", null).ToString());
+            Assert.Equal("(cn=Bob)", ActiveDirectory.GetFilter("Bob", null).ToString());
         }
     }
 }

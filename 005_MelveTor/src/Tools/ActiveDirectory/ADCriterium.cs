@@ -14,6 +14,7 @@ namespace MelveTor.Tools.ActiveDirectory
 		public ADCriterium(string Property, object Value)
 		{
 			this.Property = Property;
+			this.Operator = Operator.Equals;
 			this.Value = Value;
 		}
 		public ADCriterium(string Property, Operator Operator, object Value)
