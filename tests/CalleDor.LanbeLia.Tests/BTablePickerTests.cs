@@ -1,10 +1,11 @@
 using System.Drawing;
 using LanbeLia.Controls.Common;
+using MelveTor;
 using Xunit;
 
 namespace CalleDor.LanbeLia.Tests
 {
-    /// <summary>BTablePicker's stacked layout without buttons below each table: the buttons sit in one row, None after All.</summary>
+    /// <summary>BTablePicker: the stacked layout without buttons below each table puts the buttons in one row, None after All; columns of every type the program adds.</summary>
     public class BTablePickerTests
     {
         private class StackedPicker : BTablePicker
@@ -22,6 +23,17 @@ namespace CalleDor.LanbeLia.Tests
             {
                 Assert.False(picker.NoneBounds.IntersectsWith(picker.DownBounds));
                 Assert.Equal(picker.AllBounds.Right + 6, picker.NoneBounds.Left);
+            }
+        }
+
+        /// <summary>The report pickers of the watermark and approval setups use these column types.</summary>
+        [Fact]
+        public void ReadOnlyAndSpecialColumnsCanBeAdded()
+        {
+            using (BTablePicker picker = new BTablePicker())
+            {
+                picker.AddColumn("ReportName", "Report Name", GridColumnTypes.Special, "reportName");
+                picker.AddColumn("ReportTitle", "Report Title", GridColumnTypes.ReadOnly, "reportTitle");
             }
         }
     }

@@ -865,6 +865,8 @@ namespace LanbeLia.Controls.Internal
                     column = c;
                     break;
                 case GridColumnTypes.TextBox:
+                case GridColumnTypes.ReadOnly:
+                case GridColumnTypes.Special:
                     DataGridViewBTextBoxColumn c0 = new DataGridViewBTextBoxColumn();
                     column = c0;
                     break;
