@@ -24,7 +24,7 @@ namespace CalleDor.MelveTor.Tests.Core
                 var generator = new ModelCodeGenerator(solutionDirectory, "Proj", "Data\\Models", "Proj.Models", "Models", path => new ErrorCode(), null, dbInfo);
                 var flags = BindingFlags.Instance | BindingFlags.NonPublic;
                 var modelPath = typeof(ModelCodeGenerator).GetMethod("GetApplicationModelPath", flags).Invoke(generator, new object[] { "Parcel" });
-                typeof(ModelCodeGenerator).GetMethod("AddModelToProject", flags).Invoke(generator, new object[] { modelPath, "Parcel" });
+                typeof(ModelCodeGenerator).GetMethod("AddModelToProject", flags).Invoke(generator, new object[] { modelPath });
 
                 Assert.Contains("<Compile Include=\"Data\\Models\\Parcel.cs\" />", File.ReadAllText(projectPath));
             }

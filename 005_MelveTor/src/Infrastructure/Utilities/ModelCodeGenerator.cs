@@ -88,7 +88,7 @@ namespace MelveTor.Infrastructure.Utilities {
                 string applicationModelPath = GetApplicationModelPath(table.TableName);
 
                 if (!File.Exists(applicationModelPath)) {
-                    AddModelToProject(applicationModelPath, table.TableName);
+                    AddModelToProject(applicationModelPath);
                     AddFileToTfs(applicationModelPath);
                 } else if (_checkoutFile != null) {
                     CheckoutFile(applicationModelPath);
@@ -431,7 +431,7 @@ namespace MelveTor.Infrastructure.Utilities {
             }
         }
 
-        private void AddModelToProject( string path, string modelName ) {
+        private void AddModelToProject( string path ) {
             var projectPath = string.Format( "{0}\\{1}.csproj", _solutionDirectory, _projectDirectory );
             CheckoutFile( projectPath );
 
