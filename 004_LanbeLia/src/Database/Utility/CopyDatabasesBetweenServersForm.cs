@@ -1224,13 +1224,18 @@ namespace LanbeLia.Database.Utility
 									// specify what query they're a part of...
 									// change the string to lower and see if we have a "CREATE PROCEDURE"
 									bool checkForProcedure = false;
-									// Procedure and function bodies can contain INSERT INTO, so
-									// those batches are kept out of the trigger handling below.
+									// Procedure, function and trigger bodies can contain INSERT
+									// INTO, so those batches are kept out of the trigger handling
+									// below.
 									if (command.ToLower().Trim().StartsWith("CREATE PROCEDURE".ToLower()))
 									{
 										checkForProcedure = true;
 									}
 									else if (command.ToLower().Trim().StartsWith("CREATE FUNCTION".ToLower()))
+									{
+										checkForProcedure = true;
+									}
+									else if (command.ToLower().Trim().StartsWith("CREATE TRIGGER".ToLower()))
 									{
 										checkForProcedure = true;
 									}
@@ -1281,8 +1286,8 @@ namespace LanbeLia.Database.Utility
 				// copy the value from all the tables
 				foreach (Microsoft.SqlServer.Management.Smo.Table table in originalDatabase.Tables)
 				{
-					// A table that fails to copy is skipped and left empty on the target. No error
-					// reaches the caller.
+					// A table that fails to copy fails the whole copy: the catch below rethrows,
+					// and the outer catch drops the new database.
 					try
 					{
 						var stopWatch = new Stopwatch();
@@ -1336,6 +1341,7 @@ namespace LanbeLia.Database.Utility
 					}
 					catch (Exception)
 					{
+						throw;
 					}
 				}
 
