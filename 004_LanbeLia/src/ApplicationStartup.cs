@@ -1272,11 +1272,11 @@ namespace LanbeLia
         {
             try
             {
-                // A missing settings file is not an error. Defaults are created and written to the
-                // same path, so the next start finds the file.
+                // A missing or unreadable settings file is not an error. Defaults are created and
+                // written to the same path, so the next start finds the file.
                 ApplicationGlobal.WindowsUserSettings = SettingsManager<WindowsUserSettings>.Load(MiscTools.GetUserDataPath() + "WindowsUserSettings.dat", true);
             }
-            catch (FileNotFoundException)
+            catch (Exception)
             {
                 ApplicationGlobal.WindowsUserSettings = new WindowsUserSettings(MiscTools.GetUserDataPath() + "WindowsUserSettings.dat");
                 SettingsManager<WindowsUserSettings>.Save(ApplicationGlobal.WindowsUserSettings, ApplicationGlobal.WindowsUserSettings.FileLocation, true);

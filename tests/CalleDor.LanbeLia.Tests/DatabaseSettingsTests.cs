@@ -26,5 +26,22 @@ namespace CalleDor.LanbeLia.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void AFileThatCannotBeReadIsKept()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".dat");
+            try
+            {
+                File.WriteAllText(file, "not the settings");
+
+                Assert.ThrowsAny<System.Exception>(() => SettingsManager<DatabaseSettings>.Load(file, true));
+                Assert.Equal("not the settings", File.ReadAllText(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }

@@ -168,8 +168,7 @@ namespace MelveTor.Settings
                 }
                 catch (Exception)
                 {
-                    System.IO.File.Delete(filePath);
-                    continue;
+                    throw;
                 }
 
                 break;
