@@ -1351,8 +1351,8 @@ namespace MelveTor.WorkFlow
             {
                 // Constraints are off during Fill, because child tables can arrive before their
                 // parents. They are switched back on afterwards, which checks every relation at
-                // once. If that check fails, the catch turns them on again and returns whatever
-                // was loaded.
+                // once. If the fill or that check fails, the catch turns them on again and the
+                // error reaches the caller.
                 dataSet.EnforceConstraints = false;
                 adapter.SelectCommand.CommandText = selectCommand;
                 adapter.SelectCommand.Transaction = transaction;
@@ -1376,6 +1376,7 @@ namespace MelveTor.WorkFlow
                 }
 
                 dataSet.EnforceConstraints = true;
+                throw;
             }
 
             ModifyDataSetAfterLoad(dataSet);
