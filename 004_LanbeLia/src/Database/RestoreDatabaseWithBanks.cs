@@ -494,6 +494,22 @@ namespace LanbeLia.Database
                     }
                     else 
                     {
+                        // With no bank database listed, there is nothing to restore over.
+                        if (comboExistingBanksDatabase.SelectedItem == null)
+                        {
+                            string msg = "You must select the banks database you wish to restore the backup to.";
+                            // show error message
+                            BalloonTip balloon = BalloonTip.GetBallonTip();
+                            balloon.Format(
+                                comboExistingBanksDatabase,
+                                BalloonTipType.MessageBalloon,
+                                "Error",
+                                msg,
+                                BalloonAlignment.BottomRight,
+                                BalloonTipIcon.Error);
+                            balloon.Show();
+                            return;
+                        }
                         // An existing bank database is always overwritten, so the warning is
                         // unconditional.
                         destinationBankDB = comboExistingBanksDatabase.SelectedItem.ToString();
