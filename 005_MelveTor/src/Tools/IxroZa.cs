@@ -851,7 +851,7 @@ namespace MelveTor.Tools
                     {
                         ftpConnection.SetDirectory(RemotePath);
                         FTPClient32.FtpFile[] files = ftpConnection.GetDirectoryContents(RemoteFileName, FTPClient32.CachingFlags.DontCache);
-                        ftpConnection.DownloadFile(RemoteFileName, LocalFileName, false, FileAttributes.Normal, FTPClient32.TransferType.Binary, FTPClient32.CachingFlags.DontCache);
+                        ftpConnection.DownloadFile(RemoteFileName, LocalFile.FullName, false, FileAttributes.Normal, FTPClient32.TransferType.Binary, FTPClient32.CachingFlags.DontCache);
                     }
                 }
             }
