@@ -989,7 +989,9 @@ namespace IxroZa
 				}
 				catch(Exception err)
 				{
+					// The old settings could not be read, so the App table is kept as it is.
 					HandleException(err);
+					return;
 				}
 				finally 
 				{
