@@ -474,11 +474,11 @@ namespace LanbeLia.Controls.Common
             }
 
             // Padding runs before validation, so the padded text is what gets validated and
-            // committed. Empty text is not padded. Example: MaxLength 5 and '0' turn "42" into
-            // "00042".
+            // committed. Empty text is not padded, nor is text in a box whose MaxLength is left
+            // at its unlimited default. Example: MaxLength 5 and '0' turn "42" into "00042".
             if (PadCharacter.HasValue)
             {
-                if (this.Text.Length > 0)
+                if (this.Text.Length > 0 && this.MaxLength != int.MaxValue)
                 {
                     this.Text = this.Text.PadLeft(this.MaxLength, PadCharacter.Value);
                 }
