@@ -277,9 +277,7 @@ namespace MelveTor.Reporting
             dict.Add("ReportProfileDetailId", ReportProfileDetailId);
             dict.Add("application", (int)application);
             dict.Add("MasterTableName", MasterTableName);
-            // The row is inserted through adminConnectionInformation rather than the passed
-            // connection and transaction, so this insert is not rolled back along with them.
-            Id = adminConnectionInformation.InsertRecord("ReportFilters", dict).ToType<int>();
+            Id = connection.InsertRecord(transaction, "ReportFilters", dict).ToType<int>();
 
             SaveConditions(connection, transaction);
         }
