@@ -92,8 +92,8 @@ namespace MelveTor.DataBase.Conversions.MSSQL
                 //the space is not needed in the database
                 if (!fieldInformation.FieldName.ToLower().CompareTo("space").Equals(0))
                 {
-                    //if the field type is a string / char array
-                    if (fieldInformation.FieldTypeName.ToUpper().IndexOf("CHAR") >= 0 &&
+                    //if the field type is a string / char array (a byte array is text too)
+                    if ((fieldInformation.FieldTypeName.ToUpper().IndexOf("CHAR") >= 0 || fieldInformation.FieldTypeName.ToUpper().Equals("BYTE")) &&
                         fieldInformation.FieldSize > 1)
                     {
                         // if the field is a date or a time then use the datetime data type.
@@ -120,14 +120,15 @@ namespace MelveTor.DataBase.Conversions.MSSQL
                     else if (GetNonCustomDataTypes().Contains(fieldInformation.FieldTypeName.Trim().ToLower()) || IsRemappedSqlType(fieldInformation.FieldTypeName))
                     {
                         string fieldTypeTemp = string.Empty;
-                        if (fieldInformation.FieldTypeName.ToUpper().Equals("BYTE"))
+                        if (fieldInformation.FieldTypeName.ToUpper().Equals("BYTE") || fieldInformation.FieldTypeName.ToUpper().Equals("CHAR"))
                         {
                             if (fieldInformation.FieldSize == 1 || fieldInformation.FieldSize == 0)
                             {
                                 fieldTypeTemp = "CHAR(1)";
                             }
                         }
-                        if (fieldInformation.FieldTypeName.ToUpper().Equals("ULONG") || fieldInformation.FieldTypeName.ToUpper().Equals("INT64"))
+                        if (fieldInformation.FieldTypeName.ToUpper().Equals("ULONG") || fieldInformation.FieldTypeName.ToUpper().Equals("INT64") ||
+                            fieldInformation.FieldTypeName.ToUpper().Equals("UINT32") || fieldInformation.FieldTypeName.ToUpper().Equals("UINT64"))
                         {
                             fieldTypeTemp = "bigint";
                         }
