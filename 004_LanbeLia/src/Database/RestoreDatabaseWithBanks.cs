@@ -497,17 +497,7 @@ namespace LanbeLia.Database
                         // With no bank database listed, there is nothing to restore over.
                         if (comboExistingBanksDatabase.SelectedItem == null)
                         {
-                            string msg = "You must select the banks database you wish to restore the backup to.";
-                            // show error message
-                            BalloonTip balloon = BalloonTip.GetBallonTip();
-                            balloon.Format(
-                                comboExistingBanksDatabase,
-                                BalloonTipType.MessageBalloon,
-                                "Error",
-                                msg,
-                                BalloonAlignment.BottomRight,
-                                BalloonTipIcon.Error);
-                            balloon.Show();
+                            BalloonTip.Show(comboExistingBanksDatabase, "Error", "You must select the banks database you wish to restore the backup to.", BalloonTipIcon.Error);
                             return;
                         }
                         // An existing bank database is always overwritten, so the warning is
